@@ -1,0 +1,12 @@
+namespace DrasaZa
+{
+	/// <summary>
+	/// Holds no state or behaviour.
+	/// </summary>
+	public class Communicator
+	{
+		public Communicator()
+		{
+		}
+	}
+}

@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Specialized;
+using System.IO;
+using System.Windows.Forms;
+
+using RALDARENLowLevelComms;
+using Analog.BaseLib;
+using Analog.BaseLib.Channel;
+using Analog.BaseLib.DataManager;
+using Analog.BaseLib.IC;
+
+
+namespace DrasaZa.Quararen
+{
+	[PartNumber("AD1953")]
+	[PCprotocol("RS232")]
+	[PartProtocol("SPI")]
+	public partial class AD1953_RS232 : BaseHWdriver
+	{
+		#region structs and variables
+		FileStream port;
+		CUtilitiesClass utilities;
+		private BitVector32 length;
+		private BitVector32.Section lengthSection;
+		private BitVector32.Section lowSection;
+		private BitVector32.Section midSection;
+		private BitVector32.Section highSection;
+		private BitVector32 address;
+		#endregion
+
+		#region implements
+		public override bool DoCommunicationInit()
+		{
+			throw new System.Exception("Not implemented yet");
+		}
+		public override byte[] GetControlReg(int registerNum)
+		{
+			throw new System.Exception("Not implemented yet");
+		}
+		public override void SetControlReg(int registerNum,params byte[] val)
+		{
+			throw new System.Exception("Not implemented yet");
+		}
+		public override bool Write(Package[] packs)
+		{
+			foreach (var Pack in packs)
+			{
+				Write(Pack);
+			}
+			return false;
+		}
+		public override PackageReturn Read(Package[] packs)
+		{
+			foreach (var Pack in packs)
+			{
+				Read(Pack);
+			}
+			return null;
+		}
+		#endregion
+
+
+		#region private methods
+		/// <summary>
+		/// Reads bytes until one equals 1, giving up after 10000 reads. ReadByte returns -1 at end
+		/// of stream, which the cast turns into 255, so the loop keeps going instead of stopping.
+		/// </summary>
+		bool WaitForAck()
+		{
+			byte num = 0;
+			var num2 = 0;
+			while (((num != 1) & (num2 < 10000)))
+			{
+				num = (byte)port.ReadByte();
+				num2++;
+			}
+			// Reaching the limit means no 1 byte came back in time.
+			if (num2 == 10000)
+			{
+				return false;
+			}
+			return true;
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,65 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Xml.Serialization;
+
+using Analog.BaseLib.Cell;
+using Analog.BaseLib.Algorithm;
+using Analog.BaseLib.Support;
+
+using Analog.CustomControls;
+
+namespace EvviNex
+{
+	/// <summary>
+	/// Cell shown as "M Splitter". Only algorithms implementing IMultipleCtrlSplitter can back it,
+	/// and stacked instances extend across horizontally to the bottom.
+	/// </summary>
+	[ Serializable( ) ]
+	[CellFriendlyName ("M Splitter")]
+	[Stacking(StackingAttribute.StackDir.AcrossHorBot)]
+	[RequiredAlgIntf (typeof (IMultipleCtrlSplitter))]
+	[Category("Mixers/Splitters")]
+	[Description("Multiple Control Splitter")]
+	[ToolboxItem(false)]
+	public class MultipleCtrlSplitter : BaseCell
+	{
+		/// <summary>
+		/// Constructor.
+		/// </summary>
+		public MultipleCtrlSplitter(  ) : base(  ) 
+		{  }
+
+		public MultipleCtrlSplitter( SerializationInfo info, StreamingContext context ) : base(info,context)
+		{  }
+
+		/// <summary>
+		/// Writes nothing into info, so the cell saves no state of its own.
+		/// </summary>
+		public override void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+		}
+
+		/// <summary>
+		/// Finish the deserialization process.
+		/// </summary>
+		public override void FinishDeserialize( )
+		{
+		}
+
+		/// <summary>
+		/// create algorithm control for this stage
+		/// </summary>
+		public override Control CreateAlgCtrl (int a)
+		{
+			// Returns null, so no editing control is built.
+			return null;
+		}
+
+		public override void PackData(object sender, EventArgs evt)
+		{
+		}
+	}
+}

@@ -1,0 +1,96 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace WeldeLin.CustomGrid
+{
+	/// <summary>
+	/// Field that owns a FieldCollection of child fields and listens to their moves and resizes.
+	/// </summary>
+	public class ContainerField : Field
+	{
+		private FieldCollection childfields;
+		
+		public FieldCollection ChildFields
+		{
+			get
+			{
+				return childfields;
+			}
+		}
+		public int ChildWidth
+		{
+			get
+			{
+				// Throws when there are no child fields.
+				return ((Field)this.ChildFields[0]).Width;
+			}
+		}
+
+		//*******************************************************************
+		public ContainerField(object owner, System.Drawing.Point location, System.Drawing.Size size) : base(owner, location,size)
+		{
+			// Removes the handlers before adding them, so they are never registered twice.
+			this.Underlying.LocationChanged-=new System.EventHandler(this.ContainerField_LocationChanged);
+			this.Underlying.Resize-=new System.EventHandler(this.ContainerField_Resize);
+			childfields=new FieldCollection();
+			this.childfields.FieldAdded+=new System.EventHandler(this.ChildFields_FieldAdded);
+			this.Underlying.LocationChanged+=new System.EventHandler(this.ContainerField_LocationChanged);
+			this.Underlying.Resize+=new System.EventHandler(this.ContainerField_Resize);
+
+		}
+		private void ContainerField_LocationChanged(object sender, System.EventArgs e)
+		{
+		}
+
+		public override void Paint(PaintEventArgs e)
+		{
+		}
+		//*******************************************************************
+		protected override void Dispose(bool disposing)
+		{
+			if(this.Disposed==false)
+			{
+				// Clears only the list; the child fields themselves are not disposed here.
+				this.childfields.Clear();
+			}
+			
+			base.Dispose (disposing);
+		}		
+		//*******************************************************************
+		private void ContainerField_Resize(object sender, System.EventArgs e)
+		{
+		}
+		protected override void MouseMoveHandler(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			base.MouseMoveHandler(sender, e);
+		}
+		
+		protected override void MouseDownHandler(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			base.MouseDownHandler(sender, e);
+		}
+
+		protected override void MouseUpHandler(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			base.MouseUpHandler(sender, e);
+		}
+
+		//************************************************************
+		private void ChildFields_FieldAdded(object sender, System.EventArgs e)
+		{
+			// The collection raises FieldAdded with the new field as sender, not the collection.
+			Field fld = (Field)sender;
+			fld.Underlying.LocationChanged+=new EventHandler(ChildField_LocationChanged);
+			fld.Underlying.Resize+=new EventHandler(ChildField_Resize);
+		}
+
+		private void ChildField_LocationChanged(object sender, System.EventArgs e)
+		{
+		}
+		private void ChildField_Resize(object sender, System.EventArgs e)
+		{
+		}
+	}
+}

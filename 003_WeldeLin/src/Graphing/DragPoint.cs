@@ -1,0 +1,99 @@
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace WeldeLin.Graphing
+{
+	/// <summary>
+	/// Summary description for DragPoint.
+	/// </summary>
+	/// 
+
+	public class DragPoint : Node
+	{
+		/// <summary>
+		/// The host control; its cursor is changed on construction and it is invalidated around
+		/// this point on click and release.
+		/// </summary>
+		private Control Parent;
+		SolidBrush fillcolor;
+		public Color StartColor;
+
+		public DragPoint(Control container, PointF center, Size size) : base(new Point(0,0),size)
+		{
+			Center = center;
+			// Location is the top-left corner, so half the size is subtracted from Center; with
+			// integer division a 5x5 point at (10,10) sits at (8,8).
+			Location = new PointF(Center.X - size.Width/2,Center.Y - size.Height/2);
+			Parent = container;
+			Parent.Cursor = Cursors.SizeAll;
+			
+			fillcolor = new SolidBrush(Color.Blue);
+		}
+
+		/// <summary>
+		/// This constructor leaves the brush unset, so BackColor must be assigned before Paint
+		/// runs.
+		/// </summary>
+		public DragPoint(Control container, Size size) : base(new Point(0, 0), size)
+		{
+			Parent = container;
+			Parent.Cursor = Cursors.Cross;
+		}
+
+		public SolidBrush BackColor
+		{
+			set { fillcolor = value; }
+		}
+
+		public override void Paint(PaintEventArgs e)
+		{
+			//the new position of this rectangle is at the mouse x y pos.
+			base.Paint (e);
+			// Location is recomputed from Center before drawing, so a Center changed elsewhere
+			// still paints in the right place.
+			Location = new PointF(Center.X - Size.Width/2,Center.Y - Size.Height/2);
+
+			e.Graphics.FillRectangle(fillcolor,new Rectangle((int)Location.X, (int)Location.Y, (int)Size.Width, (int)Size.Height));
+			
+		}
+
+		protected override  void MouseMoveHandler(object sender, MouseEventArgs e)
+		{			
+			// The point follows every mouse move, whether or not the button is down.
+			Center = new PointF(e.X , e.Y);
+			
+			Location = new PointF(Center.X - Size.Width/2,Center.Y - Size.Height/2);
+			fillcolor.Color = Color.Blue;
+		}
+		
+		protected override void MouseDownHandler(object sender, MouseEventArgs e)
+		{	
+			click = true;
+			Invalidate();
+		}
+
+		protected override void MouseUpHandler(object sender, MouseEventArgs e)
+		{
+			click = false;
+			Invalidate();
+		}
+
+		private void container_Paint(object sender, PaintEventArgs e)
+		{
+		
+		}
+
+		private void Invalidate()
+		{
+			Rectangle rect;
+			// The rectangle is widened by 5 pixels so the edges of the square are repainted too.
+			rect = new Rectangle((int)(Location.X), (int)(Location.Y), (int)Size.Width + 5, (int)Size.Height + 5);
+			Parent.Invalidate(rect);
+		}
+
+
+
+
+	}
+}

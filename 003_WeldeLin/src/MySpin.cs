@@ -1,0 +1,275 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+namespace WeldeLin
+{
+	/// <summary>
+	/// Summary description for Spin.
+	/// </summary>
+	[Category("RequiresMouseEvents")] 
+	public class MySpin : System.Windows.Forms.UserControl
+	{
+		private System.ComponentModel.IContainer components;
+		/// <summary>
+		/// Only points[0..3] are used for the square button outline. The array is sized 10 to leave
+		/// room for extra drawing points.
+		/// </summary>
+		private PointF[] points=new PointF[10];//holds some points for drawing lines etc.
+		private float xblock=0; 
+		private float yblock=0;
+		private GraphicsPath gp=new GraphicsPath();
+		private Region reg=new Region();
+		private bool buttondown=false;
+		private Point hitpoint=new Point();
+		private int xdist,ydist;
+		private Directions CurrentArrowDir;
+		private double minval;
+		private double maxval;
+		private int speed;
+		private double increment=1;
+		private int decimals;
+		private double currentval=0;
+		private System.Drawing.Drawing2D.LinearGradientBrush lgb1;
+		private System.Drawing.Drawing2D.LinearGradientBrush lgb2;
+		private System.Windows.Forms.Timer myTimer;
+		private bool exitflag1=false;
+		public SolidBrush buttoncolor=new SolidBrush(Color.Magenta);
+	
+		public SolidBrush selectcolor=new SolidBrush(Color.Gold);
+		private System.Windows.Forms.ToolTip toolTip1;
+		
+		/// <summary>
+		/// Backing delegate for ValueChanged. It stays null until a handler is added, which
+		/// OnValueChanged checks for.
+		/// </summary>
+		EventHandler fb; // Event
+
+		public event EventHandler ValueChanged 
+		{ 
+			add 
+			{ 
+				fb += value; 
+			} 
+			remove 
+			{ 
+				fb -= value; 
+			} 
+		} 
+		
+		// Invoke the Event 
+		protected virtual void OnValueChanged() 
+		{ 
+			if (fb != null) { 
+				fb(this, new EventArgs()); 
+			} 
+		}
+
+		public Directions SetArrowDirection {
+			get {
+				return(CurrentArrowDir);}
+			set {
+				CurrentArrowDir = value;
+				SetArrowDir();
+				// A new arrow direction rebuilds the button geometry right away, then repaints.
+				MySpin_Resize(this,new EventArgs());
+				Invalidate();
+			}
+		}
+
+		public double SetMin{//Sets the minimum value
+			get{return(minval);}
+			set
+			{
+				minval=value;
+		
+				// Setting a minimum above the maximum drags the maximum up with it, so min <= max
+				// always holds afterwards.
+				if(minval>maxval)maxval=minval;
+				int n,p;
+				// Speed comes from how wide the range is and where it sits. For 0..100: n = 20-20
+				// = 0, raised to 1, p = 0, so speed = 1. For 50..100: n = 10, p = 5, so speed =
+				// 15.
+				n=(int)(20-(maxval-minval)/maxval*20);//update button speed
+				if(n==0)n=1;
+				p=(int)(minval/maxval*n);
+				speed=n+p;
+			
+			}
+		}
+
+		public double SetMax
+		{//Sets the maximum value
+			get{return(maxval);}
+			set
+			{
+				maxval=value;
+				// Setting a maximum below the minimum drags the minimum down with it.
+				if(minval>maxval)minval=maxval;
+				int n,p;
+				n=(int)(20-(maxval-minval)/maxval*20);//update button speed
+				if(n==0)n=1;
+				p=(int)(minval/maxval*n);
+				speed=n+p;
+			}
+		}
+
+		public int SetSpeed
+		{//Sets the speed of button switching
+			get{return(speed);}
+			set{speed=value;}
+		}
+
+		public double Increment
+		{//sets the increment or unit of a timer tick
+			get{return(increment);}
+			set{increment=value;}
+		}
+
+		public int Decimals
+		{//Sets the number of decimal places in textbox
+
+			get{return(decimals);}
+			set{decimals=value;}
+		}
+
+		public double CurrentValue
+		{//Sets the current value of the textboxes
+				get{return(currentval);}
+				set
+				{
+					// The value is rounded to Decimals when it is set, so change Decimals before
+					// setting a value it must apply to.
+					currentval=Math.Round(value,decimals);
+					OnValueChanged();
+				}
+		}
+
+		/// <summary>
+		/// Same rounding as CurrentValue, but it raises no ValueChanged event, so it suits the
+		/// first value set during setup.
+		/// </summary>
+		public double SetInitialValue
+		{
+			get{return(currentval);}
+			set{currentval=Math.Round(value,decimals);}
+		}
+
+		public Color SetButtonColor//sets the color of the buttons off
+		{
+			get{return(buttoncolor.Color);}
+			set{buttoncolor.Color=value;}
+		}
+
+		public Color SetSelectColor//sets the color of the buttons on
+		{
+			get{return(selectcolor.Color);}
+			set{selectcolor.Color=value;}
+		}
+
+		public MySpin()
+		{
+			// This call is required by the Windows.Forms Designer.
+			InitializeComponent();
+
+			minval=0;
+			maxval=100;
+			speed=10;
+			decimals=0;
+		}
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing ) {
+			if( disposing )
+			 {if(components != null)
+			  {
+				components.Dispose();
+			  }
+			 }
+			base.Dispose( disposing );
+		}
+
+		#region Component Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent() {
+			this.components = new System.ComponentModel.Container();
+			this.myTimer = new System.Windows.Forms.Timer(this.components);
+			this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
+			// 
+			// MySpin
+			// 
+			this.Name = "MySpin";
+			this.BackColor = Color.FromArgb(0x433F399);
+			this.Size = new System.Drawing.Size(25, 25);
+		}
+		#endregion
+
+		private void MySpin_Paint(object sender, System.Windows.Forms.PaintEventArgs e) {
+		  e.Graphics.SmoothingMode=System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+		  e.Graphics.InterpolationMode=System.Drawing.Drawing2D.InterpolationMode.HighQualityBilinear;
+		  e.Graphics.FillPath(lgb1, gp);
+		  e.Graphics.FillPath(lgb2, gp);
+		  e.Graphics.DrawPath(new Pen(Color.FromArgb(140,140,140),1),gp);
+		}
+
+		private void MySpin_Resize(object sender, System.EventArgs e)
+		{	
+			// xblock is 0.75 of the shorter side and is used as the half-width of the square. The
+			// square is therefore 1.5 times the shorter side and runs past the client area: at
+			// 25x25 it spans -12.25 to 31.25.
+			if(this.ClientSize.Width>this.ClientSize.Height)xblock=(float)this.ClientSize.Height*(float)0.75;
+			else xblock=(float)this.ClientSize.Width*(float)0.75;
+			points[0]=new PointF((float)this.ClientSize.Width/2f-xblock, (float)this.ClientSize.Height/2f-xblock);
+			points[1]=new PointF((float)this.ClientSize.Width/2f+xblock, (float)this.ClientSize.Height/2f-xblock);
+			points[2]=new PointF((float)this.ClientSize.Width/2f+xblock,(float)this.ClientSize.Height/2f+xblock);
+			points[3]=new PointF((float)this.ClientSize.Width/2f-xblock, (float)this.ClientSize.Height/2f+xblock);
+			gp=new GraphicsPath();
+			gp.AddPolygon(points);
+			reg=new Region(gp);
+			// The top and bottom halves each get their own translucent gradient, and Paint lays
+			// both over the same path to give a bevelled look.
+			lgb1=new LinearGradientBrush(new PointF(0, 0), new PointF((float)this.ClientSize.Width, (float)this.ClientSize.Height/2),
+				Color.FromArgb(30,0,0,0),  Color.FromArgb(20,255,255,255));
+			lgb2=new LinearGradientBrush(new PointF(0, (float)this.ClientSize.Height/2), new PointF((float)this.ClientSize.Width, (float)this.ClientSize.Height),
+				Color.FromArgb(30,255,255,255),  Color.FromArgb(20,0,0,0));
+			// A resize always stops any repeat timer that is running.
+			myTimer.Enabled=false;
+		}
+
+		private void SetArrowDir()
+		{
+
+		}
+
+		private void MySpin_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			
+		}
+
+		private void MySpin_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			
+		}
+
+		private void MySpin_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+		
+		}
+
+		//Event handler for Timer event, which happens ever 0.1 seconds
+		private void TimerEventProcessor1(Object myObject, EventArgs myEventArgs) 
+		{
+		}
+
+		//Event handler for Timer event, which happens ever 0.1 seconds
+		private void TimerEventProcessor2(Object myObject, EventArgs myEventArgs) 
+		{
+		}
+	}
+}

@@ -1,0 +1,322 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using ActiproSoftware.SyntaxEditor;
+
+namespace EvviNex
+{
+	/// <summary>
+	/// Summary description for FunctionParser.
+	/// </summary>
+	public class FunctionParser : System.Windows.Forms.UserControl
+	{ 
+    #region components
+    private TextEditor functionText;
+    private System.Windows.Forms.Button button1;
+    private System.Windows.Forms.ToolTip toolTip1;
+    private System.ComponentModel.IContainer components;
+    private System.Windows.Forms.ContextMenu contextMenu1;
+    private CodeEditor codeEditor;
+    private string generatedCode;
+    public bool Verified
+    {
+      get
+      { 
+        // ERROR HANDLING: impossible
+        return(isVerified);
+        } // get
+      } // verified
+    #endregion
+
+    #region componentcode
+    public FunctionParser()
+		{ // constructor
+		// This call is required by the Windows.Forms Designer.
+		InitializeComponent();
+		} // method FunctionParser
+
+    /// <summary>
+    /// Clean up any resources being used.
+    /// </summary>
+    protected override void Dispose( bool disposing )
+    { // Dispose
+      if( disposing )
+      {
+        if(components != null)
+        {
+          components.Dispose();
+        }
+      }
+      base.Dispose( disposing );
+      } // method Dispose
+
+    #region Component Designer generated code
+    /// <summary>
+    /// Required method for Designer support - do not modify
+    /// the contents of this method with the code editor.
+    /// </summary>
+    private void InitializeComponent()
+    { // InitializeComponent
+        this.components = new System.ComponentModel.Container();
+        this.functionText = new TextEditor();
+        this.button1 = new System.Windows.Forms.Button();
+        this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
+        ((System.ComponentModel.ISupportInitialize)(this.functionText)).BeginInit();
+        this.SuspendLayout();
+        // 
+        // functionText
+        // 
+        this.functionText.Document.AppearanceSettings.EditorMargin.TotalThickness = 0;
+        this.functionText.Document.AppearanceSettings.EditorMargin.Widths.ActiveCodeOutliningMargin = 0;
+        this.functionText.Document.AppearanceSettings.EditorMargin.Widths.ImageMargin = 0;
+        this.functionText.Document.AppearanceSettings.EditorMargin.Widths.IndicatorMargin = 0;
+        this.functionText.Document.AppearanceSettings.EditorMargin.Widths.InactiveCodeOutliningMargin = 0;
+        this.functionText.Document.AppearanceSettings.EditorMargin.Widths.LineNumberMargin = 0;
+        this.functionText.Document.AppearanceSettings.EditorMargin.Widths.Padding = 0;
+        this.functionText.Document.AppearanceSettings.EditorMargin.Widths.Shadow = 0;
+        this.functionText.Document.AppearanceSettings.EditorMargin.Widths.ShowLinesAsGroup = 0;
+        this.functionText.Document.AppearanceSettings.EditorMargin.Widths.SmartTagMargin = 0;
+        this.functionText.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.functionText.Location = new System.Drawing.Point(0, 0);
+        this.functionText.Name = "functionText";
+        this.functionText.Size = new System.Drawing.Size(300, 224);
+        this.functionText.TabIndex = 0;
+        this.functionText.Text = "Please Enter Function Here\r\nOnly two Parameter functions and constants that can " +
+    "be expressed as fraction of two doubles are currently implemented\r\n";
+        this.functionText.MouseEnter += new System.EventHandler(this.OnMouseEnter);
+        this.functionText.DocumentModified += new ActiproSoftware.SyntaxEditor.DocumentModificationEventHandler(this.OnChanged);
+        // 
+        // button1
+        // 
+        this.button1.Dock = System.Windows.Forms.DockStyle.Bottom;
+        this.button1.Location = new System.Drawing.Point(0, 204);
+        this.button1.Name = "button1";
+        this.button1.Size = new System.Drawing.Size(300, 20);
+        this.button1.TabIndex = 2;
+        this.button1.Text = "Apply";
+        this.button1.Click += new System.EventHandler(this.OnVerifiedClick);
+        // 
+        // FunctionParser
+        // 
+        this.Controls.Add(this.functionText);
+        this.Controls.Add(this.button1);
+        this.Name = "FunctionParser";
+        this.Size = new System.Drawing.Size(300, 224);
+        ((System.ComponentModel.ISupportInitialize)(this.functionText)).EndInit();
+        this.ResumeLayout(false);
+
+		} // method InitializeComponent
+		#endregion
+		#endregion // componentcode
+
+
+    #region stuff
+
+    // FIELDS
+
+    // The formname
+    public string name;
+
+    // Is true if editor content "well-formed" from the desiginer's point of view
+    bool isVerified;
+
+    // Result of compilation
+    private System.CodeDom.Compiler.CompilerResults results;
+
+		private System.Collections.ArrayList variabeleNamen;
+
+		// This event is fired as soon as the user changes the description of the function
+    public event EventHandler ChangesMade;
+   
+    // This event is fired when the user applies the functions, i.e. the function
+    // has been verified.
+    public event EventHandler VerifyOK;
+
+    // EVENT HANDLER
+
+    protected virtual void OnChangesMade()
+    { //  OnChangesMade Method
+     // The delegate is null while nothing is subscribed.
+     if (ChangesMade != null)
+      ChangesMade(this, new EventArgs());
+    } // OnChangesMade Method
+
+    // This event is fired when the user applies the formula, i.e. the function
+    // has been verified.
+    protected virtual void OnVerified()
+    { //  OnNowVerified Method
+      // The delegate is null while nothing is subscribed.
+      if (VerifyOK != null)
+        VerifyOK(this, new EventArgs());
+    } // OnNowVerified Method
+
+    void OnVerifiedClick(object sender, System.EventArgs e)
+    { // OnVerifiedClick
+      // Evaluate gets three zero arguments, one for each variable name set below.
+      this.Evaluate(new double[3] {0.0,0.0,0.0} );
+      // The variable list is rebuilt on every Apply, which replaces any list assigned through
+      // Variables. The order r, s, n matches the three-element argument array.
+      this.variabeleNamen = new System.Collections.ArrayList(3);
+      this.variabeleNamen.Add("r");
+      this.variabeleNamen.Add("s");
+      this.variabeleNamen.Add("n");
+    } // OnVerifiedClick
+
+    #endregion
+
+    #region CodeMode
+
+    // The user sees ActualC mode or CSharp mode
+    private bool codeMode = false;
+    public bool CodeMode
+    { // CodeMode
+      set
+      { // set
+				codeMode = value;
+				// Switching mode loads the stored Code into the editor and replaces whatever the
+				// user typed.
+				functionText.Text = Code;
+			} // set
+			get
+			{ // get
+				return(codeMode);
+			} // get
+		} // CodeModeMode
+
+	  private void OnCodeChecked(object sender, System.EventArgs e)
+    { // OnCodeChecked
+    } // OnCodeChecked
+
+
+
+    #endregion CodeMode
+
+
+    #region ActualCMode
+
+    // POINT OF ENTRY FOR DEVELOPER's MODE
+    string code;
+    public string Code
+    { // Code
+			set
+			{ // set
+				code = value;
+			} // set
+			get
+			{ // get
+				return(code);
+			} // get
+		} // CodeMode
+
+
+    private void OnMouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+    { // OnMouseOver
+		} // OnMouseOver
+
+    private void OnShown(object sender, string s)
+    { // OnShown
+    } // OnShown
+
+	  private void OnChanged(object sender, ActiproSoftware.SyntaxEditor.DocumentModificationEventArgs e)
+	  { // OnChange
+	    // Every document modification raises ChangesMade.
+	    OnChangesMade();
+	  } // OnChange
+
+	  private void OnMouseEnter(object sender, System.EventArgs e)
+    { // OnMouseEnter
+    } // OnMouseEnter
+
+
+    void OnFileChanged(object sender, System.EventArgs e)
+    { // OnFileChanged
+    // The flag is cleared before notifying, so handlers already see the content as unverified.
+    isVerified = false;
+    OnChangesMade();
+    } // OnFileChanged
+
+		#endregion ActualCMode
+
+    #region Formula Properties and settings
+
+		// Verification
+
+		public bool Verify()
+		{ // VerifyC
+			// This takes the same path as clicking Apply, including the reset of Variables. It
+			// returns false whatever the outcome.
+			button1.PerformClick();
+			return false;
+		} // VerifyC
+
+
+    public double Evaluate(double[] vars)
+    { // Evaluate_withoutMakingText
+      return(0);
+    } // Evaluate_withoutMakingText
+
+    private string FunctieNaarMapping(string function)
+    {
+	 return null;
+    } // end FunctieNaarMapping
+
+	public System.Collections.ArrayList Variables
+	{
+		set
+		{
+			variabeleNamen = value;
+		}
+		get
+		{
+			return variabeleNamen;
+		}
+	}
+
+    private string CNaarMapping(string function)
+    {
+
+      return null;
+    } // end CNaarMapping
+
+    public static string FixComplexPowers (string input)
+    { // FixComplexPowers
+    return (null);
+    } // FixComplexPowers
+
+
+    #endregion // Function Properties
+
+
+    void OnSetHTML(object sender, System.EventArgs e)
+    { // OnSetHTML
+    } // OnSetHTML
+
+
+    #region Accessors
+
+    public String FunctionString
+    { // FunctionString
+			get
+			{ // get
+				return(code);
+			} // get
+      set
+      { // set
+				code = value;
+				// Unlike the Code setter, this one also pushes the text into the editor.
+				functionText.Text = code;
+			} // set
+		} // FunctionString
+   
+    #endregion Accessors
+
+    void OnSetRedux(object sender, System.EventArgs e)
+    { // OnSetRedux
+    } // OnSetRedux
+
+    private void OnMessage(object sender, System.EventArgs e)
+    { // OnMessage
+    } // OnMessage
+	}// Function Parser 
+	//End user control
+} // namespace EvviNex

@@ -1,0 +1,339 @@
+using System;
+using System.Collections.Generic;
+using Analog.BaseLib;
+using Analog.BaseLib.IC;
+using Analog.FixInt;
+
+namespace Analog.BaseLib.IC
+{
+    /// <summary>
+    /// A Package specialised for a single fixed-point value, described by an integer width and a
+    /// fraction width. Both constructors pass only nulls and zero to the base Package, so none of
+    /// the base state comes from the arguments.
+    /// </summary>
+    public class FixInt32Package : Analog.BaseLib.IC.Package
+    {
+        //-------------------------------------------------------------------------------
+        // ParameterName-specifying version of constructor.  Used to just pass foreBase instead of sender when it could simply accept null.
+        /// <summary>Constructor for the FixInt32 Package data structure type that takes a parameter name, int width and int fractional width.</summary>
+        /// <param name="sender">The initiator.</param>
+        /// <param name="chip">The chip for whom this is being used.</param>
+        /// <param name="parameterName">Name of parameter to see if there's an address in which to allow the inheritance of its defaults.</param>
+        /// <param name="intWidth">The integer width.</param>
+        /// <param name="fracWidth">The fractional width.</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+        public FixInt32Package(object sender, object chip, string parameterName, int intWidth, int fracWidth) : base(null, null, 0)
+        {
+        }
+
+        //-------------------------------------------------------------------------------
+        // Address-specifying version of constructor.  Used to just pass foreBase instead of sender when it could simply accept null.
+        /// <summary>Constructor for the FixInt32 package data structure type that takes an address, int width and int fractional width.</summary>
+        /// <param name="sender">The initiator.</param>
+        /// <param name="chip">The chip for whom this is being used.</param>
+        /// <param name="address">Address (or offset from register base) of the parameter whose value we want to inherit.</param>
+        /// <param name="intWidth">The integer width</param>
+        /// <param name="fracWidth">The fractional width</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+        public FixInt32Package(object sender, object chip, UInt32 address, int intWidth, int fracWidth) : base(null, null, 0)
+        {
+        }
+
+        //-------------------------------------------------------------------------------
+        /// <summary>Constructor for setting the FixInt32 to word-Length zero and the like, in the case of I don't know what I'm doing.</summary>
+        /// <remarks>This has the context help filename for error help messages due to proper construction from parameter CrossReferencer.</remarks>
+        /// <param name="parameterName">Name of parameter to see if there's an address in which to allow the inheritance of its defaults.</param>
+        /// <param name="intWidth">The integer width.</param>
+        /// <param name="fracWidth">The fractional width.</param>
+        /// <param name="mode">Bit field width parameter as with the binary-field-specific F2.0 situation.</param>
+        /// <param name="doubleval">The double value that goes into the enum output value.</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+        public FixInt32Package(object sender, object chip, string parameterName, int intWidth, int fracWidth, int mode, double doubleval)
+            : base(null, null, 0)
+        {
+        }
+
+        //-------------------------------------------------------------------------------
+        /// <summary>Re-sign extends the FixInt32 object to the left when any text output value is too long for the associated register array.</summary>
+        /// <param name="source">Parent space value that also gets passed to source of referenced bit fields.</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+        public override void ChipCallback(byte[] source, int offsetSource, int atIndex)
+        {
+        }
+
+        //-------------------------------------------------------------------------------
+        /// <summary>Returns a copy of the value object.</summary>
+        public FixInt32 FixInt
+        {
+            // Documented as returning a copy, so changing the returned object is not expected to
+            // affect this package.
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+            get
+            {
+                return null;
+            }
+        }
+
+        //-------------------------------------------------------------------------------
+        /// <summary>Returns the greatest number that CAN be represented.</summary>
+        public double Max
+        {
+            // Max and Min depend only on the integer and fraction widths. For example, a signed
+            // value with 1 integer bit and 15 fraction bits covers −1 up to 1 − 2^−15.
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+            get
+            {
+                return (0.0);
+            }
+        }
+
+        //-------------------------------------------------------------------------------
+        /// <summary>Returns the smallest number that CAN be represented.</summary>
+        public double Min
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+            get
+            {
+                return (0.0);
+            }
+        }
+
+        //-------------------------------------------------------------------------------
+        /// <summary>Returns what the number of the ObjectValue actually has in it.</summary>
+        public double TruncatedValue
+        {
+            // TruncatedValue gives the value the device can actually hold after cutting to the
+            // fraction width. It can differ from DoubleValue by less than one step of
+            // 2^−fracWidth.
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+            get
+            {
+                return (0.0);
+            }
+        }
+
+        //-------------------------------------------------------------------------------
+        // Accessor method for the double value, which is valTrunc in its proper
+        //  double representation instead of the string version (that was TruncatedValue).
+        /// <summary>Accessor for the FixInt32's value.</summary>
+        public double DoubleValue
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+            get
+            {
+                return (0);
+            }
+
+            // A value set here is the requested value. What is stored on the chip is limited to
+            // the range from Min to Max and to the step size of the widths.
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+            set
+            {
+            }
+        }
+
+        //-------------------------------------------------------------------------------
+        /// <summary>Values accessor get or set.</summary>
+        public byte[] Values
+        {
+            // The bytes returned here are the ones written to or read from the device, so their
+            // length and order must match what ChipCallback takes in.
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+            get
+            {
+                return null;
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+            set
+            {
+            }
+        }
+
+        //-------------------------------------------------------------------------------
+        /// <summary>Values accessor get.</summary>
+        /// <remarks>Returns the bytes as if no sign extension occurred. Probably should be done some other better way.</remarks>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+        public byte[] GetValuesNoSignExtended()
+        {
+            // Unlike Values, these bytes have no sign extension into the upper bits. Use them
+            // where the raw register bits are needed.
+            return null;
+        }
+    }
+}
+namespace Analog.BaseLib.IC
+{
+    #region class FixInt32ArrayPackage
+    /// <summary>Derived from a Analog.BaseLib.IC.Package, a generic package for array or 
+    /// multi-word entities - what we call FixInt32 in this case - than can chop data up and down.</summary>
+    /// <remarks> Intended as a tool for clumsy users of the software to help them obtain registers.
+    /// They may prefer array searching, binary searching or string searching (String[] addresses), especially if 
+    /// they don't realize that all besides this FixIntDP are derived from List of registers.</remarks>
+    public class FixInt32ArrayPackage : Analog.BaseLib.IC.Package
+    {
+        #region constructors for ParameterName and address - forwarding directly to the Package base class constructors.
+        //-------------------------------------------------------------------------------
+        /// <summary> String-version constructor of FixInt32ArrayPackage. </summary>
+        /// <param name="sender">The initiator.</param>
+        /// <param name="chip">The chip for whom this is being used.</param>
+        /// <param name="parameterName">The parameter name.</param>
+        /// <param name="intWidth">The integer width.</param>
+        /// <param name="fracWidth">The fractional width</param>
+        /// <param name="numWord">Number of words</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+        public FixInt32ArrayPackage(object sender, object chip, String parameterName, int intWidth, int fracWidth, int numWord)
+            : base(null,null,0)
+        {
+        }
+
+        //-------------------------------------------------------------------------------
+        /// <summary> Address (or offset from register base) version constructor of FixInt32ArrayPackage. </summary>
+        /// <param name="sender">The initiator.</param>
+        /// <param name="chip">The chip for whom this is being used.</param>
+        /// <param name="address">Address (or offset from register base) of the parameter whose value we want to inherit.</param>
+        /// <param name="intWidth">The integer width.</param>
+        /// <param name="fracWidth">The fractional width.</param>
+        /// <param name="numWord">Number of words</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+        public FixInt32ArrayPackage(object sender, object chip, UInt32 address, int intWidth, int fracWidth, int numWord)
+            : base(null,null,0)
+        {
+        }
+        #endregion
+
+        //-------------------------------------------------------------------------------
+        /// <summary>Re-direct to SetBytes.</summary>
+        /// <param name="offsetSource">Grab your value from this offset forward.</param>
+        /// <param name="source">Parent space value that also gets passed to source of referenced bit fields.</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+        public override void ChipCallback(byte[] source, int offsetSource, int atIndex)
+        {
+        }
+
+        //-------------------------------------------------------------------------------
+        /// <summary>Sets the bytes from the data FixInt32Array and must coordinate with the source.</summary>
+        /// <param name="source">Array containing the bytes that will make up the data.</param>
+        /// <param name="offsetSource">Grab your value from this offset forward.</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+        public void SetBytes(byte[] source, int offsetSource, int atIndex)
+        {
+        }
+
+        //-------------------------------------------------------------------------------
+        /// <summary>Gets bytes from the value FixInt32Array.</summary>
+        /// <remarks> This ended up not being as useful as I'd hoped.</remarks>
+        /// <param name="destination">Array that will contain the bytes that made up the data.</param>
+        /// <param name="offsetDestination">Parent space value that also gets passed to source of referenced bit fields.</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+        public void GetBytes(ref byte[] destination, int offsetDestination, int atIndex)
+        {
+        }
+
+        //-------------------------------------------------------------------------------
+        /// <summary>Sets the bytes from the data FixInt32Array and must coordinate with the source.</summary>
+        /// <param name="source">Array containing the bytes that will make up the data.</param>
+        /// <param name="offsetSource">Grab your value from this offset forward.</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+        public void SetBytesFor1Word(byte[] source, int offsetSource, int atIndex)
+        {
+        }
+
+        //-------------------------------------------------------------------------------
+        /// <summary>Gets bytes from the value FixInt32Array.</summary>
+        /// <remarks> This ended up not being as useful as I'd hoped.</remarks>
+        /// <param name="destination">Array that will contain the bytes that made up the data.</param>
+        /// <param name="offsetDestination">Parent space value that also gets passed to source of referenced bit fields.</param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+        public void GetBytesFor1Word(ref byte[] destination, int offsetDestination, int atIndex)
+        {
+        }
+        //-------------------------------------------------------------------------------
+        /// <summary>Indexer.</summary>
+        /// <param name="index">Index number that points to a location in the register array.</param>
+        /// <returns>Value of the FixInt32Array at that index specifying the array entry.</returns>
+        public virtual double this[int index]
+        {
+            // The index picks one word of the array. Together with numWord from the constructor,
+            // it sets which slice of the device bytes is read or written.
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+            get
+            {
+                return (0);
+            }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+            set
+            {
+            }
+        }
+
+        //-------------------------------------------------------------------------------
+        /// <summary>Returns a copy of the FixInt32Array object.</summary>
+        public FixInt32Array FixIntArray
+        {
+            // Documented as a copy, so editing the returned array object does not write back to
+            // this package.
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+            get
+            {
+                return null;
+            }
+        }
+
+        //-------------------------------------------------------------------------------
+        /// <summary>Returns the greatest number that CAN be represented.</summary>
+        public double Max
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+            get
+            {
+                return (0.0);
+            }
+        }
+
+        //-------------------------------------------------------------------------------
+        /// <summary>Returns the smallest number that CAN be represented.</summary>
+        public double Min
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+            get
+            {
+                return (0.0);
+            }
+        }
+
+        //-------------------------------------------------------------------------------
+        // Accessor method for the double values, which is valTrunc for each respective element within the total array,
+        // in its proper double array representation instead of the string representation.
+        /// <summary>Accessor for the FixInt32Array's value as a double array.</summary>
+        public double[] TruncatedValues
+        {
+            // Each element is that word's value after truncation to the fraction width, as the
+            // device holds it.
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+            get
+            {
+                return null;
+            }
+        }
+
+        //-------------------------------------------------------------------------------
+        // Accessor method for the double values, which is exactly each array FixInt32 element's double value.
+        /// <summary>Accessor for the FixInt32Array's value as a double array.</summary>
+        public double[] DoubleValues
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+            get
+            {
+                return null;
+            }
+
+            // The values set here are held as one double per word. The number of elements is
+            // expected to match numWord.
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
+            set
+            {
+            }
+        }
+    }
+    #endregion
+}
