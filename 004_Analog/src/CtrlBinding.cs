@@ -11,7 +11,7 @@ namespace Analog {
 		// base class for all control specific bindings
 		//
 		public class CtrlBinding : Binding {
-			public CtrlBinding(string property, object dataSource, string dataMember) : base(null, null, null) {}
+			public CtrlBinding(string property, object dataSource, string dataMember) : base(property, dataSource, dataMember) {}
 
 			protected internal bool isNotParsing = true;
 
@@ -25,12 +25,16 @@ namespace Analog {
 			}
 
 			protected override void OnFormat(ConvertEventArgs Cevent) {
+				base.OnFormat(Cevent);
 			}
 
 			protected override void OnParse(ConvertEventArgs Cevent) {
+				isNotParsing = false;
+				base.OnParse(Cevent);
 			}
 
 			protected internal virtual void UpdateSource() {
+				WriteValue();
 			}
 
 			// create disriminating event that determines whether to save Control value to binding

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 
@@ -10,14 +11,20 @@ namespace Analog {
 			protected string _formatAtBind = null;
 
 			public FormatBinding(string property, object dataSource, string dataMember, string format)
-			: base(null, null, null) {}
+			: base(property, dataSource, dataMember) {
+				_formatAtBind = format;
+			}
 
 			protected override void OnFormat(ConvertEventArgs Cevent) {
+				base.OnFormat(Cevent);
+				// Text shows the value in the format given at binding.
+				if (_formatAtBind != null && Cevent.DesiredType == typeof(string) && Cevent.Value is IFormattable)
+					Cevent.Value = ((IFormattable)Cevent.Value).ToString(_formatAtBind, null);
 			}
 
 			public string FormatAtBind {
-				get {return null;}
-				set {}
+				get {return _formatAtBind;}
+				set {_formatAtBind = value;}
 			}
 		}
 	}

@@ -1,12 +1,7 @@
 using System.Windows.Forms;
 using System;
-using mDataTypes = Analog.DataTypes;
 using mBaseLib = Analog.BaseLib;
-using mDataOps = Analog.Data.Ops;
-using mInterface = Analog.BaseLib.Interface;
-using mLibConsts = Analog.LibConsts;
 using mIC = Analog.BaseLib.IC;
-using mOps = Analog.Data.Ops;
 
 namespace Analog {
 	namespace BaseLib {
@@ -21,21 +16,24 @@ namespace Analog {
 					private string name;
 
 					public Array ReturnData {
-						get {return null;}
-						set {}
+						get {return returndata;}
+						set {returndata = value;}
 					}
 					public Array ReturnBytes {
-						get {return null;}
-						set {}
+						get {return returnBytes;}
+						set {returnBytes = value;}
 					}
 					public string Name {
-						get {return null;}
-						set {}
+						get {return name;}
+						set {name = value;}
 					}
 
 					public PackageReturn() {}
 
-					public PackageReturn(string name, Array data) {}
+					public PackageReturn(string name, Array data) {
+						this.name = name;
+						returndata = data;
+					}
 				}
 			}
 		}

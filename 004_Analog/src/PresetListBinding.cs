@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using mBaseLib = Analog.BaseLib;
-using mOps = Analog.Data.Ops;
 
 namespace Analog {
 	namespace Data {
@@ -15,17 +14,29 @@ namespace Analog {
 			/// </summary>
 			object _presetValues;
 
-			public PresetListBinding(Control ctrl, object presetValues, string propertySelection, object dataSource) : base(null, null, null) {}
+			public PresetListBinding(Control ctrl, object presetValues, string propertySelection, object dataSource) : base(propertySelection, dataSource, "Data") {
+				_presetValues = presetValues;
+				if (ctrl is ListBox)
+					((ListBox) ctrl).SelectedIndexChanged += new EventHandler(IndexChanged);
+				else if (ctrl is ComboBox)
+					((ComboBox) ctrl).SelectedIndexChanged += new EventHandler(IndexChanged);
+			}
 
 			protected override void OnFormat(ConvertEventArgs Cevent) {
+				// The data value shows as its index among the preset values.
+				Cevent.Value = ((System.Collections.IList) _presetValues).IndexOf(Cevent.Value);
 			}
 
 			protected override void OnParse(ConvertEventArgs Cevent) {
+				isNotParsing = false;
+				int index = (int) Cevent.Value;
+				if (index >= 0)
+					Cevent.Value = ((System.Collections.IList) _presetValues)[index];
 			}
 
 			public object PresetValues {
-				get {return null;}
-				set {}
+				get {return _presetValues;}
+				set {_presetValues = value;}
 			}
 
 			/// <summary>

@@ -15,12 +15,20 @@ namespace Analog {
 			/// which control property is bound.
 			/// </summary>
 			public RadioButtonBinding(RadioButton button, object dataSource, string dataMember)
-			: base(null, null, null) {}
+			: base("Checked", dataSource, dataMember) {
+				button.Click += new EventHandler(clickInControl);
+				button.CheckedChanged += new EventHandler(clickInControl2);
+			}
 
 			protected internal void clickInControl(object sender, EventArgs e) {
+				// A click checks the button: the data follows.
+				UpdateBinding(sender, e);
 			}
 
 			protected internal void clickInControl2(object sender, EventArgs e) {
+				// Checking another button of the group unchecks this one without a click on it.
+				if (!((RadioButton) sender).Checked)
+					UpdateBinding(sender, e);
 			}
 		}
 	}

@@ -104,7 +104,9 @@ namespace Analog.Data
             string name = source.Substring(sourceOffset, start - charDepth);
             System.Text.StringBuilder sb = new System.Text.StringBuilder(19); // ulong.MaxValue = 18446744073709551615 (ulong - 19 char)
 
-            // Digits are collected from the '}' position onward and stop at the first non-digit.
+            // Digits are collected from just after the closing '}' characters and stop at the
+            // first non-digit.
+            while (start < source.Length && source[start] == '}') start++;
             for (; start < source.Length; start++)
             {
                 if (char.IsDigit(source, start))
@@ -594,13 +596,31 @@ namespace Analog.Data
     #endregion
 
     #region NodeInfo
-    public struct NodeInfo
+    public class NodeInfo
     {
         public static NodeInfo Empty;
         public ICollection Items;
         public object Node;
         public object[] Parents;
         public string Path;
+        public object Key;
+        public object TopKey;
+        public bool Performed;
+
+        public NodeInfo()
+        {
+        }
+
+        /// <summary>
+        /// Used by NavigatorBase: the node's key, the key of the top node, the node and its parents.
+        /// </summary>
+        public NodeInfo(object key, object topKey, object node, object[] parents)
+        {
+            Key = key;
+            TopKey = topKey;
+            Node = node;
+            Parents = parents;
+        }
 
         /// <summary>
         /// Path is not set by either constructor and stays null.

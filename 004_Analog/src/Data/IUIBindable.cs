@@ -8,19 +8,22 @@ namespace Analog.Data
     /// </summary>
     public class BondEventArgs : EventArgs
     {
+        UIBinding _bond;
+
         public BondEventArgs(UIBinding bond)
         {
+            _bond = bond;
         }
 
 
         // Object bound during event
-        public object ctrl { get { return null; } }
+        public object ctrl { get { return _bond.Ctrl; } }
         // UI as menu selection
-        public bool Menu { get { return false; } }
+        public bool Menu { get { return _bond.Menu; } }
         // mouse cursor UI tooltip state;
-        public bool Tips { get { return false; } }
-        public string Name { get { return null; } }
-        public object DataSource { get { return null; } }
+        public bool Tips { get { return _bond.Tips; } }
+        public string Name { get { return _bond.Name; } }
+        public object DataSource { get { return _bond.DataSource; } }
     }
 
 

@@ -18,6 +18,22 @@ namespace Analog.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public ListEventArgs(string action, int index, object originalSender)
 		{
+			Action = action;
+			Index = index.ToString();
+			OriginalSender = originalSender;
 		}
+
+		/// <summary>
+		/// Add() or Remove() method.
+		/// </summary>
+		public string Action;
+		/// <summary>
+		/// Index of the value, as a number in a string.
+		/// </summary>
+		public string Index;
+		/// <summary>
+		/// Sender List.
+		/// </summary>
+		public object OriginalSender;
     }
 }

@@ -90,7 +90,7 @@ namespace Analog.Data
 				infoList[key] = atNodeInfo = new NodeInfo(key, _topKey, null, null);
 				atNodeInfo.Performed = true;
 				}
-			object atNode = key;
+			object atNode = atNodeInfo.Node!=null ? atNodeInfo.Node : key;
 			ICollection list;
 			lock(infoList)
 				{
@@ -145,6 +145,15 @@ namespace Analog.Data
 			{
 			// Index -1 asks GetKey for the node's absolute key, independent of any parent key.
 			return this[GetKey(null, node, -1)];
+			}
+
+		/// <summary>
+		/// Puts a node into the tree under its key (used when a tree is read back).
+		/// </summary>
+		internal void SetNodeInfo(object key, NodeInfo info)
+			{
+			lock(infoList)
+				infoList[key] = info;
 			}
 
 		public NodeInfo this[object key]

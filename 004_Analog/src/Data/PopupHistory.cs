@@ -62,6 +62,14 @@ namespace Analog.Data
                                                SystemInformation.FixedFrameBorderSize.Height);
         }
 
+        /// <summary>
+        /// The entry chosen in the list.
+        /// </summary>
+        public object SelectedItem
+        {
+            get { return this.listBox1.SelectedItem; }
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing) 

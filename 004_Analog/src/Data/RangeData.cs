@@ -8,13 +8,15 @@ namespace Analog.Data
     /// An inclusive range of values compared through Comparer.Default, so Min and Max must be
     /// mutually comparable, for example both double.
     /// </summary>
-    public struct RangeData
+    public partial struct RangeData
     {
         public object Min, Max;
+        // False by default, so a range is inclusive at both ends unless told otherwise.
+        bool _minExclusive;
 
         // With normal constructors now all the fields of a Range data struct member
         // variable are set correctly.
-        public RangeData(object min, object max)
+        public RangeData(object min, object max) : this()
         {
             Debug.Assert(Comparer.Default.Compare(min, max) <= 0);
             this.Min = min;
@@ -181,9 +183,8 @@ namespace Analog.Data
 
         public static implicit operator RangeData(RangeInt32 range)
         {
-            // Int32 bounds are widened to double, so the range holds boxed doubles. Comparing them
-            // with a boxed int makes Comparer.Default throw because the types differ.
-            return new RangeData((double)range.Min, (double)range.Max);
+            // Int32 bounds stay boxed ints, so they compare with int data.
+            return new RangeData(range.Min, range.Max);
         }
         public static implicit operator RangeData(RangeDouble range)
         {

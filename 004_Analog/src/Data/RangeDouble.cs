@@ -24,6 +24,11 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RangeDouble(bool fullRange) : this()
         {
+        	if (fullRange)
+        	{
+        	    Min = double.MinValue;
+        	    Max = double.MaxValue;
+        	}
         }
 
         /// <summary>
@@ -32,27 +37,45 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RangeDouble(double min, double max) : this()
         {
+        	Min = min;
+        	Max = max;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RangeDouble(double[] nums) : this()
         {
+        	Min = nums[0];
+        	Max = nums[0];
+        	foreach (double num in nums)
+        	{
+        	    if (num < Min) Min = num;
+        	    if (num > Max) Max = num;
+        	}
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Flip()
         {
+        	double tmp = Min;
+        	Min = Max;
+        	Max = tmp;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void FlipInvert(double offset)
         {
+        	// Mirrors the range at offset: [1, 3] with offset 10 gives [7, 9].
+        	double tmp = Min;
+        	Min = offset - Max;
+        	Max = offset - tmp;
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void FlipAuto()
         {
+        	if (Min > Max)
+        	    Flip();
         }
 
 
@@ -63,7 +86,7 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator ==(double num, RangeDouble range)
         {
-            return false;
+        	return range.Min <= num && range.Max >= num;
         }
 
 
@@ -73,31 +96,31 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator !=(double num, RangeDouble range)
         {
-            return false;
+        	return !(range.Min <= num && range.Max >= num);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator <=(double num, RangeDouble range)
         {
-            return false;
+        	return num <= range.Min;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator >=(double num, RangeDouble range)
         {
-            return false;
+        	return num >= range.Max;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator >(double num, RangeDouble range)
         {
-            return false;
+        	return num > range.Max;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator <(double num, RangeDouble range)
         {
-            return false;
+        	return num < range.Min;
         }
 
 
@@ -105,25 +128,25 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeDouble operator +(RangeDouble range, double num)
         {
-            return new RangeDouble();
+        	return new RangeDouble(range.Min + num, range.Max + num);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeDouble operator +(double num, RangeDouble range)
         {
-            return new RangeDouble();
+        	return new RangeDouble(num + range.Min, num + range.Max);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeDouble operator +(RangeDouble r1, RangeDouble r2)
         {
-            return new RangeDouble();
+        	return new RangeDouble(r1.Min + r2.Min, r1.Max + r2.Max);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeDouble operator -(RangeDouble range, double num)
         {
-            return new RangeDouble();
+        	return new RangeDouble(range.Min - num, range.Max - num);
         }
 
 
@@ -134,14 +157,14 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeDouble operator -(double num, RangeDouble range)
         {
-            return new RangeDouble();
+        	return new RangeDouble(num - range.Max, num - range.Min);
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeDouble operator -(RangeDouble r1, RangeDouble r2)
         {
-            return new RangeDouble();
+        	return new RangeDouble(r1.Min - r2.Max, r1.Max - r2.Min);
         }
 
 
@@ -149,13 +172,15 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeDouble operator *(double scale, RangeDouble range)
         {
-            return new RangeDouble();
+        	return range * scale;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeDouble operator *(RangeDouble range, double scale)
         {
-            return new RangeDouble();
+        	RangeDouble result = new RangeDouble(range.Min * scale, range.Max * scale);
+        	result.FlipAuto();
+        	return result;
         }
 
 
@@ -166,7 +191,7 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeDouble operator *(RangeDouble r1, RangeDouble r2)
         {
-            return new RangeDouble();
+        	return new RangeDouble(new double[] { r1.Min * r2.Min, r1.Min * r2.Max, r1.Max * r2.Min, r1.Max * r2.Max });
         }
 
 
@@ -178,23 +203,29 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double OutThrowException(double num)
         {
-            return 0;
+        	OutThrowException(num, Min, Max);
+        	Clip(ref num);
+        	return num;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double OutThrowException(double num, string message)
         {
-            return 0;
+        	OutThrowException(num, Min, Max, message);
+        	Clip(ref num);
+        	return num;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void OutThrowException(double num, double min, double max)
         {
+        	System.Diagnostics.Debug.Assert(num >= min && num <= max);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void OutThrowException(double num, double min, double max, string message)
         {
+        	System.Diagnostics.Debug.Assert(num >= min && num <= max, message);
         }
 
 
@@ -204,7 +235,7 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Clip(ref double num)
         {
-            return false;
+        	return Clip(ref num, Min, Max);
         }
 
 
@@ -215,20 +246,33 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Clip(ref double[] nums)
         {
-            return false;
+        	return Clip(ref nums, Min, Max);
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool Clip(ref double num, double min, double max)
         {
-            return false;
+        	if (num < min)
+        	{
+        	    num = min;
+        	    return true;
+        	}
+        	else if (num > max)
+        	{
+        	    num = max;
+        	    return true;
+        	}
+        	return false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool Clip(ref double[] nums, double min, double max)
         {
-            return false;
+        	bool changed = false;
+        	for (int i = 0; i < nums.Length; i++)
+        	    changed |= Clip(ref nums[i], min, max);
+        	return changed;
         }
 
 
@@ -241,7 +285,7 @@ namespace Analog.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return Max - Min;
             }
         }
 
@@ -251,17 +295,18 @@ namespace Analog.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return (Min + Max) / 2;
             }
         }
 
         /// Sets the Min
         public int MinD
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+        	[MethodImpl(MethodImplOptions.NoInlining)]
+        	set
+        	{
+        	    Min = value;
+        	}
         }
 
 
@@ -269,10 +314,11 @@ namespace Analog.Data
         /// Sets the Max
         public int MaxD
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+        	[MethodImpl(MethodImplOptions.NoInlining)]
+        	set
+        	{
+        	    Max = value;
+        	}
         }
 
 
@@ -280,14 +326,14 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static explicit operator RangeDouble(RangeData range)
         {
-            return new RangeDouble();
+        	return new RangeDouble(Convert.ToDouble(range.Min), Convert.ToDouble(range.Max));
         }
 
         /// Converts from a RangeInt32 Struct
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static explicit operator RangeDouble(RangeInt32 range)
         {
-            return new RangeDouble();
+        	return new RangeDouble(range.Min, range.Max);
         }
 
 
@@ -298,7 +344,7 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool Equals(Object val)
         {
-            return false;
+        	return val is RangeDouble && ((RangeDouble)val).Min == Min && ((RangeDouble)val).Max == Max;
         }
 
 
@@ -308,13 +354,13 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override int GetHashCode()
         {
-            return 0;
+        	return Min.GetHashCode() * 31 + Max.GetHashCode();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            return null;
+        	return Min + " - " + Max;
         }
     }
 }

@@ -27,6 +27,23 @@ namespace Analog.Data
         public int Min;
         public int Max;
 
+        /// <summary>
+        /// Separates Min and Max in the text form.
+        /// </summary>
+        public const char Separator = ',';
+
+        static char CloseBracket(char bracket)
+        {
+            switch (bracket)
+            {
+                case '[': return ']';
+                case '(': return ')';
+                case '{': return '}';
+                case '<': return '>';
+                default: return bracket;
+            }
+        }
+
 
         /*  Constructors  */
         /**********************/
@@ -34,6 +51,11 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RangeInt32(bool fullRange) : this()
         {
+        	if (fullRange)
+        	{
+        	    Min = int.MinValue;
+        	    Max = int.MaxValue;
+        	}
         }
 
         /// <summary>
@@ -43,11 +65,20 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RangeInt32(int min, int max) : this()
         {
+        	Min = min;
+        	Max = max;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RangeInt32(int[] nums) : this()
         {
+        	Min = nums[0];
+        	Max = nums[0];
+        	foreach (int num in nums)
+        	{
+        	    if (num < Min) Min = num;
+        	    if (num > Max) Max = num;
+        	}
         }
 
         /// <summary>
@@ -57,25 +88,34 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RangeInt32(bool signed, int bitsWidth) : this()
         {
+        	this = RangeFromWidth(signed, bitsWidth);
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Flip()
         {
-            
+        	int tmp = Min;
+        	Min = Max;
+        	Max = tmp;
         }
 
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void FlipInvert(int offset)
         {
+        	// Mirrors the range at offset: [1, 3] with offset 10 gives [7, 9].
+        	int tmp = Min;
+        	Min = offset - Max;
+        	Max = offset - tmp;
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void FlipAuto()
         {
+        	if (Min > Max)
+        	    Flip();
         }
 
 
@@ -86,7 +126,7 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator ==(RangeInt32 r1, RangeInt32 r2)
         {
-            return false;
+        	return r1.Min == r2.Min && r1.Max == r2.Max;
         }
 
 
@@ -97,7 +137,7 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator !=(RangeInt32 r1, RangeInt32 r2)
         {
-            return false;
+        	return r1.Min != r2.Min || r1.Max != r2.Max;
         }
 
 
@@ -109,13 +149,13 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator ==(int num, RangeInt32 range)
         {
-            return false;
+        	return range.Min <= num && range.Max >= num;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator !=(int num, RangeInt32 range)
         {
-            return false;
+        	return !(range.Min <= num && range.Max >= num);
         }
 
         /// <summary>
@@ -125,25 +165,25 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator <=(int num, RangeInt32 range)
         {
-            return false;
+        	return num <= range.Min;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator >=(int num, RangeInt32 range)
         {
-            return false;
+        	return num >= range.Max;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator >(int num, RangeInt32 range)
         {
-            return false;
+        	return num > range.Max;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator <(int num, RangeInt32 range)
         {
-            return false;
+        	return num < range.Min;
         }
 
 
@@ -151,7 +191,7 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeInt32 operator +(RangeInt32 r1, RangeInt32 r2)
         {
-            return new RangeInt32();
+        	return new RangeInt32(r1.Min + r2.Min, r1.Max + r2.Max);
         }
 
 
@@ -162,28 +202,30 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeInt32 operator +(int num, RangeInt32 range)
         {
-            return new RangeInt32();
+        	return new RangeInt32(num + range.Min, num + range.Max);
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeInt32 operator -(RangeInt32 r1, RangeInt32 r2)
         {
-            return new RangeInt32();
+        	return new RangeInt32(r1.Min - r2.Max, r1.Max - r2.Min);
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeInt32 operator *(RangeInt32 range, int scale)
         {
-            return new RangeInt32();
+        	RangeInt32 result = new RangeInt32(range.Min * scale, range.Max * scale);
+        	result.FlipAuto();
+        	return result;
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeInt32 operator *(int scale, RangeInt32 range)
         {
-            return new RangeInt32();
+        	return range * scale;
         }
 
 
@@ -195,14 +237,16 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeInt32 operator *(RangeInt32 range, double scale)
         {
-            return new RangeInt32();
+        	RangeInt32 result = new RangeInt32((int)Math.Round(range.Min * scale), (int)Math.Round(range.Max * scale));
+        	result.FlipAuto();
+        	return result;
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeInt32 operator *(double scale, RangeInt32 range)
         {
-            return new RangeInt32();
+        	return range * scale;
         }
 
 
@@ -210,14 +254,14 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeInt32 operator *(RangeInt32 r1, RangeInt32 r2)
         {
-            return new RangeInt32();
+        	return new RangeInt32(new int[] { r1.Min * r2.Min, r1.Min * r2.Max, r1.Max * r2.Min, r1.Max * r2.Max });
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeInt32 operator %(RangeInt32 range, double divider)
         {
-            return new RangeInt32();
+        	return new RangeInt32((int)(range.Min % divider), (int)(range.Max % divider));
         }
 
         /// <summary>
@@ -227,13 +271,13 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeInt32 operator >>(RangeInt32 range, int num)
         {
-            return new RangeInt32();
+        	return new RangeInt32(range.Min >> num, range.Max >> num);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeInt32 operator <<(RangeInt32 range, int num)
         {
-            return new RangeInt32();
+        	return new RangeInt32(range.Min << num, range.Max << num);
         }
 
 
@@ -244,77 +288,93 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int OutThrowException(int num)
         {
-            return 0;
+        	OutThrowException(num, Min, Max);
+        	Clip(ref num);
+        	return num;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int OutThrowException(int num, string message)
         {
-            return 0;
+        	OutThrowException(num, Min, Max, message);
+        	Clip(ref num);
+        	return num;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void OutThrowException(int num, int min, int max)
         {
+        	System.Diagnostics.Debug.Assert(num >= min && num <= max);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void OutThrowException(int num, int min, int max, string message)
         {
+        	System.Diagnostics.Debug.Assert(num >= min && num <= max, message);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void OutIndexThrowException(int num, int min, int max)
         {
+        	System.Diagnostics.Debug.Assert(num >= min && num < max);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void OutIndexThrowException(int num, int min, int max, string message)
         {
+        	System.Diagnostics.Debug.Assert(num >= min && num < max, message);
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool OutShowMessage(int num)
         {
-            return false;
+        	return OutShowMessage(num, Min, Max);
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool OutShowMessage(int num, string message)
         {
-            return false;
+        	return OutShowMessage(num, Min, Max, message);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool OutShowMessage(int num, int min, int max)
         {
-            return false;
+        	return OutShowMessage(num, min, max, num + " is out of the range " + min + " - " + max);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool OutShowMessage(int num, int min, int max, string message)
         {
-            return false;
+        	// Shows the message and returns true when num is outside min - max.
+        	if (num >= min && num <= max)
+        	    return false;
+        	MessageBox.Show(message);
+        	return true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool OutIndexShowMessage(int num, int min, int max)
         {
-            return false;
+        	return OutIndexShowMessage(num, min, max, "Index " + num + " is out of the range " + min + " - " + (max - 1));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool OutIndexShowMessage(int num, int min, int max, string message)
         {
-            return false;
+        	// The upper bound is exclusive, as for an index.
+        	if (num >= min && num < max)
+        	    return false;
+        	MessageBox.Show(message);
+        	return true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Clip(ref int num)
         {
-            return false;
+        	return Clip(ref num, Min, Max);
         }
 
         /// <summary>
@@ -324,19 +384,32 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Clip(ref int[] nums)
         {
-            return false;
+        	return Clip(ref nums, Min, Max);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool Clip(ref int num, int min, int max)
         {
-            return false;
+        	if (num < min)
+        	{
+        	    num = min;
+        	    return true;
+        	}
+        	else if (num > max)
+        	{
+        	    num = max;
+        	    return true;
+        	}
+        	return false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool Clip(ref int[] nums, int min, int max)
         {
-            return false;
+        	bool changed = false;
+        	for (int i = 0; i < nums.Length; i++)
+        	    changed |= Clip(ref nums[i], min, max);
+        	return changed;
         }
 
 
@@ -351,7 +424,7 @@ namespace Analog.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return Max - Min + 1;
             }
         }
 
@@ -362,7 +435,7 @@ namespace Analog.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return Max - Min;
             }
         }
 
@@ -372,7 +445,7 @@ namespace Analog.Data
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return 0;
+                return (Min + (double)Max) / 2;
             }
         }
 
@@ -382,11 +455,11 @@ namespace Analog.Data
         /// Sets the Min
         public int MinD
         {
-            // Write-only, with no getter. Read Min directly.
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+        	[MethodImpl(MethodImplOptions.NoInlining)]
+        	set
+        	{
+        	    Min = value;
+        	}
         }
 
 
@@ -394,11 +467,11 @@ namespace Analog.Data
         /// Sets the Max
         public int MaxD
         {
-            // Write-only, with no getter. Read Max directly.
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+        	[MethodImpl(MethodImplOptions.NoInlining)]
+        	set
+        	{
+        	    Max = value;
+        	}
         }
 
 
@@ -406,7 +479,7 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static explicit operator RangeInt32(RangeData range)
         {
-            return new RangeInt32();
+        	return new RangeInt32(Convert.ToInt32(range.Min), Convert.ToInt32(range.Max));
         }
 
 
@@ -414,7 +487,7 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static explicit operator RangeInt32(RangeDouble range)
         {
-            return new RangeInt32();
+        	return new RangeInt32(Convert.ToInt32(range.Min), Convert.ToInt32(range.Max));
         }
 
 
@@ -425,7 +498,7 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool Equals(Object val)
         {
-            return false;
+        	return val is RangeInt32 && this == (RangeInt32)val;
         }
 
 
@@ -436,13 +509,13 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override int GetHashCode()
         {
-            return 0;
+        	return Min * 31 + Max;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            return null;
+        	return Min + " - " + Max;
         }
 
 
@@ -450,7 +523,8 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string ToString(char bracket)
         {
-            return null;
+        	// '[' gives "[min,max]"; the closing bracket matches the opening one.
+        	return bracket.ToString() + Min + Separator + Max + CloseBracket(bracket);
         }
 
 
@@ -461,20 +535,35 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeInt32 ConvertFromString(string source, int sourceOffset, int charDepth, ref int charToRemove)
         {
-            return new RangeInt32();
+        	return ConvertFromString(Separator, source, sourceOffset, charDepth, ref charToRemove, new RangeInt32(true));
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeInt32 ConvertFromString(string source, int sourceOffset, int charDepth, ref int charToRemove, RangeInt32 fullRange)
         {
-            return new RangeInt32();
+        	return ConvertFromString(Separator, source, sourceOffset, charDepth, ref charToRemove, fullRange);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static RangeInt32 ConvertFromString(char separator, string source, int sourceOffset, int charDepth, ref int charToRemove, RangeInt32 fullRange)
         {
-            return new RangeInt32();
+        	// Reads "min<separator>max" after charDepth opening brackets at sourceOffset, and the
+        	// closing brackets after it. A missing bound takes the bound of fullRange, so "[,7]"
+        	// gives fullRange.Min - 7. charToRemove grows by the number of characters read.
+        	int pos = sourceOffset + charDepth;
+        	int start = pos;
+        	while (pos < source.Length && (char.IsDigit(source, pos) || (pos == start && source[pos] == '-')))
+        	    pos++;
+        	int min = pos > start ? int.Parse(source.Substring(start, pos - start)) : fullRange.Min;
+        	if (pos >= source.Length || source[pos] != separator)
+        	    throw new ArgumentException("Can't find the separator '" + separator + "' in " + source);
+        	start = ++pos;
+        	while (pos < source.Length && (char.IsDigit(source, pos) || (pos == start && source[pos] == '-')))
+        	    pos++;
+        	int max = pos > start ? int.Parse(source.Substring(start, pos - start)) : fullRange.Max;
+        	charToRemove += pos - sourceOffset + charDepth;
+        	return new RangeInt32(min, max);
         }
 
 
@@ -485,14 +574,17 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static RangeInt32 RangeFromWidth(bool signed, int bitsWidth)
         {
-            return new RangeInt32();
+        	// Signed 8 bits give -128 - 127, unsigned 8 bits 0 - 255; limits beyond int are cut.
+        	long max = signed ? (1L << (bitsWidth - 1)) - 1 : (1L << bitsWidth) - 1;
+        	long min = signed ? -(1L << (bitsWidth - 1)) : 0;
+        	return new RangeInt32((int)Math.Max(min, int.MinValue), (int)Math.Min(max, int.MaxValue));
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int BitsWidth()
         {
-            return 0;
+        	return BitsWidth(Min, Max);
         }
 
 
@@ -502,7 +594,11 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int BitsWidth(int min, int max)
         {
-            return 0;
+        	// Fewest bits whose range (signed when min is negative) holds min - max.
+        	int bits = 1;
+        	while (bits < 32 && !(RangeFromWidth(min < 0, bits).Min <= min && RangeFromWidth(min < 0, bits).Max >= max))
+        	    bits++;
+        	return bits;
         }
     }
 }

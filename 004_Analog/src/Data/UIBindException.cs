@@ -17,11 +17,16 @@ namespace Analog.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static protected string UIMessage(bool init, UIBinding uiBinding, string property, bool ctrlToSource, string dataMember)
 		{
-			return null;
+			string name = uiBinding==null || uiBinding.Name==null ? "" : " " + uiBinding.Name;
+			string ctrl = uiBinding==null || uiBinding.Ctrl==null ? "?" : uiBinding.Ctrl.GetType().Name;
+			string source = uiBinding==null || uiBinding.DataSource==null ? "?" : uiBinding.DataSource.GetType().Name;
+			return (init ? "Can't bind" : "Can't transfer") + name + ": " +
+				(ctrlToSource ? ctrl + "." + property + " -> " + source + "." + dataMember
+					: source + "." + dataMember + " -> " + ctrl + "." + property);
 		}
         
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public UIBindException(UIBinding uiBinding, string property, bool ctrlToSource, string dataMember) : base(null)
+		public UIBindException(UIBinding uiBinding, string property, bool ctrlToSource, string dataMember) : base(UIMessage(true, uiBinding, property, ctrlToSource, dataMember))
 		{
 		}
 		
@@ -29,7 +34,7 @@ namespace Analog.Data
 		/// Overload that takes a header string ahead of the same binding details.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public UIBindException(string header, UIBinding uiBinding, string property, bool ctrlToSource, string dataMember) : base(null)
+		public UIBindException(string header, UIBinding uiBinding, string property, bool ctrlToSource, string dataMember) : base(header + ": " + UIMessage(false, uiBinding, property, ctrlToSource, dataMember))
 		{
 		}
 		

@@ -41,7 +41,10 @@ namespace Analog.Data
 			{
 			get
 				{
-				return ((IList)List)[List.IndexOf(ctrl)] as UIBinding;
+				foreach (UIBinding bond in List)
+					if (bond.CompareBondControl(ctrl))
+						return bond;
+				return null;
 				}
 			}
 		internal UIBinding this[int index]

@@ -55,6 +55,13 @@ namespace Analog.Data
 		/// </summary>
 		public UIData(SerializationInfo info, StreamingContext context)
 		{
+			foreach (SerializationEntry entry in info)
+				if (entry.Name=="origin")
+					_owner = entry.Value;
+				else if (entry.Name=="name")
+					_name = (string)entry.Value;
+				else if (entry.Name=="data")
+					_data = entry.Value;
 		}
 
 		/// <summary>
@@ -266,6 +273,7 @@ namespace Analog.Data
 						_data = single.GetProperty();
 						}
 					uiBonds.AddBond(single);
+					single.UpdateControl(this, null);
 					// A preset bond on the same property is added after the single bond.
 					BindPreset(control.BaseControl, property);
 					}
@@ -380,7 +388,7 @@ namespace Analog.Data
 				}
 				}
 			// With a range set, null is always rejected.
-			if (_range!=null && (val==null || !_range.InRange(val)))
+			if (!_range.IsEmpty && (val==null || !_range.InRange(val)))
 				return false;
 			return true;
 			}
@@ -632,7 +640,7 @@ namespace Analog.Data
 			}
 		public string ToString(string format, IFormatProvider provider)
 			{
-			return ((IFormattable)Format.Default).ToString(format, provider);
+			return Format.Default.Convert(_data, format, provider);
 			}
 
 		protected internal virtual bool ConvertFromString(string source, ref int sourceOffset, IFormatProvider provider)
@@ -652,18 +660,18 @@ namespace Analog.Data
 				}
 			}
 
-			// Up to two tokens are read. The first becomes the preset value; a NaN is taken only
-			// if it is IsTrueData. The parsed value itself is never written to _data.
+			// Up to two tokens are read. The first becomes the data; a NaN is taken only if it is
+			// IsTrueData.
 			bool done = FromFormat.Default.Convert(ref source, ref sourceOffset, useEndOfString, out tmp);
 			if (done)
 			{
 				if (tmp is NaN)
 				{
 					if (((NaN)tmp).IsTrueData)
-						_presetValue = tmp;
+						_data = tmp;
 				}
 				else
-					_presetValue = tmp;
+					_data = tmp;
 
 				tmp = null;
 				done = FromFormat.Default.Convert(ref source, ref sourceOffset, useEndOfString, out tmp);

@@ -42,7 +42,7 @@ namespace Analog.Data
 					else
 						{
 						object target = ctrl;
-						BindingDataSingle.FindBindableField(ctrl, "Data", ctrl.GetType());
+						target = BindingDataSingle.FindBindableField(ctrl, "Data", ctrl.GetType());
 						if (target is IUIData)
 							tmp.Add(ctrl, ctrl);
 						}
@@ -59,11 +59,11 @@ namespace Analog.Data
 			if (index<0)
 				{
 				// A negative index yields the node's own absolute address. Otherwise the key is
-				// built from the parent key plus AddressDelimiter.
+				// built from the parent key plus AddressDelimiter and the child's name (or index).
 				return UIDataNavigator.AbsoluteAddress(node);
 				} 
 			else
-				return UIDataNavigator.AbsoluteAddress(key, AddressDelimiter) + AddressDelimiter;
+				return UIDataNavigator.AbsoluteAddress(key, AddressDelimiter) + AddressDelimiter + NodeName(node, index);
 			}
 
 		internal bool IsStack(object node)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Runtime.Serialization;
 
@@ -87,6 +88,10 @@ namespace Analog.Data
 	public class PersistorBase
 		{
 		NavigatorBase navigator;
+		/// <summary>
+		/// The tree given at Init; recalled values are put into its nodes.
+		/// </summary>
+		NavigatorBase target;
 		string extension = ".xml";
 		public PersistorBase()
 			{}
@@ -101,6 +106,7 @@ namespace Analog.Data
 			if (navig==null)
 				throw new ArgumentNullException("argument navig must not be null");
 			navigator = navig;
+			target = navig;
 			}
 		public virtual bool SaveBinary(string fileName, string[] persistorfilter)
 			{
@@ -145,13 +151,32 @@ namespace Analog.Data
 				throw new ArgumentNullException("Argument stream must not be null");
 			IFormatter form = new LogicalFormatter(new SurrogateSelector(),
 				new StreamingContext(StreamingContextStates.Persistence, null));
-			// If the stream does not hold a NavigatorBase, navigator becomes null and later calls
-			// throw "not initialized".
+			// If the stream does not hold a NavigatorBase, navigator becomes null and putting its
+			// values into the tree throws "not initialized".
 			navigator = form.Deserialize(stream) as NavigatorBase;
-			return true;
+			return RecallBinary(persistorfilter);
 			}
 		public virtual bool RecallBinary(string[] persistorfilter)
 			{
+			// Puts the data of the recalled tree into the nodes of the tree given at Init that have
+			// the same address, if the filter lets "data" pass. Data left out when saving (null)
+			// is not put.
+			if (navigator==null)
+				throw new ApplicationException("Navigator is not initialized");
+			if (!LogicalFormatter.Pass(persistorfilter, "data"))
+				return true;
+			Hashtable recalled = new Hashtable();
+			foreach (object key in navigator)
+				recalled[UIDataNavigator.AbsoluteAddress(key)] = navigator[key];
+			foreach (object key in target)
+				{
+				NodeInfo from = recalled[UIDataNavigator.AbsoluteAddress(key)] as NodeInfo;
+				NodeInfo to = target[key];
+				IDataSource source = from==null ? null : LogicalFormatter.DataOf(from.Node) as IDataSource;
+				IDataSource data = to==null ? null : LogicalFormatter.DataOf(to.Node) as IDataSource;
+				if (source!=null && data!=null && data!=source && source.Data!=null)
+					data.PerformChange(source.Data, false, false);
+				}
 			return true;
 			}
 		}

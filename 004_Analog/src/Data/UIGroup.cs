@@ -31,6 +31,10 @@ namespace Analog.Data
 		/// Starts false, so events flow until a caller suspends them.
 		/// </summary>
 		protected internal bool _suspendEvents = false;
+
+		ListEventHandler _notifyParents;
+		EventHandler _dataChanged;
+		EventHandler _dataReleased;
 		
 
 		///////////////////////////////////
@@ -40,16 +44,20 @@ namespace Analog.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public UIGroup(string name) 
 		{
+			_name = name;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public UIGroup(object owner, string name) 
 		{
+			Init(name, owner);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void Init(string name, object owner) 
 		{
+			ChangeOwner(owner);
+			_name = name;
 		}
 
 		
@@ -60,12 +68,15 @@ namespace Analog.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ChangeOwner(object owner) 
 		{
+			_owner = owner;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public UIBondList GetBonds() 
 		{
-		    return null;	
+			if (uiBonds==null)
+				uiBonds = new UIBondList();
+			return uiBonds;
 		}
 
 		/// <summary>
@@ -74,11 +85,26 @@ namespace Analog.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void Add(object ui) 
 		{
+			List.Add(ui);
+			// A child group tells this group of its changes; a UI data is listened to directly.
+			if (ui is UIGroup)
+				((UIGroup)ui).NotifyParents += new ListEventHandler(ChildChange);
+			else
+			{
+				UIBinding.HookEvent(ui, "DataChanged", new EventHandler(LowestChildDataChange), true);
+				UIBinding.HookEvent(ui, "DataReleased", new EventHandler(LowestChildRelease), true);
+			}
+			AddFlatCount();
+			OnNotifyParents(new ListEventArgs("Add", List.IndexOf(ui), ui));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void RemoveAt(int index) 
 		{
+			object ui = List[index];
+			List.RemoveAt(index);
+			RemoveFlatCount();
+			OnNotifyParents(new ListEventArgs("Remove", index, ui));
 		}
 
 		/// <summary>
@@ -88,16 +114,28 @@ namespace Analog.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnRemove(int index, object value) 
 		{
+			if (value is UIGroup)
+				((UIGroup)value).NotifyParents -= new ListEventHandler(ChildChange);
+			else
+			{
+				UIBinding.HookEvent(value, "DataChanged", new EventHandler(LowestChildDataChange), false);
+				UIBinding.HookEvent(value, "DataReleased", new EventHandler(LowestChildRelease), false);
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddFlatCount() 
 		{
+			// Recounts the leaves, taking each child group's own flat count.
+			_flatCount = 0;
+			foreach (object item in InnerList)
+				_flatCount += item is IUIGroup ? ((IUIGroup)item).FlatCount : 1;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void RemoveFlatCount() 
 		{
+			AddFlatCount();
 		}
 
 		/// <summary>
@@ -106,34 +144,43 @@ namespace Analog.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Remove(string name) 
 		{
+			object ui = this[name];
+			if (ui!=null)
+				RemoveAt(List.IndexOf(ui));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void Remove(IUIData ui) 
 		{
+			int index = List.IndexOf(ui);
+			if (index>=0)
+				RemoveAt(index);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Remove(IUIGroup ui) 
 		{
+			int index = List.IndexOf(ui);
+			if (index>=0)
+				RemoveAt(index);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string GetName() 
 		{
-		    return null;	
+			return _name;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ICollection GetItems() 
 		{
-		    return null;	
+			return InnerList;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int IndexOf(object val) 
 		{
-		    return 0;
+			return List.IndexOf(val);
 		}
 	  
 		///////////////////////////////////
@@ -143,12 +190,19 @@ namespace Analog.Data
         public object this[int index]  
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; } 
+            get { return List[index]; } 
         }
         public object this[string name]  
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; } 
+            get
+            {
+                foreach (object item in InnerList)
+                    if ((item is IUIData && ((IUIData)item).GetName()==name) ||
+                        (item is IUIGroup && ((IUIGroup)item).GetName()==name))
+                        return item;
+                return null;
+            }
         }
         /// <summary>
         /// A params string array lets a caller give a path of names through nested groups in a
@@ -157,7 +211,18 @@ namespace Analog.Data
         public object this[params string[] names]  
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; } 
+            get
+            {
+                // Each name is looked up in the group found by the name before it.
+                object item = this;
+                foreach (string name in names)
+                {
+                    if (!(item is IUIGroup))
+                        return null;
+                    item = ((IUIGroup)item)[name];
+                }
+                return item;
+            }
         }
 	
 		/// <summary>
@@ -166,37 +231,43 @@ namespace Analog.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IUIData[] GetFlatList() 
 		{
-		    return null;	
+			ArrayList list = new ArrayList();
+			foreach (object item in InnerList)
+				if (item is IUIGroup)
+					list.AddRange(((IUIGroup)item).GetFlatList());
+				else if (item is IUIData)
+					list.Add(item);
+			return (IUIData[])list.ToArray(typeof(IUIData));
 		}
 
         public object Owner 
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return null; }
+            get { return _owner; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set { ChangeOwner(value); }
         }
 
 		public string Name 
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return _name; }
 		}
 		
 		public string Caption 
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return _caption; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			set { _caption = value; }
 		}
 
 		public Control MainControl 
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return null; }
+			get { return _mainControl; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			set { _mainControl = value; }
 		}
 		
 		/// <summary>
@@ -205,7 +276,7 @@ namespace Analog.Data
 		public int FlatCount 
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return 0; }
+			get { return _flatCount; }
 		}
 		
 		///////////////////////////////////
@@ -214,18 +285,46 @@ namespace Analog.Data
 		
 		public virtual bool Preset 
 		{
+			// True when every item is preset; setting sets every item.
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return false; }
+			get
+			{
+				foreach (object item in InnerList)
+					if (!(item is IUIData ? ((IUIData)item).Preset : ((IUIGroup)item).Preset))
+						return false;
+				return Count>0;
+			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			set
+			{
+				foreach (object item in InnerList)
+					if (item is IUIData)
+						((IUIData)item).Preset = value;
+					else
+						((IUIGroup)item).Preset = value;
+			}
 		}
 		
 		public virtual bool Freeze 
 		{
+			// True when every item is frozen; setting sets every item.
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return false; }
+			get
+			{
+				foreach (object item in InnerList)
+					if (!(item is IUIData ? ((IUIData)item).Freeze : ((IUIGroup)item).Freeze))
+						return false;
+				return Count>0;
+			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			set
+			{
+				foreach (object item in InnerList)
+					if (item is IUIData)
+						((IUIData)item).Freeze = value;
+					else
+						((IUIGroup)item).Freeze = value;
+			}
 		}
 		/// <summary>
 		/// Kept separate from SuspendEvents, so a group's own events and its children's events can
@@ -233,18 +332,32 @@ namespace Analog.Data
 		/// </summary>
 		public virtual bool SuspendChildEvents 
 		{
+			// True when every item's events are suspended; setting sets every item.
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return false; }
+			get
+			{
+				foreach (object item in InnerList)
+					if (!(item is IUIData ? ((IUIData)item).SuspendEvents : ((IUIGroup)item).SuspendEvents))
+						return false;
+				return Count>0;
+			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			set
+			{
+				foreach (object item in InnerList)
+					if (item is IUIData)
+						((IUIData)item).SuspendEvents = value;
+					else
+						((IUIGroup)item).SuspendEvents = value;
+			}
 		}
 		
 		public virtual bool SuspendEvents 
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return false; }
+			get { return _suspendEvents; }
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			set { _suspendEvents = value; }
 		}
 		
 
@@ -255,12 +368,32 @@ namespace Analog.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool PerformChange(bool onChild, bool force, bool release) 
 		{
-		    return false;	
+			bool changed = false;
+			if (onChild)
+				foreach (object item in InnerList)
+					if (item is IUIData)
+						changed |= ((IUIData)item).PerformChange(((IUIData)item).Data, force, release);
+					else
+						changed |= ((IUIGroup)item).PerformChange(true, force, release);
+			if (changed || force)
+				OnDataChanged(this, new DataChangedEventArgs(release));
+			if (release)
+				OnDataReleased(this, EventArgs.Empty);
+			return changed;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void ChildChange(object sender, ListEventArgs e) 
 		{
+			// A child group reports a change below it: recount, raise this group's events and pass
+			// the notice up with the index of that child.
+			if (e.Action=="Add" || e.Action=="Remove")
+				AddFlatCount();
+			else if (e.Action=="Change")
+				OnDataChanged(e.OriginalSender, EventArgs.Empty);
+			else if (e.Action=="Release")
+				OnDataReleased(e.OriginalSender, EventArgs.Empty);
+			OnNotifyParents(new ListEventArgs(e.Action, List.IndexOf(sender), e.OriginalSender));
 		}
 		
 
@@ -271,12 +404,16 @@ namespace Analog.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void LowestChildDataChange(object sender, EventArgs e) 
 		{
+			OnDataChanged(sender, e);
+			OnNotifyParents(new ListEventArgs("Change", List.IndexOf(sender), sender));
 		}
 		
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void LowestChildRelease(object sender, EventArgs e) 
 		{
+			OnDataReleased(sender, e);
+			OnNotifyParents(new ListEventArgs("Release", List.IndexOf(sender), sender));
 		}
 		
 
@@ -287,30 +424,32 @@ namespace Analog.Data
 		public event ListEventHandler NotifyParents 
 		{
 			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
-			add { }
+			add { _notifyParents += value; }
 			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
-			remove { }
+			remove { _notifyParents -= value; }
 		}
 		
 		public event EventHandler DataChanged 
 		{
 			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
-			add { }
+			add { _dataChanged += value; }
 			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
-			remove { }
+			remove { _dataChanged -= value; }
 		}
 		
 		public event EventHandler DataReleased
 		{
 			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
-			add { }
+			add { _dataReleased += value; }
 			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
-			remove { }
+			remove { _dataReleased -= value; }
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void OnDataChanged(object sender, EventArgs e) 
 		{
+			if (!_suspendEvents && _dataChanged!=null)
+				_dataChanged(sender, e);
 		}
 		
 		
@@ -318,6 +457,8 @@ namespace Analog.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void OnDataReleased(object sender, EventArgs e) 
 		{
+			if (!_suspendEvents && _dataReleased!=null)
+				_dataReleased(sender, e);
 		}
 		
 
@@ -328,6 +469,8 @@ namespace Analog.Data
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void OnNotifyParents(ListEventArgs e) 
 		{
+			if (!_suspendEvents && _notifyParents!=null)
+				_notifyParents(this, e);
 		}
 		
 

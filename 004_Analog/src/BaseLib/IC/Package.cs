@@ -9,6 +9,16 @@ namespace Analog.BaseLib.IC
 	public class Package
 	{
 		/// <summary>
+		/// mode: the value is written straight to the chip
+		/// </summary>
+		public const int DIRECT = 0;
+
+		/// <summary>
+		/// mode: the value is written by safeload
+		/// </summary>
+		public const int SAFELOAD = 1;
+
+		/// <summary>
 		/// Kept private and set only by the constructors; read it back through GetSender.
 		/// </summary>
 		object sender;
