@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using RALDARENLowLevelComms;
 using Analog.BaseLib.Channel;
 using Analog.BaseLib.IC;
-using PartNumber = Analog.BaseLib.Channel.PartNumber;
 
 #endregion
 
@@ -151,9 +150,9 @@ namespace DrasaZa.RALDAREN
         /// one section layout.
         /// </summary>
         private static BitVector32 controlWord; 
-        private static BitVector32.Section dataSection;
-        private static BitVector32.Section valueSection;
-        private static BitVector32.Section addressSection;
+        private static BitVector32.Section dataSection = BitVector32.CreateSection(0xFF);
+        private static BitVector32.Section valueSection = BitVector32.CreateSection(3, dataSection);
+        private static BitVector32.Section addressSection = BitVector32.CreateSection(15, BitVector32.CreateSection(3, valueSection));
 
         #endregion
 
@@ -166,6 +165,9 @@ namespace DrasaZa.RALDAREN
                 CUtilitiesClass util = new CUtilitiesClass();
                 util.AllowIO();
 
+                // As on the AD1836, byte0 is the high byte, which goes first.
+                byte1 = BitVector32.CreateSection(0xFF);
+                byte0 = BitVector32.CreateSection(0xFF, byte1);
                 return true;
             }
             catch
@@ -271,10 +273,19 @@ namespace DrasaZa.RALDAREN
         {
             try
             {
+                converter = new CSmallConverterClass();
                 converter.SetPortAddress((ushort)portAddress);
                 CUtilitiesClass util = new CUtilitiesClass();
                 util.AllowIO();
 
+                // The control word is laid out as on the AD1836, with the read/write bits in
+                // place of the reserved ones; byte0 is the high byte, which goes first.
+                dataSection = BitVector32.CreateSection(0xFF);
+                valueSection = BitVector32.CreateSection(3, dataSection);
+                readWriteSection = BitVector32.CreateSection(3, valueSection);
+                addressSection = BitVector32.CreateSection(15, readWriteSection);
+                byte1 = BitVector32.CreateSection(0xFF);
+                byte0 = BitVector32.CreateSection(0xFF, byte1);
                 return true;
             }
             catch
@@ -494,7 +505,7 @@ namespace DrasaZa.RALDAREN
         private static BitVector32.Section readWriteSection = BitVector32.CreateSection(1, addressSection);
         private static BitVector32.Section chipSection = BitVector32.CreateSection(127, readWriteSection);
         private BitVector32 controlWord;
-        protected ArrayList databuffer;
+        protected ArrayList databuffer = new ArrayList();
         private int MAX_INST_CLKS;
         #endregion
 

@@ -15,9 +15,9 @@ namespace DrasaZa.RALDAREN
 	{
 		/// <summary>
 		/// Holds the two bytes ORed into the SP0SR0 control word on every safeload and multi-pack
-		/// write; it must be set through SetControlReg before those calls or indexing it fails.
+		/// write; both are 0 until set through SetControlReg.
 		/// </summary>
-		byte[] controlRegs;
+		byte[] controlRegs = new byte[2];
 		protected BitVector32 length;
 		protected BitVector32 address;
 		private BitVector32 statusBits;
@@ -231,7 +231,7 @@ namespace DrasaZa.RALDAREN
 					{
 						for(int i=0;i<5;i++)
 						{
-							if (packs[i].values.Length==4)
+							if (packs[ii*5+i].values.Length==4)
 							{
 								// take first byte of long word and discard
 								byte[] temp={0,packs[ii*5+i].values[0],packs[ii*5+i].values[1],packs[ii*5+i].values[2],packs[ii*5+i].values[3]};
@@ -252,7 +252,7 @@ namespace DrasaZa.RALDAREN
 					
 					for(int i=0;i<extra;i++)
 					{
-						if (packs[i].values.Length==4)
+						if (packs[ss*5+i].values.Length==4)
 						{
 							// take first byte of long word and discard
 							byte[] temp={0,packs[ss*5+i].values[0],packs[ss*5+i].values[1],packs[ss*5+i].values[2],packs[ss*5+i].values[3]};
@@ -350,7 +350,7 @@ namespace DrasaZa.RALDAREN
 					((FixInt32Package) pack).Values = temp;
 					r.ReturnData=new double[1];
 					r.ReturnData.SetValue(((FixInt32Package) pack).TruncatedValue,0);
-					// ReturnBytes is not assigned on this path before SetValue is called on it.
+					r.ReturnBytes=new object[1];
 					r.ReturnBytes.SetValue(temp,0);
 				}
 				else

@@ -394,13 +394,13 @@ namespace DrasaZa.RALDAREN
 
 		#region SPI Utilitiy functions
 
-		void Write(ushort adr, ref byte value, int length)
+		protected virtual void Write(ushort adr, ref byte value, int length)
 		{
 			lowLevelCom.WriteSPI(adr, ref value, length);
 			ErrorString+="section 4 ok\n";
 		}
 
-		void Read(ushort adr, ref byte value, int length)
+		protected virtual void Read(ushort adr, ref byte value, int length)
 		{
 			lowLevelCom.ReadSPI(adr, ref value, length);
 		}
@@ -550,7 +550,7 @@ namespace DrasaZa.RALDAREN
 		/// starting at pack.address, each as two bytes, high byte first. For example, address 2560
 		/// (0x0A00) with numRegs 2 gives 0x0A,0x00,0x0A,0x01.
 		/// </summary>
-		private byte[] GetReturnDMaddr(Package pack, int numRegs)
+		internal static byte[] GetReturnDMaddr(Package pack, int numRegs)
 		{
 			byte[] addrs = new byte[2*numRegs];
 			BitVector32 vec = new BitVector32((int) pack.address);
@@ -592,12 +592,12 @@ namespace DrasaZa.RALDAREN
 
 	public class AD1940EB_Parallel_I2C:AD1940EB_Parallel
 	{
-		void Write(ushort adr, ref byte value, int length)
+		protected override void Write(ushort adr, ref byte value, int length)
 		{
 			lowLevelCom.WriteI2C(adr, ref value, length);
 		}
 
-		void Read(ushort adr, ref byte value, int length)
+		protected override void Read(ushort adr, ref byte value, int length)
 		{
 			lowLevelCom.ReadI2C(adr, ref value, length);
 		}

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 
@@ -30,6 +31,8 @@ namespace Analog.FixInt
 		/// <param name="name">The name.</param>
 		public FixInt32Field(string name)
 		{
+			_name = name;
+			Init(32, new FixInt32(new FixIntSize(32, 0)));
 		}
 		/// <summary>
 		/// Initializes a new instance of the <see cref="FixInt32Field"/> class.
@@ -38,6 +41,8 @@ namespace Analog.FixInt
 		/// <param name="fixSize">Size of the fix.</param>
 		public FixInt32Field(string name, FixIntSize fixSize)
 		{
+			_name = name;
+			Init(fixSize.BitsWidth, new FixInt32(fixSize));
 		}
 
 		/// <summary>
@@ -47,6 +52,8 @@ namespace Analog.FixInt
 		/// <param name="fixInt">The fix int.</param>
 		public FixInt32Field(string name, FixInt32 fixInt)
 		{
+			_name = name;
+			Init(fixInt.Size.BitsWidth, fixInt.Clone());
 		}
 
 		/// <summary>
@@ -57,6 +64,8 @@ namespace Analog.FixInt
 		/// <param name="fixSize">Size of the fix.</param>
 		public FixInt32Field(string name, int bitsWidth, FixIntSize fixSize)
 		{
+			_name = name;
+			Init(bitsWidth, new FixInt32(fixSize));
 		}
 		/// <summary>
 		/// Initializes a new instance of the <see cref="FixInt32Field"/> class.
@@ -66,6 +75,8 @@ namespace Analog.FixInt
 		/// <param name="fixInt">The fix int.</param>
 		public FixInt32Field(string name, int bitsWidth, FixInt32 fixInt)
 		{
+			_name = name;
+			Init(bitsWidth, fixInt.Clone());
 		}
 
 		/// <summary>
@@ -75,6 +86,32 @@ namespace Analog.FixInt
 		/// <param name="fixInt">The fix int.</param>
 		protected internal virtual void Init(int bitsWidth, FixInt32 fixInt)
 		{
+			InitWidth(bitsWidth, 32);
+			fixData = fixInt;
+			_data = fixData.Value;
+			GetDataInWord();
+		}
+
+		/// <summary>
+		/// Reads a number from <paramref name="source"/> at <paramref name="offset"/>, skipping
+		/// leading blanks, and moves the offset past it.
+		/// </summary>
+		private static bool ParseNumber(string source, ref int offset, IFormatProvider provider, out double val)
+		{
+			val = 0;
+			if (source == null)
+				return false;
+			int start = offset;
+			while (start < source.Length && Char.IsWhiteSpace(source[start]))
+				start++;
+			int end = start;
+			while (end < source.Length && (Char.IsLetterOrDigit(source[end]) || "+-.,".IndexOf(source[end]) >= 0))
+				end++;
+			if (end == start || !Double.TryParse(source.Substring(start, end - start), NumberStyles.Float,
+				provider != null ? provider : CultureInfo.InvariantCulture, out val))
+				return false;
+			offset = end;
+			return true;
 		}
 		#endregion
 
@@ -87,7 +124,7 @@ namespace Analog.FixInt
 		protected internal virtual bool CheckSet(decimal val)
 		{
 			// The decimal form avoids rounding error in the range check.
-			return false;
+			return CheckSet((double)val);
 		}
 
 		/// <summary>
@@ -98,7 +135,8 @@ namespace Analog.FixInt
 		protected internal virtual bool CheckSet(int val)
 		{
 			// An int is checked directly against the fixed-point raw range.
-			return false;
+			FixIntSize size = fixData.Size;
+			return val >= size.RawMin && val <= size.RawMax && CheckSet(val * size.Step);
 		}
 
 		/// <summary>
@@ -109,7 +147,9 @@ namespace Analog.FixInt
 		protected internal virtual bool CheckSet(string source)
 		{
 			// The text is parsed first and then checked as a number.
-			return false;
+			int offset = 0;
+			double val;
+			return ParseNumber(source, ref offset, null, out val) && CheckSet(val);
 		}
 
 		/// <summary>
@@ -120,7 +160,8 @@ namespace Analog.FixInt
 		protected internal virtual bool CheckSet(double val)
 		{
 			// A double may carry more precision than the fixed size can hold; see DataTruncated.
-			return false;
+			RangeDouble range = Range;
+			return !_freeze && val >= range.Min && val <= range.Max;
 		}
 		#endregion
 
@@ -135,8 +176,43 @@ namespace Analog.FixInt
 		public override bool PerformChange(object val, bool force, bool release)
 		{
 			// val may be a number or a string; force and release behave as they do in the base
-			// field.
-			return false;
+			// field. An int is taken as the raw value.
+			bool ok;
+			int raw;
+			if (val is int)
+			{
+				raw = (int)val;
+				ok = CheckSet(raw);
+			}
+			else
+			{
+				double dval = 0;
+				int offset = 0;
+				if (val is string)
+					ok = ParseNumber((string)val, ref offset, null, out dval) && CheckSet(dval);
+				else
+				{
+					dval = val is FixInt32 ? ((FixInt32)val).Value : Convert.ToDouble(val, CultureInfo.InvariantCulture);
+					ok = CheckSet(dval);
+				}
+				raw = fixData.Size.Truncate(dval);
+			}
+			if (!ok)
+			{
+				OnDataReleased(EventArgs.Empty);
+				return false;
+			}
+			bool changed = raw != fixData.Raw;
+			if (changed || force)
+			{
+				fixData.Raw = raw;
+				_data = fixData.Value;
+				GetDataInWord();
+				OnDataChanged(EventArgs.Empty);
+			}
+			if (release)
+				OnDataReleased(EventArgs.Empty);
+			return changed;
 		}
 
 		/// <summary>
@@ -144,7 +220,10 @@ namespace Analog.FixInt
 		/// </summary>
 		protected internal override void GetDataInWord()
 		{
-
+			int lsb = wordEnd - _bitsWidth + 1;
+			int bits = fixData.Bits;
+			for (int i = 0; i < _bitsWidth; i++)
+				word[lsb + i] = ((bits >> i) & 1) != 0;
 		}
 
 		/// <summary>
@@ -154,7 +233,16 @@ namespace Analog.FixInt
 		public override bool SetDataWithWord()
 		{
 			// Returns whether reading the parent word changed fixData.
-			return false;
+			int lsb = wordEnd - _bitsWidth + 1;
+			long bits = 0;
+			for (int i = 0; i < _bitsWidth; i++)
+				if (word[lsb + i])
+					bits |= 1L << i;
+			int raw = fixData.Size.FromBits(bits);
+			bool changed = raw != fixData.Raw;
+			fixData.Raw = raw;
+			_data = fixData.Value;
+			return changed;
 		}
 		#endregion
 		#region SpecMethods
@@ -166,7 +254,7 @@ namespace Analog.FixInt
 		public EventHandler BindDataDecimal(NumericUpDown upDown)
 		{
 			// Binds through DataDecimal, since NumericUpDown.Value is a decimal.
-			return null;
+			return Bind(upDown, "Value", "DataDecimal");
 		}
 		#endregion
 		#region ProperTies
@@ -180,10 +268,11 @@ namespace Analog.FixInt
 			get
 			{
 				// The raw integer form, with no fixed-point scaling.
-				return 0;
+				return fixData.Raw;
 			}
 			set
 			{
+				PerformChange(value, true, false);
 			}
 		}
 
@@ -196,10 +285,11 @@ namespace Analog.FixInt
 			get
 			{
 				// The double value cut down to what the fixed size can represent.
-				return 0d;
+				return fixData.Value;
 			}
 			set
 			{
+				PerformChange(value, true, false);
 			}
 		}
 
@@ -212,10 +302,11 @@ namespace Analog.FixInt
 			get
 			{
 				// The decimal form of Data, for controls that need exact decimals.
-				return default(decimal);
+				return (decimal)fixData.Value;
 			}
 			set
 			{
+				PerformChange(value, true, false);
 			}
 		}
 
@@ -228,10 +319,11 @@ namespace Analog.FixInt
 			get
 			{
 				// This hides the base object Data with a double.
-				return 0d;
+				return fixData.Value;
 			}
 			set
 			{
+				PerformChange(value, true, false);
 			}
 		}
 		
@@ -244,11 +336,23 @@ namespace Analog.FixInt
 			// This hides the base RangeData with a RangeDouble in Data units.
 			set
 			{
+				_range = new RangeData(value.Min, value.Max);
 			}
 			get
 			{
 				// The bounds are in the same units as Data, not in raw integer units.
-				return default(RangeDouble);
+				RangeDouble range;
+				if (_range.Min != null && _range.Max != null)
+				{
+					range.Min = Convert.ToDouble(_range.Min);
+					range.Max = Convert.ToDouble(_range.Max);
+				}
+				else
+				{
+					range.Min = fixData.Size.Min;
+					range.Max = fixData.Size.Max;
+				}
+				return range;
 			}
 		}
 
@@ -261,10 +365,11 @@ namespace Analog.FixInt
 			get
 			{
 				// The text uses DefaultFormat and is parsed back by ConvertFromString.
-				return null;
+				return ToString(_defaultFormat, null);
 			}
 			set
 			{
+				PerformChange(value, false, _releaseOnChange);
 			}
 		}
 		/// <summary>
@@ -276,10 +381,11 @@ namespace Analog.FixInt
 			get
 			{
 				// Given in the same double units as Data.
-				return 0d;
+				return _presetValue is double ? (double)_presetValue : 0d;
 			}
 			set
 			{
+				_presetValue = value;
 			}
 		}
 
@@ -292,10 +398,12 @@ namespace Analog.FixInt
 			get
 			{
 				// True when Data equals PresetValue.
-				return false;
+				return _presetValue is double && fixData.Raw == fixData.Size.Truncate((double)_presetValue);
 			}
 			set
 			{
+				if (value && _presetValue != null)
+					PerformChange(_presetValue, false, _releaseOnChange);
 			}
 		}
 
@@ -308,7 +416,7 @@ namespace Analog.FixInt
 			get
 			{
 				// FixSize is fixed at construction and has no setter.
-				return default(FixIntSize);
+				return fixData.Size;
 			}
 		}
 		#endregion
@@ -323,7 +431,9 @@ namespace Analog.FixInt
 		public override string ToString(string format, IFormatProvider provider)
 		{
 			// Formats the double data; format overrides DefaultFormat.
-			return null;
+			if (format == null)
+				format = _defaultFormat != null ? _defaultFormat : "R";
+			return fixData.Value.ToString(format, provider != null ? provider : CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>
@@ -336,7 +446,15 @@ namespace Analog.FixInt
 		protected internal override bool ConvertFromString(string source, ref int sourceOffset, IFormatProvider provider)
 		{
 			// Parses a number from source at sourceOffset and moves the offset past it.
-			return false;
+			int offset = sourceOffset;
+			double val;
+			if (!ParseNumber(source, ref offset, provider, out val) || !CheckSet(val))
+				return false;
+			fixData.Value = val;
+			_data = fixData.Value;
+			GetDataInWord();
+			sourceOffset = offset;
+			return true;
 		}
 		#endregion
 		#region IComparable methods
@@ -348,7 +466,7 @@ namespace Analog.FixInt
 		public override int CompareToData(object y)
 		{
 			// y is changed into this field's numeric form before it is compared with Data.
-			return 0;
+			return fixData.Value.CompareTo(Convert.ToDouble(y, CultureInfo.InvariantCulture));
 		}
 		#endregion
 	}

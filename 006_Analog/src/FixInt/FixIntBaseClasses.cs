@@ -51,7 +51,7 @@ namespace Analog.FixInt
 		/// <summary>
 		/// Holds the reference to the parent reg(field).
 		/// </summary>
-		protected object _owner = null;
+		protected internal object _owner = null;
 		/// <summary>
 		/// Holds the name for this field(bits).
 		/// </summary>
@@ -85,6 +85,14 @@ namespace Analog.FixInt
 		/// Holds gridControl type.
 		/// </summary>
 		protected internal Type _gridControl = null;
+
+		/// <summary>
+		/// Holds the width of this field in bits.
+		/// </summary>
+		protected internal int _bitsWidth;
+
+		private EventHandler _dataChanged;
+		private EventHandler _dataReleased;
 		#endregion
 
 		#region Abstract members
@@ -145,6 +153,7 @@ namespace Analog.FixInt
 		/// <param name="name">The name.</param>
 		public BaseBitsField(string name)
 		{
+			_name = name;
 		}
 		/// <summary>
 		/// Initializes a new instance of the <see cref="BaseBitsField"/> class.
@@ -153,6 +162,8 @@ namespace Analog.FixInt
 		/// <param name="bitsWidth">Width of the bits.</param>
 		public BaseBitsField(string name, int bitsWidth)
 		{
+			_name = name;
+			InitWidth(bitsWidth, int.MaxValue);
 		}
 
 		/// <summary>
@@ -161,7 +172,7 @@ namespace Analog.FixInt
 		/// <param name="bitsWidth">Width of the bits.</param>
 		public BaseBitsField(int bitsWidth)
 		{
-
+			InitWidth(bitsWidth, int.MaxValue);
 		}
 
 		/// <summary>
@@ -171,6 +182,11 @@ namespace Analog.FixInt
 		/// <param name="maxWidth">Width of the max.</param>
 		protected internal void InitWidth(int bitsWidth, int maxWidth)
 		{
+			if (bitsWidth < 1 || bitsWidth > maxWidth)
+				throw new ArgumentOutOfRangeException("bitsWidth", bitsWidth, "A field of " + GetName() + " must be 1 to " + maxWidth + " bits wide.");
+			_bitsWidth = bitsWidth;
+			word = new BitArray(bitsWidth);
+			wordEnd = bitsWidth - 1;
 		}
 
 		/// <summary>
@@ -180,6 +196,11 @@ namespace Analog.FixInt
 		/// <param name="lsBitPosition">The ls bit position in the parent's word.</param>
 		internal virtual void PutInParent(ref BitArray wordBits, int lsBitPosition)
 		{
+			int lsb = wordEnd - _bitsWidth + 1;
+			for (int i = 0; i < _bitsWidth; i++)
+				wordBits[lsBitPosition + i] = word[lsb + i];
+			word = wordBits;
+			wordEnd = lsBitPosition + _bitsWidth - 1;
 		}
 		#endregion
 
@@ -194,12 +215,12 @@ namespace Analog.FixInt
 			// bit positions.
 			get
 			{
-				return 0;
+				return this[lsBitPositionInField, lsBitPositionInField];
 			}
 			// Only 0 (false) or 1 (true) is a meaningful value for a single bit.
 			set
 			{
-
+				this[lsBitPositionInField, lsBitPositionInField] = value;
 			}
 		}
 
@@ -213,12 +234,28 @@ namespace Analog.FixInt
 			// reverse of the usual low-to-high reading order.
 			get
 			{
-				return 0;
+				if (lsBitPositionInField < 0 || msBitPositionInField < lsBitPositionInField || msBitPositionInField >= _bitsWidth)
+					throw new ArgumentOutOfRangeException("msBitPositionInField", GetName() + " has bits 0 to " + (_bitsWidth - 1) + ".");
+				int lsb = wordEnd - _bitsWidth + 1;
+				int val = 0;
+				for (int i = msBitPositionInField; i >= lsBitPositionInField; i--)
+					val = (val << 1) | (word[lsb + i] ? 1 : 0);
+				return val;
 			}
 			// The value is written across the bit span between the two positions.
 			set
 			{
-
+				if (lsBitPositionInField < 0 || msBitPositionInField < lsBitPositionInField || msBitPositionInField >= _bitsWidth)
+					throw new ArgumentOutOfRangeException("msBitPositionInField", GetName() + " has bits 0 to " + (_bitsWidth - 1) + ".");
+				if (_freeze || this[msBitPositionInField, lsBitPositionInField] == value)
+					return;
+				int lsb = wordEnd - _bitsWidth + 1;
+				for (int i = lsBitPositionInField; i <= msBitPositionInField; i++)
+					word[lsb + i] = ((value >> (i - lsBitPositionInField)) & 1) != 0;
+				SetDataWithWord();
+				OnDataChanged(EventArgs.Empty);
+				if (_releaseOnChange)
+					OnDataReleased(EventArgs.Empty);
 			}
 		}
 		#endregion
@@ -230,9 +267,7 @@ namespace Analog.FixInt
 		/// <returns>The value indicating whether data is changed.</returns>
 		public virtual bool PerformChange()
 		{
-			// The base field reports "no change", so callers that rely on the return value to
-			// raise events get no event from it.
-			return false;
+			return PerformChange(_data, false, _releaseOnChange);
 		}
 
 		/// <summary>
@@ -243,8 +278,7 @@ namespace Analog.FixInt
 		/// <returns>The value indicating whether data is changed.</returns>
 		public virtual bool PerformChange(bool force, bool release)
 		{
-			// The base field reports "no change" whatever the force and release flags are.
-			return false;
+			return PerformChange(_data, force, release);
 		}
 		#endregion
 
@@ -259,9 +293,11 @@ namespace Analog.FixInt
 			// storage rather than a compiler-generated delegate field.
 			add
 			{
+				_dataReleased += value;
 			}
 			remove
 			{
+				_dataReleased -= value;
 			}
 		}
 		/// <summary>
@@ -273,9 +309,11 @@ namespace Analog.FixInt
 			// OnDataChanged is expected to raise.
 			add
 			{
+				_dataChanged += value;
 			}
 			remove
 			{
+				_dataChanged -= value;
 			}
 		}
 		/// <summary>
@@ -285,6 +323,9 @@ namespace Analog.FixInt
 		/// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
 		internal protected virtual void OnDataChanged(object sender, EventArgs e)
 		{
+			EventHandler handler = _dataChanged;
+			if (!_suspendEvents && handler != null)
+				handler(sender, e);
 		}
 		/// <summary>
 		/// Called when [data released].
@@ -292,6 +333,9 @@ namespace Analog.FixInt
 		/// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
 		internal protected virtual void OnDataReleased(EventArgs e)
 		{
+			EventHandler handler = _dataReleased;
+			if (!_suspendEvents && handler != null)
+				handler(this, e);
 		}
 		/// <summary>
 		/// Called when [data changed].
@@ -299,6 +343,7 @@ namespace Analog.FixInt
 		/// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
 		internal protected virtual void OnDataChanged(EventArgs e)
 		{
+			OnDataChanged(this, e);
 		}
 
 		#endregion
@@ -312,7 +357,9 @@ namespace Analog.FixInt
 		public UIBondList GetBonds()
 		{
 			// A null result means no control is bound to this field.
-			return null;
+			if (uiBonds == null)
+				uiBonds = new UIBondList();
+			return uiBonds;
 		}
 
 		/// <summary>
@@ -324,6 +371,12 @@ namespace Analog.FixInt
 		/// the method will suspend all the controls if <paramref name="ctrls"/> is null or empty</param>
 		public void SuspendBind(bool sourceUpdate, bool ctrlUpdate, params object[] ctrls)
 		{
+			foreach (UIBinding bond in GetBonds())
+				if (ctrls == null || ctrls.Length == 0 || Array.IndexOf(ctrls, bond.Ctrl) >= 0)
+				{
+					bond.SuspendSource = sourceUpdate;
+					bond.SuspendCtrl = ctrlUpdate;
+				}
 		}
 
 		/// <summary>
@@ -333,6 +386,14 @@ namespace Analog.FixInt
 		/// <remarks>Detach the relationship between data source(this instance) and the controls specified control.</remarks>
 		public virtual void Unbind(params object[] ctrls)
 		{
+			IList bonds = GetBonds();
+			// Walks backwards so removing a bond does not shift the bonds still to be visited.
+			for (int n = bonds.Count - 1; n >= 0; n--)
+			{
+				UIBinding bond = (UIBinding)bonds[n];
+				if (ctrls == null || ctrls.Length == 0 || Array.IndexOf(ctrls, bond.Ctrl) >= 0)
+					bond.Unbind(this, EventArgs.Empty);
+			}
 		}
 
 		/// <summary>
@@ -344,9 +405,7 @@ namespace Analog.FixInt
 		/// <returns>EventHandler</returns>
 		public virtual EventHandler Bind(object ctrl, string property)
 		{
-			// Every Bind overload on the base field returns null, so callers must not assume they
-			// get a handler back.
-			return null;
+			return Bind(ctrl, property, String.Empty);
 		}
 
 		/// <summary>
@@ -360,7 +419,7 @@ namespace Analog.FixInt
 		{
 			// An empty dataSourceProperty binds the field object itself rather than one of its
 			// properties.
-			return null;
+			return Bind(ctrl, property, dataSourceProperty, false);
 		}
 
         /// <summary>
@@ -376,7 +435,9 @@ namespace Analog.FixInt
 		{
 			// With invertLogic set, the bound control shows the opposite of the data's logical
 			// state; alarmValues lists the values the control should flag.
-			return null;
+			if (alarmValues != null && alarmValues.Length > 0)
+				return UIBindingAlarmList.QuickBond(ctrl, property, this, dataSourceProperty, invertLogic, alarmValues);
+			return UIBinding.QuickBond(ctrl, property, this, dataSourceProperty, invertLogic);
 		}
 
 		/// <summary>
@@ -388,8 +449,10 @@ namespace Analog.FixInt
 		/// <returns>EventHandler bound to.</returns>
 		public virtual EventHandler BindData(object ctrl, string property)
 		{
-			// BindData overloads bind through the Data property.
-			return null;
+			// BindData overloads bind through the Data property. They name it with an empty data
+			// member (a data source's Data), because the typed Data of a derived field hides it and
+			// makes the name ambiguous.
+			return Bind(ctrl, property, String.Empty);
 		}
 		/// <summary>
 		/// Binds the this instance to the control specified control and format string using datasource,Analog.FixInt:Data,
@@ -402,7 +465,7 @@ namespace Analog.FixInt
 		public virtual EventHandler BindData(object ctrl, string property, params object[] alarmValues)
 		{
 			// The params array may be empty, which means no alarm values are given.
-			return null;
+			return Bind(ctrl, property, String.Empty, false, alarmValues);
 		}
 		/// <summary>
 		/// Binds the this instance to the control specified control and format string using datasource,Analog.FixInt:Data,
@@ -417,7 +480,7 @@ namespace Analog.FixInt
 		{
 			// invertLogic and alarmValues are passed on to the same binding path as the other
 			// BindData overloads.
-			return null;
+			return Bind(ctrl, property, String.Empty, invertLogic, alarmValues);
 		}
 		
 		/// <summary>
@@ -430,7 +493,7 @@ namespace Analog.FixInt
 		{
 			// This overload omits the control property name, so the control's default binding
 			// property is left to the derived field.
-			return null;
+			return BindData(ctrl, "Value", alarmValues);
 		}
 
 		/// <summary>
@@ -443,7 +506,7 @@ namespace Analog.FixInt
 		public virtual EventHandler BindData(object ctrl, bool invertLogic, params object[] alarmValues)
 		{
 			// This overload combines the default control property with inverted logic.
-			return null;
+			return BindData(ctrl, "Value", invertLogic, alarmValues);
 		}
 		
 		/// <summary>
@@ -468,7 +531,7 @@ namespace Analog.FixInt
 		public virtual EventHandler BindPreset(object ctrl, string property)
 		{
 			// property names the control member that mirrors Preset.
-			return null;
+			return Bind(ctrl, property, "Preset");
 		}
 		/// <summary>
 		/// Binds the this instance to the control specified control and format string using data string property
@@ -480,7 +543,7 @@ namespace Analog.FixInt
 		{
 			// BindDataString binds to the DataString text form, so the shown text follows
 			// DefaultFormat.
-			return null;
+			return BindDataString(ctrl, "Text", null);
 		}
 
 		/// <summary>
@@ -493,7 +556,7 @@ namespace Analog.FixInt
 		public virtual EventHandler BindDataString(object ctrl, string format)
 		{
 			// format replaces DefaultFormat for this one binding only.
-			return null;
+			return BindDataString(ctrl, "Text", format);
 		}
 
 		/// <summary>
@@ -507,7 +570,7 @@ namespace Analog.FixInt
 		public virtual EventHandler BindDataString(object ctrl, string property, string format)
 		{
 			// The property comes before the format here, the reverse of the order in the name.
-			return null;
+			return new UIBindingFormat(ctrl, property, this, "DataString", format).Bind();
 		}
 		#endregion
 
@@ -518,6 +581,7 @@ namespace Analog.FixInt
 		/// <param name="ctrlType">Type of the ctrl.</param>
 		public void SetGridControl(Type ctrlType)
 		{
+			_gridControl = ctrlType;
 		}
 		#endregion
 		#region ProperTies
@@ -532,7 +596,10 @@ namespace Analog.FixInt
 			{
 				// The range covers the bit positions this field takes in the parent word, running
 				// from wordEnd back over its width.
-				return default(RangeInt32);
+				RangeInt32 range;
+				range.Min = wordEnd - _bitsWidth + 1;
+				range.Max = wordEnd;
+				return range;
 			}
 		}
 		
@@ -546,7 +613,7 @@ namespace Analog.FixInt
 			{
 				// This counts only the bits that can be written, which may be fewer than the range
 				// a parent word reserves for the field.
-				return 0;
+				return _bitsWidth;
 			}
 		}
 
@@ -572,7 +639,7 @@ namespace Analog.FixInt
 		public string GetName()
 		{
 			// The caller gets a usable name even when Name was never set.
-			return null;
+			return _name != null ? _name : GetType().Name;
 		}
 		/// <summary>
 		/// Gets or sets the caption for this field(bits).
@@ -583,10 +650,11 @@ namespace Analog.FixInt
 			get
 			{
 				// The caption is for display; lookups such as GetField use Name, not Caption.
-				return null;
+				return _caption;
 			}
 			set
 			{
+				_caption = value;
 			}
 		}
 		/// <summary>
@@ -598,10 +666,11 @@ namespace Analog.FixInt
 			get
 			{
 				// DefaultFormat is used when ToString is called without a format.
-				return null;
+				return _defaultFormat;
 			}
 			set
 			{
+				_defaultFormat = value;
 			}
 		}
 
@@ -615,7 +684,7 @@ namespace Analog.FixInt
 			{
 				// The owner is typed as object, so a field can be owned by a register or by
 				// another field in the hierarchy.
-				return null;
+				return _owner;
 			}
 		}
 
@@ -629,7 +698,7 @@ namespace Analog.FixInt
 			get
 			{
 				// Name is read-only after construction, because GetField looks fields up by it.
-				return null;
+				return _name;
 			}
 		}
 
@@ -643,10 +712,11 @@ namespace Analog.FixInt
 			{
 				// Derived types replace Data with strongly typed versions, such as BitArray on
 				// FixWord and double on FixInt32Field.
-				return null;
+				return _data;
 			}
 			set
 			{
+				PerformChange(value, true, false);
 			}
 		}
 
@@ -662,10 +732,11 @@ namespace Analog.FixInt
 			{
 				// When true, a change to the data also releases the field, and DataReleased is
 				// raised.
-				return false;
+				return _releaseOnChange;
 			}
 			set
 			{
+				_releaseOnChange = value;
 			}
 		}
 
@@ -678,10 +749,11 @@ namespace Analog.FixInt
 			get
 			{
 				// The range is checked before a set is accepted.
-				return default(RangeData);
+				return _range;
 			}
 			set
 			{
+				_range = value;
 			}
 		}
 
@@ -694,10 +766,11 @@ namespace Analog.FixInt
 			get
 			{
 				// This is the value that Preset compares the current data against.
-				return null;
+				return _presetValue;
 			}
 			set
 			{
+				_presetValue = value;
 			}
 		}
 		/// <summary>
@@ -709,10 +782,11 @@ namespace Analog.FixInt
 			get
 			{
 				// A frozen field is meant to keep its data when a change is applied.
-				return false;
+				return _freeze;
 			}
 			set
 			{
+				_freeze = value;
 			}
 		}
 
@@ -728,10 +802,11 @@ namespace Analog.FixInt
 			{
 				// While true, DataChanged and DataReleased are not raised; restore it to false
 				// after a batch of changes so that listeners see the final state.
-				return false;
+				return _suspendEvents;
 			}
 			set
 			{
+				_suspendEvents = value;
 			}
 		}
 		
@@ -744,7 +819,7 @@ namespace Analog.FixInt
 			get
 			{
 				// The grid control type is set only through SetGridControl; there is no setter.
-				return null;
+				return _gridControl;
 			}
 		}
 		#endregion
@@ -758,7 +833,7 @@ namespace Analog.FixInt
 		public virtual int CompareToData(object y)
 		{
 			// This compares the data only, whereas CompareTo compares the whole field.
-			return 0;
+			return Comparer.Default.Compare(_data, y);
 		}
 		/// <summary>
 		/// Compares with the instance with specified <paramref name="y"/>.
@@ -769,7 +844,8 @@ namespace Analog.FixInt
 		public virtual int CompareTo(object y)
 		{
 			// This follows the IComparable sign contract: negative, zero or positive.
-			return 0;
+			BaseBitsField field = y as BaseBitsField;
+			return CompareToData(field != null ? field._data : y);
 		}
 		#endregion
 
@@ -783,7 +859,7 @@ namespace Analog.FixInt
 		public override string ToString()
 		{
 			// Without a format, ToString is expected to use DefaultFormat.
-			return null;
+			return ToString(_defaultFormat, null);
 		}
 		/// <summary>
 		/// Converts to a string with specified <paramref name="format"/> and <paramref name="provider"/>.
@@ -795,7 +871,8 @@ namespace Analog.FixInt
 		public virtual string ToString(string format, IFormatProvider provider)
 		{
 			// provider is reserved; the format string alone decides the output.
-			return null;
+			IFormattable data = _data as IFormattable;
+			return data != null ? data.ToString(format, null) : Convert.ToString(_data);
 		}
 		#endregion
 		#region protected method
@@ -857,7 +934,8 @@ namespace Analog.FixInt
 		/// <param name="fields">The fields.</param>
 		public FixWord(string name, params BaseBitsField[] fields)
 		{
-			
+			_name = name;
+			Init(fields);
 		}
 		#endregion
 
@@ -868,6 +946,85 @@ namespace Analog.FixInt
 		/// <param name="fields">The fields.</param>
 		protected internal virtual void Init(BaseBitsField[] fields)
 		{
+			_fields = (BaseBitsField[])fields.Clone();
+			int bits = 0;
+			for (int i = 0; i < _fields.Length; i++)
+			{
+				if (AlreadyExist(i, _fields[i].Name))
+					throw new ArgumentException("Field " + _fields[i].Name + " is already in " + GetName() + ".", "fields");
+				bits += _fields[i]._bitsWidth;
+			}
+			InitWidth(bits, int.MaxValue);
+			int lsb = 0;
+			foreach (BaseBitsField field in _fields)
+			{
+				field.PutInParent(ref word, lsb);
+				field._owner = this;
+				field.DataChanged += new EventHandler(ChildValueChanged);
+				lsb += field._bitsWidth;
+			}
+			_bytesCount = (bits + 7) / 8;
+			_addressByteCount = _bytesCount;
+			_data = word;
+			childRaiseParent = true;
+		}
+
+		/// <summary>
+		/// Turns <paramref name="val"/> (a BitArray, a byte array most significant first, an
+		/// integer or a text of the fields) into bits of this word; null when it can't.
+		/// </summary>
+		protected internal BitArray ToWordBits(object val)
+		{
+			int count = word.Length;
+			BitArray bits = new BitArray(count);
+			if (val is BitArray)
+			{
+				BitArray src = (BitArray)val;
+				for (int i = 0; i < count && i < src.Length; i++)
+					bits[i] = src[i];
+			}
+			else if (val is byte[])
+			{
+				byte[] src = (byte[])val;
+				for (int i = 0; i < count && i / 8 < src.Length; i++)
+					bits[i] = (src[src.Length - 1 - i / 8] & (1 << (i % 8))) != 0;
+			}
+			else if (val is string)
+			{
+				BitArray old = new BitArray(word);
+				int offset = 0;
+				bool done = ConvertFromString((string)val, ref offset, null);
+				bits = new BitArray(word);
+				for (int i = 0; i < count; i++)
+					word[i] = old[i];
+				foreach (BaseBitsField field in _fields)
+					field.SetDataWithWord();
+				if (!done)
+					return null;
+			}
+			else if (val is IConvertible)
+			{
+				// All 64 bits are kept, so CheckSet sees a number too wide for the word; an int is
+				// taken as its 32 bits.
+				long src = val is int ? (long)(uint)(int)val : Convert.ToInt64(val, System.Globalization.CultureInfo.InvariantCulture);
+				bits.Length = Math.Max(count, 64);
+				for (int i = 0; i < 64; i++)
+					bits[i] = ((src >> i) & 1) != 0;
+			}
+			else
+				return null;
+			return bits;
+		}
+
+		/// <summary>
+		/// Copies <paramref name="bits"/> into the word and lets the fields take their new data
+		/// (they raise their own events); this word raises none.
+		/// </summary>
+		protected internal void PutWordBits(BitArray bits)
+		{
+			for (int i = 0; i < word.Length; i++)
+				word[i] = bits[i];
+			SetDataWithWord();
 		}
 
 		/// <summary>
@@ -880,6 +1037,11 @@ namespace Analog.FixInt
 		{
 			// index limits the search to the fields already placed, so a duplicate name can be
 			// found before it is added.
+			if (fieldName == null)
+				return false;
+			for (int i = 0; i < index; i++)
+				if (_fields[i].Name == fieldName)
+					return true;
 			return false;
 		}
 
@@ -891,6 +1053,14 @@ namespace Analog.FixInt
         /// <remarks>Make sure you have allocated enough memory for destination</remarks>
 		public virtual void GetBytes(ref byte[] destination, int msBytePosition)
 		{
+			if (destination == null || destination.Length < msBytePosition + _bytesCount)
+				Array.Resize(ref destination, msBytePosition + _bytesCount);
+			int lsByte = msBytePosition + _bytesCount - 1;
+			for (int i = 0; i < _bytesCount; i++)
+				destination[msBytePosition + i] = 0;
+			for (int i = 0; i < word.Length; i++)
+				if (word[i])
+					destination[lsByte - i / 8] |= (byte)(1 << (i % 8));
 		}
 
 		/// <summary>
@@ -900,6 +1070,9 @@ namespace Analog.FixInt
 		/// <param name="msBytePosition">ms byte position in source byte array.</param>
 		public virtual void SetBytes(byte[] source, int msBytePosition)
 		{
+			byte[] bytes = new byte[_bytesCount];
+			Array.Copy(source, msBytePosition, bytes, 0, _bytesCount);
+			PerformChange(bytes, false, false);
 		}
 
 		/// <summary>
@@ -908,6 +1081,9 @@ namespace Analog.FixInt
 		/// <param name="ctrls">The single or multiple control(s) object to be unbinded.</param>
 		public override void Unbind(params object[] ctrls)
 		{
+			base.Unbind(ctrls);
+			foreach (BaseBitsField field in _fields)
+				field.Unbind(ctrls);
 		}
 		#endregion
 
@@ -917,7 +1093,8 @@ namespace Analog.FixInt
 		/// </summary>
 		protected internal override void GetDataInWord()
 		{
-			
+			foreach (BaseBitsField field in _fields)
+				field.GetDataInWord();
 		}
 
 		/// <summary>
@@ -926,8 +1103,25 @@ namespace Analog.FixInt
 		/// <returns></returns>
 		public override bool SetDataWithWord()
 		{
-			// Returns whether loading the word changed the register's data.
-			return false;
+			// Returns whether loading the word changed the register's data. The fields' events don't
+			// come back to this word; its caller raises the word's own event.
+			bool changed = false;
+			bool raiseParent = childRaiseParent;
+			childRaiseParent = false;
+			try
+			{
+				foreach (BaseBitsField field in _fields)
+					if (field.SetDataWithWord())
+					{
+						changed = true;
+						field.OnDataChanged(EventArgs.Empty);
+					}
+			}
+			finally
+			{
+				childRaiseParent = raiseParent;
+			}
+			return changed;
 		}
 		#endregion
 
@@ -941,7 +1135,8 @@ namespace Analog.FixInt
 		protected internal bool CheckSet(string val)
 		{
 			// True only when val passes the checks and may be set.
-			return false;
+			BitArray bits = ToWordBits(val);
+			return bits != null && CheckSet(bits);
 		}
 
 		/// <summary>
@@ -952,7 +1147,7 @@ namespace Analog.FixInt
 		protected internal bool CheckSet(int val)
 		{
 			// The int form lets a whole register be checked as one number.
-			return false;
+			return CheckSet(ToWordBits(val));
 		}
 
 		/// <summary>
@@ -963,7 +1158,21 @@ namespace Analog.FixInt
 		protected internal bool CheckSet(BitArray val)
 		{
 			// The BitArray form checks the value bit by bit against the register width.
-			return false;
+			if (_freeze || val == null)
+				return false;
+			for (int i = word.Length; i < val.Length; i++)
+				if (val[i])
+					return false;
+			if (_range.Min != null && _range.Max != null && word.Length <= 32)
+			{
+				long num = 0;
+				for (int i = 0; i < word.Length && i < val.Length; i++)
+					if (val[i])
+						num |= 1L << i;
+				return Comparer.Default.Compare(Convert.ToInt64(_range.Min), num) <= 0 &&
+					Comparer.Default.Compare(Convert.ToInt64(_range.Max), num) >= 0;
+			}
+			return true;
 		}
         #endregion
 
@@ -975,6 +1184,8 @@ namespace Analog.FixInt
 		/// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
 		protected internal void ChildValueChanged(object sender, EventArgs e)
 		{
+			if (childRaiseParent)
+				OnDataChanged(EventArgs.Empty);
 		}
 
 		/// <summary>
@@ -988,7 +1199,24 @@ namespace Analog.FixInt
 		{
 			// force applies the value even when it equals the current data; release also raises
 			// DataReleased.
-			return false;
+			BitArray bits = ToWordBits(val);
+			if (bits == null || !CheckSet(bits))
+			{
+				OnDataReleased(EventArgs.Empty);
+				return false;
+			}
+			bool changed = false;
+			for (int i = 0; i < word.Length; i++)
+				if (word[i] != bits[i])
+					changed = true;
+			if (changed || force)
+			{
+				PutWordBits(bits);
+				OnDataChanged(EventArgs.Empty);
+			}
+			if (release)
+				OnDataReleased(EventArgs.Empty);
+			return changed;
 		}
 
 		/// <summary>
@@ -999,6 +1227,9 @@ namespace Analog.FixInt
 		public BaseBitsField GetField(string name)
 		{
 			// Returns null when no field has this name.
+			foreach (BaseBitsField field in _fields)
+				if (field.Name == name)
+					return field;
 			return null;
 		}
 
@@ -1011,6 +1242,9 @@ namespace Analog.FixInt
 		{
 			// The position is counted in the register's bits, not in a field's own bits; returns
 			// null when no field covers it.
+			foreach (BaseBitsField field in _fields)
+				if (bitPositionInReg >= field.wordEnd - field._bitsWidth + 1 && bitPositionInReg <= field.wordEnd)
+					return field;
 			return null;
 		}
 		#endregion
@@ -1026,7 +1260,10 @@ namespace Analog.FixInt
 		public override string ToString(string format, IFormatProvider provider)
 		{
 			// A register formats by joining the formatted text of its child fields.
-			return null;
+			string[] texts = new string[_fields.Length];
+			for (int i = 0; i < _fields.Length; i++)
+				texts[i] = _fields[i].ToString(format != null ? format : _fields[i]._defaultFormat, provider);
+			return String.Join(" ", texts);
 		}
 
 
@@ -1056,7 +1293,12 @@ namespace Analog.FixInt
 		protected internal override bool ConvertFromString(string source, ref int sourceOffset, IFormatProvider provider)
 		{
 			// Parses the child fields in order, moving sourceOffset forward past each one.
-			return false;
+			int offset = sourceOffset;
+			foreach (BaseBitsField field in _fields)
+				if (!field.ConvertFromString(source, ref offset, provider))
+					return false;
+			sourceOffset = offset;
+			return true;
 		}
 		#endregion
 
@@ -1070,7 +1312,7 @@ namespace Analog.FixInt
 			get
 			{
 				// The array order is the order used when formatting and parsing the fields.
-				return null;
+				return (BaseBitsField[])_fields.Clone();
 			}
 		}
 
@@ -1085,7 +1327,7 @@ namespace Analog.FixInt
 			{
 				// This is the byte length GetBytes writes, so destination must hold at least
 				// msBytePosition plus this many bytes.
-				return 0;
+				return _bytesCount;
 			}
 		}
 
@@ -1099,7 +1341,7 @@ namespace Analog.FixInt
             {
                 // Kept apart from BytesCount, because the byte span used for addressing can differ
                 // from the data size.
-                return 0;
+                return _addressByteCount;
             }
         }
 
@@ -1113,10 +1355,11 @@ namespace Analog.FixInt
 			{
 				// BitArray Data hides the base object Data, so the value seen depends on the
 				// static type of the reference.
-				return null;
+				return new BitArray(word);
 			}
 			set
 			{
+				PerformChange(value, true, false);
 			}
 		}
 		
@@ -1130,10 +1373,15 @@ namespace Analog.FixInt
 			{
 				// An int holds at most 32 bits, so this form is only meaningful for registers of
 				// 32 bits or fewer.
-				return 0;
+				int val = 0;
+				for (int i = 0; i < word.Length && i < 32; i++)
+					if (word[i])
+						val |= 1 << i;
+				return val;
 			}
 			set
 			{
+				PerformChange(value, true, false);
 			}
 		}
 		/// <summary>
@@ -1145,10 +1393,11 @@ namespace Analog.FixInt
 			get
 			{
 				// This hides the base object PresetValue with a BitArray of the register width.
-				return null;
+				return _presetValue as BitArray;
 			}
 			set
 			{
+				_presetValue = value;
 			}
 		}
 		/// <summary>
@@ -1160,10 +1409,18 @@ namespace Analog.FixInt
 			get
 			{
 				// True when the register data equals PresetValue.
-				return false;
+				BitArray preset = _presetValue as BitArray;
+				if (preset == null)
+					return false;
+				for (int i = 0; i < word.Length; i++)
+					if (word[i] != (i < preset.Length && preset[i]))
+						return false;
+				return true;
 			}
 			set
 			{	
+				if (value && _presetValue != null)
+					PerformChange(_presetValue, false, _releaseOnChange);
 			}
 		}
 
@@ -1176,10 +1433,11 @@ namespace Analog.FixInt
 			get
 			{
 				// The text form for the whole register, made from its fields.
-				return null;
+				return ToString(_defaultFormat, null);
 			}
 			set
 			{
+				PerformChange(value, false, _releaseOnChange);
 			}
 		}
 		#endregion
@@ -1220,7 +1478,7 @@ namespace Analog.FixInt
 		public RegisterSnapInfo(string name)
 		{
 			// Every field of a struct must be assigned before a struct constructor returns.
-			_name = null;
+			_name = name;
 		}
 
 		/// <summary>
@@ -1231,7 +1489,7 @@ namespace Analog.FixInt
 		public RegisterSnapInfo(SerializationInfo info, StreamingContext context)
 		{
 			// This constructor is the deserialization counterpart of GetObjectData.
-			_name = null;
+			_name = info.GetString("name");
 		}
 		#endregion
 		#region ISerialize
@@ -1242,6 +1500,7 @@ namespace Analog.FixInt
 		/// <param name="context">The context.</param>
 		public void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
+			info.AddValue("name", _name);
 		}
 		#endregion
 		#region Property
@@ -1254,7 +1513,7 @@ namespace Analog.FixInt
 			get
 			{
 				// Empty is a default struct, so its Name is null.
-				return null;
+				return _name;
 			}
 		}
 		#endregion
@@ -1269,7 +1528,7 @@ namespace Analog.FixInt
 		{
 			// The operators are defined by the struct itself, not by the default value equality of
 			// ValueType.
-			return false;
+			return info1._name == info2._name;
 		}
 
 		/// <summary>
@@ -1281,7 +1540,7 @@ namespace Analog.FixInt
 		public static bool operator !=(RegisterSnapInfo info1, RegisterSnapInfo info2)
 		{
 			// Keep != as the exact inverse of == when either is changed.
-			return false;
+			return !(info1 == info2);
 		}
 		#endregion
 		#region IObject methods
@@ -1297,7 +1556,7 @@ namespace Analog.FixInt
 		{
 			// Equals must stay consistent with GetHashCode for the struct to work as a dictionary
 			// key.
-			return false;
+			return obj is RegisterSnapInfo && this == (RegisterSnapInfo)obj;
 		}
 		/// <summary>
 		/// Determines whether [is equal to] [the specified reg].
@@ -1309,7 +1568,7 @@ namespace Analog.FixInt
 		public bool Equals(Register reg)
 		{
 			// Lets a snapshot info be compared directly with a live Register.
-			return false;
+			return reg != null && this == reg.SnapInfo;
 		}
 		/// <summary>
 		/// Serves as a hash function for a particular type. <see cref="M:System.Object.GetHashCode"/> is suitable for use in hashing algorithms and data structures like a hash table.
@@ -1320,7 +1579,7 @@ namespace Analog.FixInt
 		public override int GetHashCode()
 		{
 			// Values that are equal must return equal hash codes.
-			return 0;
+			return _name == null ? 0 : _name.GetHashCode();
 		}
 
 		/// <summary>
@@ -1332,7 +1591,7 @@ namespace Analog.FixInt
 		public string ToStringShort()
 		{
 			// A compact form for lists; ToString gives the full form.
-			return null;
+			return _name;
 		}
 		/// <summary>
 		/// Returns a <see cref="T:System.String"/> that represents the current <see cref="T:System.Object"/>.
@@ -1343,7 +1602,7 @@ namespace Analog.FixInt
 		public override string ToString()
 		{
 			// The full text form of the snapshot info.
-			return null;
+			return "RegisterSnapInfo: " + _name;
 		}
 		#endregion
 	}
@@ -1373,6 +1632,8 @@ namespace Analog.FixInt
         /// <param name="val">Snap value of <see cref="Register"/></param>
         public RegisterSnapShot(RegisterSnapInfo snapInfo, int val)
         {
+            _info = snapInfo;
+            _value = val;
         }
 
         /// <summary>
@@ -1382,6 +1643,8 @@ namespace Analog.FixInt
         /// <param name="context">The context.</param>
         public RegisterSnapShot(SerializationInfo info, StreamingContext context)
         {
+            _info = (RegisterSnapInfo)info.GetValue("info", typeof(RegisterSnapInfo));
+            _value = info.GetInt32("value");
         }
         #endregion
         #region ISerializable
@@ -1392,6 +1655,8 @@ namespace Analog.FixInt
         /// <param name="context">The context.</param>
         public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
         {
+            info.AddValue("info", _info);
+            info.AddValue("value", _value);
         }
         #endregion
 
@@ -1406,7 +1671,7 @@ namespace Analog.FixInt
             get
             {
                 // Info identifies which register the Value was taken from.
-                return default(RegisterSnapInfo);
+                return _info;
             }
         }
 
@@ -1420,7 +1685,7 @@ namespace Analog.FixInt
             {
                 // The snapshot keeps the register bits as one int, so at most 32 bits are
                 // captured.
-                return 0;
+                return _value;
             }
         }
         #endregion

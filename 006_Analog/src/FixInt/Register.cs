@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Diagnostics;
 using System.Globalization;
 
@@ -93,17 +94,15 @@ namespace Analog.FixInt
 		/// <param name="fields">A params array of
 		/// <see cref="BaseBitsField"/> objects to place field(s) in this
 		/// Register.</param>
-		public Register(object owner, string name, MemoryField memField, int index, params BaseBitsField[] fields) : base(memField.Size)
+		public Register(object owner, string name, MemoryField memField, int index, params BaseBitsField[] fields) : base(name, fields)
 		{
 			this.memField = memField;
-
-			foreach (BaseBitsField field in fields)
-				AddField((BitsField) field.Clone());
+			this.index = index;
 
 			if ((owner != null) || (name != null))
 				Init(name, owner);
 
-			RegisterSnapShot snapShot = new RegisterSnapShot(this);
+			RegisterSnapShot snapShot = GetSnapShot();
 			SetToSnapShot(owner, snapShot);
 		}
 		/// <summary>This constructor lets the inclusion of a <see cref="RegisterGroup"/>
@@ -142,7 +141,7 @@ namespace Analog.FixInt
 		protected internal virtual void Init(string name, object owner)
 		{
 			// Important to set the name first so it can be used in OnWriteStart.
-			this.Name = name;
+			this._name = name;
 
 			ChangeOwner(owner);
 		}
@@ -161,7 +160,7 @@ namespace Analog.FixInt
 
 		public uint Address
 		{
-			get{ return memField.Address; }
+			get{ return memField.Start; }
 		}
 
 		public object Owner
@@ -176,7 +175,7 @@ namespace Analog.FixInt
 				if (value == null)
 					throw new ArgumentNullException("value", "Inadvertant loss of Register owner.");
 
-				if (this.owner as IRegisterGroup == null)
+				if (this.owner as IRegisterGroup != null)
 					throw new InvalidCastException("Attempt to supply an Owner for an already owned object.");
 				this.owner = value;
 			}
@@ -184,35 +183,31 @@ namespace Analog.FixInt
 
 		public RegisterSnapShot GetSnapShot()
 		{
-			Debug.WriteIf(!this.SnapInfo.Changed, "Not Changed", this.ToString());
-			byte[] retVal = new byte[this.Size.BytesCount];
+			Debug.WriteIf(this.IsDefault, "Not Changed", this.ToString());
+			byte[] retVal = new byte[this.BytesCount];
 			GetBytes(ref retVal, 0);
 			Debug.WriteIf(retVal == null, "Returning null", this.ToString());
-			return new RegisterSnapShot(this);
+			int val = 0;
+			foreach (byte b in retVal)
+				val = (val << 8) | b;
+			return new RegisterSnapShot(this.SnapInfo, val);
 		}
 
 		public void SetToSnapShot(object newOwner, RegisterSnapShot snapShot)
 		{
-			if (!this.SnapInfo.Changed)
+			if (snapShot == null || snapShot.Info == this.SnapInfo)
 			{
 				if (snapShot == null)
 				{
 					Debug.WriteLine("Null SnapShot passed in.", this.ToString());
 					return;
 				}
-				if (snapShot.Data == null)
-				{
-					Debug.WriteLine("Data in SnapShot null.", this.ToString());
-					return;
-				}
-				if (snapShot.Data.Length != this.Size.BytesCount)
-				{
-					Debug.WriteLine("SnapShot has wrong length, " + snapShot.Data.Length.ToString() + ", it should be " + this.Size.BytesCount + ".", this.ToString());
-					return;
-				}
-				SetBytes(snapShot.Data, 0);
+				byte[] data = new byte[this.BytesCount];
+				for (int i = data.Length - 1, val = snapShot.Value; i >= 0; i--, val >>= 8)
+					data[i] = (byte) val;
+				SetBytes(data, 0);
 			}
-			if (this.owner as IRegisterGroup == null)
+			if (this.owner as IRegisterGroup != null)
 				throw new InvalidCastException("Attempt to supply an Owner for an already owned object in SetToSnapShot.");
 			else
 				this.owner = newOwner;
@@ -222,12 +217,7 @@ namespace Analog.FixInt
 		{
 			get
 			{
-				RegisterSnapInfo snapInfo = new RegisterSnapInfo(this.Index);
-				if (memField != null)
-				{
-					snapInfo.EncodeMemField(memField);
-				}
-				snapInfo.ObjectName = ToString();
+				RegisterSnapInfo snapInfo = new RegisterSnapInfo(this.index < 0 ? this.Name : this.Name + "[" + this.index + "]");
 				return snapInfo;
 			}
 		}
@@ -235,42 +225,42 @@ namespace Analog.FixInt
 		public Package CreatePack(string ownerName, bool write)
 		{
 			bool error = false;
-			if (memField == null || fields == null || fields.Count == 0)
+			if (!memField.IsNotEmpty || _fields == null || _fields.Length == 0)
 				error = true;
 
-			Package pack = new Package();
+			Package pack = new Package(_owner, null, memField.Start);
 			if (write)
 			{
-				pack.Command = Package.Commands.Write;
-				byte[] data = new byte[fields.Count];
+				pack.read = false;
+				byte[] data = new byte[BytesCount];
 
-				int i = 0;
-				foreach (BitsField field in fields)
+				foreach (BaseBitsField field in _fields)
 				{
 					if (field == null)
 						error = true;
-					else
-						data[i++] = (byte) field.Value;
 				}
+				GetBytes(ref data, 0);
 
 				if (!error)
 				{
-					pack.Value = data;
-					error = !pack.SetData(this.memField.Address);
+					pack.values = data;
+					error = !memField.IsWritable;
 
 					if (!error)
-					error = !pack.Headin(ownerName);
+					pack.frendlyName = ownerName;
 				}
 			}
 			else
 			{
-				pack.Command = Package.Commands.Read;
+				pack.read = true;
 				if (!error)
 				{
-					error = !pack.SetData(memField.Address, memField.Limit);
+					error = !memField.IsReadable;
+					if (!error)
+						pack.values = new byte[memField.BytesRead];
 
 					if (!error)
-						error = !pack.Headin(ownerName);
+						pack.frendlyName = ownerName;
 				}
 			}
 
@@ -348,11 +338,11 @@ namespace Analog.FixInt
 			if (this.HasErrors) Analog.BaseLib.ExceptionFacility.Instance[this.GetType().ToString()].LogEntry_DataLoss(this, "PerformChange", this.ErrorMessage, null);
 
 			// Do not device commands; only work with UI convenience.
-			byte[] value = new byte[Size.BytesCount];
+			byte[] value = new byte[BytesCount];
 
 			GetBytes(ref value, 0);
 
-			Package.Debugging = Define.GetBoolValue(BaseDefs.ICC_SECTION, BaseDefs.ICC_PACKAGE_DEBUG);
+			PackageHost.Debugging = Define.GetBoolValue(BaseDefs.ICC_SECTION, BaseDefs.ICC_PACKAGE_DEBUG);
 			// Can't use Match because Default is "True"
 			bool tracing = Define.GetBoolValue(BaseDefs.ICC_SECTION, BaseDefs.ICC_TRACE_EN);
 			bool syncTracing = Define.GetBoolValue(BaseDefs.ICC_SECTION, "SyncTrace");
@@ -366,13 +356,10 @@ namespace Analog.FixInt
 				if (IsDefault)
 				{
 					// Setup to support known sequencing.  Default if necessary.
-					Package defCPack = new Package(Package.Commands.Write, pack.FixedOwner,
-						@"            ", @"          ", @"DEF pack for setting", MemField.Address);
+					Package defCPack = NewPack(false, pack.GetSender(), @"DEF pack for setting", MemField.Start, null);
 					this.IsDefault = false;
-					regCPack = new Package(Package.Commands.Write, pack.FixedOwner, @"            ",
-						@"          ", @"Values in pack", this.MemField.Address, value, 2, (uint)value.Length);
-					regRPack = new Package(Package.Commands.Read, pack.FixedOwner, @"            ",
-						@"          ", @"Re-read Values from pack", MemField.Address, MemField.Limit);
+					regCPack = NewPack(false, pack.GetSender(), @"Values in pack", this.MemField.Start, value);
+					regRPack = NewPack(true, pack.GetSender(), @"Re-read Values from pack", MemField.Start, new byte[MemField.BytesRead]);
 					if (tracing)
 					{
 						defCPack.TraceDump("'PerformChange' Default");
@@ -395,9 +382,9 @@ namespace Analog.FixInt
 				else
 				{
 					// Mask any changes caused by only-AR-capable bits.
-					Array.Copy(value, 0, this.BytesAndMask, 0, Size.BytesCount);
+					Array.Copy(value, 0, this.BytesAndMask, 0, BytesCount);
 					Debug.Assert(this.ByteCheck(this.Bytes, this.BytesAndMask, this.Mask),
-						string.Format("masking {0:X4}{1}", this.memField.Address, "test error"));
+						string.Format("masking {0:X4}{1}", this.memField.Start, "test error"));
 					// Not Cancelled so the ErrorProvider should not be set.
 					Debug.Assert(!this.HasErrors, "Possible data loss.", "PosDS" + this.Name);
 				}
@@ -408,7 +395,7 @@ namespace Analog.FixInt
 					{
 						ExceptionFacility ex = Analog.BaseLib.ExceptionFacility.Instance;
 						ex.LogWarning("PerformChange masked (set to $" + this.BytesAndMask[0].ToString("X", CultureInfo.InvariantCulture) + ") and was: $" + value[0].ToString("X", CultureInfo.InvariantCulture), GetType().Name, this.Name);
-						ex.LogInfo("PerformChange sent: $" + pack.Value[0].ToString("X", CultureInfo.InvariantCulture), GetType().Name, ex.ToString());
+						ex.LogInfo("PerformChange sent: $" + pack.values[0].ToString("X", CultureInfo.InvariantCulture), GetType().Name, ex.ToString());
 					}
 					if ((this.BytesAndMask[0] != value[0]) && DebugFacility.Instance.TraceEnable)
 						ExceptionFacility.Instance.LogWarning("Original data masked.", GetType().Name, "PerformChange(" + this.BytesAndMask[0].ToString("X", CultureInfo.InvariantCulture) + ")");
@@ -419,7 +406,7 @@ namespace Analog.FixInt
 					ExceptionFacility.Instance.LogEntry_DataLoss(this, "PerformChange", "Neither assignment is nonzero, it's all masked away.", null);
 				OnChanging(EventArgs.Empty);
 				pack.Write();
-				OnChanged(EventArgs.Empty);
+				OnDataChanged(EventArgs.Empty);
 				if (tracing) pack.TraceDump("'PerformChange' after OnChanged");
 
 				bool readBackFault = false;
@@ -443,7 +430,7 @@ namespace Analog.FixInt
 
 				if (tracing) pack.TraceDump("'PerformChange' after ReadBack");
 
-				Debug.WriteLineIf(tracing, this.MemField.AddressToString(), this.Name);
+				Debug.WriteLineIf(tracing, this.MemField.ToString(), this.Name);
 				return true;
 			}
 			catch(ExceptionFacility.InfoLogged ex)
@@ -505,5 +492,180 @@ namespace Analog.FixInt
 				this.readBackOnChange = value;
 			}
 		}
+
+		#region Cancel, error, mask and default state
+		private MemoryField memField;
+		private int index;
+		/// <summary>The owner, kept in the field's owner.</summary>
+		private object owner
+		{
+			get { return this._owner; }
+			set { this._owner = value; }
+		}
+		private bool readBackOnChange;
+		private bool isDefault = true;
+		private bool canceled;
+		private bool canceling;
+		private string errorMessage;
+		private byte[] savedBytes;
+
+		/// <summary>The index given to the constructor, -1 when none.</summary>
+		public int Index
+		{
+			get { return this.index; }
+		}
+
+		/// <summary>True until the first <see cref="PerformChange"/> of this register.</summary>
+		public bool IsDefault
+		{
+			get { return this.isDefault; }
+			set { this.isDefault = value; }
+		}
+
+		/// <summary>True after a change was canceled and the register went back to its previous value.</summary>
+		public bool Canceled
+		{
+			get { return this.canceled; }
+		}
+
+		/// <summary>Set to cancel the change in progress: when PerformChange meets it (on an error
+		/// or, with AutoReadBack, after the write) the register goes back to the value it had
+		/// before the change, Canceled becomes true and PerformChange returns false.</summary>
+		public bool Canceling
+		{
+			get { return this.canceling; }
+			set { this.canceling = value; }
+		}
+
+		/// <summary>True when the last value given to <see cref="PerformChange"/> could not be set.</summary>
+		public bool HasErrors
+		{
+			get { return this.errorMessage != null; }
+		}
+
+		/// <summary>Why the last value could not be set; null when it could.</summary>
+		public string ErrorMessage
+		{
+			get { return this.errorMessage; }
+		}
+
+		/// <summary>Read-back of the register's owner group; false when it has none.</summary>
+		public bool AutoReadBack
+		{
+			get
+			{
+				IRegisterGroup group = this._owner as IRegisterGroup;
+				return group != null && group.AutoReadBack;
+			}
+		}
+
+		/// <summary>The register bytes, most significant first.</summary>
+		public byte[] Bytes
+		{
+			get
+			{
+				byte[] bytes = new byte[BytesCount];
+				GetBytes(ref bytes, 0);
+				return bytes;
+			}
+		}
+
+		/// <summary>The bytes with a 1 for every bit a field of this register covers.</summary>
+		public byte[] Mask
+		{
+			get
+			{
+				byte[] mask = new byte[BytesCount];
+				foreach (BaseBitsField field in _fields)
+				{
+					RangeInt32 bits = field.BitPosRange;
+					for (int i = bits.Min; i <= bits.Max; i++)
+						mask[mask.Length - 1 - i / 8] |= (byte) (1 << (i % 8));
+				}
+				return mask;
+			}
+		}
+
+		/// <summary>The register bytes masked by <see cref="Mask"/>.</summary>
+		public byte[] BytesAndMask
+		{
+			get
+			{
+				byte[] bytes = this.Bytes, mask = this.Mask;
+				for (int i = 0; i < bytes.Length; i++)
+					bytes[i] &= mask[i];
+				return bytes;
+			}
+		}
+
+		/// <summary>True when <paramref name="bytes"/> and <paramref name="andMask"/> agree on every bit of <paramref name="mask"/>.</summary>
+		public bool ByteCheck(byte[] bytes, byte[] andMask, byte[] mask)
+		{
+			for (int i = 0; i < mask.Length; i++)
+				if ((bytes[i] & mask[i]) != (andMask[i] & mask[i]))
+					return false;
+			return true;
+		}
+
+		/// <summary>Resolves <paramref name="val"/> into this register's bits and puts them in place,
+		/// keeping the previous bytes for a cancel.</summary>
+		/// <returns>True on error (see <see cref="ErrorMessage"/>).</returns>
+		protected virtual bool PreSetTry(object val)
+		{
+			this.canceled = false;
+			this.errorMessage = null;
+			this.savedBytes = this.Bytes;
+			BitArray bits = ToWordBits(val);
+			if (bits == null)
+				this.errorMessage = "Can't resolve '" + val + "' into " + GetName() + ".";
+			else if (!CheckSet(bits))
+				this.errorMessage = "Value '" + val + "' refused by " + GetName() + (Freeze ? " (frozen)." : " (out of range).");
+			else
+				PutWordBits(bits);
+			return this.errorMessage != null;
+		}
+
+		/// <summary>Finishes the setting: a value equal to the one before is written only when
+		/// forced; release raises DataReleased.</summary>
+		/// <returns>True when nothing is to be written.</returns>
+		protected virtual bool PostSetTry(byte[] value, bool force, bool release)
+		{
+			bool same = this.savedBytes != null && this.savedBytes.Length == value.Length;
+			for (int i = 0; same && i < value.Length; i++)
+				same = this.savedBytes[i] == value[i];
+			if (release)
+				OnDataReleased(EventArgs.Empty);
+			return same && !force;
+		}
+
+		/// <summary>Puts back the bytes the register had before the canceled change.</summary>
+		/// <returns>Always false: nothing was changed.</returns>
+		protected virtual bool OnCanceling()
+		{
+			if (this.savedBytes != null)
+				PutWordBits(ToWordBits(this.savedBytes));
+			this.canceling = false;
+			this.canceled = true;
+			return false;
+		}
+
+		/// <summary>Occurs before a changed register is written to the chip.</summary>
+		public event EventHandler Changing;
+
+		protected internal virtual void OnChanging(EventArgs e)
+		{
+			if (!SuspendEvents && Changing != null)
+				Changing(this, e);
+		}
+
+		private static Package NewPack(bool read, object owner, string name, uint address, byte[] values)
+		{
+			Package pack = new Package(owner, null, address);
+			pack.read = read;
+			pack.frendlyName = name;
+			pack.values = values;
+			return pack;
+		}
+		#endregion
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Analog.BaseLib;
+using Analog.Data;
 
 namespace Analog.FixInt
 {
@@ -22,8 +23,9 @@ namespace Analog.FixInt
         /// <returns> Object of this new RegisterGroup class.</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         public RegisterGroup(string name, params IRegister[] regs)
-            : base(null)
+            : base(name)
         {
+            Initialize(regs);
         }
 
         //-------------------------------------------------------------------------------
@@ -45,8 +47,9 @@ namespace Analog.FixInt
         /// <returns> Object of this new RegisterGroup class.</returns>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         public RegisterGroup(object owner, string name, params IRegister[] regs)
-            : base(null)
+            : base(owner, name)
         {
+            Initialize(regs);
         }
 
         //-------------------------------------------------------------------------------
@@ -55,6 +58,8 @@ namespace Analog.FixInt
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         protected virtual void Initialize(IRegister[] regs)
         {
+            foreach (IRegister reg in regs)
+                Add(reg);
         }
 
         //-------------------------------------------------------------------------------
@@ -74,7 +79,26 @@ namespace Analog.FixInt
         {
             // The ownerName is a plain string rather than an object reference, so the package is
             // tied to its owner by name alone.
-            return null;
+            if (Count == 0)
+                return null;
+            if (!contiguous)
+                throw new InvalidOperationException("The registers of " + Name + " are not contiguous, so they can't go in one package.");
+            byte[] data = new byte[0];
+            int offset = 0;
+            uint address = uint.MaxValue;
+            foreach (Register reg in memRegs)
+            {
+                Array.Resize(ref data, offset + (write ? reg.BytesCount : reg.MemField.BytesRead));
+                if (write)
+                    reg.GetBytes(ref data, offset);
+                offset = data.Length;
+                address = Math.Min(address, reg.MemField.Start);
+            }
+            Analog.BaseLib.IC.Package pack = new Analog.BaseLib.IC.Package(this, null, address);
+            pack.read = !write;
+            pack.values = data;
+            pack.frendlyName = ownerName;
+            return pack;
         }
         #endregion
         
@@ -95,7 +119,11 @@ namespace Analog.FixInt
         {
             // Returns an array so that a group spanning several parameters can give one package
             // per parameter. A caller should handle a null or empty result before indexing it.
-            return null;
+            List<Analog.BaseLib.IC.Package> packs = new List<Analog.BaseLib.IC.Package>();
+            foreach (object item in InnerList)
+                if (item is Register)
+                    packs.Add(((Register)item).CreatePack(ownerName, write));
+            return packs.ToArray();
         }
         #endregion
 
@@ -105,6 +133,20 @@ namespace Analog.FixInt
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         public virtual void PerformReadBack()
         {
+            foreach (object item in InnerList)
+            {
+                try
+                {
+                    if (item is IRegister)
+                        ((IRegister)item).PerformReadBack();
+                    else if (item is IRegisterGroup)
+                        ((IRegisterGroup)item).PerformReadBack();
+                }
+                catch (Exception ex) when (!(ex is System.Runtime.InteropServices.COMException))
+                {
+                    System.Diagnostics.Debug.WriteLine(ex.Message, "ReadBack " + Name);
+                }
+            }
         }
 
         //-------------------------------------------------------------------------------
@@ -121,7 +163,23 @@ namespace Analog.FixInt
         {
             // The return value reports whether a change was actually written. Callers forwarding
             // with onChild should not assume success from a call that completed.
-            return false;
+            bool written = false;
+            if (onChild)
+            {
+                foreach (object item in InnerList)
+                {
+                    if (item is Register)
+                        written |= ((Register)item).PerformChange(((Register)item).Data, force, release, readBack);
+                    else if (item is IRegisterGroup)
+                        written |= ((IRegisterGroup)item).PerformChange(true, force, release, readBack);
+                }
+                return written;
+            }
+            Analog.BaseLib.IC.Package pack = CreatePack(Name, true);
+            written = pack != null && Analog.BaseLib.IC.PackageHost.Write(pack);
+            if (written && readBack)
+                PerformReadBack();
+            return written;
         }
 
         //-------------------------------------------------------------------------------
@@ -132,6 +190,8 @@ namespace Analog.FixInt
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         protected override void ChildChange(object sender, Analog.Data.ListEventArgs e)
         {
+            base.ChildChange(sender, e);
+            CheckContiguous(true);
         }
 
         //-------------------------------------------------------------------------------
@@ -142,6 +202,7 @@ namespace Analog.FixInt
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         protected internal virtual void LowestChildReadBack(object sender, EventArgs e)
         {
+            OnReadBack(sender, e);
         }
 
         //-------------------------------------------------------------------------------
@@ -155,12 +216,14 @@ namespace Analog.FixInt
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             add
             {
+                readBack += value;
             }
             // Uses the same instance lock as the add accessor, so a remove cannot race an add made
             // at the same moment.
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             remove
             {
+                readBack -= value;
             }
         }
 
@@ -174,6 +237,9 @@ namespace Analog.FixInt
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         protected internal virtual void OnReadBack(object sender, EventArgs e)
         {
+            EventHandler handler = readBack;
+            if (handler != null)
+                handler(sender, e);
         }
 
         //-------------------------------------------------------------------------------
@@ -186,12 +252,14 @@ namespace Analog.FixInt
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             add
             {
+                autoReadBackChanged += value;
             }
             // Shares the instance lock with every other synchronized accessor on this group. Keep
             // it if handlers may be removed from threads other than the one raising the event.
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             remove
             {
+                autoReadBackChanged -= value;
             }
         } // end event
 
@@ -203,6 +271,9 @@ namespace Analog.FixInt
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         protected internal virtual void OnAutoReadBackChanged(EventArgs e)
         {
+            EventHandler handler = autoReadBackChanged;
+            if (handler != null)
+                handler(this, e);
         }
 
         //-------------------------------------------------------------------------------
@@ -218,6 +289,11 @@ namespace Analog.FixInt
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         public override void Add(object ui)
         {
+            base.Add(ui);
+            Register reg = ui as Register;
+            if (reg != null && reg.Owner != this)
+                reg.Owner = this;
+            AddMemField(ui);
         }
 
         //-------------------------------------------------------------------------------
@@ -227,6 +303,11 @@ namespace Analog.FixInt
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         protected override void OnInsert(int index, object value)
         {
+            base.OnInsert(index, value);
+            if (value is Register)
+                ((Register)value).ReadBack += new EventHandler(LowestChildReadBack);
+            else if (value is RegisterGroup)
+                ((RegisterGroup)value).ReadBack += new EventHandler(LowestChildReadBack);
         }
 
         //-------------------------------------------------------------------------------
@@ -236,6 +317,12 @@ namespace Analog.FixInt
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         protected override void OnRemove(int index, object value)
         {
+            base.OnRemove(index, value);
+            if (value is Register)
+                ((Register)value).ReadBack -= new EventHandler(LowestChildReadBack);
+            else if (value is RegisterGroup)
+                ((RegisterGroup)value).ReadBack -= new EventHandler(LowestChildReadBack);
+            RemoveMemField(value);
         }
 
         //-------------------------------------------------------------------------------
@@ -244,6 +331,11 @@ namespace Analog.FixInt
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         protected void AddMemField(object ui)
         {
+            if (ui is Register)
+            {
+                memRegs.Add((Register)ui);
+                CheckContiguous(true);
+            }
         }
 
         //-------------------------------------------------------------------------------
@@ -252,6 +344,8 @@ namespace Analog.FixInt
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         protected void RemoveMemField(object ui)
         {
+            if (ui is Register && memRegs.Remove((Register)ui))
+                CheckContiguous(true);
         }
 
         //-------------------------------------------------------------------------------
@@ -260,6 +354,17 @@ namespace Analog.FixInt
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         protected void CheckContiguous(bool growingAddress)
         {
+            bool isContiguous = true;
+            for (int i = 1; i < memRegs.Count; i++)
+            {
+                MemoryField prev = memRegs[i - 1].MemField, next = memRegs[i].MemField;
+                if (growingAddress ? next.Start != prev.Stop + 1 : prev.Start != next.Stop + 1)
+                {
+                    isContiguous = false;
+                    ExceptionFacility.Instance[GetType().ToString()].LogWarning("Register " + memRegs[i].Name + " (" + next + ") does not follow " + memRegs[i - 1].Name + " (" + prev + ") without gap or overlap.", Name, "CheckContiguous");
+                }
+            }
+            contiguous = isContiguous;
         }
 
         //-------------------------------------------------------------------------------
@@ -274,7 +379,7 @@ namespace Analog.FixInt
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             get
             {
-                return null;
+                return InnerList[index] as Register;
             }
         }
 
@@ -290,7 +395,7 @@ namespace Analog.FixInt
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             get
             {
-                return null;
+                return Find(name) as Register;
             }
         }
 
@@ -306,8 +411,21 @@ namespace Analog.FixInt
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             get
             {
-                return null;
+                // The names are a path: groups first, the register last.
+                object item = this;
+                foreach (string name in names)
+                    item = item is RegisterGroup ? ((RegisterGroup)item).Find(name) : null;
+                return item as Register;
             }
+        }
+
+        /// <summary>The child register or group of this name; null when there is none.</summary>
+        private object Find(string name)
+        {
+            foreach (object item in InnerList)
+                if ((item is IDataSource && ((IDataSource)item).Name == name) || (item is IUIGroup && ((IUIGroup)item).Name == name))
+                    return item;
+            return null;
         }
 
         //-------------------------------------------------------------------------------
@@ -319,13 +437,18 @@ namespace Analog.FixInt
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             get
             {
-                return false;
+                return autoReadBack;
             }
             // Changes to this setting relate to the AutoReadBackChanged event, which listeners use
             // to enable or disable their own read-back controls.
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             set
             {
+                if (autoReadBack != value)
+                {
+                    autoReadBack = value;
+                    OnAutoReadBackChanged(EventArgs.Empty);
+                }
             }
         }
 
@@ -338,7 +461,7 @@ namespace Analog.FixInt
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             get
             {
-                return false;
+                return contiguous;
             }
         }
 
@@ -352,8 +475,15 @@ namespace Analog.FixInt
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             get
             {
-                return null;
+                return Analog.Data.MemoryField.Empty;
             }
         }
+
+        private bool autoReadBack;
+        private bool contiguous = true;
+        private EventHandler readBack;
+        private EventHandler autoReadBackChanged;
+        /// <summary>The registers in the order they were added, for the contiguity check.</summary>
+        private List<Register> memRegs = new List<Register>();
     }
 }

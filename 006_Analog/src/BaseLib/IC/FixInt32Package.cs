@@ -8,8 +8,7 @@ namespace Analog.BaseLib.IC
 {
     /// <summary>
     /// A Package specialised for a single fixed-point value, described by an integer width and a
-    /// fraction width. Both constructors pass only nulls and zero to the base Package, so none of
-    /// the base state comes from the arguments.
+    /// fraction width.
     /// </summary>
     public class FixInt32Package : Analog.BaseLib.IC.Package
     {
@@ -22,8 +21,10 @@ namespace Analog.BaseLib.IC
         /// <param name="intWidth">The integer width.</param>
         /// <param name="fracWidth">The fractional width.</param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
-        public FixInt32Package(object sender, object chip, string parameterName, int intWidth, int fracWidth) : base(null, null, 0)
+        public FixInt32Package(object sender, object chip, string parameterName, int intWidth, int fracWidth) : base(sender, chip, parameterName)
         {
+            fixInt = new FixInt32(intWidth, fracWidth);
+            values = Values;
         }
 
         //-------------------------------------------------------------------------------
@@ -35,8 +36,10 @@ namespace Analog.BaseLib.IC
         /// <param name="intWidth">The integer width</param>
         /// <param name="fracWidth">The fractional width</param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
-        public FixInt32Package(object sender, object chip, UInt32 address, int intWidth, int fracWidth) : base(null, null, 0)
+        public FixInt32Package(object sender, object chip, UInt32 address, int intWidth, int fracWidth) : base(sender, chip, address)
         {
+            fixInt = new FixInt32(intWidth, fracWidth);
+            values = Values;
         }
 
         //-------------------------------------------------------------------------------
@@ -49,9 +52,17 @@ namespace Analog.BaseLib.IC
         /// <param name="doubleval">The double value that goes into the enum output value.</param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         public FixInt32Package(object sender, object chip, string parameterName, int intWidth, int fracWidth, int mode, double doubleval)
-            : base(null, null, 0)
+            : base(sender, chip, parameterName)
         {
+            fixInt = new FixInt32(intWidth, fracWidth);
+            this.mode = mode;
+            DoubleValue = doubleval;
         }
+
+        /// <summary>The value as the chip holds it.</summary>
+        private FixInt32 fixInt;
+        /// <summary>The value last asked for, before truncation.</summary>
+        private double doubleValue;
 
         //-------------------------------------------------------------------------------
         /// <summary>Re-sign extends the FixInt32 object to the left when any text output value is too long for the associated register array.</summary>
@@ -59,6 +70,9 @@ namespace Analog.BaseLib.IC
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         public override void ChipCallback(byte[] source, int offsetSource, int atIndex)
         {
+            fixInt.SetBytes(source, offsetSource);
+            doubleValue = fixInt.Value;
+            values = Values;
         }
 
         //-------------------------------------------------------------------------------
@@ -70,7 +84,7 @@ namespace Analog.BaseLib.IC
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             get
             {
-                return null;
+                return fixInt.Clone();
             }
         }
 
@@ -83,7 +97,7 @@ namespace Analog.BaseLib.IC
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             get
             {
-                return (0.0);
+                return fixInt.Size.Max;
             }
         }
 
@@ -94,7 +108,7 @@ namespace Analog.BaseLib.IC
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             get
             {
-                return (0.0);
+                return fixInt.Size.Min;
             }
         }
 
@@ -108,7 +122,7 @@ namespace Analog.BaseLib.IC
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             get
             {
-                return (0.0);
+                return fixInt.Value;
             }
         }
 
@@ -121,7 +135,7 @@ namespace Analog.BaseLib.IC
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             get
             {
-                return (0);
+                return doubleValue;
             }
 
             // A value set here is the requested value. What is stored on the chip is limited to
@@ -129,6 +143,9 @@ namespace Analog.BaseLib.IC
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             set
             {
+                doubleValue = value;
+                fixInt.Value = value;
+                values = Values;
             }
         }
 
@@ -141,11 +158,14 @@ namespace Analog.BaseLib.IC
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             get
             {
-                return null;
+                byte[] bytes = new byte[fixInt.Size.BytesCount];
+                fixInt.GetBytes(bytes, 0, true);
+                return bytes;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             set
             {
+                ChipCallback(value, 0, 0);
             }
         }
 
@@ -157,7 +177,9 @@ namespace Analog.BaseLib.IC
         {
             // Unlike Values, these bytes have no sign extension into the upper bits. Use them
             // where the raw register bits are needed.
-            return null;
+            byte[] bytes = new byte[fixInt.Size.BytesCount];
+            fixInt.GetBytes(bytes, 0, false);
+            return bytes;
         }
     }
 }
@@ -182,8 +204,9 @@ namespace Analog.BaseLib.IC
         /// <param name="numWord">Number of words</param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         public FixInt32ArrayPackage(object sender, object chip, String parameterName, int intWidth, int fracWidth, int numWord)
-            : base(null,null,0)
+            : base(sender, chip, parameterName)
         {
+            Init(intWidth, fracWidth, numWord);
         }
 
         //-------------------------------------------------------------------------------
@@ -196,10 +219,30 @@ namespace Analog.BaseLib.IC
         /// <param name="numWord">Number of words</param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         public FixInt32ArrayPackage(object sender, object chip, UInt32 address, int intWidth, int fracWidth, int numWord)
-            : base(null,null,0)
+            : base(sender, chip, address)
         {
+            Init(intWidth, fracWidth, numWord);
         }
         #endregion
+
+        /// <summary>The values as the chip holds them.</summary>
+        private FixInt32Array fixArray;
+        /// <summary>The values last asked for, before truncation.</summary>
+        private double[] doubleValues;
+
+        private void Init(int intWidth, int fracWidth, int numWord)
+        {
+            fixArray = new FixInt32Array(new FixIntSize(intWidth, fracWidth), numWord);
+            doubleValues = new double[numWord];
+            values = new byte[fixArray.Size.BytesCount * numWord];
+        }
+
+        /// <summary>Brings the package bytes (values) up to date with word <paramref name="index"/>.</summary>
+        private void UpdateValues(int index)
+        {
+            fixArray.GetBytes(values, index * fixArray.Size.BytesCount, index, true);
+            doubleValues[index] = fixArray[index];
+        }
 
         //-------------------------------------------------------------------------------
         /// <summary>Re-direct to SetBytes.</summary>
@@ -208,6 +251,7 @@ namespace Analog.BaseLib.IC
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         public override void ChipCallback(byte[] source, int offsetSource, int atIndex)
         {
+            SetBytes(source, offsetSource, atIndex);
         }
 
         //-------------------------------------------------------------------------------
@@ -217,6 +261,10 @@ namespace Analog.BaseLib.IC
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         public void SetBytes(byte[] source, int offsetSource, int atIndex)
         {
+            // Words from atIndex on, as many as the source holds.
+            int count = fixArray.Size.BytesCount;
+            for (int i = atIndex; i < fixArray.Length && offsetSource + count <= source.Length; i++, offsetSource += count)
+                SetBytesFor1Word(source, offsetSource, i);
         }
 
         //-------------------------------------------------------------------------------
@@ -227,6 +275,10 @@ namespace Analog.BaseLib.IC
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         public void GetBytes(ref byte[] destination, int offsetDestination, int atIndex)
         {
+            // Words from atIndex to the end.
+            int count = fixArray.Size.BytesCount;
+            for (int i = atIndex; i < fixArray.Length; i++, offsetDestination += count)
+                GetBytesFor1Word(ref destination, offsetDestination, i);
         }
 
         //-------------------------------------------------------------------------------
@@ -236,6 +288,8 @@ namespace Analog.BaseLib.IC
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         public void SetBytesFor1Word(byte[] source, int offsetSource, int atIndex)
         {
+            fixArray.SetBytes(source, offsetSource, atIndex);
+            UpdateValues(atIndex);
         }
 
         //-------------------------------------------------------------------------------
@@ -246,6 +300,10 @@ namespace Analog.BaseLib.IC
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
         public void GetBytesFor1Word(ref byte[] destination, int offsetDestination, int atIndex)
         {
+            int count = fixArray.Size.BytesCount;
+            if (destination == null || destination.Length < offsetDestination + count)
+                Array.Resize(ref destination, offsetDestination + count);
+            fixArray.GetBytes(destination, offsetDestination, atIndex, true);
         }
         //-------------------------------------------------------------------------------
         /// <summary>Indexer.</summary>
@@ -258,11 +316,14 @@ namespace Analog.BaseLib.IC
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             get
             {
-                return (0);
+                return fixArray[index];
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             set
             {
+                fixArray[index] = value;
+                UpdateValues(index);
+                doubleValues[index] = value;
             }
         }
 
@@ -275,7 +336,7 @@ namespace Analog.BaseLib.IC
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             get
             {
-                return null;
+                return fixArray.Clone();
             }
         }
 
@@ -286,7 +347,7 @@ namespace Analog.BaseLib.IC
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             get
             {
-                return (0.0);
+                return fixArray.Size.Max;
             }
         }
 
@@ -297,7 +358,7 @@ namespace Analog.BaseLib.IC
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             get
             {
-                return (0.0);
+                return fixArray.Size.Min;
             }
         }
 
@@ -312,7 +373,10 @@ namespace Analog.BaseLib.IC
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             get
             {
-                return null;
+                double[] truncated = new double[fixArray.Length];
+                for (int i = 0; i < truncated.Length; i++)
+                    truncated[i] = fixArray[i];
+                return truncated;
             }
         }
 
@@ -324,7 +388,7 @@ namespace Analog.BaseLib.IC
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             get
             {
-                return null;
+                return (double[])doubleValues.Clone();
             }
 
             // The values set here are held as one double per word. The number of elements is
@@ -332,6 +396,8 @@ namespace Analog.BaseLib.IC
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] // Causes ClassLibraryFile32.dll to not be seen in What's This debug trace
             set
             {
+                for (int i = 0; i < value.Length && i < fixArray.Length; i++)
+                    this[i] = value[i];
             }
         }
     }
