@@ -87,6 +87,7 @@ namespace WeldeLin
 			this.mySliderSimple1.SliderStyle = WeldeLin.MySliderStyle.Default;
 			this.mySliderSimple1.TabIndex = 0;
 			this.mySliderSimple1.ThumbWidth = 0;
+			this.mySliderSimple1.YValueChanged += new System.EventHandler(this.ChangingParams);
 			// 
 			// comboBox1
 			// 
@@ -96,6 +97,7 @@ namespace WeldeLin
 			this.comboBox1.Sorted = true;
 			this.comboBox1.TabIndex = 1;
 			this.comboBox1.Text = "comboBox1";
+			this.comboBox1.SelectedIndexChanged += new System.EventHandler(this.ChangingParams);
 			// 
 			// comboBox2
 			// 
@@ -105,6 +107,7 @@ namespace WeldeLin
 			this.comboBox2.Sorted = true;
 			this.comboBox2.TabIndex = 2;
 			this.comboBox2.Text = "comboBox2";
+			this.comboBox2.SelectedIndexChanged += new System.EventHandler(this.ChangingParams);
 			// 
 			// AdjustableVolumeCtrl
 			// 
@@ -143,7 +146,7 @@ namespace WeldeLin
 
 		private void ChangingParams(object sender, System.EventArgs e)
 		{
-		
+			OnParamsChanged();
 		}
 
 	}

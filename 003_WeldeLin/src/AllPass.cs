@@ -28,6 +28,7 @@ namespace WeldeLin
 		{
 			get{ return apsettings;}
 			set{ apsettings = value;
+				apsettings.ParamsChanged += new System.EventHandler(APSettings_ParamsChanged);
 				}
 		}
 
@@ -216,6 +217,7 @@ namespace WeldeLin
 
 		private void APSettings_ParamsChanged(object sender, System.EventArgs e)
 		{
+			OnParamsChanged();
 		}
 
 	}

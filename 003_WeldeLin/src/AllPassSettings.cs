@@ -71,6 +71,7 @@ namespace WeldeLin
 
 		private void peaking1_CoefficientChanged(object sender, System.EventArgs e)
 		{
+			OnParamsChanged();
 		}
 
 		/// <summary>

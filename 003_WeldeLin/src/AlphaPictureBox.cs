@@ -15,6 +15,14 @@ namespace WeldeLin
 			get{ return transcolor;}
 			set{transcolor = value;}
 		}
+		/// <summary>
+		/// The bitmap shown, i.e. Image.
+		/// </summary>
+		public Bitmap ValueBitmap
+		{
+			get{ return (Bitmap)Image;}
+			set{ Image = value;}
+		}
 		public AlphaPictureBox()
 		{
 			InitializeComponent();

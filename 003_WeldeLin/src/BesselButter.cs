@@ -80,6 +80,25 @@ namespace WeldeLin
 
 		public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
+			info.AddValue("B0", B0);
+			info.AddValue("B1", B1);
+			info.AddValue("B2", B2);
+			info.AddValue("A1", A1);
+			info.AddValue("A2", A2);
+		}
+
+		/// <summary>
+		/// Lets only the given filter type be built from a filter file, like BesselButter's binder.
+		/// </summary>
+		protected class TypeBinder : SerializationBinder
+		{
+			private Type type;
+			public TypeBinder(Type type){this.type = type;}
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				if(typeName == type.FullName) return type;
+				throw new SerializationException("Unexpected type in filter file: " + typeName);
+			}
 		}
 	}
 
@@ -127,6 +146,14 @@ namespace WeldeLin
 			this.B2 =					   info.GetDouble("B2");
 			this.A1 =					   info.GetDouble("A1");
 			this.A2 =					   info.GetDouble("A2");
+		}
+
+		public override void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			base.GetObjectData(info, context);
+			info.AddValue("Filter", (short)comboBox1.SelectedIndex);
+			info.AddValue("Frequency", Frequency);
+			info.AddValue("Gain", Gain);
 		}
 
 		/// <summary>

@@ -36,10 +36,11 @@ namespace WeldeLin
 			set
 			{
 				b1 = value;
+				blist[0] = value;
 			}
 			get
 			{
-				return b1;
+				return (Bitmap)blist[0];
 			}
 
 		}
@@ -48,10 +49,11 @@ namespace WeldeLin
 			set
 			{
 				b2 = value;
+				blist[1] = value;
 			}
 			get
 			{
-				return b2;
+				return (Bitmap)blist[1];
 			}
 
 		}
@@ -60,10 +62,11 @@ namespace WeldeLin
 			set
 			{
 				b3 = value;
+				blist[2] = value;
 			}
 			get
 			{
-				return b3;
+				return (Bitmap)blist[2];
 			}
 
 		}
@@ -72,10 +75,11 @@ namespace WeldeLin
 			set
 			{
 				b4 = value;
+				blist[3] = value;
 			}
 			get
 			{
-				return b4;
+				return (Bitmap)blist[3];
 			}
 
 		}
@@ -84,10 +88,11 @@ namespace WeldeLin
 			set
 			{
 				b5 = value;
+				blist[4] = value;
 			}
 			get
 			{
-				return b5;
+				return (Bitmap)blist[4];
 			}
 
 		}
@@ -96,10 +101,11 @@ namespace WeldeLin
 			set
 			{
 				b6 = value;
+				blist[5] = value;
 			}
 			get
 			{
-				return b6;
+				return (Bitmap)blist[5];
 			}
 
 		}
@@ -108,10 +114,11 @@ namespace WeldeLin
 			set
 			{
 				b7 = value;
+				blist[6] = value;
 			}
 			get
 			{
-				return b7;
+				return (Bitmap)blist[6];
 			}
 
 		}
@@ -120,10 +127,11 @@ namespace WeldeLin
 			set
 			{
 				b8 = value;
+				blist[7] = value;
 			}
 			get
 			{
-				return b8;
+				return (Bitmap)blist[7];
 			}
 
 		}
@@ -132,10 +140,11 @@ namespace WeldeLin
 			set
 			{
 				b9 = value;
+				blist[8] = value;
 			}
 			get
 			{
-				return b9;
+				return (Bitmap)blist[8];
 			}
 
 		}
@@ -169,6 +178,16 @@ namespace WeldeLin
 			}
 
 		}
+		/// <summary>
+		/// The image painted at the current Index.
+		/// </summary>
+		public Bitmap btmp
+		{
+			get
+			{
+				return (Bitmap)blist[index];
+			}
+		}
 		public BitmapBox()
 		{
 			// This call is required by the Windows.Forms Designer.
@@ -179,7 +198,7 @@ namespace WeldeLin
 			blist.Capacity = 9;
 			blist.Add(new Bitmap(this.Size.Width, this.Size.Height));
 			b1=((Bitmap)(blist[0]));
-			for (int i=0; i<blist.Capacity; i++)
+			for (int i=1; i<blist.Capacity; i++)
 			{
 				blist.Add(new Bitmap(this.Size.Width, this.Size.Height));
 			}

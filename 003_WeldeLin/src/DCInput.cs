@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ComplexN;
+using Analog.ComplexN;
 
 namespace WeldeLin
 {
@@ -85,14 +85,14 @@ namespace WeldeLin
 			double val;
 			// Empty text or a lone sign counts as 0, so partially typed input still draws. Any
 			// other text goes to double.Parse and must parse.
-			if (numericTextBox1.Value == "")
+			if (numericTextBox1.Text == "")
 				val = 0;
-			else if (numericTextBox1.Value == "+")
+			else if (numericTextBox1.Text == "+")
 				val = 0;
-			else if (numericTextBox1.Value == "-")
+			else if (numericTextBox1.Text == "-")
 				val = 0;
 			else
-				val = double.Parse(numericTextBox1.Value);
+				val = double.Parse(numericTextBox1.Text);
 			
 			g.DrawLine(p,2,16,8,16);
 

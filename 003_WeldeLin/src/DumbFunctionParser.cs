@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using ActiproSoftware.SyntaxEditor;
+using Analog.BaseLib.IC;
 using System.Windows.Forms;
 using System.Drawing;
 
@@ -18,6 +19,9 @@ namespace WeldeLin
 		private	bool	shellmode;
 		private bool	verified;
 		private ArrayList variables;
+		private ArrayList variablelist = new ArrayList();
+		private ImageList imagelist;
+		private int status;
 
 		#region Extra Properties
 		public bool ShellMode
@@ -39,6 +43,37 @@ namespace WeldeLin
 					SelectionBackColor = Color.LightGreen;
 				}
 			}
+		}
+		/// <summary>
+		/// The function text.
+		/// </summary>
+		public string Code
+		{
+			get { return this.Text; }
+			set { this.Text = value; }
+		}
+		/// <summary>
+		/// Status pictures, by index: 0 error, 1 verified, 2 copy.
+		/// </summary>
+		public ImageList ImageList
+		{
+			get { return imagelist; }
+			set { imagelist = value; }
+		}
+		/// <summary>
+		/// Result of the last VerifyFunction: 1 when every name in the code is a known variable,
+		/// 0 when one is not.
+		/// </summary>
+		public int Status
+		{
+			get { return status; }
+		}
+		/// <summary>
+		/// The variables the code uses, in order of first use, as found by VerifyFunction.
+		/// </summary>
+		public ArrayList VariableList
+		{
+			get { return variablelist; }
 		}
 		#endregion
 		
@@ -77,6 +112,7 @@ namespace WeldeLin
 			this.KeywordsRed = new System.String[] {};
 			this.TextChanged += new System.EventHandler(this.textEditor1_TextChanged);
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textEditor1_KeyDown);
+			this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.DumbFunctionParser_MouseDown);
 			this.Detect = false;
 		}
 		#endregion
@@ -94,18 +130,20 @@ namespace WeldeLin
 				if(i > -1)
 				{
 					start = i;
-					for(end = i+4; end < u.Length && u[end]!='/'; end++)
-						if(u[end] != ' ' && u[end] != '(' && u[end] != ')'
+					// The name runs from just past "://" to the next blank, bracket or operator.
+					for(end = i+3; end < u.Length && u[end]!='/'
+						&& u[end] != ' ' && u[end] != '(' && u[end] != ')'
 							&& u[end] != '+' && u[end] != '-' && u[end] != '*'
-							&& u[end] != '/' && i != ',')
-							u = u.Remove(end,1);
+							&& u[end] != ','; end++);
+					string name = u.Substring(start+3, end-start-3);
 					foreach(Variable var in variables)
-						if(var.DisplayName == u)
+						if(var.DisplayName == name)
 						{
 							// The span from the match start to end is replaced by the variable's
-							// Uri.
+							// Uri; the next search starts past it, as the Uri may hold "://" too.
 							u = u.Remove(start,end-start);
 							u = u.Insert(start, var.Uri);
+							start += var.Uri.Length-1;
 						}
 				}
 			}
@@ -134,6 +172,31 @@ namespace WeldeLin
 				}
 			}
 			return u;
+		}
+		#endregion
+
+		#region Verification
+		/// <summary>
+		/// Cuts the code at the operators and blanks; every piece that is not a number must be the
+		/// DisplayName of one of Variables. Fills VariableList, sets Status and Verified.
+		/// </summary>
+		public void VerifyFunction()
+		{
+			variablelist = new ArrayList();
+			status = 1;
+			char[] separators = {'+','-','*','/',')','(',',',' ','\t','\r','\n'};
+			foreach(string name in Code.Split(separators, StringSplitOptions.RemoveEmptyEntries))
+			{
+				double number;
+				if(double.TryParse(name, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out number)) continue;
+				Variable found = null;
+				if(variables != null)
+					foreach(Variable var in variables)
+						if(var.DisplayName == name) found = var;
+				if(found == null) status = 0;
+				else if(!variablelist.Contains(found)) variablelist.Add(found);
+			}
+			Verified = status == 1;
 		}
 		#endregion
 

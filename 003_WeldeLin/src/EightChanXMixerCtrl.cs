@@ -6,8 +6,8 @@ using System.Windows.Forms;
 namespace WeldeLin
 {
 	/// <summary>
-	/// Eight knobs joined by routing lines and arrows; InitializeComponent never creates the knobs,
-	/// lines or arrows, so they stay null.
+	/// Eight knobs joined by routing lines and arrows: knobs 1-4 in the upper chain, knobs 5-8 in
+	/// the lower chain, which line4/arrow4 feed from the end of the upper one.
 	/// </summary>
 	public class EightChanXMixerCtrl : System.Windows.Forms.UserControl
 	{
@@ -126,10 +126,22 @@ namespace WeldeLin
 			set{newknob8.Value = (int)value;}
 		}
 		/// <summary>
-		/// This returns 0 whatever the argument.
+		/// Value of knob number control (1 to 8), truncated like the KnobNValue properties; 0 for
+		/// any other number.
 		/// </summary>
 		public double Value(int control)
 		{
+			switch(control)
+			{
+				case 1: return Knob1Value;
+				case 2: return Knob2Value;
+				case 3: return Knob3Value;
+				case 4: return Knob4Value;
+				case 5: return Knob5Value;
+				case 6: return Knob6Value;
+				case 7: return Knob7Value;
+				case 8: return Knob8Value;
+			}
 			return 0;
 		}
 		#endregion
@@ -145,7 +157,78 @@ namespace WeldeLin
 
 		private void InitializeComponent()
 		{
+			newknob[] knobs = new newknob[8];
+			Line[] lines = new Line[7];
+			Arrow[] arrows = new Arrow[7];
+			this.SuspendLayout();
+			for(int i = 0; i < 8; i++)
+			{
+				knobs[i] = new newknob();
+				knobs[i].Name = "newknob" + (i + 1);
+				// upper chain left to right, lower chain below it
+				knobs[i].Location = new System.Drawing.Point(8 + (i % 4)*96, 8 + (i / 4)*96);
+				knobs[i].Size = new System.Drawing.Size(64, 64);
+				knobs[i].TabIndex = i;
+				knobs[i].ValueChanged += new System.EventHandler(this.newknob_ValueChanged);
+				this.Controls.Add(knobs[i]);
+			}
+			for(int i = 0; i < 7; i++)
+			{
+				lines[i] = new Line();
+				arrows[i] = new Arrow();
+				lines[i].Name = "line" + (i + 1);
+				arrows[i].Name = "arrow" + (i + 1);
+				if(i == 3)
+				{
+					// from the end of the upper chain down to the lower one
+					lines[i].Location = new System.Drawing.Point(8 + 3*96 + 64 + 8, 40);
+					lines[i].Size = new System.Drawing.Size(4, 96);
+					arrows[i].Location = new System.Drawing.Point(8 + 3*96 + 64, 128);
+				}
+				else
+				{
+					int row = i < 3 ? 0 : 1, col = i < 3 ? i : i - 4;
+					lines[i].Location = new System.Drawing.Point(8 + col*96 + 64, 38 + row*96);
+					lines[i].Size = new System.Drawing.Size(20, 4);
+					arrows[i].Location = new System.Drawing.Point(8 + col*96 + 84, 32 + row*96);
+				}
+				arrows[i].Size = new System.Drawing.Size(12, 16);
+				lines[i].LineColor = i < 3 ? Color.Red : Color.Gray;
+				arrows[i].ArrowColor = i < 3 ? Color.Red : Color.Gray;
+				this.Controls.Add(lines[i]);
+				this.Controls.Add(arrows[i]);
+			}
+			this.newknob1 = knobs[0];
+			this.newknob2 = knobs[1];
+			this.newknob3 = knobs[2];
+			this.newknob4 = knobs[3];
+			this.newknob5 = knobs[4];
+			this.newknob6 = knobs[5];
+			this.newknob7 = knobs[6];
+			this.newknob8 = knobs[7];
+			this.line1 = lines[0];
+			this.line2 = lines[1];
+			this.line3 = lines[2];
+			this.line4 = lines[3];
+			this.line5 = lines[4];
+			this.line6 = lines[5];
+			this.line7 = lines[6];
+			this.arrow1 = arrows[0];
+			this.arrow2 = arrows[1];
+			this.arrow3 = arrows[2];
+			this.arrow4 = arrows[3];
+			this.arrow5 = arrows[4];
+			this.arrow6 = arrows[5];
+			this.arrow7 = arrows[6];
 			this.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(234)), ((System.Byte)(234)), ((System.Byte)(234)));
+			this.Name = "EightChanXMixerCtrl";
+			this.Size = new System.Drawing.Size(392, 176);
+			this.ResumeLayout(false);
+		}
+
+		private void newknob_ValueChanged(object sender, System.EventArgs e)
+		{
+			OnValueChanged();
 		}
 		#endregion
 		#endregion

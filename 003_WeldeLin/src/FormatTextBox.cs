@@ -13,6 +13,7 @@ namespace WeldeLin
 		private string format;
 		private int intwidth;
 		private int fracwidth;
+		private string mask;
 		
 		#region Parameters
 		public string Format
@@ -48,6 +49,19 @@ namespace WeldeLin
 				if(this.Text.Length > 0) this.Text = double.Parse(this.Text).ToString("f"+fracwidth);
 			}
 		}
+		public int FracWidth
+		{
+			get { return FractionalWidth; }
+			set { FractionalWidth = value; }
+		}
+		/// <summary>
+		/// The .NET number format the value is shown with, e.g. "0.00" or "#,#000".
+		/// </summary>
+		public string Mask
+		{
+			get { return mask; }
+			set { mask = value; }
+		}
 		#endregion
 
 		#region Constructors
@@ -66,6 +80,18 @@ namespace WeldeLin
 		{
 			this.IntegerWidth = intWidth;
 			this.FractionalWidth = fracWidth;
+		}
+		/// <summary>
+		/// Takes the widths from the digit places ('0' or '#') before and after the point of mask.
+		/// </summary>
+		public FormatTextBox(string mask) : this()
+		{
+			this.mask = mask;
+			int point = mask.IndexOf('.');
+			string fraction = point < 0 ? "" : mask.Substring(point+1);
+			string integer = point < 0 ? mask : mask.Substring(0, point);
+			this.IntegerWidth = integer.Length - integer.Replace("0", "").Replace("#", "").Length;
+			this.FractionalWidth = fraction.Length - fraction.Replace("0", "").Replace("#", "").Length;
 		}
 		#endregion
 

@@ -20,13 +20,18 @@ namespace WeldeLin
 		both,
 		none
 	}
+	public enum MySliderStyle
+	{
+		Default
+	}
+
 	[Category("RequiresMouseEvents")]
 	public class MySlider : System.Windows.Forms.UserControl
 	{
 		public double XPosition
 		{ 
 			get { return centerfreq; }
-			set { centerfreq = value; }
+			set { centerfreq = value; OnXValueChanged(); }
 		}
 
 		public double HorizontalIncrement 
@@ -62,19 +67,208 @@ namespace WeldeLin
 		public double MinimumY
 		{ 
 			get { return minimum; }
-			set { minimum = value; }
+			set { minimum = value; mintext.Text = minimum.ToString(); PlaceButton(); OnMinChanged(); }
 		}
 
 		public double MaximumY
 		{ 
 			get { return maximum; }
-			set { maximum = value; }
+			set { maximum = value; maxtext.Text = maximum.ToString(); PlaceButton(); OnMaxChanged(); }
 		}
 
 		public double Value
 		{ 
 			get { return boostval; }
-			set { boostval = value; }
+			set { boostval = value; PlaceButton(); OnYValueChanged(); }
+		}
+
+		// Names the callers use for XPosition, Value and the range properties.
+		public double XValue
+		{
+			get { return XPosition; }
+			set { XPosition = value; }
+		}
+
+		public double YValue
+		{
+			get { return Value; }
+			set { Value = value; }
+		}
+
+		public double MinXValue
+		{
+			get { return MinimumX; }
+			set { MinimumX = value; }
+		}
+
+		public double MaxXValue
+		{
+			get { return MaximumX; }
+			set { MaximumX = value; }
+		}
+
+		public double MinYValue
+		{
+			get { return MinimumY; }
+			set { MinimumY = value; }
+		}
+
+		public double MaxYValue
+		{
+			get { return MaximumY; }
+			set { MaximumY = value; }
+		}
+
+		public double From
+		{
+			get { return MinimumY; }
+			set { MinimumY = value; }
+		}
+
+		public double To
+		{
+			get { return MaximumY; }
+			set { MaximumY = value; }
+		}
+
+		/// <summary>
+		/// Shows MyLabel with the value.
+		/// </summary>
+		public bool ShowValue
+		{
+			get { return showvalue; }
+			set { showvalue = value; MyLabel.Visible = value; }
+		}
+
+		/// <summary>
+		/// MyLabel follows the value while the button is dragged, not only when Value is set.
+		/// </summary>
+		public bool ShowDynamicChange
+		{
+			get { return showdynamicchange; }
+			set { showdynamicchange = value; }
+		}
+
+		public bool ShowTicks
+		{
+			get { return showticks; }
+			set { showticks = value; Invalidate(); }
+		}
+
+		public bool EdgeRounded
+		{
+			get { return edgerounded; }
+			set { edgerounded = value; PlaceButton(); }
+		}
+
+		/// <summary>
+		/// Swaps the two track colours.
+		/// </summary>
+		public bool AlterTrackColors
+		{
+			get { return altertrackcolors; }
+			set { altertrackcolors = value; PlaceButton(); }
+		}
+
+		public MySliderStyle SliderStyle
+		{
+			get { return sliderstyle; }
+			set { sliderstyle = value; Invalidate(); }
+		}
+
+		/// <summary>
+		/// Width of the button in pixels; 0 keeps the width worked out from the size.
+		/// </summary>
+		public int ThumbWidth
+		{
+			get { return thumbwidth; }
+			set { thumbwidth = value; Invalidate(); }
+		}
+
+		/// <summary>
+		/// Level shown as a bar along the track, in percent (0..100).
+		/// </summary>
+		public double LevelIndicatorPercent
+		{
+			get { return levelpercent; }
+			set { levelpercent = value; Invalidate(); }
+		}
+
+		public Size MyLabelSize
+		{
+			get { return MyLabel.Size; }
+			set { MyLabel.Size = value; }
+		}
+
+		public Label MyLabel;
+		protected Bitmap mybitmap;
+		protected Color scolor1 = Color.FromArgb(150,243,145,60), scolor2 = Color.FromArgb(150,146,87,36);
+		protected Color ccolor1 = Color.FromArgb(220,250,250,250), ccolor2 = Color.FromArgb(220,150,150,150);
+		protected Color arrowcolor = Color.FromArgb(150,97,71,39);
+		protected float sblockwidth, sblockheight, chl, cwl;
+		private bool showvalue = true, showdynamicchange = true, showticks = true, edgerounded = false, altertrackcolors = false;
+		private MySliderStyle sliderstyle = MySliderStyle.Default;
+		private int thumbwidth = 0;
+		private double levelpercent = 0;
+
+		/// <summary>
+		/// Maps value from the range inmin..inmax onto outmin..outmax.
+		/// </summary>
+		protected float ScaleRange(float value, float inmin, float inmax, float outmin, float outmax)
+		{
+			if(inmax == inmin) return outmin;
+			return outmin + (value - inmin)*(outmax - outmin)/(inmax - inmin);
+		}
+
+		/// <summary>
+		/// Puts the button where Value lies between MinimumY (bottom) and MaximumY (top), the
+		/// inverse of MoveButtons, and rebuilds the paths and regions without changing Value.
+		/// </summary>
+		protected virtual void PlaceButton()
+		{
+			double track = this.Height - toppad - btmpad;
+			if(track > 0 && maximum != minimum)
+			{
+				double fraction;
+				if(this.tickstyle == ticks.log && minimum > 0 && maximum > 0 && boostval > 0)
+					fraction = Math.Log(boostval/minimum)/Math.Log(maximum/minimum);
+				else
+					fraction = (boostval - minimum)/(maximum - minimum);
+				position = (int)Math.Round(this.Height - btmpad - fraction*track);
+				if(position <= toppad)
+					position = toppad;
+				else if(position >= this.Height - btmpad)
+					position = this.Height - btmpad;
+			}
+			if(this.Width > 0 && this.Height > 0)
+			{
+				SetPoints();
+				mybitmap = new Bitmap(this.Width, this.Height);
+				MakeBitmap(mybitmap, scolor1, scolor2, ccolor1, ccolor2, arrowcolor);
+			}
+			MyLabel.Location = new Point(0, this.Height - 18);
+			MyLabel.Size = new Size(this.Width, 16);
+			MyLabel.Text = Math.Round(boostval, 2).ToString();
+			this.Invalidate();
+		}
+
+		protected override void OnSizeChanged(EventArgs e)
+		{
+			base.OnSizeChanged(e);
+			PlaceButton();
+		}
+
+		/// <summary>
+		/// The min and max boxes sit beside the slider, so they go on the parent.
+		/// </summary>
+		protected override void OnParentChanged(EventArgs e)
+		{
+			base.OnParentChanged(e);
+			if(this.Parent != null)
+			{
+				this.Parent.Controls.Add(maxtext);
+				this.Parent.Controls.Add(mintext);
+			}
 		}
 
 		public int YPosition
@@ -125,6 +319,7 @@ namespace WeldeLin
 
 		protected virtual void OnYValueChanged()
 		{
+			if (showdynamicchange) MyLabel.Text = Math.Round(boostval, 2).ToString();
 			if (YValueChanged != null)
 				YValueChanged(this, null);
 		}
@@ -352,9 +547,15 @@ namespace WeldeLin
 			SetStyle(ControlStyles.AllPaintingInWmPaint, true);
 			SetStyle(ControlStyles.DoubleBuffer, true);
 			SetStyle(ControlStyles.ResizeRedraw, true);
+			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 
 			InitializeComponent();
 
+			this.MyLabel = new Label();
+			this.MyLabel.BackColor = Color.Transparent;
+			this.MyLabel.TextAlign = ContentAlignment.MiddleCenter;
+			this.Controls.Add(this.MyLabel);
+			PlaceButton();
 		}
 
 		protected override void Dispose( bool disposing )
@@ -394,7 +595,7 @@ namespace WeldeLin
 			//MaximumTextBox
 			this.maxtext.Size = new System.Drawing.Size(35,17);
 			this.maxtext.Location = new Point(this.Width + 5, this.toppad - 1);
-			this.maxtext.BackColor = (System.Drawing.Color.FromArgb(160,210,150,75));
+			this.maxtext.BackColor = (System.Drawing.Color.FromArgb(210,150,75));
 			this.maxregion = new Region(maxtext.Bounds);
 			this.maxtext.Font = new Font("Matura MT Script Capitals", 9, FontStyle.Bold);
 			this.maxtext.BorderStyle = BorderStyle.None;
@@ -412,7 +613,7 @@ namespace WeldeLin
 			//MinimumTextBox
 			this.mintext.Size = new System.Drawing.Size(35,17);
 			this.mintext.Location = new Point(this.Width + 5, this.Height - toppad - this.btmpad + 6);
-			this.mintext.BackColor = (System.Drawing.Color.FromArgb(160,210,150,75));
+			this.mintext.BackColor = (System.Drawing.Color.FromArgb(210,150,75));
 			this.minregion = new Region(mintext.Bounds); 
 			this.mintext.Font = new Font("Matura MT Script Capitals", 9, FontStyle.Bold);
 			this.mintext.BorderStyle = BorderStyle.None;
@@ -519,6 +720,8 @@ namespace WeldeLin
 						range = e.X*(-1);
 					}
 
+					myTimer.Tick -= new EventHandler(TimerEventProcessor1);
+					myTimer.Tick += new EventHandler(TimerEventProcessor1);
 					myTimer.Enabled = true;
 				}
 				else
@@ -550,6 +753,7 @@ namespace WeldeLin
 			centerclicked = false;
 			sidesclicked = false;
 			myTimer.Enabled = false;
+			myTimer.Tick -= new EventHandler(TimerEventProcessor1);
 		}
 
 		/// <summary>
@@ -763,7 +967,8 @@ namespace WeldeLin
 			g.SmoothingMode = SmoothingMode.AntiAlias;
 			
 			PaintLine(g);
-			PaintTicks(g);
+			if(showticks)
+				PaintTicks(g);
 
 			RectangleF rseg = new RectangleF(0, 0, xdist, Height);
 			//This is used to create the rectangle that will hold the buttons when they are not moving
@@ -959,6 +1164,8 @@ namespace WeldeLin
 						range = e.Y*(-1);
 					}
 
+					myTimer.Tick -= new EventHandler(TimerEventProcessor1);
+					myTimer.Tick += new EventHandler(TimerEventProcessor1);
 					myTimer.Enabled = true;
 				}
 				else
@@ -982,6 +1189,7 @@ namespace WeldeLin
 			centerclicked = false;
 			sidesclicked = false;
 			myTimer.Enabled = false;
+			myTimer.Tick -= new EventHandler(TimerEventProcessor1);
 		}
 
 		/// <summary>

@@ -118,10 +118,15 @@ namespace WeldeLin
 
 		}
 
+		/// <summary>
+		/// The shelf types show the shelving panel, the others the peaking panel.
+		/// </summary>
 		private void comboBox2_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-
-
+			Index = comboBox1.SelectedIndex;
+			shelving21.Visible = (Index == 0 || Index == 2);
+			peaking1.Visible = !shelving21.Visible;
+			OnIndexChanged();
 		}
 
 		protected virtual void OnParamChange()
@@ -132,12 +137,12 @@ namespace WeldeLin
 
 		private void shelving21_CoefChanged(object sender, System.EventArgs e)
 		{
-
+			OnParamChange();
 		}
 
 		private void peaking1_CoefChanged(object sender, System.EventArgs e)
 		{
-
+			OnParamChange();
 		}
 
 		/// <summary>

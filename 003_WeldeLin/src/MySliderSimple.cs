@@ -7,8 +7,8 @@ namespace WeldeLin
 {
 	/// <summary>
 	/// A slider that keeps MySlider's behaviour but turns off the value label, the dynamic change
-	/// display and the ticks, and rounds the edges. Its paint, mouse and bitmap overrides draw and
-	/// do nothing beyond what is shown here.
+	/// display and the ticks, and rounds the edges. It draws a plain control line with a thumb
+	/// (along the width of a wide control, down a tall one) and a press or drag sets the value.
 	/// </summary>
 	public class MySliderSimple : MySlider //Inherit from MySlider
 	{
@@ -97,7 +97,25 @@ namespace WeldeLin
         protected override void MakeBitmap(Bitmap bmp, Color scolor1, Color scolor2, 
    		 Color ccolor1, Color ccolor2, Color arrowcolor)
 		{//handles drawing the bitmaps
-			
+			// Draws the track (the control line) into bmp: along the width when the control is
+			// wider than high, else along the height.
+			if(bmp==null)return;
+			Graphics g=Graphics.FromImage(bmp);
+			g.SmoothingMode=System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+			g.Clear(Color.Transparent);
+			RectangleF track=TrackRect();
+			if(track.Width>0 && track.Height>0)
+			{
+				Color c1=AlterTrackColors?scolor2:scolor1;
+				Color c2=AlterTrackColors?scolor1:scolor2;
+				System.Drawing.Drawing2D.LinearGradientBrush lgb=new System.Drawing.Drawing2D.LinearGradientBrush(track,c1,c2,
+					Horizontal()?System.Drawing.Drawing2D.LinearGradientMode.Vertical:System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
+				System.Drawing.Drawing2D.GraphicsPath path=GetRoundRect(track,EdgeRounded?Math.Min(track.Width,track.Height)/2:0);
+				g.FillPath(lgb,path);
+				g.DrawPath(new Pen(arrowcolor,1),path);
+				lgb.Dispose();
+			}
+			g.Dispose();
 		}
 
 		protected  override void myslider_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
@@ -108,6 +126,76 @@ namespace WeldeLin
 			//HQ for high quality resampling
 			e.Graphics.InterpolationMode=System.Drawing.Drawing2D.InterpolationMode.HighQualityBilinear;
 
+			if(mybitmap!=null)e.Graphics.DrawImage(mybitmap,0,0);
+			RectangleF track=TrackRect();
+			// level bar along the track, from its low end
+			double level=Math.Max(0,Math.Min(100,LevelIndicatorPercent))/100.0;
+			if(level>0)
+			{
+				Brush lb=new SolidBrush(Color.FromArgb(160,Color.LimeGreen));
+				if(Horizontal())e.Graphics.FillRectangle(lb,track.X,track.Y,(float)(track.Width*level),track.Height);
+				else e.Graphics.FillRectangle(lb,track.X,(float)(track.Bottom-track.Height*level),track.Width,(float)(track.Height*level));
+				lb.Dispose();
+			}
+			// the thumb, centred on the value
+			float tw=Horizontal()?(ThumbWidth>0?ThumbWidth:sblockwidth*0.1f+4):sblockwidth*2;
+			float th=Horizontal()?sblockheight*2:(ThumbWidth>0?ThumbWidth:sblockheight*0.1f+4);
+			PointF c=ValuePoint();
+			RectangleF thumb=new RectangleF(c.X-tw/2,c.Y-th/2,tw,th);
+			if(thumb.Width>0 && thumb.Height>0)
+			{
+				System.Drawing.Drawing2D.LinearGradientBrush tb=new System.Drawing.Drawing2D.LinearGradientBrush(thumb,ccolor1,ccolor2,System.Drawing.Drawing2D.LinearGradientMode.Vertical);
+				System.Drawing.Drawing2D.GraphicsPath tp=GetRoundRect(thumb,EdgeRounded?Math.Min(tw,th)/4:0);
+				e.Graphics.FillPath(tb,tp);
+				e.Graphics.DrawPath(new Pen(arrowcolor,1),tp);
+				tb.Dispose();
+			}
+		}
+
+		private bool Horizontal()
+		{
+			return this.ClientSize.Width>this.ClientSize.Height;
+		}
+
+		/// <summary>
+		/// The control line: cwl long and centred on chl across a wide control, or running 7 px in
+		/// from the ends down a tall one.
+		/// </summary>
+		private RectangleF TrackRect()
+		{
+			if(Horizontal())return new RectangleF(7,chl+2-sblockheight/2,cwl,sblockheight);
+			return new RectangleF((this.ClientSize.Width-sblockwidth)/2,7,sblockwidth,this.ClientSize.Height-14);
+		}
+
+		private double Fraction()
+		{
+			if(MaximumY==MinimumY)return 0;
+			double f;
+			if(TickStyle1==ticks.log && MinimumY>0 && MaximumY>0 && Value>0)
+				f=Math.Log(Value/MinimumY)/Math.Log(MaximumY/MinimumY);
+			else
+				f=(Value-MinimumY)/(MaximumY-MinimumY);
+			return Math.Max(0,Math.Min(1,f));
+		}
+
+		//point on the control line where the value lies
+		private PointF ValuePoint()
+		{
+			RectangleF track=TrackRect();
+			double f=Fraction();
+			if(Horizontal())return new PointF((float)(track.X+f*track.Width),track.Y+track.Height/2);
+			return new PointF(track.X+track.Width/2,(float)(track.Bottom-f*track.Height));
+		}
+
+		protected override void PlaceButton()
+		{
+			if(this.Width>0 && this.Height>0)
+			{
+				mybitmap=new Bitmap(this.Width,this.Height);
+				MakeBitmap(mybitmap,scolor1,scolor2,ccolor1,ccolor2,arrowcolor);
+			}
+			MyLabel.Text=Math.Round(Value,2).ToString();
+			Invalidate();
 		}
 
 		protected override void PaintTicks(Graphics g)
@@ -117,21 +205,36 @@ namespace WeldeLin
 
 		protected override void myslider_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-		
+			// A press anywhere on the control takes the thumb there and starts a drag.
+			if(e.Button!=System.Windows.Forms.MouseButtons.Left)return;
+			centerclicked=true;
+			MoveButtons(new PointF(e.X,e.Y));
 		}
 
 		protected override void myslider_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-		
+			centerclicked=false;
 		}
 
 		protected override void myslider_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-		
+			if(centerclicked)MoveButtons(new PointF(e.X,e.Y));
 		}
 		protected override void MoveButtons(PointF p)
 		{//move button brushes
-		  
+			// The value follows the point's place along the control line (linear, or log when
+			// TickStyle1 is log and the range is positive), then YValueChanged is raised.
+			RectangleF track=TrackRect();
+			double f;
+			if(Horizontal())f=track.Width>0?(p.X-track.X)/track.Width:0;
+			else f=track.Height>0?(track.Bottom-p.Y)/track.Height:0;
+			f=Math.Max(0,Math.Min(1,f));
+			double v;
+			if(TickStyle1==ticks.log && MinimumY>0 && MaximumY>0)
+				v=MinimumY*Math.Pow(MaximumY/MinimumY,f);
+			else
+				v=MinimumY+f*(MaximumY-MinimumY);
+			Value=v;
 		}
 	}
 }

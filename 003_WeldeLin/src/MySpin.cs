@@ -24,7 +24,7 @@ namespace WeldeLin
 		private bool buttondown=false;
 		private Point hitpoint=new Point();
 		private int xdist,ydist;
-		private Directions CurrentArrowDir;
+		private MySpinText.Directions CurrentArrowDir;
 		private double minval;
 		private double maxval;
 		private int speed;
@@ -66,7 +66,7 @@ namespace WeldeLin
 			} 
 		}
 
-		public Directions SetArrowDirection {
+		public MySpinText.Directions SetArrowDirection {
 			get {
 				return(CurrentArrowDir);}
 			set {
@@ -206,6 +206,11 @@ namespace WeldeLin
 			// 
 			this.Name = "MySpin";
 			this.BackColor = Color.FromArgb(0x433F399);
+			this.Paint += new System.Windows.Forms.PaintEventHandler(this.MySpin_Paint);
+			this.Resize += new System.EventHandler(this.MySpin_Resize);
+			this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.MySpin_MouseDown);
+			this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.MySpin_MouseUp);
+			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.MySpin_MouseMove);
 			this.Size = new System.Drawing.Size(25, 25);
 		}
 		#endregion
@@ -247,29 +252,98 @@ namespace WeldeLin
 
 		}
 
+		/// <summary>
+		/// A press starts the timer: a release before its first tick is a click and steps once,
+		/// holding repeats the step, and dragging while held picks the direction.
+		/// </summary>
 		private void MySpin_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			
+			if(!Enabled || !reg.IsVisible(e.X,e.Y))return;
+			buttondown=true;
+			exitflag1=false;
+			hitpoint=new Point(e.X,e.Y);
+			xdist=0;
+			ydist=0;
+			myTimer.Tick-=new EventHandler(TimerEventProcessor2);
+			myTimer.Tick-=new EventHandler(TimerEventProcessor1);
+			myTimer.Tick+=new EventHandler(TimerEventProcessor1);
+			myTimer.Interval=400;//delay before the repeat starts
+			myTimer.Enabled=true;
+			Invalidate();
 		}
 
 		private void MySpin_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			
+			myTimer.Enabled=false;
+			if(buttondown && !exitflag1)Spin(PressDirection()*increment);//a click steps once
+			buttondown=false;
+			exitflag1=false;
+			Invalidate();
 		}
 
 		private void MySpin_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-		
+			if(!buttondown)return;
+			xdist=e.X-hitpoint.X;//right is up
+			ydist=hitpoint.Y-e.Y;//up is up
 		}
 
-		//Event handler for Timer event, which happens ever 0.1 seconds
+		//first tick after the press: from now on the button repeats
 		private void TimerEventProcessor1(Object myObject, EventArgs myEventArgs) 
 		{
+			myTimer.Tick-=new EventHandler(TimerEventProcessor1);
+			myTimer.Tick+=new EventHandler(TimerEventProcessor2);
+			myTimer.Interval=Math.Max(1,speed)*10;
+			exitflag1=true;
+			TimerEventProcessor2(myObject,myEventArgs);
 		}
 
 		//Event handler for Timer event, which happens ever 0.1 seconds
 		private void TimerEventProcessor2(Object myObject, EventArgs myEventArgs) 
 		{
+			int dist=(CurrentArrowDir==MySpinText.Directions.updown)?ydist:xdist;
+			if(dist==0)Spin(PressDirection()*increment);
+			else Spin(Math.Sign(dist)*increment);
+		}
+
+		/// <summary>
+		/// +1 for a press on the upper (updown) or right (leftright) half, else -1.
+		/// </summary>
+		private int PressDirection()
+		{
+			if(CurrentArrowDir==MySpinText.Directions.updown)
+				return (hitpoint.Y<this.ClientSize.Height/2)?1:-1;
+			return (hitpoint.X>this.ClientSize.Width/2)?1:-1;
+		}
+
+		//moves the value by delta, stopping at the limits
+		private void Spin(double delta)
+		{
+			double v=currentval+delta;
+			if(v>maxval)v=maxval;
+			else if(v<minval)v=minval;
+			CurrentValue=v;
+		}
+
+		/// <summary>
+		/// The value as text, with Decimals places.
+		/// </summary>
+		public string ValueString
+		{
+			get{return currentval.ToString("F"+decimals);}
+		}
+
+		/// <summary>
+		/// Applies a change asked for from outside: the value (or, when Relative, the value added
+		/// to the current one) within the limits, raising ValueChanged.
+		/// </summary>
+		public void value_ChangeRequest(Value_ChangeRequestEventArgs e)
+		{
+			if(e.Param!=MyChangeParam.Value)return;
+			double v=e.Relative?currentval+e.Value:e.Value;
+			if(v>maxval)v=maxval;
+			else if(v<minval)v=minval;
+			CurrentValue=v;
 		}
 	}
 }

@@ -45,6 +45,10 @@ namespace WeldeLin
 		/// </summary>
 		public ButtonPos CurrentPos;
 		private bool exitflag1=false;
+		private double defaultval=0;
+		private bool defaultline=false;
+		private bool wrap=false;
+		private bool limitexceeded=false;
 
 		EventHandler fc; // Event
 
@@ -144,6 +148,99 @@ namespace WeldeLin
 		{//Sets current value
 			get{return(currentval);}
 			set{currentval=Math.Round(value,decimals);}
+		}
+
+		/// <summary>
+		/// Names the callers use for CurrentValue, SetInitialValue, SetMax, SetMin and Increment.
+		/// </summary>
+		public double Value
+		{//a value equal to the current one is not set again, so handlers that write it back do not loop
+			get{return CurrentValue;}
+			set{if(Math.Round(value,decimals)!=currentval)CurrentValue=value;}
+		}
+
+		public double InternalValue
+		{
+			get{return SetInitialValue;}
+			set{SetInitialValue=value;}
+		}
+
+		public double Maximum
+		{
+			get{return SetMax;}
+			set{SetMax=value;}
+		}
+
+		public double MaximumValue
+		{
+			get{return SetMax;}
+			set{SetMax=value;}
+		}
+
+		public double MaxAllowedValue
+		{
+			get{return SetMax;}
+			set{SetMax=value;}
+		}
+
+		public double Minimum
+		{
+			get{return SetMin;}
+			set{SetMin=value;}
+		}
+
+		public double MinimumValue
+		{
+			get{return SetMin;}
+			set{SetMin=value;}
+		}
+
+		public double MinAllowedValue
+		{
+			get{return SetMin;}
+			set{SetMin=value;}
+		}
+
+		public double Step
+		{
+			get{return Increment;}
+			set{Increment=value;}
+		}
+
+		/// <summary>
+		/// The value marked by the default-value line under the text.
+		/// </summary>
+		public double DefaultValue
+		{
+			get{return(defaultval);}
+			set{defaultval=value;Invalidate();}
+		}
+
+		/// <summary>
+		/// Draws a line under the text; callers show it while the value differs from DefaultValue.
+		/// </summary>
+		public bool DefaultValueLineVisible
+		{
+			get{return(defaultline);}
+			set{defaultline=value;Invalidate();}
+		}
+
+		/// <summary>
+		/// When true a spin step past one limit carries on from the other limit.
+		/// </summary>
+		public bool WrapAround
+		{
+			get{return(wrap);}
+			set{wrap=value;}
+		}
+
+		/// <summary>
+		/// Set when a spin step hit a limit (or wrapped); the caller may clear it.
+		/// </summary>
+		public bool LimitExceeded
+		{
+			get{return(limitexceeded);}
+			set{limitexceeded=value;}
 		}
 
 		public Color SetButtonColor//sets the color of the buttons off
@@ -252,7 +349,8 @@ namespace WeldeLin
 			e.Graphics.FillPath(lgb1, gp);
 			e.Graphics.FillPath(lgb2, gp);
 			e.Graphics.DrawPath(new Pen(Color.FromArgb(140,140,140),1),gp);
-			
+			if(defaultline)//marks a value that is not the default
+				e.Graphics.DrawLine(new Pen(selectcolor.Color,1),textbox1.Left,textbox1.Bottom+1,textbox1.Right,textbox1.Bottom+1);
 		}
 
 		private void MySpinText_Resize(object sender, System.EventArgs e)
@@ -300,9 +398,24 @@ namespace WeldeLin
 		}
 
 
+		/// <summary>
+		/// A press on the button starts the timer: a release before its first tick is a click and
+		/// steps once, holding it repeats the step, and dragging while held picks the direction.
+		/// </summary>
 		private void MySpinText_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			
+			if(!Enabled || !reg.IsVisible(e.X,e.Y))return;
+			buttondown=true;
+			exitflag1=false;
+			hitpoint=new Point(e.X,e.Y);
+			xdist=0;
+			ydist=0;
+			myTimer.Tick-=new EventHandler(TimerEventProcessor2);
+			myTimer.Tick-=new EventHandler(TimerEventProcessor1);
+			myTimer.Tick+=new EventHandler(TimerEventProcessor1);
+			myTimer.Interval=400;//delay before the repeat starts
+			myTimer.Enabled=true;
+			Invalidate();
 		}
 
 		private void MySpinText_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -310,21 +423,58 @@ namespace WeldeLin
 			// When the button is released outside the client area, auto-repeat stops and nothing
 			// else happens.
 			if(e.X<0 || e.Y<0 || e.X>this.ClientSize.Width || e.Y>this.ClientSize.Height){myTimer.Enabled=false;return;}
-			
+			myTimer.Enabled=false;
+			if(buttondown && !exitflag1)Spin(PressDirection()*increment);//a click steps once
+			buttondown=false;
+			exitflag1=false;
+			Invalidate();
 		}
 
 		private void MySpinText_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-		
+			if(!buttondown)return;
+			xdist=e.X-hitpoint.X;//right is up
+			ydist=hitpoint.Y-e.Y;//up is up
 		}
 
+		//first tick after the press: from now on the button repeats
 		private void TimerEventProcessor1(Object myObject, EventArgs myEventArgs) 
 		{
+			myTimer.Tick-=new EventHandler(TimerEventProcessor1);
+			myTimer.Tick+=new EventHandler(TimerEventProcessor2);
+			myTimer.Interval=Math.Max(1,speed)*10;
+			exitflag1=true;
+			TimerEventProcessor2(myObject,myEventArgs);
 		}
 
 		//Event handler for Timer event, which happens ever 0.1 seconds
 		private void TimerEventProcessor2(Object myObject, EventArgs myEventArgs) 
 		{
+			int dist=(CurrentArrowDir==Directions.updown)?ydist:xdist;
+			if(dist==0)Spin(PressDirection()*increment);
+			else Spin(Math.Sign(dist)*increment);
+		}
+
+		/// <summary>
+		/// +1 for a press on the upper (updown) or right (leftright) half of the button, else -1.
+		/// </summary>
+		private int PressDirection()
+		{
+			if(CurrentArrowDir==Directions.updown)
+				return (hitpoint.Y<(points[0].Y+points[2].Y)/2)?1:-1;
+			return (hitpoint.X>(points[0].X+points[1].X)/2)?1:-1;
+		}
+
+		/// <summary>
+		/// Moves the value by delta. Past a limit it stops at that limit, or carries on from the
+		/// other one when WrapAround is set; either way LimitExceeded is set.
+		/// </summary>
+		private void Spin(double delta)
+		{
+			double v=currentval+delta;
+			if(v>maxval){limitexceeded=true;v=wrap?minval:maxval;}
+			else if(v<minval){limitexceeded=true;v=wrap?maxval:minval;}
+			CurrentValue=v;
 		}
 
 		/// <summary>

@@ -34,6 +34,7 @@ namespace WeldeLin
         private Region r1=new Region();
 		private Font font1=new Font("arial",8);//default font
 		private bool pressed=false;
+		private Color pushedcolor=Color.FromArgb(255,125,125);
 		/// <summary>
 		/// Reset to 0 on every left-button release.
 		/// </summary>
@@ -74,6 +75,17 @@ namespace WeldeLin
 			set{btext=value;}
 		}
 
+		public string Label
+		{//same as BText
+			get{return(BText);}
+			set{BText=value;}
+		}
+		public Color PushedColor
+		{//gets or sets the color of the button while it is held down
+			get{return(pushedcolor);}
+			set{pushedcolor=value;}
+		}
+
 		EventHandler fd; // Event
 		public event EventHandler ButtonPressed
 			// This event will be triggered when the button has been pressed.
@@ -95,6 +107,7 @@ namespace WeldeLin
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+			UpdateParams();
 		}
 
 		/// <summary>
@@ -167,7 +180,7 @@ namespace WeldeLin
 				// until MouseUp restores them.
 				buttondark=Color.FromArgb(10,buttondark);
 				buttonlight=Color.FromArgb(10,buttonlight);
-				buttoncolor=Color.FromArgb(10,buttoncolor);
+				buttoncolor=Color.FromArgb(10,pushedcolor);
 				Invalidate(); 
 			}
 		}

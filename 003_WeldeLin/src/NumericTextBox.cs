@@ -173,6 +173,7 @@ namespace WeldeLin
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 
 			this.KeyDown+=new KeyEventHandler(OnEnter);
 		}
@@ -191,7 +192,7 @@ namespace WeldeLin
 				if(test3.Length==0){Value=value1;return;}//if the box is empty, then just leave the value as it is
 				// The set includes '-', so negative numbers cannot be typed in even when Minimum
 				// allows them.
-				if(test3.IndexOfAny("!$%^&*(#@~+ ={}|;:?<>[]/\\_+-".ToCharArray())>-1)//check for any invalid characters
+				if((showasratio && test3.StartsWith("1:") ? test3.Substring(2) : test3).IndexOfAny("!$%^&*(#@~+ ={}|;:?<>[]/\\_+-".ToCharArray())>-1)//check for any invalid characters (after the "1:" of the ratio form)
 				{
 					Value=value1;
 					return;
@@ -314,7 +315,7 @@ namespace WeldeLin
 			if(ronly==true){return;}//can't be changed, not even text
 			string test3=this.Text;
 			if(test3.Length==0){Value=value1;return;}
-			if(test3.IndexOfAny("!$%^&*(#@~+ ={}|;:?<>[]/\\_+-".ToCharArray())>-1)
+			if((showasratio && test3.StartsWith("1:") ? test3.Substring(2) : test3).IndexOfAny("!$%^&*(#@~+ ={}|;:?<>[]/\\_+-".ToCharArray())>-1)
 			{
 				Value=value1;
 				return;

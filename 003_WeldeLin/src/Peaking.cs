@@ -22,29 +22,37 @@ namespace WeldeLin
 		public System.Windows.Forms.CheckBox checkBox1;
 		private System.ComponentModel.Container components = null;
 
+		private double gain = 0;
+
+		public event System.EventHandler CoefChanged
+		{
+			add { CoefficientChanged += value; }
+			remove { CoefficientChanged -= value; }
+		}
+
 		public double Frequency
 		{
-			set { }
-			get { return 0; }
+			set { mySpinText1.Value = value; }
+			get { return mySpinText1.Value; }
 		}
 
 		public double Boost
 		{
-			set {  }
-			get { return 0; }
+			set { myslider1.YValue = value; }
+			get { return myslider1.YValue; }
 		}
 
 		public double Gain
 		{
-			set {  }
-			get { return 0; }
+			set { gain = value; ParamChange1(this); }
+			get { return gain; }
 		}
 
 
 		public double Q
 		{
-			set {  }
-			get { return 0; }
+			set { numericUpDown1.Value = (decimal)value; }
+			get { return (double)numericUpDown1.Value; }
 		}
 
 		public Peaking()
@@ -57,7 +65,25 @@ namespace WeldeLin
 
 		public Peaking(SerializationInfo info, StreamingContext ctxt)
 		{
-		
+			InitializeComponent();
+			Frequency =	info.GetDouble("Frequency");
+			Boost =		info.GetDouble("Boost");
+			Q =			info.GetDouble("Q");
+			Gain =		info.GetDouble("Gain");
+			this.B0 =	info.GetDouble("B0");
+			this.B1 =	info.GetDouble("B1");
+			this.B2 =	info.GetDouble("B2");
+			this.A1 =	info.GetDouble("A1");
+			this.A2 =	info.GetDouble("A2");
+		}
+
+		public override void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			base.GetObjectData(info, context);
+			info.AddValue("Frequency", Frequency);
+			info.AddValue("Boost", Boost);
+			info.AddValue("Q", Q);
+			info.AddValue("Gain", Gain);
 		}
 		protected override void Dispose( bool disposing )
 		{
@@ -226,13 +252,28 @@ namespace WeldeLin
 
         private void ParamChange1(object sender)
         {
+            UpdateParams();
+            OnCoefficientChanged();
         }
 
         /// <summary>
-        /// Updates filter parameters
+        /// Updates filter parameters: the peaking biquad of the audio-EQ cookbook at Frequency
+        /// with Boost dB and Q, scaled by Gain dB. While the "On" box is clear the boost is 0 dB,
+        /// so only Gain remains.
         /// </summary>
         private void UpdateParams()
         {
+            double boost = checkBox1.Checked ? Boost : 0;
+            double w0 = 2 * Math.PI * Frequency / Enums.samplerate;
+            double a = Math.Pow(10, boost / 40);
+            double alpha = Math.Sin(w0) / (2 * Q);
+            double g = Math.Pow(10, gain / 20);
+            double a0 = 1 + alpha / a;
+            B0 = g * (1 + alpha * a) / a0;
+            B1 = g * -2 * Math.Cos(w0) / a0;
+            B2 = g * (1 - alpha * a) / a0;
+            A1 = -2 * Math.Cos(w0) / a0;
+            A2 = (1 - alpha / a) / a0;
         }
         /// <summary>
         /// Handles XValueCHanged event of slider
@@ -262,6 +303,7 @@ namespace WeldeLin
             {
                 double p = myslider1.YValue;
                 numericUpDown1.Text = p.ToString("#0.00");
+                ParamChange1(sender);
             }
             catch (Exception ex_)
             {
@@ -279,6 +321,7 @@ namespace WeldeLin
             {
                 
                 myslider1.XValue = mySpinText1.Value;
+                ParamChange1(sender);
             }
             catch (Exception ex_)
             {
@@ -292,6 +335,7 @@ namespace WeldeLin
         /// <param name="e">EventArgs</param>
         private void numericUpDown1_ValueChanged(object sender, System.EventArgs e)
         {
+            ParamChange1(sender);
         }
         /// <summary>
         /// Handles DoubleValueChanged event of knob
@@ -319,7 +363,9 @@ namespace WeldeLin
         /// <returns>Peaking</returns>
         public Peaking LoadFilter(FileStream fs)
         {
-            return null;
+            BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new TypeBinder(typeof(Peaking));
+            return (Peaking)bf.Deserialize(fs);
         }
         /// <summary>
         /// Sets the filter params to default
@@ -336,9 +382,31 @@ namespace WeldeLin
         /// <param name="e">EventArgs</param>
         private void checkBox1_CheckedChanged(object sender, System.EventArgs e)
         {
-
+            ParamChange1(sender);
         }
 
+        /// <summary>
+        /// The panel's values under keys that start with "Peaking".
+        /// </summary>
+        public System.Collections.Hashtable GetValues()
+        {
+            System.Collections.Hashtable hash = new System.Collections.Hashtable();
+            hash.Add("PeakingFrequency", Frequency);
+            hash.Add("PeakingBoost", Boost);
+            hash.Add("PeakingQ", Q);
+            hash.Add("PeakingGain", Gain);
+            return hash;
+        }
 
+        /// <summary>
+        /// Takes the values of the keys GetValues writes; other keys are ignored.
+        /// </summary>
+        public void SetValues(System.Collections.Hashtable hash)
+        {
+            if (hash.Contains("PeakingFrequency")) Frequency = Convert.ToDouble(hash["PeakingFrequency"]);
+            if (hash.Contains("PeakingBoost")) Boost = Convert.ToDouble(hash["PeakingBoost"]);
+            if (hash.Contains("PeakingQ")) Q = Convert.ToDouble(hash["PeakingQ"]);
+            if (hash.Contains("PeakingGain")) Gain = Convert.ToDouble(hash["PeakingGain"]);
+        }
     }
 }

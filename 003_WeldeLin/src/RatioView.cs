@@ -27,6 +27,50 @@ namespace WeldeLin
 		}
 
 
+		private bool bypassratio=false;
+		private Color ratiocolor=Color.Red;
+		private double bypassnearfrequency=0;
+		private double bypasscenterfrequencyboost=0;
+
+		/// <summary>
+		/// Same as Ratio.
+		/// </summary>
+		public double RatioValue
+		{
+			get{return Ratio;}
+			set{Ratio = value;}
+		}
+
+		public bool ByPassRatio
+		{
+			get{return bypassratio;}
+			set{bypassratio = value; this.Invalidate();}
+		}
+
+		public Color RatioColor
+		{
+			get{return ratiocolor;}
+			set{ratiocolor = value; this.Invalidate();}
+		}
+
+		/// <summary>
+		/// Bass boost frequency held for the panel that shows this view.
+		/// </summary>
+		public double ByPassNearFrequency
+		{
+			get{return bypassnearfrequency;}
+			set{bypassnearfrequency = value; this.Invalidate();}
+		}
+
+		/// <summary>
+		/// Bass boost gain held for the panel that shows this view.
+		/// </summary>
+		public double ByPassCenterFrequencyBoost
+		{
+			get{return bypasscenterfrequencyboost;}
+			set{bypasscenterfrequencyboost = value; this.Invalidate();}
+		}
+
 		public RatioView()
 		{
 			

@@ -24,28 +24,33 @@ namespace WeldeLin
 		private System.Windows.Forms.Label label4;
 		private System.ComponentModel.Container components = null;
 
+		private double slope = 10;
+
 		public double Frequency
 		{
-			set {  }
-			get{ return 0; }
+			set { mySpinText1.Value = value; }
+			get{ return mySpinText1.Value; }
 		}
 
 		public double Boost
 		{
-			set {  }
-			get{return 0;}
+			set { mySpinText2.Value = value; }
+			get{return mySpinText2.Value;}
 		}
 
 		public double Gain
 		{
-			set {  }
-			get {return 0;}
+			set { newknob2.IValue = ( int) -value; }
+			get {return -newknob2.IValue;}
 		}
 
+		/// <summary>
+		/// Shelf slope in dB/decade; 40 is the steepest slope that stays monotonic (cookbook S = 1).
+		/// </summary>
 		public double Slope
 		{
-			set {  }
-			get {return 10;}
+			set { slope = value; ParamsChanged(this, null); }
+			get {return slope;}
 		}
 
 		public Shelving1()
@@ -56,6 +61,25 @@ namespace WeldeLin
 
 		public Shelving1(SerializationInfo info, StreamingContext ctxt)
 		{
+			InitializeComponent();
+			Frequency =	info.GetDouble("Frequency");
+			Boost =		info.GetDouble("Boost");
+			Gain =		info.GetDouble("Gain");
+			Slope =		info.GetDouble("Slope");
+			this.B0 =	info.GetDouble("B0");
+			this.B1 =	info.GetDouble("B1");
+			this.B2 =	info.GetDouble("B2");
+			this.A1 =	info.GetDouble("A1");
+			this.A2 =	info.GetDouble("A2");
+		}
+
+		public override void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			base.GetObjectData(info, context);
+			info.AddValue("Frequency", Frequency);
+			info.AddValue("Boost", Boost);
+			info.AddValue("Gain", Gain);
+			info.AddValue("Slope", Slope);
 		}
 
 		/// <summary>
@@ -68,6 +92,7 @@ namespace WeldeLin
 			try
 			{
 				BinaryFormatter bfr=new BinaryFormatter();
+				bfr.Binder = new TypeBinder(typeof(Shelving1));
 				Object obj = bfr.Deserialize(fs);
 				Shelving1 p = null;
 				p = (Shelving1)obj;
@@ -232,13 +257,30 @@ namespace WeldeLin
 		}
 		#endregion
 
+		/// <summary>
+		/// The low-shelf biquad of the audio-EQ cookbook at Frequency with Boost dB and shelf slope
+		/// S = Slope/40, scaled by Gain dB.
+		/// </summary>
 		private void UpdateParams()
 		{
-			
+			double w0 = 2 * Math.PI * Frequency / Enums.samplerate;
+			double a = Math.Pow(10, Boost / 40);
+			double cos = Math.Cos(w0);
+			double alpha = Math.Sin(w0) / 2 * Math.Sqrt((a + 1 / a) * (40 / Slope - 1) + 2);
+			double sa = 2 * Math.Sqrt(a) * alpha;
+			double g = Math.Pow(10, Gain / 20);
+			double a0 = (a + 1) + (a - 1) * cos + sa;
+			B0 = g * a * ((a + 1) - (a - 1) * cos + sa) / a0;
+			B1 = g * 2 * a * ((a - 1) - (a + 1) * cos) / a0;
+			B2 = g * a * ((a + 1) - (a - 1) * cos - sa) / a0;
+			A1 = -2 * ((a - 1) + (a + 1) * cos) / a0;
+			A2 = ((a + 1) + (a - 1) * cos - sa) / a0;
 		}
 
 		private void ParamsChanged(object sender, System.EventArgs e)
 		{
+			UpdateParams();
+			OnCoefficientChanged();
 		}
 
 		private void comboBox1_SelectedIndexChanged(object sender, System.EventArgs e)

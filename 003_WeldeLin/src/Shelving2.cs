@@ -24,16 +24,27 @@ namespace WeldeLin
 		private System.ComponentModel.Container components = null;
 
 
+		private double slope = 10;
+
+		public event System.EventHandler CoefChanged
+		{
+			add { CoefficientChanged += value; }
+			remove { CoefficientChanged -= value; }
+		}
+
+		/// <summary>
+		/// Set through the pad, whose move copies the frequency into mySpinText1.
+		/// </summary>
 		public double Frequency
 		{
-			set { }
-			get { return 0; }
+			set { myslider1.XValue = value; }
+			get { return mySpinText1.Value; }
 		}
 
 		public double Boost
 		{
-			set { }
-			get { return 0; }
+			set { myslider1.YValue = value; }
+			get { return myslider1.YValue; }
 		}
 
 		public double Gain
@@ -43,10 +54,13 @@ namespace WeldeLin
 		}
 
 
+		/// <summary>
+		/// Shelf slope in dB/decade; 40 is the steepest slope that stays monotonic (cookbook S = 1).
+		/// </summary>
 		public double Slope
 		{
-			set { }
-			get { return 10; }
+			set { slope = value; ParamsChanged(this, null); }
+			get { return slope; }
 		}
 		public Shelving2()
 		{
@@ -57,6 +71,25 @@ namespace WeldeLin
 
 		public Shelving2(SerializationInfo info, StreamingContext ctxt)
 		{
+			InitializeComponent();
+			Frequency =	info.GetDouble("Frequency");
+			Boost =		info.GetDouble("Boost");
+			Gain =		info.GetDouble("Gain");
+			Slope =		info.GetDouble("Slope");
+			this.B0 =	info.GetDouble("B0");
+			this.B1 =	info.GetDouble("B1");
+			this.B2 =	info.GetDouble("B2");
+			this.A1 =	info.GetDouble("A1");
+			this.A2 =	info.GetDouble("A2");
+		}
+
+		public override void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			base.GetObjectData(info, context);
+			info.AddValue("Frequency", Frequency);
+			info.AddValue("Boost", Boost);
+			info.AddValue("Gain", Gain);
+			info.AddValue("Slope", Slope);
 		}
 
 		/// <summary>
@@ -89,6 +122,7 @@ namespace WeldeLin
 			try
 			{
 				BinaryFormatter bfr=new BinaryFormatter();
+				bfr.Binder = new TypeBinder(typeof(Shelving2));
 				Object obj = bfr.Deserialize(fs);
 				Shelving2 p = null;
 				p = (Shelving2)obj;
@@ -205,6 +239,7 @@ namespace WeldeLin
             this.myslider1.XValue = 150000;
             this.myslider1.YValue = 0;
             this.myslider1.XValueChanged += new System.EventHandler(this.ParamsChanged);
+            this.myslider1.YValueChanged += new System.EventHandler(this.ParamsChanged);
             // 
             // checkBox1
             // 
@@ -237,14 +272,38 @@ namespace WeldeLin
 		}
 		#endregion
 
+		/// <summary>
+		/// The high-shelf biquad of the audio-EQ cookbook at Frequency with Boost dB and shelf slope
+		/// S = Slope/40, scaled by Gain dB. While the "On" box is clear the boost is 0 dB.
+		/// </summary>
 		private void UpdateParams()
 		{
-
+			double w0 = 2 * Math.PI * Frequency / Enums.samplerate;
+			double a = Math.Pow(10, (checkBox1.Checked ? Boost : 0) / 40);
+			double cos = Math.Cos(w0);
+			double alpha = Math.Sin(w0) / 2 * Math.Sqrt((a + 1 / a) * (40 / Slope - 1) + 2);
+			double sa = 2 * Math.Sqrt(a) * alpha;
+			double g = Math.Pow(10, Gain / 20);
+			double a0 = (a + 1) - (a - 1) * cos + sa;
+			B0 = g * a * ((a + 1) + (a - 1) * cos + sa) / a0;
+			B1 = g * -2 * a * ((a - 1) + (a + 1) * cos) / a0;
+			B2 = g * a * ((a + 1) + (a - 1) * cos - sa) / a0;
+			A1 = 2 * ((a - 1) - (a + 1) * cos) / a0;
+			A2 = ((a + 1) - (a - 1) * cos - sa) / a0;
 		}
 
+		/// <summary>
+		/// A pad move first copies its frequency into mySpinText1, whose change comes back here.
+		/// </summary>
 		private void ParamsChanged(object sender, System.EventArgs e)
 		{
-
+			if(sender == myslider1 && mySpinText1.Value != myslider1.XValue)
+			{
+				mySpinText1.Value = myslider1.XValue;
+				return;
+			}
+			UpdateParams();
+			OnCoefficientChanged();
 		}
 		private void comboBox1_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
@@ -292,9 +351,31 @@ namespace WeldeLin
 
 		private void checkBox1_CheckedChanged(object sender, System.EventArgs e)
 		{
-
+			ParamsChanged(sender, e);
 		}
 
+		/// <summary>
+		/// The panel's values under keys that start with "Shelving".
+		/// </summary>
+		public System.Collections.Hashtable GetValues()
+		{
+			System.Collections.Hashtable hash = new System.Collections.Hashtable();
+			hash.Add("ShelvingFrequency", Frequency);
+			hash.Add("ShelvingBoost", Boost);
+			hash.Add("ShelvingGain", Gain);
+			hash.Add("ShelvingSlope", Slope);
+			return hash;
+		}
 
+		/// <summary>
+		/// Takes the values of the keys GetValues writes; other keys are ignored.
+		/// </summary>
+		public void SetValues(System.Collections.Hashtable hash)
+		{
+			if(hash.Contains("ShelvingFrequency")) Frequency = Convert.ToDouble(hash["ShelvingFrequency"]);
+			if(hash.Contains("ShelvingBoost")) Boost = Convert.ToDouble(hash["ShelvingBoost"]);
+			if(hash.Contains("ShelvingGain")) Gain = Convert.ToDouble(hash["ShelvingGain"]);
+			if(hash.Contains("ShelvingSlope")) Slope = Convert.ToDouble(hash["ShelvingSlope"]);
+		}
 	}
 }

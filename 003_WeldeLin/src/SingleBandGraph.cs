@@ -83,20 +83,20 @@ namespace WeldeLin
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SingleBandGraph));
-            this.label15 = new Analog.BaseLib.AlphaLabel();
-            this.label14 = new Analog.BaseLib.AlphaLabel();
-            this.label13 = new Analog.BaseLib.AlphaLabel();
-            this.label12 = new Analog.BaseLib.AlphaLabel();
-            this.label11 = new Analog.BaseLib.AlphaLabel();
-            this.label10 = new Analog.BaseLib.AlphaLabel();
-            this.label1 = new Analog.BaseLib.AlphaLabel();
+            this.label15 = new AlphaLabel();
+            this.label14 = new AlphaLabel();
+            this.label13 = new AlphaLabel();
+            this.label12 = new AlphaLabel();
+            this.label11 = new AlphaLabel();
+            this.label10 = new AlphaLabel();
+            this.label1 = new AlphaLabel();
             this.levelIndicator1 = new WeldeLin.LevelIndicator();
             this.switch1 = new WeldeLin.Switch();
-            this.label9 = new Analog.BaseLib.AlphaLabel();
-            this.label8 = new Analog.BaseLib.AlphaLabel();
-            this.label2 = new Analog.BaseLib.AlphaLabel();
-            this.label3 = new Analog.BaseLib.AlphaLabel();
-            this.label4 = new Analog.BaseLib.AlphaLabel();
+            this.label9 = new AlphaLabel();
+            this.label8 = new AlphaLabel();
+            this.label2 = new AlphaLabel();
+            this.label3 = new AlphaLabel();
+            this.label4 = new AlphaLabel();
             this.SuspendLayout();
             // 
             // label15

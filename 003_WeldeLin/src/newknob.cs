@@ -606,6 +606,57 @@ namespace WeldeLin
 		private double tempresult;
 		public double relvalue;
 
+		/// <summary>
+		/// Value as a whole number.
+		/// </summary>
+		public int IValue
+		{
+			get{return (int)Math.Round(Value);}
+			set{Value = value;}
+		}
+
+		/// <summary>
+		/// Value as a whole number of degrees, for callers that use the knob as an angle offset.
+		/// </summary>
+		public long KnobValue
+		{
+			get{return (long)Math.Round(Value);}
+			set{Value = value;}
+		}
+
+		/// <summary>
+		/// Position of the animated ball in degrees (currentpos); setting it stops the animation
+		/// there.
+		/// </summary>
+		public int CurValue
+		{
+			get{return currentpos;}
+			set
+			{
+				currentpos = value;
+				gotopos = value;
+				Invalidate();
+			}
+		}
+
+		/// <summary>
+		/// Same as CanEdit.
+		/// </summary>
+		public bool UserMode
+		{
+			get{return CanEdit;}
+			set{CanEdit = value;}
+		}
+
+		/// <summary>
+		/// Same as ValueChanged.
+		/// </summary>
+		public event EventHandler IValueChanged
+		{
+			add{ValueChanged += value;}
+			remove{ValueChanged -= value;}
+		}
+
 		#endregion
 
 		#region declare some private methods
@@ -727,7 +778,7 @@ namespace WeldeLin
 
 	/// <summary>
 	/// The outer knob is this control itself and newknob1 sits inside it; InnerValueChanged and
-	/// OuterValueChanged are never subscribed here.
+	/// OuterValueChanged follow their ValueChanged events.
 	/// </summary>
 	public class DoubleKnob : newknob
 	{
@@ -767,6 +818,8 @@ namespace WeldeLin
 			this.newknob1.Size = new System.Drawing.Size(100, 100);
 			this.newknob1.CanEdit = false;
 			this.newknob1.Maximum = 100;
+			this.newknob1.ValueChanged += new System.EventHandler(this.InnerValueChanged);
+			this.ValueChanged += new System.EventHandler(this.OuterValueChanged);
 			// 
 			// DoubleKnob
 			// 
@@ -777,7 +830,11 @@ namespace WeldeLin
 		}
 		private void DoubleKnob_Resize(object sender, System.EventArgs e)
 		{
-
+			// The inner knob takes half of the dial and sits on its centre, inside the ring the
+			// outer thumb runs on (0.35 of the smaller side).
+			int side = Math.Min(Width, Height)/2;
+			newknob1.Size = new System.Drawing.Size(side, side);
+			newknob1.Location = new System.Drawing.Point(Math.Min(Width, Height)/2 - side/2, Math.Min(Width, Height)/2 - side/2);
 		}
 		#endregion
 		#region Value handling
@@ -806,6 +863,24 @@ namespace WeldeLin
 			get	{return (sum);}
 			// The setter ignores the value it is given and only raises DoubleValueChanged.
 			set{OnDoubleValueChanged();}
+		}
+
+		/// <summary>
+		/// Same as SumValue.
+		/// </summary>
+		public double DoubleValue
+		{
+			get{return SumValue;}
+			set{SumValue = value;}
+		}
+
+		/// <summary>
+		/// The outer knob's value, i.e. Value.
+		/// </summary>
+		public double DValue
+		{
+			get{return Value;}
+			set{Value = value;}
 		}
 
 		// fires when value changes

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 
 
-namespace ComplexN
+namespace Analog.ComplexN
 {
 /// <summary>
 /// <para>

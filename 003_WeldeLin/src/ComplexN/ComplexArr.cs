@@ -4,7 +4,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace ComplexN
+namespace Analog.ComplexN
 {
 /// <summary>
 /// <para>
@@ -95,13 +95,61 @@ public ComplexArr(wArray war, double n)
 /// ComplexArr read-only wArray property.
 /// </summary>
 [DescriptionAttribute("Returns the Frequency array (w)")]
-	public double[] wArray{get{return wArr.wArray;}}
+	public double[] wArray{get{return wArr.Frequencies;}}
 
 /// <summary>
 /// ComplexArr read-only cArray property.
 /// </summary>
 [DescriptionAttribute("Returns the Complex Array (cArr)")]
 	public Complex[] cArray{get {return cArr;}}
+
+/// <summary>
+/// ComplexArr Re property: the real parts. Setting it keeps the imaginary parts of the elements
+/// it covers.
+/// </summary>
+[DescriptionAttribute("Real parts of the Complex array (cArr)")]
+	public double[] Re
+	{
+		get
+		{
+			double[] re = new double[Size];
+			for (int i = 0; i < Size; i++)
+				re[i] = cArr[i].Real;
+			return re;
+		}
+		set
+		{
+			for (int i = 0; i < Size && i < value.Length; i++)
+			{
+				cArr[i] = new Complex(value[i], cArr[i].Imaginary);
+				abscArr[i] = cArr[i].Abs();
+			}
+		}
+	}
+
+/// <summary>
+/// ComplexArr Im property: the imaginary parts. Setting it keeps the real parts of the elements
+/// it covers.
+/// </summary>
+[DescriptionAttribute("Imaginary parts of the Complex array (cArr)")]
+	public double[] Im
+	{
+		get
+		{
+			double[] im = new double[Size];
+			for (int i = 0; i < Size; i++)
+				im[i] = cArr[i].Imaginary;
+			return im;
+		}
+		set
+		{
+			for (int i = 0; i < Size && i < value.Length; i++)
+			{
+				cArr[i] = new Complex(cArr[i].Real, value[i]);
+				abscArr[i] = cArr[i].Abs();
+			}
+		}
+	}
 
 /// <summary>
 /// ComplexArr read-only Size property.

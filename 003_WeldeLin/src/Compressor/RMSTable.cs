@@ -96,6 +96,10 @@ namespace WeldeLin.Compressor
 			this.Graph.Size = new System.Drawing.Size(40, 48);
 			this.Graph.TabIndex = 4;
 			this.Graph.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Graph_MouseDown);
+			this.Graph.Click += new System.EventHandler(this.Graph_Click);
+			this.mySpinText1.ValueChanged += new System.EventHandler(this.mySpinText1_ValueChanged);
+			this.mySpinText2.ValueChanged += new System.EventHandler(this.mySpinText2_ValueChanged);
+			this.mySpinText3.ValueChanged += new System.EventHandler(this.mySpinText3_ValueChanged);
 			this.label2.Dock = System.Windows.Forms.DockStyle.Left;
 			this.label2.Location = new System.Drawing.Point(0, 0);
 			this.label2.Name = "label2";

@@ -53,7 +53,7 @@ namespace WeldeLin.Compressor
 		public override double XMinimumValue { get{ return base.XMinimumValue;} set { base.XMinimumValue = value;} }
 		public override double YMinimumValue { get{ return base.YMinimumValue;} set { base.YMinimumValue = value;} }
 		public override double YMaximumValue { get{ return base.YMaximumValue;} set { base.YMaximumValue = value;} }
-		public bool SoftKnee { get{return softknee;} set { softknee = value; } }
+		public bool SoftKnee { get{return softknee;} set { softknee = value; foreach(MyCurve c in this.Curves) c.softknee = value; this.Invalidate(); } }
 		public XFaderCurveEditorSingle.Mode SetXMode {get{return setxmode;} set{setxmode = value;}}
 		public XFaderCurveEditorSingle.Mode SetYMode {get{return setymode;} set{setymode = value;}}
 
@@ -136,6 +136,7 @@ namespace WeldeLin.Compressor
 			this.YMaximumValue = 0;
 			this.YMinimumValue = -60;
 			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.CompressorCurveEditor_MouseMove);
+			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.CompressorCurveEditor_KeyDown);
 			this.Text = "Compressor Curve";
 			this.Resize += new System.EventHandler(this.CompressorCurveEditor_Resize);
 
@@ -270,6 +271,7 @@ namespace WeldeLin.Compressor
 				{
 					{
 						int i = lastclickedpoint.Index;
+						MyCurve owner = lastclickedpoint.Owner;
 						DataPoint operableDp = lastclickedpoint.BaseObject as DataPoint;
 						if(operableDp != null)
 						{
@@ -277,6 +279,8 @@ namespace WeldeLin.Compressor
 							// index, then inserts it back at that index, so the list grows by one
 							// on each such move.
 							lastclickedpoint = new DragPoint(new DataPoint(((DataPoint) lastclickedpoints[i]).X,((DataPoint)lastclickedpoints[i]).Y),operableDp);
+							lastclickedpoint.Index = i;
+							lastclickedpoint.Owner = owner;
 						}
 						
 						lastclickedpoints.Insert(i,(DataPoint) lastclickedpoint.DataPoint);
@@ -299,9 +303,9 @@ namespace WeldeLin.Compressor
 		{
 			if(e.Button == MouseButtons.Right)
 			{
-				// Undo is enabled only when a snapshot exists, and Paste only after Copy has
-				// filled copy.
-				if(UndoRedo.Count < 1)
+				// Undo is enabled only when a snapshot not yet undone exists, and Paste only after
+				// Copy has filled copy.
+				if(UndoRedo.Count - undoindex < 1)
 				{
 					menuItem3.Enabled = false;
 				}
@@ -320,7 +324,7 @@ namespace WeldeLin.Compressor
 				clickpoint = new Point(e.X,e.Y);
 				DataPoint closest = this.GetClosest(clickpoint);
 				DataPoint actualcurvepoint = this.GetClosestPointInActualCurve(clickpoint);
-				double dist = this.GetDistance(closest,actualcurvepoint);
+				double dist = closest == null ? double.MaxValue : this.GetDistance(closest,actualcurvepoint);
 				ActiveCurve dragpoints2 = this.ChooseActiveCurve(null);
 				ActiveCurve basecurve = this.CurveToList(this.CurveFromList(this.dragpoints));
 				// dist is squared graph units from GetDistance, compared against highlight_pixels
@@ -424,6 +428,8 @@ namespace WeldeLin.Compressor
 			// the mouse handler.
 			try
 			{
+				dp1.X = xValue;
+				dp1.Y = yValue;
 				UpdatePoints();
 			}
 			catch(Exception err)
@@ -491,26 +497,38 @@ namespace WeldeLin.Compressor
 		{
 			ActiveCurve dragpoints2 = this.ChooseActiveCurve(null);
 			this.copy = new ArrayList();
-			// Stores positions 0..n-1 of each list, not coordinates.
+			// Stores copies of the points of each list, unity-knee points first.
 			for(int i = 0; i < dragpoints2.UnitySlopeKnee.Count-4; i ++)
 			{
-				copy.Insert(copy.Count,i);
+				copy.Insert(copy.Count,new DataPoint((DataPoint) dragpoints2.UnitySlopeKnee[i]));
 			}
 
 			for(int p = 0; p  < dragpoints2.CompressorSlopeKnee.Count; p++)
 			{
-				copy.Insert(copy.Count,p);
+				copy.Insert(copy.Count,new DataPoint((DataPoint) dragpoints2.CompressorSlopeKnee[p]));
 			}
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void menuItem7_Click(object sender, System.EventArgs e)
 		{
-			
+			// Pasting can be undone; the copied points go back in the order Copy stored them.
+			this.AddState();
+			ActiveCurve dragpoints2 = this.ChooseActiveCurve(null);
+			ArrayList points = new ArrayList();
+			for(int i = 0; i < dragpoints2.UnitySlopeKnee.Count-4; i++)
+				points.Add(dragpoints2.UnitySlopeKnee[i]);
+			points.AddRange(dragpoints2.CompressorSlopeKnee);
+
+			for(int i = 0; i < points.Count && i < copy.Count; i++)
+				this.MoveDataPoint((DataPoint) points[i], ((DataPoint) copy[i]).X, ((DataPoint) copy[i]).Y);
+
+			this.Invalidate();
+			OnCurve1Changed();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void AddState()
+		private Hashtable GetState()
 		{
 			ActiveCurve dragpoints2 = this.ChooseActiveCurve(null);
 			ActiveCurve basecurve = this.CurveToList(this.CurveFromList(this.dragpoints));
@@ -538,20 +556,24 @@ namespace WeldeLin.Compressor
 				curve[count++] = dpx;
 			}
 
-			// Pushes onto the end; past max_undo the oldest snapshot is dropped and undoindex is
-			// lowered to match.
+			return curve;
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void AddState()
+		{
+			Hashtable curve = GetState();
+
+			// Pushes onto the end, after dropping the snapshots undone before, which can no longer
+			// be redone; past max_undo the oldest snapshot is dropped.
+			UndoRedo.RemoveRange(UndoRedo.Count - undoindex, undoindex);
+			undoindex = 0;
 			UndoRedo.Insert(UndoRedo.Count, curve);
 
 			if(UndoRedo.Count > this.max_undo)
 			{
 				UndoRedo.RemoveAt(0);
-				undoindex --;
 			}
-
-			// Runs Undo right after pushing: the new snapshot is applied and removed at once, and
-			// undoindex advances.
-			this.Undo();
-
 		}
 
 
@@ -563,12 +585,22 @@ namespace WeldeLin.Compressor
 				this.RemoveState();
 			}
 
-			if(UndoRedo.Count > 0)
+			if(undoindex < UndoRedo.Count)
 			{
-				// The snapshot is read from the end offset by undoindex. Keys must follow the same
-				// unity-then-compressor order that AddState writes.
+				// The snapshot is read from the end offset by undoindex and swapped for the current
+				// shape, so Redo can bring that back.
 				Hashtable curve = (Hashtable) UndoRedo[UndoRedo.Count-undoindex-1];
-				
+				UndoRedo[UndoRedo.Count-undoindex-1] = GetState();
+				undoindex++;
+				SetState(curve);
+			}
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void SetState(Hashtable curve)
+		{
+			// Keys must follow the same unity-then-compressor order that GetState writes.
+			{
 				ActiveCurve dragpoints2 = (undoindex == 0) ? this.ChooseActiveCurve(null) : this.ChooseActiveCurve(null);
 				for(int i = 0; i < dragpoints2.UnitySlopeKnee.Count-4; i++)
 				{
@@ -589,11 +621,6 @@ namespace WeldeLin.Compressor
 					this.MoveDataPoint((DataPoint) dp.BaseObject,dp2.X,dp2.Y) ;
 				}
 
-				
-				// Undo consumes the snapshot it applies; Redo does nothing, so an undone state
-				// cannot be restored.
-				UndoRedo.RemoveAt(UndoRedo.Count - undoindex - 1);
-				undoindex++;
 				this.Points = this.UpdatePointsList(this.dragpoints);
 
 				
@@ -606,12 +633,28 @@ namespace WeldeLin.Compressor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void Redo()
 		{
+			if(undoindex > 0)
+			{
+				undoindex--;
+				Hashtable curve = (Hashtable) UndoRedo[UndoRedo.Count-undoindex-1];
+				UndoRedo[UndoRedo.Count-undoindex-1] = GetState();
+				SetState(curve);
+			}
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private DataPoint GetClosestPointInActualCurve(System.Drawing.Point p)
 		{
-			return null;
+			// The point of the drawn curve nearest to p, in the same squared graph units as
+			// GetDistance.
+			DataPoint closest = null;
+			DataPoint at = this.ScreenToGraphXY(p.X,p.Y);
+			foreach(DataPoint point in this.Points)
+			{
+				if(closest == null || this.GetDistance(at,point) < this.GetDistance(at,closest))
+					closest = point;
+			}
+			return closest;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -683,7 +726,11 @@ namespace WeldeLin.Compressor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void CompressorCurveEditor_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			
+			// Ctrl+Z undoes, Ctrl+Y redoes.
+			if(e.Control && e.KeyCode == Keys.Z)
+				this.Undo();
+			else if(e.Control && e.KeyCode == Keys.Y)
+				this.Redo();
 		}
 }
 }

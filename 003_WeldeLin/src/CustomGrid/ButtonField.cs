@@ -315,15 +315,15 @@ namespace WeldeLin.CustomGrid
 			// For example, Width 90 gives xblock 20 and Height 21 gives yblock 6.
 			xblock = (float)((float)Width / 4.5f);
 			yblock = (float)((float)Height / 3.5f);
-			// Both brushes and both paths are created together, so a non-null first one means the
-			// second exists too.
+			// Both brushes are created together, so a non-null first one means the second exists
+			// too; gp2 is never built.
 			if(lgb != null)
 			{
 				lgb.Dispose(); lgb2.Dispose();
 			}
 			if(gp != null)
 			{
-				gp.Dispose(); gp2.Dispose();
+				gp.Dispose();
 			}
 			if(points != null)
 			{

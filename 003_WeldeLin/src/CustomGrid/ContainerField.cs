@@ -40,12 +40,39 @@ namespace WeldeLin.CustomGrid
 			this.Underlying.Resize+=new System.EventHandler(this.ContainerField_Resize);
 
 		}
+		/// <summary>
+		/// Moving the container moves its children along, so their edit boxes follow.
+		/// </summary>
 		private void ContainerField_LocationChanged(object sender, System.EventArgs e)
 		{
+			LayoutChildren();
 		}
 
+		/// <summary>
+		/// Paints each visible child at its place in the container.
+		/// </summary>
 		public override void Paint(PaintEventArgs e)
 		{
+			foreach(Field fld in this.childfields)
+			{
+				if(!fld.Visible) continue;
+				GraphicsState state = e.Graphics.Save();
+				e.Graphics.TranslateTransform(fld.Location.X, fld.Location.Y);
+				fld.Paint(e);
+				e.Graphics.Restore(state);
+			}
+		}
+		/// <summary>
+		/// Children sit side by side from the left, each as wide as it is.
+		/// </summary>
+		private void LayoutChildren()
+		{
+			int x = 0;
+			foreach(Field fld in this.childfields)
+			{
+				fld.Location = new Point(x, 0);
+				x += fld.Width;
+			}
 		}
 		//*******************************************************************
 		protected override void Dispose(bool disposing)
@@ -82,6 +109,10 @@ namespace WeldeLin.CustomGrid
 		{
 			// The collection raises FieldAdded with the new field as sender, not the collection.
 			Field fld = (Field)sender;
+			// The new field is not stored yet and goes after the others.
+			int x = 0;
+			foreach(Field child in this.childfields) x += child.Width;
+			fld.Location = new Point(x, 0);
 			fld.Underlying.LocationChanged+=new EventHandler(ChildField_LocationChanged);
 			fld.Underlying.Resize+=new EventHandler(ChildField_Resize);
 		}
@@ -91,6 +122,7 @@ namespace WeldeLin.CustomGrid
 		}
 		private void ChildField_Resize(object sender, System.EventArgs e)
 		{
+			LayoutChildren();
 		}
 	}
 }

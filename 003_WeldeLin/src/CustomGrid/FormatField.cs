@@ -126,13 +126,14 @@ namespace WeldeLin.CustomGrid
 
 		private void FormatField_LocationChanged(object sender, EventArgs e)
 		{
-			numericbox.Location = Location;
+			numericbox.Location = GetFieldLocation(this);
 		}
 
 		public void StartEdit()
 		{
 			OnStartEdit();
 			this.Editing = true;
+			ShowEditBox(numericbox);
 			numericbox.Visible = true;
 			numericbox.Text = "";
 			numericbox.Focus();
@@ -142,9 +143,15 @@ namespace WeldeLin.CustomGrid
 
 		public void FinishEdit()
 		{
-			// Ending an edit does not copy the box text back into Value.
+			// The typed number becomes the Value.
 			this.Editing = false;
 			numericbox.Visible = false;
+			double typed;
+			if(double.TryParse(numericbox.Text, out typed))
+			{
+				Value = typed;
+				OnValueChanged();
+			}
 			OnEndEdit();
 		}
 
@@ -173,7 +180,8 @@ namespace WeldeLin.CustomGrid
 		public event EventHandler ValueChanged;
 		protected virtual void OnValueChanged()
 		{
-			ValueChanged(this, EventArgs.Empty);
+			if(ValueChanged != null)
+				ValueChanged(this, EventArgs.Empty);
 		}
 
 		private void FormatField_MouseDown(object sender, MouseEventArgs e)

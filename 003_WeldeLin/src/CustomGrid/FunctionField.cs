@@ -87,6 +87,7 @@ namespace WeldeLin.CustomGrid
 		{
 			this.ParentField = owner;
 			this.Function = function;
+			this.Value = function;
 			this.Width = width;
 			this.MouseDown += new MouseEventHandler(FunctionField_MouseDown);
 			this.Resize += new EventHandler(FunctionField_Resize);
@@ -117,7 +118,7 @@ namespace WeldeLin.CustomGrid
 
 		private void FunctionField_LocationChanged(object sender, EventArgs e)
 		{
-			fp.Location = Location;
+			fp.Location = GetFieldLocation(this);
 		}
 
 		/// <summary>
@@ -126,6 +127,7 @@ namespace WeldeLin.CustomGrid
 		public void StartEdit()
 		{
 			OnStartEdit();
+			ShowEditBox(fp);
 			fp.Visible = true;
 			fp.Focus();
 			fp.Code = Value.ToString();

@@ -14,11 +14,33 @@ namespace WeldeLin.CustomGrid
 		/// </summary>
 		public event EventHandler ChangesMade;
 		//***********************************************************************
+		/// <summary>
+		/// Scroll offsets of the grid at its last paint.
+		/// </summary>
+		public int hoffset;
+		public int voffset;
 
+		/// <summary>
+		/// The child field of the given name, or null.
+		/// </summary>
+		public Field this[string name]
+		{
+			get
+			{
+				foreach(Field fld in this.ChildFields)
+				{
+					if(fld.Name==name) return fld;
+				}
+				return null;
+			}
+		}
 
 		//***********************************************************************
-		public MyDataGridItem(System.Windows.Forms.Control owner,string name,int height):base(null,System.Drawing.Point.Empty,System.Drawing.Size.Empty)
+		public MyDataGridItem(System.Windows.Forms.Control owner,string name,int height):base(owner,System.Drawing.Point.Empty,new System.Drawing.Size(owner!=null?owner.Width:0,height))
 		{
+			this.Name=name;
+			this.MouseDown+=new System.Windows.Forms.MouseEventHandler(this.MyDataGridItem_MouseDown);
+			this.GotFocus+=new System.EventHandler(this.MyDataGridItem_GotFocus);
 		}
 		private void MyDataGridItem_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
@@ -35,8 +57,12 @@ namespace WeldeLin.CustomGrid
 		private void ChildFields_FieldAdded(object sender, System.EventArgs e)
 		{
 		}
+		/// <summary>
+		/// A selected row becomes the grid's selected item.
+		/// </summary>
 		private void MyDataGridItem_GotFocus(object sender, System.EventArgs e)
 		{
+			if(this.ParentManager!=null && this.ParentManager.SelectedItem!=this) this.ParentManager.SelectedItem=this;
 		}
 
 
@@ -51,9 +77,20 @@ namespace WeldeLin.CustomGrid
 			if(myChangesMade != null)
 				myChangesMade(this, null);
 		}
+		/// <summary>
+		/// A header row named "Header" with one title per column, each as wide as this row's
+		/// child in the same column (an even share of the owner's width past the last child).
+		/// </summary>
 		public virtual MyDataGridItem Header(System.Windows.Forms.Control owner, System.Drawing.Color backcolor, int height, params string[] titles)
 		{
-			return null;
+			MyDataGridItem header=new MyDataGridItem(owner,"Header",height);
+			header.BackColor=backcolor;
+			for(int i=0;i<titles.Length;i++)
+			{
+				int width=i<this.ChildFields.Count?((Field)this.ChildFields[i]).Width:owner.Width/titles.Length;
+				header.ChildFields.Add(new TitleField(header,width,titles[i],true));
+			}
+			return header;
 		}
 		private void GridItem_LostFocus(object sender, System.EventArgs e)
 		{
@@ -72,11 +109,11 @@ namespace WeldeLin.CustomGrid
 		{
 			get
 			{
-				// When child0 is missing or not a ComboField the getter returns 0 and the setter
+				// When child0 is missing or not a ComboBoxField the getter returns 0 and the setter
 				// does nothing, so a half-built row never throws.
-				if(this["child0"] is ComboField)
+				if(this["child0"] is ComboBoxField)
 				{
-					return ((ComboField)this["child0"]).Index;
+					return ((ComboBoxField)this["child0"]).SelectedIndex;
 				}
 				else
 				{
@@ -85,7 +122,7 @@ namespace WeldeLin.CustomGrid
 			}
 			set
 			{
-				if(this["child0"] is ComboField) ((ComboField)this["child0"]).Index=value;
+				if(this["child0"] is ComboBoxField) ((ComboBoxField)this["child0"]).SelectedIndex=value;
 			}
 		}
 		public double Frequency
@@ -125,8 +162,12 @@ namespace WeldeLin.CustomGrid
 			}
 		}
 		//***********************************************************************
-		public LevelDetectorGridItem(System.Windows.Forms.Control owner, string name, int type, double frequency, double Q, double bandwidth):base(null,null,0)
+		public LevelDetectorGridItem(System.Windows.Forms.Control owner, string name, int type, double frequency, double Q, double bandwidth):base(owner,name,owner.Font.Height+8)
 		{
+			this.FilterType=type;
+			this.Frequency=frequency;
+			this.Q=Q;
+			this.Bandwidth=bandwidth;
 		}
 
 		/// <summary>
@@ -135,11 +176,11 @@ namespace WeldeLin.CustomGrid
 		/// </summary>
 		private void child1_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			if(this["child0"] is ComboField)
+			if(this["child0"] is ComboBoxField)
 			{
-				if(((ComboField)this["child0"]).Index==0)
+				if(((ComboBoxField)this["child0"]).SelectedIndex==0)
 				{
-					// Assumes child2 and child3 exist once child0 is a ComboField; a missing one
+					// Assumes child2 and child3 exist once child0 is a ComboBoxField; a missing one
 					// throws here.
 					this["child2"].Visible=false;
 					this["child3"].Visible=true;
@@ -149,7 +190,7 @@ namespace WeldeLin.CustomGrid
 					this["child2"].Visible=true;
 					this["child3"].Visible=false;
 				}
-				// Raised only when child0 is a ComboField, so a change on a row without it is
+				// Raised only when child0 is a ComboBoxField, so a change on a row without it is
 				// never reported.
 				this.OnChangesMade();
 			}
@@ -165,7 +206,7 @@ namespace WeldeLin.CustomGrid
 	{
 		public event System.EventHandler ChangesMade;
 		//*********************************************
-		private System.ComponentModel.Container components;
+		protected System.ComponentModel.Container components;
 		//**********************************************
 
 		public System.Windows.Forms.VScrollBar vScrollBar1;
@@ -183,12 +224,46 @@ namespace WeldeLin.CustomGrid
 		private bool canselectitems;
 		private bool candeleteitems;
 		private bool autosize;
+		private Field active;
+		/// <summary>
+		/// Height of a row of one text line, as a TextField is.
+		/// </summary>
 		public int ItemHeight
 		{
 			get
 			{
-				return 0;
+				return this.Font.Height+8;
 			}
+		}
+		/// <summary>
+		/// The cell being edited. Setting another cell finishes the edit of the old one and
+		/// starts the new one's; null just finishes.
+		/// </summary>
+		public Field Active
+		{
+			get
+			{
+				return active;
+			}
+			set
+			{
+				if(active==value) return;
+				Field old=active;
+				active=null;
+				if(old is IEditField) ((IEditField)old).FinishEdit();
+				active=value;
+				if(value is IEditField) ((IEditField)value).StartEdit();
+			}
+		}
+		/// <summary>
+		/// Called by a cell whose edit is finished: no cell is edited any more and the change is
+		/// reported.
+		/// </summary>
+		public void EditGridField()
+		{
+			active=null;
+			this.OnChangesMade();
+			this.Invalidate();
 		}
 		public MyDataGridItem SelectedItem
 		{
@@ -208,6 +283,7 @@ namespace WeldeLin.CustomGrid
 				selecteditem=value;
 				if(value!=null)
 				{
+					selectedindex=items.IndexOf(value);
 					selecteditem.BackColor=System.Drawing.Color.Transparent;
 				}
 				this.Invalidate();
@@ -372,6 +448,7 @@ namespace WeldeLin.CustomGrid
 		}
 		private void CheckScrollingState()
 		{
+			this.PlaceItems();
 			// The vertical bar is needed only when the summed row height is greater than the
 			// control height; an exact fit gives no bar.
 			if (this.GetTotalHeight()>this.Height) vscroll=true; else vscroll=false;
@@ -412,6 +489,19 @@ namespace WeldeLin.CustomGrid
 			}
 			
 			this.Invalidate();
+		}
+
+		/// <summary>
+		/// Stacks the rows top to bottom, shifted by the scroll position.
+		/// </summary>
+		private void PlaceItems()
+		{
+			int offset=0;
+			foreach(MyDataGridItem myitem in items)
+			{
+				myitem.Location=new System.Drawing.Point(-hoffset,offset-voffset);
+				offset+=myitem.Height;
+			}
 		}
 
 		public int GetTotalHeight()
@@ -478,8 +568,9 @@ namespace WeldeLin.CustomGrid
 		public void PaintToThis(System.Windows.Forms.PaintEventArgs evt,int startitem,int stopitem)
 		{
 			int offset=0;
-			int ymin=evt.ClipRectangle.Y;
-			int ymax=evt.ClipRectangle.Y+evt.ClipRectangle.Height;
+			// The clip is in view coordinates, the row offsets in content coordinates.
+			int ymin=evt.ClipRectangle.Y+this.voffset;
+			int ymax=evt.ClipRectangle.Y+evt.ClipRectangle.Height+this.voffset;
 			int xmin=evt.ClipRectangle.X;
 			int xmax=evt.ClipRectangle.X+evt.ClipRectangle.Width;
 
@@ -505,12 +596,11 @@ namespace WeldeLin.CustomGrid
 					System.Drawing.Graphics g=evt.Graphics;
 					this.OnPaintBackground(new PaintEventArgs(g,new System.Drawing.Rectangle(0,offset-this.voffset,this.Width+2,item.Height)));
 					
-					// Shifts the origin up by the row's scrolled position and left by hoffset
-					// before the row paints at its own coordinates.
-					g.TranslateTransform(-hoffset,-(offset-this.voffset));
+					// Moves the origin to the row's scrolled position, left by hoffset, before the
+					// row paints at its own coordinates.
+					g.TranslateTransform(-hoffset,offset-this.voffset);
 					item.Paint(new PaintEventArgs(g,new System.Drawing.Rectangle(0,0,0,0)));
 					g.ResetTransform();
-					g.TranslateTransform(hoffset,offset-this.voffset);
 					// Passes the grid's scroll offsets to the row, so the row holds the latest
 					// offsets after each paint.
 					item.hoffset=hoffset;
@@ -525,12 +615,14 @@ namespace WeldeLin.CustomGrid
 		private void vScrollBar1_ValueChanged(object sender, System.EventArgs e)
 		{
 			this.voffset=this.vScrollBar1.Value;
+			this.PlaceItems();
 			this.Invalidate();
 		}
 
 		private void hScrollBar1_ValueChanged(object sender, System.EventArgs e)
 		{
 			this.hoffset=this.hScrollBar1.Value;
+			this.PlaceItems();
 			this.Invalidate();
 		}
 
@@ -546,6 +638,14 @@ namespace WeldeLin.CustomGrid
 				vScrollBar1.Value = newvalue;
 			}
 		}
+		/// <summary>
+		/// Tab stays in the grid and goes to its key handler instead of moving to the next control.
+		/// </summary>
+		protected override bool ProcessTabKey(bool forward)
+		{
+			this.MyDataGrid_KeyDown(this,new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Tab));
+			return true;
+		}
 		private void GridItem_GotFocus(object sender, System.EventArgs e)
 		{
 			this.Select();
@@ -555,6 +655,7 @@ namespace WeldeLin.CustomGrid
 		{
 			if(e.KeyCode==System.Windows.Forms.Keys.Tab)
 			{
+				this.Active=null;
 				this.SelectedIndex++;
 				// Wraps past the last row to the first; with no rows Items[0] throws.
 				if(this.SelectedIndex>=this.Items.Count)this.SelectedIndex-=this.Items.Count;

@@ -60,6 +60,12 @@ namespace WeldeLin.CustomGrid
 			this.speed = 25;
 			this.val=val;
 			this.decimals = 2;
+			this.numericbox = new NumericTextBox();
+			this.numericbox.ReadOnly = readOnly;
+			this.numericbox.BorderStyle = BorderStyle.None;
+			this.numericbox.Text = val.ToString();
+			this.numericbox.KeyDown += new KeyEventHandler(t_KeyDown);
+			this.buttoncolor = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(48,97,163));
 
 			// Button origin: 3 margin plus half of a 6-pixel button plus 1, so 7; arrow points sit
 			// 2 pixels either side of it.
@@ -150,6 +156,7 @@ namespace WeldeLin.CustomGrid
 
 		private void t_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
+			if(e.KeyData == Keys.Return) FinishEdit();
 		}
 		private void NumericField_LocationChanged(object sender, System.EventArgs e)
 		{
@@ -181,15 +188,30 @@ namespace WeldeLin.CustomGrid
 			System.Drawing.Region reg2=new Region(new System.Drawing.Rectangle(this.xdist+this.Location.X+2+1,this.ydist+1+this.Size.Height/2,1,1));
 			reg.Union(reg2);
 			this.clickregion=reg;
+			this.UpdateParams();
+			this.ShowEditBox(this.numericbox);
+			this.numericbox.Visible = true;
 			// Focuses the text box and selects all text, so typing replaces the value.
 			this.numericbox.Select();
 			this.numericbox.Focus();
-			this.numericbox.Validate();
+			this.numericbox.Value=this.val;
 			this.numericbox.SelectAll();
 		}
 
+		/// <summary>
+		/// Hides the text box and takes the value it accepted; ValueChanged is raised when the
+		/// value differs.
+		/// </summary>
 		public void FinishEdit()
 		{
+			this.m_IsEditing = false;
+			this.numericbox.Visible = false;
+			if(this.numericbox.Value != this.val)
+			{
+				this.val = this.numericbox.Value;
+				this.OnValueChanged();
+			}
+			this.OnEndEdit();
 		}
 
 		public bool AutoStartEdit
@@ -380,8 +402,15 @@ namespace WeldeLin.CustomGrid
 			this.Invalidate();
 		}
 
+		/// <summary>
+		/// Hands the field's limits and decimals to its text box, which checks typed entries
+		/// against them.
+		/// </summary>
 		private void UpdateParams()
 		{
+			this.numericbox.Minimum = this.minval;
+			this.numericbox.Maximum = this.maxval;
+			this.numericbox.Decimals = this.decimals;
 		}
 
 

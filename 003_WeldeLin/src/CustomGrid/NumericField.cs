@@ -155,12 +155,15 @@ namespace WeldeLin.CustomGrid
 
 		private void NumericField_LocationChanged(object sender, EventArgs e)
 		{
-			numericbox.Location = Location;
+			numericbox.Location = GetFieldLocation(this);
 		}
 
 		public void StartEdit()
 		{
 			OnStartEdit();
+			ShowEditBox(numericbox);
+			// The box takes as many decimals as Value keeps, so a typed fraction passes its check.
+			numericbox.Decimals = 2;
 			numericbox.Visible = true;
 			// The box is cleared before it takes focus and refilled afterwards, so it shows the
 			// current rounded value.

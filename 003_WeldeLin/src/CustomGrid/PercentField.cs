@@ -24,7 +24,7 @@ namespace WeldeLin.CustomGrid
 		#region Control Parameters
 		public int Percent {
 			get { return percent; }
-			set { percent = value; this.Refresh(); }
+			set { percent = value; UpdateParams(); this.Refresh(); }
 		}
 		#endregion
 
@@ -39,6 +39,7 @@ namespace WeldeLin.CustomGrid
 			this.Size = new System.Drawing.Size(width, this.Font.Height+4);
 			this.Resize += new EventHandler(PercentField_Resize);
 			this.LocationChanged += new EventHandler(PercentField_LocationChanged);
+			UpdateParams();
 		}
 		#endregion
 
@@ -74,8 +75,21 @@ namespace WeldeLin.CustomGrid
 		#endregion
 
 		#region Utilities
+		/// <summary>
+		/// Builds the background gradient (lgb), the bar filled to Percent of the width (gp, lgb2)
+		/// and the gloss on its upper half (gp2, lgb3).
+		/// </summary>
 		private void UpdateParams()
 		{
+			this.rect = new Rectangle(this.leftPad, 0, Math.Max(1, this.Width - this.leftPad - this.rightPad), Math.Max(1, this.Height));
+			Rectangle bar = new Rectangle(rect.X, rect.Y, rect.Width * Math.Max(0, Math.Min(100, percent)) / 100, rect.Height);
+			lgb = new LinearGradientBrush(rect, Color.White, Color.Gainsboro, 90f);
+			lgb2 = new LinearGradientBrush(rect, Color.LightSteelBlue, Color.SteelBlue, 90f);
+			lgb3 = new LinearGradientBrush(rect, Color.FromArgb(128, Color.White), Color.FromArgb(0, Color.White), 90f);
+			gp = new GraphicsPath();
+			gp.AddRectangle(bar);
+			gp2 = new GraphicsPath();
+			gp2.AddRectangle(new Rectangle(bar.X, bar.Y, bar.Width, bar.Height / 2));
 		}
 		#endregion
 	}

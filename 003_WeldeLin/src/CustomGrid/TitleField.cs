@@ -5,10 +5,7 @@ namespace WeldeLin.CustomGrid
 {
 	public class TitleField : TextField
 	{
-		/// <summary>
-		/// The base receives a null owner, so no edit box is added to any control.
-		/// </summary>
-		public TitleField(Field owner, int width, string text, bool read) : base(null, 0, null, false) {}
+		public TitleField(Field owner, int width, string text, bool read) : base(owner, width, text, read) {}
 		public override void Paint(PaintEventArgs e)
 		{
 			// A transparent title takes its colour from three levels up, so it must be nested at

@@ -41,6 +41,57 @@ namespace WeldeLin.Graphing
 			Parent.Cursor = Cursors.Cross;
 		}
 
+		/// <summary>
+		/// A point of a curve picked in a Graph, with no host control; baseobject is the point it
+		/// stands for in the editor's break-point list.
+		/// </summary>
+		public DragPoint(DataPoint datapoint, DataPoint baseobject) : base()
+		{
+			this.datapoint = datapoint;
+			this.baseobject = baseobject;
+		}
+
+		/// <summary>
+		/// A point of a curve picked in a Graph, with no host control, owned by the given curve.
+		/// </summary>
+		public DragPoint(DataPoint datapoint, MyCurve owner) : base()
+		{
+			this.datapoint = datapoint;
+			this.owner = owner;
+		}
+
+		private DataPoint datapoint;
+		private object baseobject;
+		private MyCurve owner;
+		private int index;
+
+		public DataPoint DataPoint
+		{
+			get { return datapoint; }
+			set { datapoint = value; }
+		}
+
+		public object BaseObject
+		{
+			get { return baseobject; }
+			set { baseobject = value; }
+		}
+
+		public MyCurve Owner
+		{
+			get { return owner; }
+			set { owner = value; }
+		}
+
+		/// <summary>
+		/// Position of the point in its list.
+		/// </summary>
+		public int Index
+		{
+			get { return index; }
+			set { index = value; }
+		}
+
 		public SolidBrush BackColor
 		{
 			set { fillcolor = value; }
@@ -70,12 +121,14 @@ namespace WeldeLin.Graphing
 		protected override void MouseDownHandler(object sender, MouseEventArgs e)
 		{	
 			click = true;
+			OnMouseDown(e);
 			Invalidate();
 		}
 
 		protected override void MouseUpHandler(object sender, MouseEventArgs e)
 		{
 			click = false;
+			OnMouseUp(e);
 			Invalidate();
 		}
 
@@ -87,6 +140,9 @@ namespace WeldeLin.Graphing
 		private void Invalidate()
 		{
 			Rectangle rect;
+			// Points picked in a Graph have no host control of their own; the Graph repaints them.
+			if(Parent == null)
+				return;
 			// The rectangle is widened by 5 pixels so the edges of the square are repainted too.
 			rect = new Rectangle((int)(Location.X), (int)(Location.Y), (int)Size.Width + 5, (int)Size.Height + 5);
 			Parent.Invalidate(rect);

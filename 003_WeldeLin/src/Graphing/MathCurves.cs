@@ -293,9 +293,11 @@ namespace WeldeLin.Graphing
 
 				double alpha;
 
-				knee.a0 = -3 * ( knee.slopeLow + nextSlope ) * ( knee.xUp - knee.xLow );
-				knee.a2 = ( nextSlope + 2 * knee.slopeLow ) * ( 2 * knee.xLow + knee.xUp );
-				knee.a4 = 3 * knee.yBreak - knee.a0 * knee.xUp - knee.a2 * knee.xUp * knee.xUp;
+				// Parabola through the breakpoint, leaving it with slopeLow and reaching the
+				// next segment's line at xUp.
+				knee.a2 = ( nextSlope - knee.slopeLow ) / ( knee.xUp - knee.xBreak );
+				knee.a0 = knee.slopeLow - 2 * knee.a2 * knee.xBreak;
+				knee.a4 = knee.yBreak - knee.a0 * knee.xBreak - knee.a2 * knee.xBreak * knee.xBreak;
 
 				alpha = MathCurves.AngleToHorizon( new DataPoint[] { new DataPoint( knee.xLow, knee.slopeLow ), 
 								      new DataPoint( knee.xUp, nextSlope ) } )[0];

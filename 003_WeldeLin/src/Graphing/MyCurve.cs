@@ -17,6 +17,10 @@ namespace WeldeLin.Graphing
 		private System.Drawing.Drawing2D.DashStyle linestyle;
 		private float tension;
 		private float width;
+		/// <summary>
+		/// Set when the curve is to be drawn with soft knees.
+		/// </summary>
+		public bool softknee;
 
 		public PointCollection Points
 		{

@@ -128,12 +128,14 @@ namespace WeldeLin.Graphing
 		public event MouseEventHandler MouseDown;
 		protected virtual void OnMouseDown(MouseEventArgs e)
 		{
-
+			if(MouseDown != null)
+				MouseDown(this, e);
 		}
 		public event MouseEventHandler MouseUp;
 		protected virtual void OnMouseUp(MouseEventArgs e)
 		{
-
+			if(MouseUp != null)
+				MouseUp(this, e);
 		}
 	}
 }

@@ -32,6 +32,19 @@ namespace WeldeLin.Graphing
 			xval = x;
 			yval = y;
 		}
+
+		public DataPoint()
+		{
+		}
+
+		/// <summary>
+		/// A new point at the same place as the given one.
+		/// </summary>
+		public DataPoint(DataPoint point)
+		{
+			xval = point.X;
+			yval = point.Y;
+		}
 	}
 
 	/// <summary>
@@ -129,6 +142,14 @@ namespace WeldeLin.Graphing
 		}
 
 		public int Count
+		{
+			get
+			{
+				return points.Count;
+			}
+		}
+
+		public int Length
 		{
 			get
 			{

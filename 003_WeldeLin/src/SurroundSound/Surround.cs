@@ -57,11 +57,14 @@ namespace WeldeLin.SurroundSound
 			// Subscribed before any knob change can raise PositionChange.
 			this.PositionChange += new EventHandler(this.KnobChange);
 			gp=new System.Drawing.Drawing2D.GraphicsPath();
+			// A gradient brush needs a path with a figure; an empty one throws OutOfMemory.
+			gp.AddRectangle(this.ClientRectangle);
 			pgb1=new System.Drawing.Drawing2D.PathGradientBrush(gp);
 			sourcelist=new ArrayList();
 			roomdim=new Dimensions(1,2,Units.Meters);
 			
-			this.head1=new Head();
+			this.head1=new Head(new Size(15,15),new PointF(0,0));
+			this.head1.PolarLocation=new PolarPoint(0,0);
 			this.hitpoint=new Point();
 
 			
@@ -171,6 +174,7 @@ namespace WeldeLin.SurroundSound
 			g.SmoothingMode= System.Drawing.Drawing2D.SmoothingMode.AntiAlias;			
 			// The head is drawn first, then the grid, then the sources, so sources paint over
 			// both.
+			FitToBounds(head1);
 			head1.DrawHead(g);	//have the graphics object and invoke the draw method of the Head
 			DrawGrid(g);
 			
@@ -187,6 +191,7 @@ namespace WeldeLin.SurroundSound
 				i++;
 				
 			}			
+			CalculateGain();
 			
 			// The knob is a child control. It is refreshed so the room drawing does not leave it
 			// stale.
@@ -302,8 +307,8 @@ namespace WeldeLin.SurroundSound
 			//hitpoints just previous to these
 			int prevx; int prevy;	//temp variables
 			
-			// The hitpoint is only updated when the left button is up, so during a drag it stays
-			// at the press point. Every source that contained that point follows the cursor.
+			// The hitpoint starts at the press point and follows the cursor during a drag. Every
+			// source that contains it follows the cursor.
 			prevx=hitpoint.X;
 			prevy=hitpoint.Y;
 
@@ -314,18 +319,23 @@ namespace WeldeLin.SurroundSound
 										
 					this.head1.Location=new PointF(
 						e.X,e.Y);
+					this.head1.TrueLocation=new PointF(e.X-this.Width/2,e.Y-this.Height/2);
 					
 					
 					
 				}
 				foreach (Source src in SourceList)
 				{
-					if (src.SourceRegion.IsVisible(new Point(prevx, prevy)))
+					// The region is drawn from the marker's corner, half its size above and left of
+					// Location.
+					if (src.SourceRegion.IsVisible(prevx-src.Location.X+src.SourceSize.Width/2, prevy-src.Location.Y+src.SourceSize.Height/2))
 					{
 						src.Location = new PointF((float)(e.X), (float)(e.Y));
+						src.TrueLocation = new PointF(e.X-this.Width/2,e.Y-this.Height/2);
 					}
 
 				}
+				hitpoint.X=e.X;hitpoint.Y=e.Y;
 				
 			}
 			else
@@ -352,7 +362,7 @@ namespace WeldeLin.SurroundSound
 			hitpoint.X=e.X;hitpoint.Y=e.Y;	//when mouse-up, store the values of this click
 			// The head's Clicked flag is only set on mouse up, so the head can be dragged only
 			// after it has been clicked once.
-			if(head1.HeadRegion.IsVisible(hitpoint))
+			if(head1.HeadRegion.IsVisible(hitpoint.X-head1.Location.X+head1.HeadSize.Width/2, hitpoint.Y-head1.Location.Y+head1.HeadSize.Height/2))
 				head1.Clicked=true;		//this is for keep dragging while LMB is down
 			else 
 				head1.Clicked=false;	//else don't drag
@@ -362,7 +372,7 @@ namespace WeldeLin.SurroundSound
 			{
 				// Selection is exclusive. A hit clears every source, then reselects itself. If
 				// regions overlap, the last hit in list order stays selected.
-				if(src.SourceRegion.IsVisible(e.X,e.Y))
+				if(src.SourceRegion.IsVisible(e.X-src.Location.X+src.SourceSize.Width/2, e.Y-src.Location.Y+src.SourceSize.Height/2))
 				{
 					src.Clicked=true;	
 				
@@ -447,6 +457,7 @@ namespace WeldeLin.SurroundSound
 				MessageBox.Show("Can't remove any more sound sources");
 			if(pw!=null)
 				pw.RefreshList();
+			this.Invalidate();
 		}
 		
 		///<summary>method to calculate the gain of a speaker relative to the head</summary>
@@ -532,6 +543,7 @@ namespace WeldeLin.SurroundSound
 				pw=new PositionWindow();
 
 				this.pw.Disposed += new EventHandler(PW_Disposed);
+				this.pw.Surround=this;
 				
 				this.pw.Visible=true;
 				// The window title includes the assembly version.

@@ -399,7 +399,7 @@ namespace WeldeLin.SurroundSound
 		{
 
 			// The angle is shown as a whole number and the radius with two decimals.
-			string r= this.angle.ToString("0")+"ï¿½, " + this.radius.ToString("0.00");
+			string r= this.angle.ToString("0")+"\u00b0, " + this.radius.ToString("0.00");
 			return r;
 		}
 	}

@@ -10,12 +10,23 @@ namespace Analog.BaseLib
     public class ShowError
     {
         /// <summary>
+        /// Shows message (and subMessage on the next line, when given) in a message box with
+        /// caption, with the exclamation icon when exclamation is set.
+        /// </summary>
+        private static void Show(string message, string subMessage, bool exclamation, string caption)
+        {
+            string text = subMessage == null ? message : message + Environment.NewLine + subMessage;
+            MessageBox.Show(text, caption, MessageBoxButtons.OK, exclamation ? MessageBoxIcon.Exclamation : MessageBoxIcon.Information);
+        }
+
+        /// <summary>
         /// Shows the specified message while deployment
         /// </summary>
         /// <param name="message"/>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DebugRelease(string message)
         {
+            Show(message, null, false, "");
         }
         /// <summary>
         /// Shows the specified message while deployment
@@ -25,6 +36,7 @@ namespace Analog.BaseLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DebugRelease(string message, bool exclamation)
         {
+            Show(message, null, exclamation, "");
         }
 
         /// <summary>
@@ -36,6 +48,7 @@ namespace Analog.BaseLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DebugRelease(String message, Boolean exclamation, String caption)
         {
+            Show(message, null, exclamation, caption);
         }
 
         /// <summary>
@@ -48,6 +61,7 @@ namespace Analog.BaseLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DebugRelease(String message, String subMessage, Boolean exclamation, String caption)
         {
+            Show(message, subMessage, exclamation, caption);
         }
 
         /// <summary>
@@ -57,6 +71,7 @@ namespace Analog.BaseLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DebugRelease(Exception ex)
         {
+            Show(ex.Message, ex.GetType().FullName, true, "");
         }
 
         /// <summary>
@@ -67,6 +82,7 @@ namespace Analog.BaseLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DebugRelease(String message, Exception ex)
         {
+            Show(message, ex.Message, true, "");
         }
         /// <summary>
         /// Shows the specified message and exception while deployment
@@ -78,6 +94,7 @@ namespace Analog.BaseLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DebugRelease(String message, Exception ex, Boolean exclamation, String caption)
         {
+            Show(message, ex.Message, exclamation, caption);
         }
         /// <summary>
         /// Shows the message in debug mode
@@ -86,6 +103,9 @@ namespace Analog.BaseLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DebugOnly(string message)
         {
+#if DEBUG
+            Show(message, null, false, "");
+#endif
         }
         /// <summary>
         /// Shows the message in debug mode
@@ -94,6 +114,9 @@ namespace Analog.BaseLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DebugOnly(Exception ex)
         {
+#if DEBUG
+            Show(ex.Message, ex.GetType().FullName, true, "");
+#endif
         }
         /// <summary>
         /// Shows the message in debug mode
@@ -103,6 +126,9 @@ namespace Analog.BaseLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DebugOnly(String message, Exception ex)
         {
+#if DEBUG
+            Show(message, ex.Message, true, "");
+#endif
         }
     }
 }

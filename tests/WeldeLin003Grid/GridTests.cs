@@ -1,0 +1,282 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using WeldeLin.CustomGrid;
+
+namespace Tests.WeldeLin003.Grid
+{
+	public class GridTests
+	{
+		private static void Call(Control c, string method, object arg)
+		{
+			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { arg.GetType() }, null).Invoke(c, new object[] { arg });
+		}
+
+		private static void Click(MyDataGrid grid, Field cell)
+		{
+			Point p = cell.GetFieldLocation(cell);
+			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, p.X + 2, p.Y + 2, 0);
+			Call(grid, "OnMouseDown", e);
+			Call(grid, "OnMouseUp", e);
+		}
+
+		private static TextBox EditBox(MyDataGrid grid)
+		{
+			foreach (Control c in grid.Controls)
+				if (c is TextBox && c.Visible) return (TextBox)c;
+			return null;
+		}
+
+		private static MyDataGridItem TextRow(MyDataGrid grid, string name, params string[] texts)
+		{
+			MyDataGridItem row = new MyDataGridItem(grid, name, grid.ItemHeight);
+			foreach (string text in texts)
+				row.ChildFields.Add(new TextField(row, 50, text, false));
+			grid.Add(row);
+			return row;
+		}
+
+		private static MyDataGrid NewGrid(Form form)
+		{
+			MyDataGrid grid = new MyDataGrid();
+			grid.Size = new Size(200, 100);
+			form.Controls.Add(grid);
+			form.Show();
+			return grid;
+		}
+
+		// Job 1: clicking a cell starts editing, typing and Enter commit the value.
+		[Fact]
+		public void ClickTypeEnterCommitsTextCell()
+		{
+			using (Form form = new Form())
+			{
+				MyDataGrid grid = NewGrid(form);
+				int changes = 0;
+				grid.ChangesMade += delegate { changes++; };
+				MyDataGridItem row = TextRow(grid, "first", "a", "b");
+				TextField cell = (TextField)row.ChildFields[1];
+
+				Click(grid, cell);
+				TextBox box = EditBox(grid);
+				Assert.Same(cell, grid.Active);
+				Assert.Equal(grid.SelectedItem, row);
+				box.Text = "typed";
+				Call(box, "OnKeyDown", new KeyEventArgs(Keys.Return));
+
+				Assert.Equal("typed", cell.Text);
+				Assert.Null(EditBox(grid));
+				Assert.Null(grid.Active);
+				Assert.Equal("a", ((TextField)row.ChildFields[0]).Text);
+				Assert.True(changes > 0);
+			}
+		}
+
+		// Numeric, format, numeric control and function cells put their edit box over the cell in
+		// the grid while editing; Enter commits what was typed.
+		[Fact]
+		public void EditBoxesOfNumberAndFunctionCellsShowInTheGridAndEnterCommits()
+		{
+			using (Form form = new Form())
+			{
+				MyDataGrid grid = NewGrid(form);
+				grid.Width = 300;
+				MyDataGridItem row = new MyDataGridItem(grid, "row", grid.ItemHeight);
+				NumericField numeric = new NumericField(row, 40, 1, false);
+				FormatField format = new FormatField(row, 40, "0.00", false);
+				NumericControlField control = new NumericControlField(row, 60, 1, false);
+				control.Height = grid.ItemHeight;
+				FunctionField function = new FunctionField(row, 60, "a", false);
+				row.ChildFields.Add(numeric);
+				row.ChildFields.Add(format);
+				row.ChildFields.Add(control);
+				row.ChildFields.Add(function);
+				grid.Add(row);
+
+				foreach (Field cell in new Field[] { numeric, format, control, function })
+				{
+					Click(grid, cell);
+					Control box = null;
+					foreach (Control c in grid.Controls)
+						if (c.Visible && !(c is ScrollBar)) box = c;
+					Assert.Equal(cell.GetFieldLocation(cell), box.Location);
+					box.Text = "2.5";
+					Call(box, "OnKeyDown", new KeyEventArgs(Keys.Return));
+					Assert.False(box.Visible);
+					Assert.Null(grid.Active);
+				}
+				Assert.Equal(2.5, numeric.Value);
+				Assert.Equal(2.5, format.Value);
+				Assert.Equal(2.5, control.Value);
+				Assert.Equal("2.5", function.Function);
+			}
+		}
+
+		[Fact]
+		public void TabCommitsAndMovesToNextRow()
+		{
+			using (Form form = new Form())
+			{
+				MyDataGrid grid = NewGrid(form);
+				MyDataGridItem first = TextRow(grid, "first", "a");
+				MyDataGridItem second = TextRow(grid, "second", "b");
+				TextField cell = (TextField)first.ChildFields[0];
+
+				Click(grid, cell);
+				EditBox(grid).Text = "x";
+				typeof(ContainerControl).GetMethod("ProcessTabKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { true });
+
+				Assert.Equal("x", cell.Text);
+				Assert.Null(EditBox(grid));
+				Assert.Same(second, grid.SelectedItem);
+			}
+		}
+
+		[Fact]
+		public void ClickOnOtherCellFinishesFirstEditAndReadOnlyCellDoesNotEdit()
+		{
+			using (Form form = new Form())
+			{
+				MyDataGrid grid = NewGrid(form);
+				MyDataGridItem row = new MyDataGridItem(grid, "row", grid.ItemHeight);
+				TextField editable = new TextField(row, 50, "e", false);
+				TextField readOnly = new TextField(row, 50, "r", true);
+				row.ChildFields.Add(editable);
+				row.ChildFields.Add(readOnly);
+				grid.Add(row);
+
+				Click(grid, editable);
+				EditBox(grid).Text = "new";
+				Click(grid, readOnly);
+
+				Assert.Equal("new", editable.Text);
+				Assert.Null(EditBox(grid));
+			}
+		}
+
+		[Fact]
+		public void RowsStackOnAddInsertRemoveAndFollowScrolling()
+		{
+			using (Form form = new Form())
+			{
+				MyDataGrid grid = NewGrid(form);
+				MyDataGridItem a = TextRow(grid, "a", "1");
+				MyDataGridItem b = TextRow(grid, "b", "2");
+				MyDataGridItem c = new MyDataGridItem(grid, "c", grid.ItemHeight);
+				grid.Insert(c, 0);
+				int h = grid.ItemHeight;
+				Assert.Equal(new[] { 0, h, 2 * h }, new[] { c.Location.Y, a.Location.Y, b.Location.Y });
+
+				grid.Remove(c);
+				Assert.Equal(0, a.Location.Y);
+				Assert.Equal(h, b.Location.Y);
+
+				for (int i = 0; i < 10; i++) TextRow(grid, "r" + i, "x");
+				Assert.True(grid.vScrollBar1.Visible);
+				grid.vScrollBar1.Value = 10;
+				Assert.Equal(h - 10, b.Location.Y);
+
+				// The edit box of a cell opens where the cell is drawn.
+				TextField cell = (TextField)b.ChildFields[0];
+				Click(grid, cell);
+				Assert.Equal(h - 10, EditBox(grid).Location.Y);
+			}
+		}
+
+		[Fact]
+		public void RowsAreFoundAndRemovedByName()
+		{
+			using (Form form = new Form())
+			{
+				MyDataGrid grid = NewGrid(form);
+				TextRow(grid, "Alpha", "1");
+				TextRow(grid, "Beta", "2");
+
+				Assert.True(grid.Contains("beta"));
+				grid.RemoveAt("ALPHA");
+				Assert.False(grid.Contains("alpha"));
+				Assert.Single(grid.Items);
+			}
+		}
+
+		[Fact]
+		public void ButtonAndCheckBoxCellsReactToMouse()
+		{
+			using (Form form = new Form())
+			{
+				MyDataGrid grid = NewGrid(form);
+				MyDataGridItem row = new MyDataGridItem(grid, "row", grid.ItemHeight);
+				ButtonField button = new ButtonField(row, 40, "go");
+				button.Height = grid.ItemHeight;
+				CheckBoxField check = new CheckBoxField(row, 30, "");
+				check.Height = grid.ItemHeight;
+				row.ChildFields.Add(button);
+				row.ChildFields.Add(check);
+				grid.Add(row);
+				int pressed = 0, checkedChanged = 0;
+				button.ButtonPressed += delegate { pressed++; };
+				check.CheckedChanged += delegate { checkedChanged++; };
+
+				Click(grid, button);
+				Click(grid, check);
+
+				Assert.Equal(1, pressed);
+				Assert.Equal(1, checkedChanged);
+			}
+		}
+
+		[Fact]
+		public void LevelDetectorRowReadsAndWritesItsComboCell()
+		{
+			using (Form form = new Form())
+			{
+				MyDataGrid grid = NewGrid(form);
+				LevelDetectorGridItem row = new LevelDetectorGridItem(grid, "ld", 0, 500, 2, 3);
+				Assert.Equal("ld", row.Name);
+				Assert.Equal(1000, row.Frequency);
+
+				ComboBoxField combo = new ComboBoxField(row, 40, "", new object[] { "band", "peak" });
+				combo.Name = "child0";
+				row.ChildFields.Add(combo);
+				row.FilterType = 1;
+
+				Assert.Equal(1, combo.SelectedIndex);
+				Assert.Equal("peak", combo.SelectedText);
+				Assert.Equal(1, row.FilterType);
+			}
+		}
+
+		[Fact]
+		public void GridPaintsRowsOfEveryCellKind()
+		{
+			using (Form form = new Form())
+			{
+				MyDataGrid grid = NewGrid(form);
+				MyDataGridItem row = new MyDataGridItem(grid, "row", grid.ItemHeight);
+				MyDataGridItem header = row.Header(grid, Color.LightGray, grid.ItemHeight, "one", "two");
+				row.ChildFields.Add(new TextField(row, 30, "t", false));
+				row.ChildFields.Add(new TitleField(row, 30, "title", true));
+				row.ChildFields.Add(new NumericField(row, 30, 1.5, false));
+				row.ChildFields.Add(new NumericControlField(row, 30, 2, false));
+				row.ChildFields.Add(new FormatField(row, 30, "0.00", false));
+				row.ChildFields.Add(new FunctionField(row, 30, "a+b", false));
+				row.ChildFields.Add(new CheckBoxField(row, 30, ""));
+				row.ChildFields.Add(new ComboBoxField(row, 30, ""));
+				row.ChildFields.Add(new ButtonField(row, 30, "b"));
+				PercentField percent = new PercentField(row, 30);
+				percent.Percent = 40;
+				row.ChildFields.Add(percent);
+				grid.Add(header);
+				grid.Add(row);
+
+				Assert.Equal(2, header.ChildFields.Count);
+				Assert.Equal("two", ((TextField)header.ChildFields[1]).Text);
+				using (Bitmap bmp = new Bitmap(grid.Width, grid.Height))
+				using (Graphics g = Graphics.FromImage(bmp))
+					grid.PaintToThis(new PaintEventArgs(g, new Rectangle(0, 0, grid.Width, grid.Height)), 0, 1);
+			}
+		}
+	}
+}
