@@ -259,13 +259,16 @@ namespace WeldeLin
 		}
 
 		/// <summary>
-		/// The min and max boxes sit beside the slider, so they go on the parent.
+		/// The min and max boxes sit beside the slider (at the top and bottom of its track), so
+		/// they go on the parent.
 		/// </summary>
 		protected override void OnParentChanged(EventArgs e)
 		{
 			base.OnParentChanged(e);
 			if(this.Parent != null)
 			{
+				maxtext.Location = new Point(this.Left + this.Width + 5, this.Top + this.toppad - 1);
+				mintext.Location = new Point(this.Left + this.Width + 5, this.Top + this.Height - toppad - this.btmpad + 6);
 				this.Parent.Controls.Add(maxtext);
 				this.Parent.Controls.Add(mintext);
 			}

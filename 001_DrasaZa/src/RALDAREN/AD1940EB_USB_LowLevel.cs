@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using Analog.BaseLib.IC;
 
 namespace DrasaZa.RALDAREN
@@ -23,15 +24,23 @@ namespace DrasaZa.RALDAREN
 		/// </summary>
 		protected void WriteData(ushort addr,byte[] values,int length)
 		{
-			databuffer.Add(SPI_WRITE);
-			databuffer.Add((byte)_chipAddress);
-			databuffer.Add((byte)2);
-			databuffer.Add((byte)(length>>8));
-			databuffer.Add((byte)length);
-			databuffer.Add((byte)(addr>>8));
-			databuffer.Add((byte)addr);
+			QueueSpiWrite(databuffer,_chipAddress,addr,values,length);
+		}
+
+		/// <summary>
+		/// The SPI write command of the USB boards (AD1940, AD1953, AD71027), queued in buffer.
+		/// </summary>
+		internal static void QueueSpiWrite(ArrayList buffer,int chip,ushort addr,byte[] values,int length)
+		{
+			buffer.Add(SPI_WRITE);
+			buffer.Add((byte)chip);
+			buffer.Add((byte)2);
+			buffer.Add((byte)(length>>8));
+			buffer.Add((byte)length);
+			buffer.Add((byte)(addr>>8));
+			buffer.Add((byte)addr);
 			for (int i=0;i<length;i++)
-				databuffer.Add(values[i]);
+				buffer.Add(values[i]);
 		}
 
 		/// <summary>
@@ -41,14 +50,22 @@ namespace DrasaZa.RALDAREN
 		/// </summary>
 		protected void ReadData(ushort addr,int length)
 		{
-			databuffer.Add(SPI_READ);
-			databuffer.Add((byte)_chipAddress);
-			databuffer.Add((byte)2);
-			databuffer.Add((byte)(length>>8));
-			databuffer.Add((byte)length);
-			databuffer.Add((byte)0);
-			databuffer.Add((byte)(addr>>8));
-			databuffer.Add((byte)addr);
+			QueueSpiRead(databuffer,_chipAddress,addr,length);
+		}
+
+		/// <summary>
+		/// The SPI read command of the USB boards (AD1940, AD1953, AD71027), queued in buffer.
+		/// </summary>
+		internal static void QueueSpiRead(ArrayList buffer,int chip,ushort addr,int length)
+		{
+			buffer.Add(SPI_READ);
+			buffer.Add((byte)chip);
+			buffer.Add((byte)2);
+			buffer.Add((byte)(length>>8));
+			buffer.Add((byte)length);
+			buffer.Add((byte)0);
+			buffer.Add((byte)(addr>>8));
+			buffer.Add((byte)addr);
 		}
 
 		/// <summary>

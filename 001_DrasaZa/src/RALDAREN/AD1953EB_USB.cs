@@ -17,17 +17,7 @@ namespace DrasaZa.RALDAREN
 		/// </summary>
 		private void write(ushort addr, byte[] data, int numBytes)
 		{
-			databuffer.Add((byte)1);
-			databuffer.Add((byte)_chipAddress);
-			databuffer.Add((byte)2);
-			databuffer.Add((byte)(numBytes>>8));
-			databuffer.Add((byte)numBytes);
-			databuffer.Add((byte)(addr>>8));
-			databuffer.Add((byte)addr);
-			for(int i=0; i<numBytes; i++)
-			{
-				databuffer.Add(data[i]);
-			}
+			AD1940EB_USB.QueueSpiWrite(databuffer, _chipAddress, addr, data, numBytes);
 		}
 
 		/// <summary>
@@ -36,14 +26,7 @@ namespace DrasaZa.RALDAREN
 		/// </summary>
 		private void read(ushort addr, int numBytes)
 		{
-			databuffer.Add((byte)2);
-			databuffer.Add((byte)_chipAddress);
-			databuffer.Add((byte)2);
-			databuffer.Add((byte)(numBytes>>8));
-			databuffer.Add((byte)numBytes);
-			databuffer.Add((byte)0);
-			databuffer.Add((byte)(addr>>8));
-			databuffer.Add((byte)addr);
+			AD1940EB_USB.QueueSpiRead(databuffer, _chipAddress, addr, numBytes);
 		}
 
 		#endregion
