@@ -30,7 +30,7 @@ namespace DrasaZa
 
 		/// <summary>
 		/// Queues a read of length bytes from the 3-byte flash address: sync read, control, 4
-		/// command bytes (0x03 and the address), the length high and low, no dummy byte. Nothing is
+		/// command bytes (0x03 and the address), the length high and low, a dummy 0 byte. Nothing is
 		/// sent until Do_Sync_Mode.
 		/// </summary>
 		private void Send_Flash_Data(int address, int length)

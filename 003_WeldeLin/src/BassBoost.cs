@@ -87,6 +87,7 @@ namespace WeldeLin
 			this.ratio.Name = "ratio";
 			this.ratio.Size = new System.Drawing.Size(128, 24);
 			this.ratio.TabIndex = 11;
+			this.ratio.ValueChanged += new System.EventHandler(this.CompressionRatioChange);
 			// 
 			// mingain
 			// 
@@ -94,6 +95,7 @@ namespace WeldeLin
 			this.mingain.Name = "mingain";
 			this.mingain.Size = new System.Drawing.Size(128, 24);
 			this.mingain.TabIndex = 9;
+			this.mingain.ValueChanged += new System.EventHandler(this.MinimumGainChanged);
 			// 
 			// threshold
 			// 
@@ -101,6 +103,7 @@ namespace WeldeLin
 			this.threshold.Name = "threshold";
 			this.threshold.Size = new System.Drawing.Size(128, 24);
 			this.threshold.TabIndex = 8;
+			this.threshold.ValueChanged += new System.EventHandler(this.ThresholdChanged);
 			// 
 			// timeconstant
 			// 
@@ -108,6 +111,7 @@ namespace WeldeLin
 			this.timeconstant.Name = "timeconstant";
 			this.timeconstant.Size = new System.Drawing.Size(128, 24);
 			this.timeconstant.TabIndex = 7;
+			this.timeconstant.ValueChanged += new System.EventHandler(this.TimeConstantChanged);
 			// 
 			// lowpass
 			// 
@@ -115,6 +119,7 @@ namespace WeldeLin
 			this.lowpass.Name = "lowpass";
 			this.lowpass.Size = new System.Drawing.Size(128, 24);
 			this.lowpass.TabIndex = 5;
+			this.lowpass.ValueChanged += new System.EventHandler(this.LowPassFreqChanged);
 			// 
 			// alphaLabel5
 			// 

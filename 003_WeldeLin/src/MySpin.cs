@@ -326,11 +326,12 @@ namespace WeldeLin
 		}
 
 		/// <summary>
-		/// The value as text, with Decimals places.
+		/// The value as text, with Decimals places and a trailing "*": AllPass shows it in its
+		/// read-only box and takes the F1-F6 nudges only on a text with the "*".
 		/// </summary>
 		public string ValueString
 		{
-			get{return currentval.ToString("F"+decimals);}
+			get{return currentval.ToString("F"+decimals)+"*";}
 		}
 
 		/// <summary>

@@ -201,10 +201,14 @@ static void chip_write(struct chip *c, unsigned a, const unsigned char *d, size_
 
 static void queue_byte(unsigned char b)
 {
+	unsigned char *grown;
 	if (rx_len == rx_cap)
 	{
+		grown = realloc(rxq, rx_cap ? rx_cap * 2 : 4096);
+		if (!grown)
+			return;	/* out of memory: the byte is lost, as on an overrun */
+		rxq = grown;
 		rx_cap = rx_cap ? rx_cap * 2 : 4096;
-		rxq = realloc(rxq, rx_cap);
 	}
 	rxq[rx_len++] = b;
 }
@@ -424,6 +428,8 @@ uint32_t FT_Read(unsigned char *b, uint64_t n)
 	if (!is_open)
 		return FT_DEVICE_NOT_OPENED;
 	k = n < rx_len ? (size_t)n : rx_len;
+	if (k == 0)
+		return FT_OK;
 	memcpy(b, rxq, k);
 	memmove(rxq, rxq + k, rx_len - k);
 	rx_len -= k;

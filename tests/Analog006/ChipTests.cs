@@ -115,12 +115,16 @@ namespace Tests.Analog006
 		}
 
 		[Fact]
-		public void GroupedRegisterKeepsItsOwner()
+		public void RegisterMovesBetweenGroupsButNotFromAnotherOwner()
 		{
-			Register reg = NewReg("A", 0x10);
-			RegisterGroup group = new RegisterGroup("G", reg);
+			RegisterGroup group = new RegisterGroup("G");
+			Register reg = new Register(group, "A", new MemoryField(0x10, 1, 1), new BoolField("EN"));
 			Assert.Same(group, reg.Owner);
-			Assert.Throws<InvalidCastException>(() => reg.Owner = new RegisterGroup("H"));
+			RegisterGroup other = new RegisterGroup("H", reg);
+			Assert.Same(other, reg.Owner);
+			Register owned = NewReg("B", 0x11);
+			owned.Owner = this;
+			Assert.Throws<InvalidCastException>(() => owned.Owner = group);
 		}
 
 		[Fact]

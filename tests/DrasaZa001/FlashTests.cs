@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DrasaZa;
@@ -39,6 +40,13 @@ namespace Tests.DrasaZa001
 			byte[][] image = Image(3);
 			flash.WriteToFlash(image[0], image[1], image[2], 3);
 			AssertImageAt(ReadFlash(flash, 0x10000, 0x3000), 0, image);
+
+			// only new target pages: the erase clears the rest of the block
+			byte[] target = Image(4)[2];
+			flash.WriteToFlash(null, null, target, 3);
+			byte[] after = ReadFlash(flash, 0x10000, 0x3000);
+			Assert.Equal(Enumerable.Repeat((byte)0xFF, 0x2e00), Sub(after, 0, 0x2e00));
+			Assert.Equal(target, Sub(after, 0x2e00, 0x200));
 		}
 
 		[Fact]

@@ -177,6 +177,24 @@ namespace Tests.WeldeLin003
 		}
 
 		[Fact]
+		public void BassBoostRaisesTheEventOfEachSpinItsValueIsSetOn()
+		{
+			BassBoost b = new BassBoost();
+			using (Ui.Show(b))
+			{
+				string raised = "";
+				b.ThresholdChangedEvent += delegate { raised += "T"; };
+				b.CompressionRatioChangeEvent += delegate { raised += "R"; };
+				b.TimeConstantChangedEvent += delegate { raised += "C"; };
+				b.MinGainChangedEvent += delegate { raised += "G"; };
+				b.LowPassFreqChangedEvent += delegate { raised += "L"; };
+				b.Threshold = 10; b.CompressionRatio = 2; b.TimeConstant = 3; b.MinimumGain = 4; b.LowPassFrequency = 50;
+				Assert.Equal("TRCGL", raised);
+				Assert.Equal(10, b.Threshold);
+			}
+		}
+
+		[Fact]
 		public void AdjustableVolumeRaisesParamsChangedForSliderAndLists()
 		{
 			AdjustableVolumeCtrl v = new AdjustableVolumeCtrl();

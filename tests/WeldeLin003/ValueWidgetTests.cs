@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Drawing;
 using System.Windows.Forms;
 using WeldeLin;
@@ -95,7 +96,7 @@ namespace Tests.WeldeLin003
 
 				spin.value_ChangeRequest(new Value_ChangeRequestEventArgs(25, false, MyFormat.Fixed24, MyChangeParam.Value));
 				Assert.Equal(10, spin.CurrentValue);
-				Assert.Equal("10", spin.ValueString);
+				Assert.Equal("10*", spin.ValueString);
 			}
 		}
 
@@ -128,6 +129,23 @@ namespace Tests.WeldeLin003
 				Assert.Equal("1:100", box.Text);
 				Ui.Enter(box, "1:2.5");
 				Assert.Equal(2.5, box.Value);
+			}
+		}
+
+		[Fact]
+		public void FormatTextBoxTakesDigitsOnlyAndShowsTheMaskDecimalsOnLeaving()
+		{
+			FormatTextBox box = new FormatTextBox("00.00");
+			using (Ui.Show(box))
+			{
+				MethodInfo press = typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
+				press.Invoke(box, new object[] { new KeyPressEventArgs('7') });
+				KeyPressEventArgs letter = new KeyPressEventArgs('x');
+				press.Invoke(box, new object[] { letter });
+				Assert.True(letter.Handled);
+				Assert.Equal("7", box.Text);
+				typeof(Control).GetMethod("OnLostFocus", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
+				Assert.Equal(7.0.ToString("f2"), box.Text);
 			}
 		}
 

@@ -20,14 +20,19 @@ namespace Tests.WeldeLin003.Filters
 				MySpin spin = Biquad.Field<MySpin>(ap, "mySpin1");
 				TextBox text = Biquad.Field<TextBox>(ap, "textBox1");
 				spin.Decimals = 3;
-				text.Text = "50*";
+				spin.CurrentValue = 50;
+				Assert.Equal(spin.ValueString, text.Text);	// the read-only box shows the spin's value
 				Biquad.Key(text, Keys.F1);
 				Assert.Equal(55, spin.CurrentValue, 9);
 				Assert.Equal(spin.ValueString, text.Text);
-				Assert.Equal(1, changes);
+				Assert.Equal(2, changes);
 
 				ap.APSettings.Peaking.Frequency = 700;
-				Assert.True(changes > 1);
+				Assert.True(changes > 2);
+
+				ap.ShowSettings = true;	// a double click opens the dialog
+				Assert.True(Biquad.Dismissed(() => typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(ap, new object[] { EventArgs.Empty }), "AllPassSettings"));
 			}
 		}
 

@@ -55,21 +55,32 @@ namespace Tests.WeldeLin003.Filters
 		}
 
 		/// <summary>
-		/// Runs a, closing the message boxes it shows; true when there was one.
+		/// Runs a, closing from a background thread the forms it shows whose type name holds name
+		/// (message boxes by default); true when there was one.
 		/// </summary>
-		public static bool Dismissed(Action a)
+		public static bool Dismissed(Action a, string name = "MessageBox")
 		{
-			bool shown = false;
-			Timer t = new Timer();
-			t.Interval = 100;
-			t.Tick += delegate
+			bool shown = false, done = false;
+			using (Form owner = new Form())
 			{
-				foreach (Form f in Application.OpenForms)
-					if (f.GetType().Name.Contains("MessageBox")) { shown = true; f.Close(); break; }
-			};
-			t.Start();
-			a();
-			t.Dispose();
+				IntPtr handle = owner.Handle;	// BeginInvoke needs the handle made on this thread
+				System.Threading.Thread t = new System.Threading.Thread(delegate()
+				{
+					while (!done)
+					{
+						System.Threading.Thread.Sleep(100);
+						owner.BeginInvoke(new MethodInvoker(delegate
+						{
+							foreach (Form f in Application.OpenForms)
+								if (f.GetType().Name.Contains(name)) { shown = true; f.Close(); break; }
+						}));
+					}
+				});
+				t.Start();
+				a();
+				done = true;
+				t.Join();
+			}
 			return shown;
 		}
 

@@ -123,26 +123,39 @@ namespace Tests.WeldeLin003.Grid
 		{
 			BindingFlags f = BindingFlags.NonPublic | BindingFlags.Instance;
 			((FileDialog)typeof(CodeEditor).GetField(dialog, f).GetValue(editor)).FileName = path;
-			// The dialog runs modally; a user presses its OK button once it is up.
+			// The dialog runs modally; a user presses its OK button once it is up. Only a shown
+			// form counts, so a hidden form still listed in OpenForms is never pressed instead.
 			bool done = false;
-			new System.Threading.Thread(delegate()
+			System.Threading.Thread user = new System.Threading.Thread(delegate()
 			{
-				for (int i = 0; i < 100 && !done; i++)
+				while (true)
 				{
 					System.Threading.Thread.Sleep(200);
-					editor.BeginInvoke(new MethodInvoker(delegate
+					if (done) return;
+					try
 					{
-						foreach (Form form in Application.OpenForms)
-							if (!done && form != editor && form.AcceptButton != null)
-							{
-								done = true;
-								((Button)form.AcceptButton).PerformClick();
-								return;
-							}
-					}));
+						editor.BeginInvoke(new MethodInvoker(delegate
+						{
+							foreach (Form form in Application.OpenForms)
+								if (!done && form != editor && form.Visible && form.AcceptButton != null)
+								{
+									done = true;
+									((Button)form.AcceptButton).PerformClick();
+									return;
+								}
+						}));
+					}
+					catch (InvalidOperationException)
+					{
+						// The editor is already gone: the test is over.
+						return;
+					}
 				}
-			}).Start();
+			});
+			user.IsBackground = true;
+			user.Start();
 			typeof(CodeEditor).GetMethod(handler, f).Invoke(editor, new object[] { null, EventArgs.Empty });
+			done = true;
 		}
 
 		[Fact]

@@ -45,7 +45,7 @@ namespace DrasaZa.RALDAREN
 
 		/// <summary>
 		/// Queues an SPI read of length bytes from addr: opcode 2, the chip address, the address
-		/// width 2, the length high and low, no dummy byte, then the address high and low. The
+		/// width 2, the length high and low, a dummy 0 byte, then the address high and low. The
 		/// board answers with length bytes.
 		/// </summary>
 		protected void ReadData(ushort addr,int length)

@@ -22,7 +22,7 @@ namespace DrasaZa.RALDAREN
 
 		/// <summary>
 		/// Queues an SPI read of numBytes bytes from addr: opcode 2, the chip address, the address
-		/// width 2, the length high and low, no dummy byte, then the address.
+		/// width 2, the length high and low, a dummy 0 byte, then the address.
 		/// </summary>
 		private void read(ushort addr, int numBytes)
 		{

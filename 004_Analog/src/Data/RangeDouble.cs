@@ -302,11 +302,11 @@ namespace Analog.Data
         /// Sets the Min
         public int MinD
         {
-        	[MethodImpl(MethodImplOptions.NoInlining)]
-        	set
-        	{
-        	    Min = value;
-        	}
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                Min = value;
+            }
         }
 
 
@@ -314,11 +314,11 @@ namespace Analog.Data
         /// Sets the Max
         public int MaxD
         {
-        	[MethodImpl(MethodImplOptions.NoInlining)]
-        	set
-        	{
-        	    Max = value;
-        	}
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                Max = value;
+            }
         }
 
 

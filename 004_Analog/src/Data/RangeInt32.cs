@@ -390,17 +390,10 @@ namespace Analog.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool Clip(ref int num, int min, int max)
         {
-        	if (num < min)
-        	{
-        	    num = min;
-        	    return true;
-        	}
-        	else if (num > max)
-        	{
-        	    num = max;
-        	    return true;
-        	}
-        	return false;
+        	double val = num;
+        	bool clipped = RangeDouble.Clip(ref val, min, max);
+        	num = (int)val;
+        	return clipped;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -455,11 +448,12 @@ namespace Analog.Data
         /// Sets the Min
         public int MinD
         {
-        	[MethodImpl(MethodImplOptions.NoInlining)]
-        	set
-        	{
-        	    Min = value;
-        	}
+            // Write-only, with no getter. Read Min directly.
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                Min = value;
+            }
         }
 
 
@@ -467,11 +461,12 @@ namespace Analog.Data
         /// Sets the Max
         public int MaxD
         {
-        	[MethodImpl(MethodImplOptions.NoInlining)]
-        	set
-        	{
-        	    Max = value;
-        	}
+            // Write-only, with no getter. Read Max directly.
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                Max = value;
+            }
         }
 
 

@@ -385,7 +385,7 @@ namespace Analog.Data
 		/// </summary>
 		protected internal object GetSourceValue()
 		{
-			if (_dataMember==null || _dataMember.Length==0)
+			if (_dataMember==null || _dataMember.Length==0 || (_dataSource is IDataSource && _dataMember=="Data"))
 				return _dataSource is IDataSource ? ((IDataSource)_dataSource).Data : _dataSource;
 			System.Reflection.PropertyInfo prop = _dataSource.GetType().GetProperty(_dataMember);
 			if (prop!=null)

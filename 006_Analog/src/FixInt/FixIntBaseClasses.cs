@@ -449,10 +449,8 @@ namespace Analog.FixInt
 		/// <returns>EventHandler bound to.</returns>
 		public virtual EventHandler BindData(object ctrl, string property)
 		{
-			// BindData overloads bind through the Data property. They name it with an empty data
-			// member (a data source's Data), because the typed Data of a derived field hides it and
-			// makes the name ambiguous.
-			return Bind(ctrl, property, String.Empty);
+			// BindData overloads bind through the Data property.
+			return Bind(ctrl, property, "Data");
 		}
 		/// <summary>
 		/// Binds the this instance to the control specified control and format string using datasource,Analog.FixInt:Data,
@@ -465,7 +463,7 @@ namespace Analog.FixInt
 		public virtual EventHandler BindData(object ctrl, string property, params object[] alarmValues)
 		{
 			// The params array may be empty, which means no alarm values are given.
-			return Bind(ctrl, property, String.Empty, false, alarmValues);
+			return Bind(ctrl, property, "Data", false, alarmValues);
 		}
 		/// <summary>
 		/// Binds the this instance to the control specified control and format string using datasource,Analog.FixInt:Data,
@@ -480,7 +478,7 @@ namespace Analog.FixInt
 		{
 			// invertLogic and alarmValues are passed on to the same binding path as the other
 			// BindData overloads.
-			return Bind(ctrl, property, String.Empty, invertLogic, alarmValues);
+			return Bind(ctrl, property, "Data", invertLogic, alarmValues);
 		}
 		
 		/// <summary>

@@ -97,6 +97,7 @@ namespace Analog.FixInt
 		public Register(object owner, string name, MemoryField memField, int index, params BaseBitsField[] fields) : base(name, fields)
 		{
 			this.memField = memField;
+
 			this.index = index;
 
 			if ((owner != null) || (name != null))
@@ -175,7 +176,7 @@ namespace Analog.FixInt
 				if (value == null)
 					throw new ArgumentNullException("value", "Inadvertant loss of Register owner.");
 
-				if (this.owner as IRegisterGroup != null)
+				if (this.owner != null && this.owner as IRegisterGroup == null)
 					throw new InvalidCastException("Attempt to supply an Owner for an already owned object.");
 				this.owner = value;
 			}
@@ -207,7 +208,7 @@ namespace Analog.FixInt
 					data[i] = (byte) val;
 				SetBytes(data, 0);
 			}
-			if (this.owner as IRegisterGroup != null)
+			if (this.owner != null && this.owner as IRegisterGroup == null)
 				throw new InvalidCastException("Attempt to supply an Owner for an already owned object in SetToSnapShot.");
 			else
 				this.owner = newOwner;
