@@ -10,7 +10,6 @@ using Analog.BaseLib.Cell;
 using Analog.BaseLib.Comm;
 using Analog.BaseLib.Algorithm;
 using WeldeLin;
-using EvviNex.WeldeLin;
 
 namespace EvviNex
 {

@@ -7,7 +7,6 @@ using System.Runtime.Serialization;
 using Analog.BaseLib.Elements;
 using Analog.BaseLib.Cell;
  
-using EvviNex.WeldeLin;
 using Analog.BaseLib.Pin;
 using WeldeLin;
 

@@ -26,19 +26,21 @@ namespace EvviNex
 		}
 		#region serialization functions
 
-		public LinGain(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+		public LinGain(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
 		{
 		}
 
 		/// <summary>
-		/// Nothing is written, so the gain value is not serialized.
+		/// Writes the inherited cell state, with the algorithm and its gain values.
 		/// </summary>
 		public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
 		{
+			base.GetObjectData(info, context);
 		}
 
 		public override void FinishDeserialize()
 		{
+			base.FinishDeserialize();
 		}
 		#endregion
 

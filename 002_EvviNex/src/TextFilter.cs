@@ -8,7 +8,6 @@ using Analog.BaseLib.Cell;
 using Analog.BaseLib.Utility;
 using Analog.BaseLib.Pin;
 using WeldeLin;
-using EvviNex.WeldeLin;
 
 namespace EvviNex
 {

@@ -1,0 +1,141 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
+using Analog.BaseLib.Algorithm;
+using Analog.BaseLib.Cell;
+using Analog.BaseLib.IC;
+using Analog.BaseLib.Pin;
+using EvviNex;
+using Xunit;
+
+namespace Tests.EvviNex002
+{
+	/// <summary>002's blocks as the design tool places them: offered, added, fed, saved.</summary>
+	public class BlockTests
+	{
+		static string[] Offered(Type cell, Type chip)
+		{
+			return Toolbox.Algorithms(cell, chip, typeof(LinGain).Assembly).Select(p => p.Key).OrderBy(n => n).ToArray();
+		}
+
+		/// <summary>Job 1.</summary>
+		[Fact]
+		public void EveryCellIsMadeAndOffersTheAlgorithmsOfItsChip()
+		{
+			List<Type> cells = Toolbox.Cells(typeof(LinGain).Assembly);
+			Assert.True(cells.Count > 40);
+			foreach (Type t in cells)
+				Assert.IsAssignableFrom(t, Activator.CreateInstance(t));
+			Assert.Equal(new[] { "HW Gain 1953" }, Offered(typeof(LinGain), typeof(DSP1953)));
+			Assert.Equal(new[] { "Gain (no slew)" }, Offered(typeof(LinGain), typeof(DSPSigma100)));
+			Assert.Equal(new[] { "1953/54" }, Offered(typeof(TwoChannelXMixer), typeof(DSP1953)));
+		}
+
+		/// <summary>Job 2.</summary>
+		[Fact]
+		public void AnAddedAlgorithmHasItsPinsBoundToTheCell()
+		{
+			Invert cell = new Invert();
+			BaseAlgorithm alg = cell.AddAlgorithm(typeof(EQ1940Invert), "IC 1");
+			Assert.Same(alg, cell.MyAlg());
+			Assert.Single(alg.ainputs);
+			Assert.Single(alg.aoutputs);
+			foreach (BasePin pin in alg.ainputs.Concat(alg.aoutputs))
+				Assert.True(pin.Cell == cell && pin.DspName == "IC 1" && pin.AlgCellIdx == 0);
+			Assert.False(alg.ReserveResources(1));
+			Assert.Null(alg.Code);
+			alg.ReturnResources();
+			alg.CalculateTF();
+		}
+
+		/// <summary>Job 2: every algorithm the two chips offer to every cell is placed and compiled as written.</summary>
+		[Fact]
+		public void EveryOfferedAlgorithmIsPlacedAndCompiled()
+		{
+			int placed = 0;
+			foreach (Type cellType in Toolbox.Cells(typeof(LinGain).Assembly))
+				foreach (Type chip in new[] { typeof(DSP1953), typeof(DSPSigma100) })
+					foreach (KeyValuePair<string, Type> offer in Toolbox.Algorithms(cellType, chip, typeof(LinGain).Assembly))
+					{
+						BaseCell cell = (BaseCell)Activator.CreateInstance(cellType);
+						BaseAlgorithm alg = cell.AddAlgorithm(offer.Value, "IC 1");
+						if (alg == null)
+							continue;
+						PinsAttribute pins = (PinsAttribute)Attribute.GetCustomAttribute(offer.Value, typeof(PinsAttribute));
+						Assert.Equal(pins.Inputs, alg.ainputs.Length);
+						Assert.Equal(pins.Outputs, alg.aoutputs.Length);
+						alg.ReserveResources(1);
+						ArrayList code = alg.Code;
+						alg.ReturnResources();
+						alg.CalculateTF();
+						placed++;
+					}
+			Assert.True(placed > 40, placed.ToString());
+		}
+
+		/// <summary>Job 3.</summary>
+		[Fact]
+		public void AGainGivesBackTheValuesItReceivesAsItsCode()
+		{
+			LinGain cell = new LinGain();
+			GainAlg alg = (GainAlg)cell.AddAlgorithm(typeof(GainAlg), "IC 1");
+			alg.ReceiveData(new ArrayList { 0.5, 0.25 }, 0);
+			Assert.Equal(new object[] { 0.5f, 0.25f }, alg.Code.ToArray());
+			Assert.Equal("0.5", alg.GetHwParam());
+			alg.CalculateTF();
+			Assert.Equal(new object[] { 0.5f, 0.25f }, alg.Code.ToArray());
+		}
+
+		/// <summary>Job 3: each repetition keeps its own values; new ones replace only their own.</summary>
+		[Fact]
+		public void EveryGainKeepsTheValuesOfEachRepetition()
+		{
+			foreach (Type t in new[] { typeof(Gain1940Alg), typeof(GainAlg), typeof(HWGain1940Alg) })
+			{
+				BaseAlgorithm alg = new LinGain().AddAlgorithm(t, "IC 1");
+				alg.ReceiveData(new ArrayList { 1.0 }, 0);
+				alg.ReceiveData(new ArrayList { 2.0 }, 1);
+				alg.ReceiveData(new ArrayList { 3.0 }, 0);
+				alg.CalculateTF();
+				Assert.Equal(new object[] { 3f, 2f }, alg.Code.ToArray());
+			}
+		}
+
+		/// <summary>Job 4.</summary>
+		[Fact]
+		public void MixersAndTheDelayRouteTheirChannelsAroundWhenBypassed()
+		{
+			var channels = new Dictionary<Type, int> {
+				{ typeof(TwoChanXMixer1940Alg), 2 }, { typeof(ThreeChanXMixer1940Alg), 3 }, { typeof(EightChanXMixer1940Alg), 8 },
+				{ typeof(MultCtrlDel1940Alg), 1 }, { typeof(DCBlockAlg), 1 }, { typeof(Deemphasis), 1 } };
+			foreach (KeyValuePair<Type, int> c in channels)
+			{
+				BaseAlgorithm alg = (BaseAlgorithm)Activator.CreateInstance(c.Key);
+				Assert.Same(alg, alg.BypassRoute.Algorithm);
+				Assert.Equal(c.Value, alg.BypassRoute.NoOfChannels);
+			}
+		}
+
+		/// <summary>Job 5.</summary>
+		[Fact]
+		public void AGainCellWithItsAlgorithmSavesAndLoadsBack()
+		{
+			LinGain cell = new LinGain();
+			cell.AddAlgorithm(typeof(Gain1940Alg), "IC 1").ReceiveData(new ArrayList { 0.75 }, 0);
+			BinaryFormatter bf = new BinaryFormatter();
+			MemoryStream ms = new MemoryStream();
+			bf.Serialize(ms, cell);
+			ms.Position = 0;
+			LinGain loaded = (LinGain)bf.Deserialize(ms);
+			loaded.FinishDeserialize();
+			BaseAlgorithm alg = loaded.MyAlg();
+			Assert.IsType<Gain1940Alg>(alg);
+			Assert.Equal("Gain_0", alg.InstanceName);
+			Assert.Equal(new object[] { 0.75f }, alg.Code.ToArray());
+			Assert.True(alg.Cell == loaded && alg.ainputs[0].Cell == loaded && alg.aoutputs[0].DspName == "IC 1");
+		}
+	}
+}
