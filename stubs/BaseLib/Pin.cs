@@ -1,5 +1,6 @@
 // Stand-in for the host design tool's pins (Analog.BaseLib.Pin): BasePin, the kind of pin an
-// algorithm makes for each signal it takes or gives, and MultiNetPin. Only the members the 002
+// algorithm makes for each signal it takes or gives, and its kinds MultiNetPin, PhysOut and
+// InternalOut. Only the members the 002
 // algorithms override, call or read. Not the real host code.
 using System;
 using Analog.BaseLib.Cell;
@@ -69,6 +70,24 @@ namespace Analog.BaseLib.Pin
 	public class MultiNetPin : BasePin
 	{
 		public MultiNetPin(PinDirection dir, PinSignal signal, PinData data) : base(dir, signal, data)
+		{
+		}
+	}
+
+	/// <summary>An output wired to a pin of the chip.</summary>
+	public class PhysOut : BasePin
+	{
+		public PhysOut(PinDirection dir, PinSignal signal, PinData data) : base(dir, signal, data)
+		{
+		}
+	}
+
+	/// <summary>An output inside the chip, decimated by NDEC_factor.</summary>
+	public class InternalOut : BasePin
+	{
+		public int NDEC_factor;
+
+		public InternalOut(PinDirection dir, PinSignal signal, PinData data) : base(dir, signal, data)
 		{
 		}
 	}
