@@ -164,6 +164,20 @@ namespace Tests.Analog004
 		}
 
 		[Fact]
+		public void TextThatIsNoNumberIsRefusedByARange()
+		{
+			UIData d = new UIData(this, "f", 0.5);
+			d.Range = new RangeData(0.0, 1.0);
+			TextBox tb = new TextBox();
+			d.BindDataString(tb);
+			tb.Text = "abc";
+			Key(tb, Keys.Enter);
+			d.DataString = "abc";
+			Assert.Equal(0.5, d.Data);
+			Assert.Equal(d.DataString, tb.Text);
+		}
+
+		[Fact]
 		public void CheckBoxComboAndRadioBindingsMoveValuesBothWays()
 		{
 			UIData mode = new UIData(this, "mode", 2);

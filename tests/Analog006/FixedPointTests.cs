@@ -62,6 +62,25 @@ namespace Tests.Analog006
 		}
 
 		[Fact]
+		public void DataStringBindingTakesTypedTextOnEnter()
+		{
+			FixInt32Field f = new FixInt32Field("G", new FixIntSize(1, 15));
+			using (Form form = new Form())
+			{
+				TextBox box = new TextBox();
+				form.Controls.Add(box);
+				f.BindDataString(box);
+				foreach (char c in ".125")
+					box.Text += c;
+				Assert.Equal(0.0, f.Data);
+				typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+					.Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+				Assert.Equal(0.125, f.Data);
+				Assert.Equal("0.125", box.Text);
+			}
+		}
+
+		[Fact]
 		public void OutOfRangeIsRefusedAndReleased()
 		{
 			FixInt32Field f = new FixInt32Field("G", new FixIntSize(1, 15));

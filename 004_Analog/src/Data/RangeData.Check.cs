@@ -49,10 +49,13 @@ namespace Analog.Data
 
         /// <summary>
         /// True when val lies in the range. A null bound leaves that side open; numbers of other
-        /// types than a bound are compared as double.
+        /// types than a bound are compared as double, and text that is no number lies outside.
         /// </summary>
         public bool InRange(object val)
         {
+            double d;
+            if (val is string && !((this.Min ?? this.Max) is string) && !double.TryParse((string)val, out d))
+                return false;
             if (this.Min != null)
             {
                 int c = CompareBound(this.Min, val);

@@ -568,7 +568,7 @@ namespace Analog.FixInt
 		public virtual EventHandler BindDataString(object ctrl, string property, string format)
 		{
 			// The property comes before the format here, the reverse of the order in the name.
-			return new UIBindingFormat(ctrl, property, this, "DataString", format).Bind();
+			return UIBindingText.QuickBond(ctrl, property, this, "DataString", format);
 		}
 		#endregion
 
