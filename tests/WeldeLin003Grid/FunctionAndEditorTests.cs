@@ -66,6 +66,15 @@ namespace Tests.WeldeLin003.Grid
 		}
 
 		[Fact]
+		public void FunctionCellVerifiesWithTheVariablesItIsGiven()
+		{
+			FunctionField cell = new FunctionField(null, 60, "gain*2", false);
+			cell.Variables = Vars();
+			cell.FinishEdit();
+			Assert.Equal(1, cell.Status);
+		}
+
+		[Fact]
 		public void RightMouseButtonOnFunctionTextRaisesRightClick()
 		{
 			using (DumbFunctionParser fp = new DumbFunctionParser())

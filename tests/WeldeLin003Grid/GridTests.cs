@@ -17,9 +17,22 @@ namespace Tests.WeldeLin003.Grid
 		private static void Click(MyDataGrid grid, Field cell)
 		{
 			Point p = cell.GetFieldLocation(cell);
-			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, p.X + 2, p.Y + 2, 0);
+			Click(grid, p.X + 2, p.Y + 2);
+		}
+
+		private static void Click(MyDataGrid grid, int x, int y)
+		{
+			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
 			Call(grid, "OnMouseDown", e);
 			Call(grid, "OnMouseUp", e);
+		}
+
+		private static bool Dark(Bitmap bmp, Rectangle r)
+		{
+			for (int x = r.Left; x < r.Right; x++)
+				for (int y = r.Top; y < r.Bottom; y++)
+					if (bmp.GetPixel(x, y).GetBrightness() < 0.2f) return true;
+			return false;
 		}
 
 		private static TextBox EditBox(MyDataGrid grid)
@@ -185,6 +198,29 @@ namespace Tests.WeldeLin003.Grid
 			}
 		}
 
+		// Rows below a removed row answer clicks where they are drawn; a removed row answers none.
+		[Fact]
+		public void RemovedRowsNoLongerAnswerClicksAndRowsBelowMoveUp()
+		{
+			using (Form form = new Form())
+			{
+				MyDataGrid grid = NewGrid(form);
+				Field[] cells = new Field[4];
+				for (int i = 0; i < 4; i++) cells[i] = (Field)TextRow(grid, "r" + i, "x").ChildFields[0];
+				int h = grid.ItemHeight;
+
+				grid.RemoveAt(3);
+				Click(grid, 2, 3 * h + 2);
+				Assert.Null(grid.Active);
+				grid.RemoveAt(0);
+				Click(grid, 2, 2);
+				Assert.Same(cells[1], grid.Active);
+				grid.RemoveAt("r1");
+				Click(grid, 2, 2);
+				Assert.Same(cells[2], grid.Active);
+			}
+		}
+
 		[Fact]
 		public void RowsAreFoundAndRemovedByName()
 		{
@@ -224,6 +260,41 @@ namespace Tests.WeldeLin003.Grid
 
 				Assert.Equal(1, pressed);
 				Assert.Equal(1, checkedChanged);
+			}
+		}
+
+		// A numeric control cell edits on a click and a check box keeps its tick; in a row drawn
+		// lower down, the number's value and the "42 %" label are painted inside their cells.
+		[Fact]
+		public void NumericControlCheckBoxAndPercentCellsWorkAndPaintInTheirCells()
+		{
+			using (Form form = new Form())
+			{
+				MyDataGrid grid = NewGrid(form);
+				MyDataGridItem row = new MyDataGridItem(grid, "row", grid.ItemHeight);
+				NumericControlField number = new NumericControlField(row, 60, 7, false);
+				CheckBoxField check = new CheckBoxField(row, 30, "");
+				PercentField percent = new PercentField(row, 60);
+				percent.Percent = 42;
+				row.ChildFields.Add(number);
+				row.ChildFields.Add(check);
+				row.ChildFields.Add(percent);
+				grid.Add(row);
+
+				Click(grid, number);
+				Assert.Same(number, grid.Active);
+				Click(grid, check);
+				Assert.True(check.Checked);
+				Assert.True(check.Checked);
+				using (Bitmap bmp = new Bitmap(200, 60))
+				using (Graphics g = Graphics.FromImage(bmp))
+				{
+					g.Clear(Color.White);
+					g.TranslateTransform(0, 30);
+					row.Paint(new PaintEventArgs(g, Rectangle.Empty));
+					Assert.True(Dark(bmp, new Rectangle(0, 30, number.Width, 30)));
+					Assert.True(Dark(bmp, new Rectangle(percent.Location.X, 30, percent.Width, 30)));
+				}
 			}
 		}
 

@@ -82,6 +82,7 @@ namespace WeldeLin.CustomGrid
 			{
 				check = true;
 			}
+			Value = check;
 			UpdateParams();
 			UpdateCell();
 			OnCheckedChanged();

@@ -49,17 +49,18 @@ namespace WeldeLin.CustomGrid
 		}
 
 		/// <summary>
-		/// Paints each visible child at its place in the container.
+		/// Paints each visible child at its place in the container, inside a graphics container so a
+		/// child that resets the transform paints at this container's origin.
 		/// </summary>
 		public override void Paint(PaintEventArgs e)
 		{
 			foreach(Field fld in this.childfields)
 			{
 				if(!fld.Visible) continue;
-				GraphicsState state = e.Graphics.Save();
+				GraphicsContainer state = e.Graphics.BeginContainer();
 				e.Graphics.TranslateTransform(fld.Location.X, fld.Location.Y);
 				fld.Paint(e);
-				e.Graphics.Restore(state);
+				e.Graphics.EndContainer(state);
 			}
 		}
 		/// <summary>

@@ -337,14 +337,13 @@ namespace WeldeLin.CustomGrid
 		}
 		/// <summary>
 		/// owner is typed as Object, so any kind of parent can be passed: a field to nest in or a
-		/// host control.
+		/// host control. An empty size keeps the one-line default, as the other constructor gives.
 		/// </summary>
 		public Field(Object owner, Point location, Size size)
 			: this()
 		{
 			this.location = location;
-			this.size = size;
-			this.clientrectangle = new System.Drawing.Rectangle(System.Drawing.Point.Empty, size);
+			if(!size.IsEmpty) this.Size = size;
 			if(owner is Field) ParentField = (Field)owner;
 			else if(owner is System.Windows.Forms.Control) ParentControl = (System.Windows.Forms.Control)owner;
 		}
@@ -391,6 +390,10 @@ namespace WeldeLin.CustomGrid
 		}
 		private bool Contains(System.Drawing.Point point)
 		{
+			Field row = this;
+			while(row.parentfield != null) row = row.parentfield;
+			// A row taken out of the grid is still hooked to it, but no longer answers the pointer.
+			if(ParentManager != null && !ParentManager.Items.Contains(row)) return false;
 			return new System.Drawing.Rectangle(Canvas.Translate(location), size).Contains(point);
 		}
 		private MouseEventArgs ToCell(MouseEventArgs e)

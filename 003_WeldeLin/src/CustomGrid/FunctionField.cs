@@ -67,6 +67,7 @@ namespace WeldeLin.CustomGrid
 			set
 			{
 				variables = value;
+				fp.Variables = value;
 			}
 		}
 

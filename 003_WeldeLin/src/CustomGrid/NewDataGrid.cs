@@ -714,6 +714,7 @@ namespace WeldeLin.CustomGrid
 		public void RemoveAt(int index)
 		{
 			items.RemoveAt(index);
+			this.PlaceItems();
 			this.Invalidate();
 		}
 		public void Clear()
@@ -743,6 +744,7 @@ namespace WeldeLin.CustomGrid
 					}
 				}
 			}
+			this.PlaceItems();
 		}
 		public bool Contains(string name)
 		{

@@ -151,6 +151,7 @@ namespace WeldeLin.CustomGrid
 						e.Graphics.FillPolygon(buttoncolor,this.points);
 					}
 				}
+				e.Graphics.DrawString(this.val.ToString(),this.Font,new SolidBrush(this.ForeColor),new RectangleF(this.Location.X,this.Location.Y,this.Width,this.Height),sf);
 			}
 		}
 

@@ -66,11 +66,6 @@ namespace WeldeLin.CustomGrid
 
 		private void PercentField_LocationChanged(object sender, EventArgs e)
 		{
-			// rect is kept in canvas coordinates: the location is translated by Canvas, then
-			// shifted right by leftPad.
-			this.rect.X = this.Canvas.Translate(this.Location).X + this.leftPad;
-
-			this.rect.Width -= this.leftPad + this.rightPad;
 		} 
 		#endregion
 
