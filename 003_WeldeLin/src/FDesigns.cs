@@ -5,8 +5,9 @@ namespace WeldeLin
 	/// <summary>
 	/// Biquad filter designs. Every design returns the coefficients of
 	/// H(z) = (b0 + b1 z^-1 + b2 z^-2) / (1 + a1 z^-1 + a2 z^-2), made by the bilinear transform
-	/// with the cut-off (or centre) frequency fc prewarped, at the sampling rate fs, both in Hz.
-	/// gaindB scales the whole response.
+	/// with the cut-off (or centre) frequency fc prewarped, both in Hz. The second-order designs take
+	/// fs as a quarter of the sampling rate, as BesselButter passes Enums.samplerate/4. gaindB
+	/// scales the whole response.
 	/// </summary>
 	public class FDesigns
 	{
@@ -101,11 +102,11 @@ namespace WeldeLin
 
 		/// <summary>
 		/// Bilinear transform of (n2 p^2 + n1 p + n0) / (d2 p^2 + d1 p + d0), p = s/wc, with
-		/// p = (1 - z^-1) / (tan(pi fc/fs) (1 + z^-1)).
+		/// p = (1 - z^-1) / (tan(pi fc/(4 fs)) (1 + z^-1)), fs being a quarter of the sampling rate.
 		/// </summary>
 		private static void Bilinear(double n2, double n1, double n0, double d2, double d1, double d0, double fc, double fs, out double b0, out double b1, out double b2, out double a1, out double a2)
 		{
-			double k = Math.Tan(Math.PI * fc / fs);
+			double k = Math.Tan(Math.PI * fc / (4 * fs));
 			double kk = k * k;
 			double a0 = d2 + d1 * k + d0 * kk;
 			b0 = (n2 + n1 * k + n0 * kk) / a0;

@@ -656,8 +656,8 @@ namespace WeldeLin
 
 		/// <summary>
 		/// Hit tests run in a fixed order: the max and min text regions first, then the track
-		/// sides, the button and the arrows. A point inside several shapes is handled by the first
-		/// match only.
+		/// sides where the button does not cover them, the button and the arrows. A point inside
+		/// several shapes is handled by the first match only.
 		/// </summary>
 		protected virtual void myslider_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
@@ -697,7 +697,7 @@ namespace WeldeLin
 					mintext.Clear();
 				}
 			}
-			else if(sides.IsVisible(e.X,e.Y))
+			else if(sides.IsVisible(e.X,e.Y) && !center.IsVisible(e.X, e.Y))
 			{
 				sidesclicked = true;
 				// A press on the sides within btmpad of the top or bottom edge, or left of x = 0,
@@ -1261,7 +1261,6 @@ namespace WeldeLin
 			for(int i = 0; i < 10; i++)
 				points[i] = Point.Round(points1[i]);
 
-			center.AddLines(points1);
 			center.AddLines(points2);
 
 			//define region for center

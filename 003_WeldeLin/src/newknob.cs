@@ -778,7 +778,7 @@ namespace WeldeLin
 
 	/// <summary>
 	/// The outer knob is this control itself and newknob1 sits inside it; InnerValueChanged and
-	/// OuterValueChanged follow their ValueChanged events.
+	/// OuterValueChanged are its handlers, and both knobs' ValueChanged go to the latter.
 	/// </summary>
 	public class DoubleKnob : newknob
 	{
@@ -818,7 +818,7 @@ namespace WeldeLin
 			this.newknob1.Size = new System.Drawing.Size(100, 100);
 			this.newknob1.CanEdit = false;
 			this.newknob1.Maximum = 100;
-			this.newknob1.ValueChanged += new System.EventHandler(this.InnerValueChanged);
+			this.newknob1.ValueChanged += new System.EventHandler(this.OuterValueChanged);
 			this.ValueChanged += new System.EventHandler(this.OuterValueChanged);
 			// 
 			// DoubleKnob
@@ -866,21 +866,21 @@ namespace WeldeLin
 		}
 
 		/// <summary>
-		/// Same as SumValue.
+		/// The outer knob's position, 0 at Minimum to 1 at Maximum.
 		/// </summary>
 		public double DoubleValue
 		{
-			get{return SumValue;}
-			set{SumValue = value;}
+			get{return (Value-Minimum)/range;}
+			set{Value = Minimum + value*range;}
 		}
 
 		/// <summary>
-		/// The outer knob's value, i.e. Value.
+		/// Same as DoubleValue.
 		/// </summary>
 		public double DValue
 		{
-			get{return Value;}
-			set{Value = value;}
+			get{return DoubleValue;}
+			set{DoubleValue = value;}
 		}
 
 		// fires when value changes

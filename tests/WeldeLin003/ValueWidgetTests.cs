@@ -177,7 +177,7 @@ namespace Tests.WeldeLin003
 				knob.DoubleValueChanged += delegate { raised++; };
 				knob.newknob1.Value = 40;
 				knob.Value = 50;
-				Assert.Equal(60, knob.DoubleValue);
+				Assert.Equal(60, knob.SumValue);
 				Assert.True(raised >= 2);
 			}
 		}
@@ -207,6 +207,22 @@ namespace Tests.WeldeLin003
 				Assert.Equal(-10 + 20 * 102 / 157.0, lin.YValue, 6);
 				Assert.Equal(Math.Pow(100, 102 / 157.0), log.YValue, 6);
 				Assert.Equal(1, raised);
+			}
+		}
+
+		[Fact]
+		public void SliderThumbPressedAndDraggedFollowsThePointer()
+		{
+			MySlider s = Slider(-10, 10);
+			using (Ui.Show(s))
+			{
+				int raised = 0;
+				s.YValueChanged += delegate { raised++; };
+				Ui.Down(s, 36, s.YPosition);	// the middle of the thumb, over the track
+				Ui.Move(s, 36, 45);
+				Ui.Up(s, 36, 45);
+				Assert.Equal(-10 + 20 * 117 / 157.0, s.YValue, 6);
+				Assert.True(raised > 0);
 			}
 		}
 

@@ -101,7 +101,7 @@ namespace Tests.WeldeLin003.Filters
 		public void EllipticLowPass_RippleAtZeroAndCutoff_StopbandAtNyquist()
 		{
 			double b0, b1, b2, a1, a2;
-			FDesigns.Ellp(1, 20, 1000, Fs, out b0, out b1, out b2, out a1, out a2, 6);
+			FDesigns.Ellp(1, 20, 1000, Fs / 4, out b0, out b1, out b2, out a1, out a2, 6);
 			Assert.Equal(5, Biquad.Db(b0, b1, b2, a1, a2, 0, Fs), 6);
 			Assert.Equal(5, Biquad.Db(b0, b1, b2, a1, a2, 1000, Fs), 6);
 			Assert.Equal(-14, Biquad.Db(b0, b1, b2, a1, a2, Fs / 2, Fs), 6);
@@ -113,7 +113,7 @@ namespace Tests.WeldeLin003.Filters
 		public void EllipticHighPass_IsTheMirrorOfTheLowPass()
 		{
 			double b0, b1, b2, a1, a2;
-			FDesigns.Elhp(1, 20, 1000, Fs, out b0, out b1, out b2, out a1, out a2, 0);
+			FDesigns.Elhp(1, 20, 1000, Fs / 4, out b0, out b1, out b2, out a1, out a2, 0);
 			Assert.Equal(-20, Biquad.Db(b0, b1, b2, a1, a2, 0, Fs), 6);
 			Assert.Equal(-1, Biquad.Db(b0, b1, b2, a1, a2, 1000, Fs), 6);
 			Assert.Equal(-1, Biquad.Db(b0, b1, b2, a1, a2, Fs / 2, Fs), 6);
@@ -123,7 +123,7 @@ namespace Tests.WeldeLin003.Filters
 		public void BandPass_PeaksAtGainAndIsOneDbDownAtTheBandEdges()
 		{
 			double b0, b1, b2, a1, a2;
-			FDesigns.Elbpc(1, 20, 1000, Fs, out b0, out b1, out b2, out a1, out a2, 10, 2);
+			FDesigns.Elbpc(1, 20, 1000, Fs / 4, out b0, out b1, out b2, out a1, out a2, 10, 2);
 			Assert.Equal(10, Biquad.Db(b0, b1, b2, a1, a2, 1000, Fs), 6);
 			Assert.Equal(0, b0 + b1 + b2, 12);	// no DC
 			// Edges: the analog edges (fc/q apart, geometric centre fc) mapped through the prewarp.

@@ -23,11 +23,11 @@ namespace Tests.WeldeLin003.Filters
 				bb.Gain = 6;
 				bb.comboBox1.SelectedIndex = 0;
 				Assert.Equal(3, changes);
-				double fs = Enums.samplerate / 4;
+				double fs = Enums.samplerate;
 				Assert.Equal(5, Biquad.Db(bb, 0, fs), 6);	// 6 dB gain, 1 dB ripple
 				Assert.Equal(5, Biquad.Db(bb, 1000, fs), 6);
 				bb.comboBox1.SelectedIndex = 4;
-				Assert.Equal(6, Biquad.Db(bb, fs * 2, fs * 4), 6);	// first-order high-pass at the full rate
+				Assert.Equal(6, Biquad.Db(bb, fs / 2, fs), 6);	// first-order high-pass
 			}
 		}
 
@@ -136,6 +136,25 @@ namespace Tests.WeldeLin003.Filters
 			Assert.Equal(-2, Biquad.Db(p, 0, fs), 6);
 			p.checkBox1.Checked = false;
 			Assert.Equal(-2, Biquad.Db(p, 1000, fs), 6);
+		}
+
+		[Fact]
+		public void Peaking_OuterKnobSetsTheBoost_InnerKnobLeavesIt()
+		{
+			Peaking p = new Peaking();
+			using (Form f = Biquad.Host(p))
+			{
+				DoubleKnob k = p.doubleKnob1;	// 64x80, the inner knob 32x32 on its centre
+				Assert.Equal(0.451, k.DoubleValue, 9);	// as the designer sets it: 0 dB
+				Biquad.Mouse(k, "Down", 60, 40);	// right of the centre: 270 degrees round, 85 %
+				Biquad.Mouse(k, "Up", 60, 40);
+				double boost = 15 * (0.85 - 0.451) / 0.549;
+				Assert.Equal(boost, p.Boost, 6);
+				Biquad.Mouse(k.newknob1, "Down", 2, 15);	// 94 degrees round: 30
+				Biquad.Mouse(k.newknob1, "Up", 2, 15);
+				Assert.Equal(30, k.newknob1.Value);
+				Assert.Equal(boost, p.Boost, 6);
+			}
 		}
 
 		[Fact]
