@@ -137,6 +137,21 @@ namespace Tests.WeldeLin003.Curves
 		}
 
 		[Fact]
+		public void LockDragInSteps_ShiftsTheNextPointByTheDrag_ReleaseLetsThePointGo()
+		{
+			SetPoints(-60, -60, -40, -40, -20, -25, 0, -20);
+			UiDriver.Mouse(editor, "Down", MouseButtons.Left, Px(-40), Py(-40));
+			UiDriver.Mouse(editor, "Move", MouseButtons.Left, Px(-42), Py(-40));
+			UiDriver.Mouse(editor, "Move", MouseButtons.Left, Px(-45), Py(-40));
+			UiDriver.Mouse(editor, "Up", MouseButtons.Left, Px(-45), Py(-40));
+			double x = editor.ScreenToGraphX(Px(-45)), y = editor.ScreenToGraphY(Py(-40));
+			AssertPoints(-60, -60, x, y, x + 20, -25, 0, -20);
+
+			DragPoint(-50, -5, -55, -10);
+			AssertPoints(-60, -60, x, y, x + 20, -25, 0, -20);
+		}
+
+		[Fact]
 		public void PressAwayFromThePoints_DragsNothing()
 		{
 			SetPoints(-60, -60, -30, -30, 0, -20);

@@ -28,6 +28,22 @@ namespace Tests.WeldeLin003.Curves
 		}
 
 		[Fact]
+		public void SoftCurve_KneeStaysUnderBothSegments_ForAnyRatio()
+		{
+			DataPoint[] breaks = { new DataPoint(-60, -60), new DataPoint(-30, -30), new DataPoint(0, -20) };
+			foreach(double ratio in new[] { 1.0, 0.25 })
+			{
+				DataPoint[] soft = null;
+				System.Threading.Thread call = new System.Threading.Thread(() => soft = MathCurves.SoftCurve(breaks, ratio, 0.0, 100));
+				call.IsBackground = true;
+				call.Start();
+				Assert.True(call.Join(10000));
+				foreach(DataPoint p in soft)
+					Assert.True(p.Y <= Math.Min(p.X, -20 + p.X / 3) + 1e-9);
+			}
+		}
+
+		[Fact]
 		public void Slopes_StopAtAVerticalSegment()
 		{
 			double[] slopes = null;

@@ -68,6 +68,18 @@ namespace Tests.WeldeLin003.Curves
 		}
 
 		[Fact]
+		public void EachSpinIsTheControlUnderItsButton()
+		{
+			foreach(string name in new[] { "mySpinText1", "mySpinText2", "mySpinText3" })
+			{
+				MySpinText spin = UiDriver.Field<MySpinText>(rms, name);
+				System.Drawing.Point button = new System.Drawing.Point(spin.Left + spin.Height / 2, spin.Top + spin.Height / 2);
+				Assert.True(rms.ClientRectangle.Contains(button));
+				Assert.Same(spin, rms.GetChildAtPoint(button));
+			}
+		}
+
+		[Fact]
 		public void ValueOutOfRange_KeepsTheEditorOpenAndTheTable()
 		{
 			TableEditorRMS editor = OpenEditor();

@@ -100,7 +100,9 @@ namespace WeldeLin.Compressor
 			this.mySpinText1.ValueChanged += new System.EventHandler(this.mySpinText1_ValueChanged);
 			this.mySpinText2.ValueChanged += new System.EventHandler(this.mySpinText2_ValueChanged);
 			this.mySpinText3.ValueChanged += new System.EventHandler(this.mySpinText3_ValueChanged);
-			this.label2.Dock = System.Windows.Forms.DockStyle.Left;
+			this.mySpinText1.Bounds = new System.Drawing.Rectangle(0, 32, 120, 16);
+			this.mySpinText2.Bounds = new System.Drawing.Rectangle(0, 48, 120, 16);
+			this.mySpinText3.Bounds = new System.Drawing.Rectangle(0, 64, 120, 16);
 			this.label2.Location = new System.Drawing.Point(0, 0);
 			this.label2.Name = "label2";
 			this.label2.Size = new System.Drawing.Size(120, 16);

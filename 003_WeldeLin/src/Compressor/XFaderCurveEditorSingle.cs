@@ -285,6 +285,7 @@ namespace WeldeLin.Compressor
 						
 						lastclickedpoints.Insert(i,(DataPoint) lastclickedpoint.DataPoint);
 						MoveDataPoint((DataPoint)lastclickedpoint.BaseObject,p.X,p.Y);
+						lastclickedpoint.DataPoint = p;
 					}
 				}
 
@@ -420,6 +421,7 @@ namespace WeldeLin.Compressor
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void dp_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
+			lastclickedpoint = null;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void MoveDataPoint(DataPoint dp1, double xValue, double yValue)

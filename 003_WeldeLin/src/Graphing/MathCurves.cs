@@ -31,7 +31,7 @@ namespace WeldeLin.Graphing
 			for( int i = 0; i < num; i++ )
 				MathCurves.Knee.Init( breakPoints, i, ref knees, deltaXratio, tension );
 	
-			// With softCurveLength 100 the first pass uses 13 intervals; 200 starts with 26.
+			// With softCurveLength 100 the curve takes 13 steps; 200 takes 26.
 			int numIterat = 13;
 			int iterat;
 			double numSegmentRatio = softCurveLength / 100.0;
@@ -47,8 +47,6 @@ namespace WeldeLin.Graphing
 			{
 				repeat = false;
 				x = xMin;
-				// Each failed pass adds one more interval, making dx smaller, and the curve is
-				// rebuilt from scratch.
 				dx = (xMax - xMin)/iterat++;	//increase accuracy
 				int i2, count = (int)((xMax - xMin)/dx);	//recalc length
 				points = new DataPoint[count];
@@ -56,13 +54,14 @@ namespace WeldeLin.Graphing
 				for( int i = 0; i < count; i++){
 					double y;
 					i2 = 0;
-					// Takes the first knee whose arc covers x; if none does, the whole pass
-					// repeats with a finer step.
+					// Takes the first knee whose arc covers x; outside all arcs x lies on the
+					// segment between the breakpoints around it.
 					while( !knees[i2++].Yinterpol( x, out y ) )
 					{
-						if( i2 == num )		//the dx value pretty enormous; should decrease it
+						if( i2 == num - 1 )
 						{
-							repeat = true;
+							for( i2 = 1; x > breakPoints[i2].X; i2++ ) ;
+							y = breakPoints[i2].Y + ( x - breakPoints[i2].X ) * ( breakPoints[i2].Y - breakPoints[i2-1].Y ) / ( breakPoints[i2].X - breakPoints[i2-1].X );
 							break;
 						}
 					}
@@ -293,11 +292,17 @@ namespace WeldeLin.Graphing
 
 				double alpha;
 
-				// Parabola through the breakpoint, leaving it with slopeLow and reaching the
-				// next segment's line at xUp.
-				knee.a2 = ( nextSlope - knee.slopeLow ) / ( knee.xUp - knee.xBreak );
-				knee.a0 = knee.slopeLow - 2 * knee.a2 * knee.xBreak;
-				knee.a4 = knee.yBreak - knee.a0 * knee.xBreak - knee.a2 * knee.xBreak * knee.xBreak;
+				// Parabola tangent to the previous segment's line at xLow and to the next one's at
+				// xUp: a quadratic Bezier with the breakpoint as control point, so it stays between
+				// both lines. The arc reaches at most to the breakpoints on either side; the first
+				// breakpoint joins no two segments and, like a ratio of 0 or less, gets no arc.
+				deltaX = left ? Math.Min( knee.xUp - knee.xBreak, Math.Min( deltaX, knee.xBreak - points[index-1].X ) ) : 0;
+				if( deltaX <= 0 ) deltaX = double.NaN;
+				knee.xLow = knee.xBreak - deltaX;
+				knee.xUp = knee.xBreak + deltaX;
+				knee.a2 = ( nextSlope - prevSlope ) / ( 2 * ( knee.xUp - knee.xLow ) );
+				knee.a0 = prevSlope - 2 * knee.a2 * knee.xLow;
+				knee.a4 = knee.yBreak - prevSlope * knee.xBreak + knee.a2 * knee.xLow * knee.xLow;
 
 				alpha = MathCurves.AngleToHorizon( new DataPoint[] { new DataPoint( knee.xLow, knee.slopeLow ), 
 								      new DataPoint( knee.xUp, nextSlope ) } )[0];
