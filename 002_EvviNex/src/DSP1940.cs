@@ -31,7 +31,7 @@ namespace EvviNex
 	[Category("IC")]
 	[PartNumber("AD1940")]
 
-	public class DSP1940 : BaseIC , IProgramableIC, ICustomTypeDescriptor, IDspSigma2IC, IHWVolsIC
+	public class DSP1940 : BaseIC , IProgramableIC, ICustomTypeDescriptor, IDspSigma2IC, IHWVolsIC, IDsp1940
 	{
 		#region constructors
 		public DSP1940() : base()
@@ -175,18 +175,18 @@ namespace EvviNex
 			SpecificHardware[] selected = new SpecificHardware[1];
 			// Only one hardware input, ADC1L, is listed; the index argument comes from
 			// DSP1940_params.
-			selected[0] = new SpecificHardware("ADC1L", Resources.KeyHWInputs, 0, (int)DSP1940_params.Use_ADC1L, AvailableHardwareInputs, false, 1,1);
+			selected[0] = new SpecificHardware("ADC1L", Resources.KeyHWInputs, 0, (int)DSP1940_params.Use_ADC1L, HWInputs, false, 1,1);
 			return selected;
 		}
 
 		public SpecificHardware[] Outputs()
 		{
 			SpecificHardware[] selected = new SpecificHardware[5];
-			selected[0] = new SpecificHardware("OUT1L", Resources.KeyHWOutputs, 0, (int)DSP1940_params.Use_Out1L, AvailableHardwareOutputs, false, 1,1);
-			selected[1] = new SpecificHardware("OUT1R", Resources.KeyHWOutputs, 0, (int)DSP1940_params.Use_Out1R, AvailableHardwareOutputs, false, 1,1);
-			selected[2] = new SpecificHardware("OUT2L", Resources.KeyHWOutputs, 0, (int)DSP1940_params.Use_Out2L, AvailableHardwareOutputs, false, 1,1);
-			selected[3] = new SpecificHardware("OUT2R", Resources.KeyHWOutputs, 0, (int)DSP1940_params.Use_Out2R, AvailableHardwareOutputs, false, 1,1);
-			selected[4] = new SpecificHardware("DIGOUT", Resources.KeyHWOutputs, 0, (int)DSP1940_params.Use_DigOut, AvailableHardwareOutputs, false, 1,1);
+			selected[0] = new SpecificHardware("OUT1L", Resources.KeyHWOutputs, 0, (int)DSP1940_params.Use_Out1L, HWOutputs, false, 1,1);
+			selected[1] = new SpecificHardware("OUT1R", Resources.KeyHWOutputs, 0, (int)DSP1940_params.Use_Out1R, HWOutputs, false, 1,1);
+			selected[2] = new SpecificHardware("OUT2L", Resources.KeyHWOutputs, 0, (int)DSP1940_params.Use_Out2L, HWOutputs, false, 1,1);
+			selected[3] = new SpecificHardware("OUT2R", Resources.KeyHWOutputs, 0, (int)DSP1940_params.Use_Out2R, HWOutputs, false, 1,1);
+			selected[4] = new SpecificHardware("DIGOUT", Resources.KeyHWOutputs, 0, (int)DSP1940_params.Use_DigOut, HWOutputs, false, 1,1);
 			return selected;
 		}
 
@@ -305,7 +305,7 @@ namespace EvviNex
 		{
 			// Assumes the DSP settings form is open under that key; if it is not, the cast yields
 			// null and this call throws.
-			return (Application.Forms [Resources.CaptionKeyDspSettings] as DspSettings).GetAllForms();
+			return (Application.OpenForms [Resources.CaptionKeyDspSettings] as DspSettings).GetAllForms();
 		}
 
 		public virtual int GetAvailableProgramMemory()
@@ -516,10 +516,11 @@ namespace EvviNex
 				string 	a;
 				string 	buffer;
 				// Skips a fixed header of seven lines before the memory map entries.
-				for (int i = 1; i < 8; i++)
+				for (int h = 1; h < 8; h++)
 					buffer = settings.ReadLine();
 
 
+				int i = 1;
 				while (settings.Peek() >= 0)
 				{
 					// Each line read moves the program address on by 32, so the first entry after
@@ -546,11 +547,10 @@ namespace EvviNex
 						//got the list of params in the buffer string
 						//split the buffer string into individual params, using the : as the delimiter
 						char []	search2 = {' '};
-						int i = 1;
 						if((b[1].StartsWith("PROGAM")) || (b[1].StartsWith("BYPASS")))
 						{
-								// Registers the block at this address as REG1; i is reset for
-								// every line, so the name is always REG1.
+								// Registers the block at this address as REG1, REG2... in the
+								// order of the blocks.
 								string n = "REG";
 								n = n.Insert(3, i.ToString());
 								add.Name = n ;
@@ -568,9 +568,9 @@ namespace EvviNex
 								b[1] = b[1].Trim();
 							}
 							
-							// The last name comes from the third field, up to its colon; a missing
-							// third field or colon throws.
-							a = (b[2].Substring(0, b[2].IndexOf(":"))).Trim();
+							// The last name is the third field (the split took off its colon); a
+							// missing third field throws.
+							a = b[2].Trim();
 							add.Name = a ;
 							AddressBook.GetInstance().AddReg(add);
 						}

@@ -99,17 +99,17 @@ namespace EvviNex
 			{
 				// Both branches do the same thing: a successful download sets the status to
 				// DownloadComplete.
-				if(CompilationStatus == EvviNex.IC.Status.NoError)
+				if(CompilationStatus == Status.NoError)
 				{
 					if(DownloadProgram())
 
-						CompilationStatus = EvviNex.IC.Status.DownloadComplete ;
+						CompilationStatus = Status.DownloadComplete ;
 			
 				}
 				else
 					if(DownloadProgram())
 					
-						CompilationStatus = EvviNex.IC.Status.DownloadComplete ;
+						CompilationStatus = Status.DownloadComplete ;
 			}
 
 			// Always false, whatever was downloaded.

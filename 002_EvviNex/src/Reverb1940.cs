@@ -66,12 +66,14 @@ namespace EvviNex
 		/// <param name="iAlgCellIdx">Output pin index of the algorithm for which we seek code.</param>
 		public override void Initialize(BaseCell cell, string sDspName, int iAlgCellIdx)
 		{
+			base.Initialize(cell, sDspName, iAlgCellIdx);
+			InitializePack();
 		}
 
 		/// <summary>
 		/// Sets the three reverb values to fixed defaults: reverb time 1.3, HF damping 1000 and
-		/// bass reverb time 1. It needs m_cell set, because the values are tied to its main
-		/// control.
+		/// bass reverb time 1, when the algorithm is placed. It needs m_cell set, because the
+		/// values are tied to its main control.
 		/// </summary>
 		public void InitializePack() 
 		{
@@ -89,10 +91,6 @@ namespace EvviNex
 		/// <param name="repcount">How many times this algorithm is instantiated.</param>
 		public override void ReceiveData(ArrayList arr, int repcount)
 		{
-			// Reset first, so any value set through the Change methods is replaced by the defaults
-			// before it is written.
-			InitializePack();
-
             // Each value is written once per element of the first pin. For example, a length of 2
             // gives 1.3, 1.3, 1000, 1000, 1, 1. A length of 0 writes nothing.
             for (int j = 0; j < m_cell.Pin[0].Length; j++)
@@ -115,8 +113,7 @@ namespace EvviNex
 		}
 
         /// <summary>
-        /// Throws on a null reference if called before ReceiveData or InitializePack has created
-        /// the value.
+        /// Throws on a null reference if called before Initialize has created the value.
         /// </summary>
         public void ChangeReverbTime(double val)
         {
@@ -124,8 +121,7 @@ namespace EvviNex
         }
 
         /// <summary>
-        /// Throws on a null reference if called before ReceiveData or InitializePack has created
-        /// the value.
+        /// Throws on a null reference if called before Initialize has created the value.
         /// </summary>
         public void ChangeHFDamping(double val)
         {
@@ -133,8 +129,7 @@ namespace EvviNex
         }
 
         /// <summary>
-        /// Throws on a null reference if called before ReceiveData or InitializePack has created
-        /// the value.
+        /// Throws on a null reference if called before Initialize has created the value.
         /// </summary>
         public void ChangeBassReverbTime(double val)
         {

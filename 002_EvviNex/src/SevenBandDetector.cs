@@ -18,7 +18,7 @@ namespace EvviNex
 	[Stacking(StackingAttribute.StackDir.Any)]
 	[RequiredAlgIntf(typeof(EvviNex.ISevenBandDetector))]
 	[Serializable()]
-	public class SevenBandDetector : BaseCell
+	public partial class SevenBandDetector : BaseCell
 	{
 		public SevenBandDetector() : base()
 		{
@@ -107,11 +107,12 @@ namespace EvviNex
 
 		/// <summary>
 		/// Disabling the timer on its first tick makes this a one-shot callback about 500 ms after
-		/// load.
+		/// load, which hands the algorithm its init parameters.
 		/// </summary>
 		private void OnInitTimerElapsed(object sender, System.Timers.ElapsedEventArgs e)
 		{
 			((System.Timers.Timer)sender).Enabled = false;
+			((SevenBandLevelDet)m_alg).SendInitData();
 		}
 	}
 }

@@ -10,7 +10,7 @@ namespace EvviNex
 	[AlgFriendlyNameAttribute("Fixed Seven Bands")]
 	[PinsAttribute(1,1)]
 	[Serializable()]
-	public class SevenBandLevelDet : BaseAlgorithm, IDsp1940, ISevenBandDetector, IDspSigma100
+	public partial class SevenBandLevelDet : BaseAlgorithm, IDsp1940, ISevenBandDetector, IDspSigma100
 	{
 		public SevenBandLevelDet() : base()
 		{
@@ -58,6 +58,7 @@ namespace EvviNex
 			parms.AddParam("S3", (Int64)((OutParm)arr[4]).m_lValue, NodeType._ADDR, "TARGET");
 			parms.AddParam("S4", (Int64)((OutParm)arr[5]).m_lValue, NodeType._ADDR, "TARGET");
 			parms.AddParam("S5", (Int64)((OutParm)arr[6]).m_lValue, NodeType._ADDR, "TARGET");
+			m_parms.m_dictParms["InputParamList"] = parms;
 		}
 
 		public override void ReceiveData(ArrayList arr, int repcount)

@@ -33,6 +33,43 @@ namespace EvviNex
 		/// True when the slot is already taken, so it is not offered again.
 		/// </summary>
 		public bool used;
+		/// <summary>
+		/// Name of the hardware (ADC1L, OUT1L...).
+		/// </summary>
+		public string name;
+		/// <summary>
+		/// Key of the chip's list the entry belongs to (inputs, outputs or volume controls).
+		/// </summary>
+		public string key;
+		/// <summary>
+		/// First slot of its kind.
+		/// </summary>
+		public int first;
+		/// <summary>
+		/// The chip's mask of available slots of its kind.
+		/// </summary>
+		public long available;
+		/// <summary>
+		/// True when several cells may use the slot (the amplifier switches).
+		/// </summary>
+		public bool shared;
+		/// <summary>
+		/// Input and output pins of the cell that uses the slot.
+		/// </summary>
+		public int inputs, outputs;
+
+		public SpecificHardware(string name, string key, int first, int index, long available, bool shared, int inputs, int outputs)
+		{
+			this.name = name;
+			this.key = key;
+			this.first = first;
+			this.number = index;
+			this.available = available;
+			this.shared = shared;
+			this.inputs = inputs;
+			this.outputs = outputs;
+			this.used = false;
+		}
 	};
 
 	/// <summary>

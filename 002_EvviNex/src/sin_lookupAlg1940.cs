@@ -38,8 +38,7 @@ namespace EvviNex
 	}
 
 	/// <summary>
-	/// Binds only the input pins; its one output pin is never bound here, unlike the other
-	/// algorithms.
+	/// Binds the input pins and the output pin.
 	/// </summary>
 	public override void Initialize(BaseCell cell, string sDspName, int iAlgCellIdx)
 	{
@@ -47,6 +46,8 @@ namespace EvviNex
 		{
 			ainputs[i].Initialize(cell, sDspName, iAlgCellIdx);           
 		}
+		for (int i = 0; i < aoutputs.Length; i++)
+			aoutputs[i].Initialize(cell, sDspName, iAlgCellIdx);
 	}	
 
     public override void ReceiveData(ArrayList paramarr, int repcount) 

@@ -67,9 +67,8 @@ namespace EvviNex
     }
     public void Sweep(object sender, EventArgs evt) {
       if (debug) Console.WriteLine("{0}: Sweep()", this.ToString());
-      // Passing EventArgs selects the two-argument overload, which repacks and recalculates
-      // instead of only pushing coefficients.
-      StartCoroutine(new CoroutineHandler(UpdateCoefficients), new EventArgs());
+      // The two-argument overload repacks and recalculates instead of only pushing coefficients.
+      StartCoroutine(delegate(object state) { UpdateCoefficients(state, new EventArgs()); });
     }
     // Does nothing until an algorithm is attached; PackData runs before CalculateTF so the
     // transfer function uses the freshly packed data.

@@ -20,7 +20,7 @@ namespace EvviNex
   [Serializable][AlgFriendlyNameAttribute("Frequency Sweep (lookup)")]
     [Pins(0,1)]
 
-    public class sweep_lookup_Alg:BaseAlgorithm, IDsp1940, IInput, ISweep_lookup, IDspSigma100
+    public partial class sweep_lookup_Alg:BaseAlgorithm, IDsp1940, IInput, ISweep_lookup, IDspSigma100
   {
     public override void Initialize(BaseCell cell, string sDspName, int iAlgCellIdx) {
       base.Initialize (cell, sDspName, iAlgCellIdx);

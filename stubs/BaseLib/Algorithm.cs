@@ -1,7 +1,7 @@
 // Stand-in for the host design tool's algorithm framework (Analog.BaseLib.Algorithm):
 // BaseAlgorithm, the base of every DSP algorithm a cell carries, its attributes (AlgFriendlyName,
 // Pins), the marker interfaces IInput, IOutput, ISystemAlg, ISystemAllAlg, and BypassRoute,
-// AlgParams, DigitalOutput and Dsp. Only the members the 002 algorithms override, call or read.
+// AlgParams, DigitalOutput, FreqAxis and Dsp; and the AD1940 model's event log (ModelLib.AD1940). Only the members the 002 algorithms override, call or read.
 // Not the real host code.
 using System;
 using System.Collections;
@@ -84,6 +84,31 @@ namespace Analog.BaseLib.Algorithm
 		}
 
 		public ArrayList TheList { get { return theList; } }
+
+		/// <summary>Parameter lists by name, between the algorithm and the compiler.</summary>
+		public Hashtable m_dictParms = new Hashtable();
+	}
+
+	/// <summary>The frequency axis of a transfer function: Points frequencies from FreqStart to FreqEnd.</summary>
+	public class FreqAxis
+	{
+		public int Points;
+		public double FreqStart;
+		public double FreqEnd;
+		public double[] Frequencies = new double[0];
+		public double[] Periods = new double[0];
+
+		/// <summary>Makes the frequencies, evenly spaced on a log scale, and their periods.</summary>
+		public void CreateFreqAndPeriod()
+		{
+			Frequencies = new double[Points];
+			Periods = new double[Points];
+			for (int i = 0; i < Points; i++)
+			{
+				Frequencies[i] = FreqStart * Math.Pow(FreqEnd / FreqStart, Points == 1 ? 0 : (double)i / (Points - 1));
+				Periods[i] = 1 / Frequencies[i];
+			}
+		}
 	}
 
 	/// <summary>A value an algorithm gives out, bound to a control of its cell.</summary>
@@ -140,6 +165,9 @@ namespace Analog.BaseLib.Algorithm
 		protected int Count;
 		/// <summary>Code words: the values of every list in outputDataBuffer, as floats.</summary>
 		protected ArrayList floatCode = new ArrayList();
+		/// <summary>Frequency axis of the algorithm's transfer function.</summary>
+		public readonly FreqAxis Freq = new FreqAxis();
+		private int samplingRate = 48000;
 
 		protected BaseAlgorithm()
 		{
@@ -197,6 +225,19 @@ namespace Analog.BaseLib.Algorithm
 		}
 
 		public AlgParams Params { get { return parms; } }
+		protected AlgParams m_parms { get { return parms; } }
+
+		/// <summary>The sampling rate of the chip the algorithm runs on.</summary>
+		public int SamplingRate
+		{
+			get { return samplingRate; }
+			set { samplingRate = value; }
+		}
+
+		/// <summary>Takes the design's reference level for the algorithm's signals.</summary>
+		protected void SetInternalReferenceLevel()
+		{
+		}
 
 		public BaseCell Cell { get { return m_cell; } }
 		public string DspName { get { return dspName; } }
@@ -292,6 +333,20 @@ namespace Analog.BaseLib.Algorithm
 		public virtual bool SetFS()
 		{
 			return false;
+		}
+	}
+}
+
+namespace ModelLib.AD1940
+{
+	/// <summary>The design tool's event log of the AD1940 model. Every event is kept.</summary>
+	public static class Commands
+	{
+		public static readonly System.Collections.Generic.List<string> Events = new System.Collections.Generic.List<string>();
+
+		public static void WriteEvent(string text)
+		{
+			Events.Add(text);
 		}
 	}
 }

@@ -1,6 +1,7 @@
 // Stand-in for the host design tool's cell framework (Analog.BaseLib.Cell): BaseCell, the base of
 // every toolbox block, its attributes (CellFriendlyName, RequiredAlgIntf, Stacking), CellUndo,
-// CoroutineHandler, the control satellites ControlSat and ViewCtrl, and MainWindow, through which
+// CoroutineHandler, the control satellites ControlSat and ViewCtrl, the stored settings (Persistence,
+// ControlSetInfo, Repeater), MainWindow and RALDARENControl, through which
 // blocks reach the chip's registers and coefficients. Only the members the 002 cells override,
 // call or read. Not the real host code.
 using System;
@@ -8,6 +9,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.Serialization;
+using System.Text;
 using System.Windows.Forms;
 using Analog.BaseLib.Algorithm;
 using Analog.BaseLib.Pin;
@@ -90,6 +92,66 @@ namespace Analog.BaseLib.Cell
 		public Control m_viewSat;
 	}
 
+	/// <summary>A group that repeats the cells in it; Index is the place of a repetition.</summary>
+	public class Repeater
+	{
+		public int Index;
+	}
+
+	/// <summary>Cells that need a timer to finish their set-up after loading.</summary>
+	public interface IUsesTimerInit { }
+
+	/// <summary>A cell's stored control settings: m_sData1 names the set, m_arrDat holds its ControlProps.</summary>
+	public class CellDataType
+	{
+		public string m_sData1;
+		public ArrayList m_arrDat = new ArrayList();
+	}
+
+	/// <summary>One stored control value: its name and its text.</summary>
+	public class ControlProps
+	{
+		public string m_sName;
+		public StringBuilder m_sb = new StringBuilder();
+	}
+
+	/// <summary>A set of control values loaded from a CellDataType.</summary>
+	public class ControlSetInfo
+	{
+		public ArrayList m_arrCtrlProps = new ArrayList();
+
+		public ControlSetInfo(StringBuilder name, StringBuilder data)
+		{
+		}
+
+		public void load(ArrayList dat)
+		{
+			m_arrCtrlProps = new ArrayList(dat);
+		}
+	}
+
+	/// <summary>The design's store of cell settings, by repetition index and cell name.</summary>
+	public class Persistence
+	{
+		public static readonly Persistence Instance = new Persistence();
+		private readonly Dictionary<string, ArrayList> store = new Dictionary<string, ArrayList>();
+
+		public void Store(int repeater, string cellName, CellDataType data)
+		{
+			string key = repeater + "/" + cellName;
+			if (!store.ContainsKey(key))
+				store[key] = new ArrayList();
+			store[key].Add(data);
+		}
+
+		/// <summary>The CellDataType entries stored for the cell.</summary>
+		public ArrayList FetchControlSetInfoName(int repeater, string cellName)
+		{
+			ArrayList found;
+			return store.TryGetValue(repeater + "/" + cellName, out found) ? found : new ArrayList();
+		}
+	}
+
 	/// <summary>The cell's view on the diagram, with its mute box.</summary>
 	public class ViewCtrl : UserControl
 	{
@@ -110,6 +172,11 @@ namespace Analog.BaseLib.Cell
 		protected object m_viewSat;
 		protected int _cellVersion;
 		protected bool debug;
+		/// <summary>The cell's main control, to which its algorithm's values are bound.</summary>
+		public object mainctrl;
+		/// <summary>The group the cell sits in on the diagram (a Repeater, or null).</summary>
+		public object Parent;
+		protected Persistence m_persistence = Persistence.Instance;
 		private ArrayList packedData;
 		private ArrayList touchInformation = new ArrayList();
 
@@ -156,6 +223,12 @@ namespace Analog.BaseLib.Cell
 		}
 
 		public BaseAlgorithm DspAlg { get { return m_alg; } }
+
+		/// <summary>The cell's pins: [0] its inputs, [1] its outputs (those of its algorithm).</summary>
+		public BasePin[][] Pin
+		{
+			get { return m_alg == null ? new BasePin[2][] { new BasePin[0], new BasePin[0] } : new BasePin[2][] { m_alg.ainputs, m_alg.aoutputs }; }
+		}
 
 		public virtual int DspAlgCount { get { return algs.Count; } }
 
@@ -334,6 +407,19 @@ namespace Analog.BaseLib.Cell
 			{
 				Updates++;
 			}
+		}
+	}
+
+	/// <summary>The RALDAREN board's control service: sends an algorithm's coefficients. Every call is kept.</summary>
+	public class RALDARENControl
+	{
+		public static readonly RALDARENControl Instance = new RALDARENControl();
+		/// <summary>(algorithm, cell) of each coefficient update, oldest first.</summary>
+		public readonly List<KeyValuePair<BaseAlgorithm, BaseCell>> CoefUpdates = new List<KeyValuePair<BaseAlgorithm, BaseCell>>();
+
+		public void UpdateAlgCoef(BaseAlgorithm alg, BaseCell cell)
+		{
+			CoefUpdates.Add(new KeyValuePair<BaseAlgorithm, BaseCell>(alg, cell));
 		}
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for host design tool data types the 002 blocks use: ControlPacket
-// (Analog.BaseLib.DspDataLib), ParmList and NodeType (Analog.BaseIntf), BitBinaryDataArray
+// (Analog.BaseLib.DspDataLib), ParmList, OutParm and NodeType (Analog.BaseIntf), BitBinaryDataArray
 // (Analog.Dsp.Sigma), and FilterCoefficients, declared in WeldeLin, the one namespace the three
 // files that name it all import. Not the real host code.
 using System;
@@ -52,6 +52,16 @@ namespace Analog.BaseIntf
 		}
 
 		public int Count { get { return parms.Count; } }
+
+		/// <summary>Parameter i as { name, value, type, target }.</summary>
+		public object[] this[int i] { get { return (object[])parms[i]; } }
+	}
+
+	/// <summary>A parameter the compiler gives out: its name and value.</summary>
+	public class OutParm
+	{
+		public string m_sName;
+		public long m_lValue;
 	}
 }
 

@@ -191,6 +191,21 @@ namespace Analog.BaseLib.IC
 		public virtual int OtherPackWordLengthInBytes { get { return 4; } }
 		public virtual int OtherPackMaxLength { get { return 0; } }
 
+		/// <summary>
+		/// A package that reads words words at the address the address book gives name in memory
+		/// (a memory enum whose value's name is that of the memory: PM, DM); address 0 if none.
+		/// </summary>
+		protected Package CreateReadTrapPack(string name, Enum memory, bool safe, int words = 1)
+		{
+			Package pack = new Package(this, this, name);
+			foreach (Address reg in AddressBook.GetInstance().Regs)
+				if (reg.Name == name && reg.Memory == memory.ToString())
+					pack.address = reg.Add;
+			pack.read = true;
+			pack.values = new byte[4 * words];
+			return pack;
+		}
+
 		/// <summary>A package that stores value in register registerIndex.</summary>
 		protected Package CreateStorePacket(int registerIndex, int value, bool safe)
 		{

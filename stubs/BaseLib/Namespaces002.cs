@@ -100,3 +100,39 @@ namespace Analog.BaseLib.DspComponent
 {
 	public static class DspComponentNamespace002 { }
 }
+namespace Analog.BaseLib.Cell.DesignerMessage
+{
+	public static class DesignerMessageNamespace002 { }
+}
+namespace Analog.BaseLib.Graphics
+{
+	public static class GraphicsNamespace002 { }
+}
+namespace FixedInt
+{
+	public static class FixedIntNamespace002 { }
+}
+namespace Analog.BaseLib.SdtIO
+{
+	public static class SdtIONamespace002 { }
+}
+namespace Analog.BaseLib.AlgUI
+{
+	public static class AlgUINamespace002 { }
+}
+namespace Analog.BaseLib.AlgCode
+{
+	public static class AlgCodeNamespace002 { }
+}
+namespace Analog.BaseLib.CellUI
+{
+	public static class CellUINamespace002 { }
+}
+namespace Analog.RealN
+{
+	public static class RealNNamespace002 { }
+}
+namespace Analog.Filter
+{
+	public static class FilterNamespace002 { }
+}

@@ -1,6 +1,6 @@
 // Stand-in for the host design tool's pins (Analog.BaseLib.Pin): BasePin, the kind of pin an
 // algorithm makes for each signal it takes or gives, and its kinds MultiNetPin, PhysOut and
-// InternalOut. Only the members the 002
+// InternalOut (these two in Analog.BaseLib.Algorithm). Only the members the 002
 // algorithms override, call or read. Not the real host code.
 using System;
 using Analog.BaseLib.Cell;
@@ -74,8 +74,14 @@ namespace Analog.BaseLib.Pin
 		}
 	}
 
+}
+
+// The design tool keeps the kinds of an algorithm's outputs with the algorithms (SPIParam21940
+// sees them through Analog.BaseLib.Algorithm alone).
+namespace Analog.BaseLib.Algorithm
+{
 	/// <summary>An output wired to a pin of the chip.</summary>
-	public class PhysOut : BasePin
+	public class PhysOut : Analog.BaseLib.Pin.BasePin
 	{
 		public PhysOut(PinDirection dir, PinSignal signal, PinData data) : base(dir, signal, data)
 		{
@@ -83,7 +89,7 @@ namespace Analog.BaseLib.Pin
 	}
 
 	/// <summary>An output inside the chip, decimated by NDEC_factor.</summary>
-	public class InternalOut : BasePin
+	public class InternalOut : Analog.BaseLib.Pin.BasePin
 	{
 		public int NDEC_factor;
 

@@ -54,6 +54,16 @@ namespace Analog.BaseLib.IC
 		public uint address;		
 	
 		/// <summary>
+		/// first address of a program entry being downloaded
+		/// </summary>
+		public uint StartAddress;
+
+		/// <summary>
+		/// address where the entry above it ends; StartAddress - Space words lie free between them
+		/// </summary>
+		public uint Space;
+
+		/// <summary>
 		/// input/output values
 		/// 1. The chip writes the value in values for reading
 		/// 2. The chip use the values buffer for writing (in sync chips the chip writes the value in channel_source buffer if it is not null)
