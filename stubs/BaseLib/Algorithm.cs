@@ -96,18 +96,13 @@ namespace Analog.BaseLib.Algorithm
 		public double FreqStart;
 		public double FreqEnd;
 		public double[] Frequencies = new double[0];
-		public double[] Periods = new double[0];
 
-		/// <summary>Makes the frequencies, evenly spaced on a log scale, and their periods.</summary>
+		/// <summary>Makes the frequencies, evenly spaced on a log scale.</summary>
 		public void CreateFreqAndPeriod()
 		{
 			Frequencies = new double[Points];
-			Periods = new double[Points];
 			for (int i = 0; i < Points; i++)
-			{
 				Frequencies[i] = FreqStart * Math.Pow(FreqEnd / FreqStart, Points == 1 ? 0 : (double)i / (Points - 1));
-				Periods[i] = 1 / Frequencies[i];
-			}
 		}
 	}
 

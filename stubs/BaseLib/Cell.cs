@@ -410,16 +410,9 @@ namespace Analog.BaseLib.Cell
 		}
 	}
 
-	/// <summary>The RALDAREN board's control service: sends an algorithm's coefficients. Every call is kept.</summary>
-	public class RALDARENControl
+	/// <summary>The RALDAREN board's control service: the same coefficient updates as MainWindow.Axd.</summary>
+	public static class RALDARENControl
 	{
-		public static readonly RALDARENControl Instance = new RALDARENControl();
-		/// <summary>(algorithm, cell) of each coefficient update, oldest first.</summary>
-		public readonly List<KeyValuePair<BaseAlgorithm, BaseCell>> CoefUpdates = new List<KeyValuePair<BaseAlgorithm, BaseCell>>();
-
-		public void UpdateAlgCoef(BaseAlgorithm alg, BaseCell cell)
-		{
-			CoefUpdates.Add(new KeyValuePair<BaseAlgorithm, BaseCell>(alg, cell));
-		}
+		public static MainWindow.Designer Instance { get { return MainWindow.Axd; } }
 	}
 }

@@ -209,7 +209,7 @@ namespace Tests.EvviNex002
 			SpeakerSimulation speaker = new SpeakerSimulation();
 			BaseAlgorithm sim = speaker.AddAlgorithm(typeof(SpeakerSimulationAlg), "IC 1");
 			speaker.PackData(null, EventArgs.Empty);
-			Assert.Equal(new KeyValuePair<BaseAlgorithm, BaseCell>(sim, speaker), RALDARENControl.Instance.CoefUpdates.Last());
+			Assert.Equal(new KeyValuePair<BaseAlgorithm, BaseCell>(sim, speaker), MainWindow.Axd.CoefUpdates.Last());
 		}
 
 		/// <summary>The AD1940 family is offered and placed through the toolbox like the other chips'.</summary>
