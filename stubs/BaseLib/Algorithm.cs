@@ -1,8 +1,8 @@
 // Stand-in for the host design tool's algorithm framework (Analog.BaseLib.Algorithm):
 // BaseAlgorithm, the base of every DSP algorithm a cell carries, its attributes (AlgFriendlyName,
 // Pins), the marker interfaces IInput, IOutput, ISystemAlg, ISystemAllAlg, and BypassRoute,
-// AlgParams, DigitalOutput, FreqAxis and Dsp; and the AD1940 model's event log (ModelLib.AD1940). Only the members the 002 algorithms override, call or read.
-// Not the real host code.
+// AlgParams, DigitalOutput, FreqAxis and Dsp; and the AD1940 model's event log (ModelLib.AD1940).
+// Only the members the 002 algorithms override, call or read. Not the real host code.
 using System;
 using System.Collections;
 using System.Runtime.Serialization;
