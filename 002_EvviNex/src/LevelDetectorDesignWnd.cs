@@ -57,6 +57,7 @@ namespace EvviNex {
         }
 
         protected override void Dispose(bool disposing) {
+            base.Dispose(disposing);
         }
 
         /// <summary>

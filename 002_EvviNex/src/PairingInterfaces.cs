@@ -78,7 +78,14 @@ namespace EvviNex
 	/// <summary>
 	/// A register window that writes and reads the chip's packages.
 	/// </summary>
-	public interface IReadWriteWin { }
+	public interface IReadWriteWin
+	{
+		Package WriteData { get; set; }
+		Package ReadData { get; set; }
+		event System.EventHandler WritingData;
+		event System.EventHandler ReadingData;
+		System.Collections.Hashtable Table { get; set; }
+	}
 
 	/// <summary>
 	/// A chip model of this plug-in.

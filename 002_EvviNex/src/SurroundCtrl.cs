@@ -22,6 +22,8 @@ namespace EvviNex
 
 		public SoundSource(double radius, double angle, Rectangle drawsurface, Graphics g, int id)
 		{
+			idtag = id;
+			UpdatePosition(radius, angle, drawsurface);
 		}
 
 		public void PaintSource(Graphics g, Rectangle drawsurface)
@@ -33,7 +35,10 @@ namespace EvviNex
 		/// </summary>
 		public void UpdatePosition(double radius, double angle, Rectangle drawsurface)
 		{
-
+			lastradius = radius;
+			lastangle = angle;
+			xpos = drawsurface.X + drawsurface.Width/2 + (int)(radius * drawsurface.Width/2 * Math.Sin(angle * Math.PI/180));
+			ypos = drawsurface.Y + drawsurface.Height/2 - (int)(radius * drawsurface.Height/2 * Math.Cos(angle * Math.PI/180));
 		}
 	}
 
@@ -100,6 +105,11 @@ namespace EvviNex
 
 		public SurroundCtrl()
 		{
+			sources = new ArrayList();
+			for(int i = 0; i < 6; i++)
+				sources.Add(new SoundSource(0, 0, ClientRectangle, null, i));
+			sourceWindow = new floatingwindow(sources.Count);
+			sourceWindow.pchange += new floatingwindow.ParamChange(ChangeSourcePos);
 		}
 
 		protected override void Dispose( bool disposing )
@@ -212,8 +222,8 @@ namespace EvviNex
 		/// </summary>
 		public void ChangeSourcePos(int index, double rad, double angle)
 		{
-
-
+			((SoundSource)sources[index]).UpdatePosition(rad, angle, ClientRectangle);
+			Invalidate();
 		}
 
 

@@ -112,6 +112,7 @@ namespace EvviNex
 
         protected override void Dispose(bool disposing)
         {
+            base.Dispose(disposing);
         }
     }
 }

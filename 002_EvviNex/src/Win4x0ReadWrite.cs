@@ -128,6 +128,7 @@ namespace EvviNex
 
         protected override void Dispose(bool disposing)
         {
+            base.Dispose(disposing);
         }
 
         /// <summary>

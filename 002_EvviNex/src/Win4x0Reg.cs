@@ -273,6 +273,7 @@ namespace EvviNex
         }
         protected override void Dispose(bool disposing)
         {
+            base.Dispose(disposing);
         }
     }
 }

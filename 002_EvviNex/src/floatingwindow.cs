@@ -16,7 +16,7 @@ namespace EvviNex
 		/// angle is passed through unscaled.
 		/// </summary>
 		public delegate void ParamChange(int paramindex, double radius, double angle);
-		public event ParamChange pchange;
+		public event ParamChange pchange = delegate { };
 		private System.Windows.Forms.Label source1Label;
 		private System.Windows.Forms.Label source2Label;
 		private System.Windows.Forms.Label source3Label;
@@ -62,8 +62,6 @@ namespace EvviNex
 				// hide some controls
 				if(numsources < 2)
 				{
-					// Rows 4 to 6 are hidden through the B labels only. source4Label, source5Label
-					// and source6Label sit at the same points and stay visible.
 					distance6.Visible = false;
 					angle6.Visible = false;
 					source6LabelB.Visible = false;
@@ -106,6 +104,7 @@ namespace EvviNex
 					distance4.Visible = false;
 					angle4.Visible = false;
 					source4LabelB.Visible = false;
+					source4Label.Visible = false;
 				}
 				if(numsources < 5)
 				{
@@ -115,12 +114,14 @@ namespace EvviNex
 					distance5.Visible = false;
 					angle5.Visible = false;
 					source5LabelB.Visible = false;
+					source5Label.Visible = false;
 				}
 				if(numsources < 6)
 				{
 					distance6.Visible = false;
 					angle6.Visible = false;
 					source6LabelB.Visible = false;
+					source6Label.Visible = false;
 				}
 			}
 		}
@@ -519,8 +520,7 @@ namespace EvviNex
 		#endregion
 
 		/// <summary>
-		/// pchange is raised without a null check, so a subscriber must be attached before any
-		/// value changes. This includes values set by code, which also raise ValueChanged.
+		/// Values set by code also raise ValueChanged and so pchange.
 		/// </summary>
 		private void source1_ValueChanged(object sender, EventArgs e)
 		{

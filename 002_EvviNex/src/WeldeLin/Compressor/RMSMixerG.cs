@@ -47,6 +47,8 @@ namespace WeldeLin.Compressor
 
 		public RMSMixerG()
 		{
+			InitializeComponent();
+			InitializeIt();
 		}
 
 		/// <summary> 

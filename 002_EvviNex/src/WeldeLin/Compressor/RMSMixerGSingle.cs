@@ -51,6 +51,8 @@ namespace WeldeLin.Compressor
 
 		public RMSMixerGSingle()
 		{
+			InitializeComponent();
+			InitializeIt();
 		}
 
 		/// <summary> 
