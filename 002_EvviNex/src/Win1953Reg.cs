@@ -108,11 +108,94 @@ namespace EvviNex
         /// </summary>
         public Win1953Reg(Analog.FixInt.FixWord register1, Analog.FixInt.FixWord register2)
         {
+            this.register1 = register1;
+            this.register2 = register2;
+            InitializeComponent();
+            register1.BindDataString(txtValue1);
+            register2.BindDataString(txtValue2);
         }
 
         protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            Place(this.pipe1 = new WeldeLin.Pipe3D(), this, "pipe1", 8, 24, 40, 8, null);
+            Place(this.block1 = new WeldeLin.Block3D(), this, "block1", 52, 8, 48, 40, null);
+            Place(this.pipe2 = new WeldeLin.Pipe3D(), this, "pipe2", 104, 24, 40, 8, null);
+            Place(this.pipe3 = new WeldeLin.Pipe3D(), this, "pipe3", 148, 24, 40, 8, null);
+            Place(this.block2 = new WeldeLin.Block3D(), this, "block2", 192, 8, 48, 40, null);
+            Place(this.block3 = new WeldeLin.Block3D(), this, "block3", 244, 8, 48, 40, null);
+            Place(this.block4 = new WeldeLin.Block3D(), this, "block4", 296, 8, 48, 40, null);
+            Place(this.pipe4 = new WeldeLin.Pipe3D(), this, "pipe4", 348, 24, 40, 8, null);
+            Place(this.elbow1 = new WeldeLin.Elbow3D(), this, "elbow1", 392, 20, 16, 16, null);
+            Place(this.pipe5 = new WeldeLin.Pipe3D(), this, "pipe5", 412, 24, 40, 8, null);
+            Place(this.elbow2 = new WeldeLin.Elbow3D(), this, "elbow2", 456, 20, 16, 16, null);
+            Place(this.pipe6 = new WeldeLin.Pipe3D(), this, "pipe6", 476, 24, 40, 8, null);
+            Place(this.pipe7 = new WeldeLin.Pipe3D(), this, "pipe7", 520, 24, 40, 8, null);
+            Place(this.pipe8 = new WeldeLin.Pipe3D(), this, "pipe8", 564, 24, 40, 8, null);
+            Place(this.triangle1 = new ControlTest.Trianlge3D(), this, "triangle1", 608, 16, 24, 24, null);
+            Place(this.pipe9 = new WeldeLin.Pipe3D(), this, "pipe9", 636, 24, 40, 8, null);
+            Place(this.arrow1 = new WeldeLin.Arrow(), this, "arrow1", 680, 20, 16, 16, null);
+            Place(this.line1 = new WeldeLin.Line(), this, "line1", 700, 26, 40, 4, null);
+            Place(this.arrow2 = new WeldeLin.Arrow(), this, "arrow2", 744, 20, 16, 16, null);
+            Place(this.line2 = new WeldeLin.Line(), this, "line2", 764, 26, 40, 4, null);
+            Place(this.arrow3 = new WeldeLin.Arrow(), this, "arrow3", 808, 20, 16, 16, null);
+            Place(this.line3 = new WeldeLin.Line(), this, "line3", 828, 26, 40, 4, null);
+            Place(this.pipe10 = new WeldeLin.Pipe3D(), this, "pipe10", 8, 72, 40, 8, null);
+            Place(this.arrow4 = new WeldeLin.Arrow(), this, "arrow4", 52, 68, 16, 16, null);
+            Place(this.line4 = new WeldeLin.Line(), this, "line4", 72, 74, 40, 4, null);
+            Place(this.line5 = new WeldeLin.Line(), this, "line5", 116, 74, 40, 4, null);
+            Place(this.line6 = new WeldeLin.Line(), this, "line6", 160, 74, 40, 4, null);
+            Place(this.arrow5 = new WeldeLin.Arrow(), this, "arrow5", 204, 68, 16, 16, null);
+            Place(this.pipe11 = new WeldeLin.Pipe3D(), this, "pipe11", 224, 72, 40, 8, null);
+            Place(this.triangle2 = new ControlTest.Trianlge3D(), this, "triangle2", 268, 64, 24, 24, null);
+            Place(this.pipe12 = new WeldeLin.Pipe3D(), this, "pipe12", 296, 72, 40, 8, null);
+            Place(this.triangle3 = new ControlTest.Trianlge3D(), this, "triangle3", 340, 64, 24, 24, null);
+            Place(this.pipe13 = new WeldeLin.Pipe3D(), this, "pipe13", 368, 72, 40, 8, null);
+            Place(this.pipe14 = new WeldeLin.Pipe3D(), this, "pipe14", 412, 72, 40, 8, null);
+            Place(this.pipe15 = new WeldeLin.Pipe3D(), this, "pipe15", 456, 72, 40, 8, null);
+            Place(this.pipe16 = new WeldeLin.Pipe3D(), this, "pipe16", 500, 72, 40, 8, null);
+            Place(this.txtValue1 = new System.Windows.Forms.TextBox(), this, "txtValue1", 8, 112, 120, 20, null);
+            Place(this.txtValue2 = new System.Windows.Forms.TextBox(), this, "txtValue2", 228, 112, 120, 20, null);
+            Place(this.groupBox1 = new System.Windows.Forms.GroupBox(), this, "groupBox1", 8, 146, 212, 196, null);
+            Place(this.checkBox1 = new System.Windows.Forms.CheckBox(), this.groupBox1, "checkBox1", 8, 20, 180, 20, null);
+            Place(this.comboBox1 = new System.Windows.Forms.ComboBox(), this.groupBox1, "comboBox1", 8, 44, 180, 21, null);
+            Place(this.comboBox2 = new System.Windows.Forms.ComboBox(), this.groupBox1, "comboBox2", 8, 68, 180, 21, null);
+            Place(this.comboBox3 = new System.Windows.Forms.ComboBox(), this.groupBox1, "comboBox3", 8, 92, 180, 21, null);
+            Place(this.checkBox2 = new System.Windows.Forms.CheckBox(), this.groupBox1, "checkBox2", 8, 116, 180, 20, null);
+            Place(this.radioButton1 = new System.Windows.Forms.RadioButton(), this.groupBox1, "radioButton1", 8, 140, 180, 20, null);
+            Place(this.radioButton2 = new System.Windows.Forms.RadioButton(), this.groupBox1, "radioButton2", 8, 164, 180, 20, null);
+            Place(this.groupBox2 = new System.Windows.Forms.GroupBox(), this, "groupBox2", 228, 146, 212, 196, null);
+            Place(this.comboBox4 = new System.Windows.Forms.ComboBox(), this.groupBox2, "comboBox4", 8, 20, 180, 21, null);
+            Place(this.comboBox5 = new System.Windows.Forms.ComboBox(), this.groupBox2, "comboBox5", 8, 44, 180, 21, null);
+            Place(this.comboBox6 = new System.Windows.Forms.ComboBox(), this.groupBox2, "comboBox6", 8, 68, 180, 21, null);
+            Place(this.comboBox7 = new System.Windows.Forms.ComboBox(), this.groupBox2, "comboBox7", 8, 92, 180, 21, null);
+            Place(this.checkBox3 = new System.Windows.Forms.CheckBox(), this.groupBox2, "checkBox3", 8, 116, 180, 20, null);
+            Place(this.checkBox4 = new System.Windows.Forms.CheckBox(), this.groupBox2, "checkBox4", 8, 140, 180, 20, null);
+            Place(this.comboBox8 = new System.Windows.Forms.ComboBox(), this.groupBox2, "comboBox8", 8, 164, 180, 21, null);
+            this.AutoScroll = true;
+            this.ClientSize = new System.Drawing.Size(896, 350);
+            this.Name = "Win1953Reg";
+            this.Text = "Win1953Reg";
+            this.ResumeLayout(false);
+        }
+
+        /// <summary>
+        /// Plain layout: names c, places and sizes it, sets its text when one is given and adds it
+        /// to parent.
+        /// </summary>
+        private void Place(System.Windows.Forms.Control c, System.Windows.Forms.Control parent, string name, int x, int y, int w, int h, string text)
+        {
+            c.Name = name;
+            c.Location = new System.Drawing.Point(x, y);
+            c.Size = new System.Drawing.Size(w, h);
+            if (text != null)
+                c.Text = text;
+            parent.Controls.Add(c);
         }
     }
 }

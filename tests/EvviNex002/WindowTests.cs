@@ -1,11 +1,15 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Analog.BaseLib.IC;
 using Analog.ComplexN;
+using Analog.FixInt;
 using EvviNex;
+using WeldeLin;
 using WeldeLin.Compressor;
 using WeldeLin.Graphing;
 using Xunit;
@@ -68,6 +72,40 @@ namespace Tests.EvviNex002
 				SoundSource s = (SoundSource)Field<ArrayList>(ctrl, "sources")[2];
 				Assert.Equal(0.7, s.lastradius, 6);
 				Assert.Equal(90, s.lastangle);
+			}
+		}
+
+		/// <summary>Job 2.</summary>
+		[Fact]
+		public void RegisterWindowsOpenWithTheirFieldsAndDiagramsAndTheReadWriteWindowPassesItsTablesPackages()
+		{
+			FixWord r1 = new FixWord("R1", new BoolField("A")), r2 = new FixWord("R2", new BoolField("B"));
+			r2[0] = 1;
+			foreach (Form w in new Form[] { new Win1953Reg(r1, r2), new Win4x0Reg(r1, r2, r2, r2, r2, r2, r2, r2, r2) })
+				using (w)
+				{
+					w.Show();
+					Application.DoEvents();
+					Assert.True(w.Controls.OfType<Pipe3D>().Count() > 10);
+					Assert.True(w.Controls.OfType<ControlTest.Trianlge3D>().Count() > 2);
+					Assert.True(w.Controls.OfType<GroupBox>().Sum(g => g.Controls.OfType<CheckBox>().Count()) > 3);
+				}
+			Assert.Equal(r2.DataString, Field<TextBox>(new Win1953Reg(r1, r2), "txtValue2").Text);
+			Assert.Equal(new Size(24, 24), Field<PictureBox>(new Win4x0Reg(), "picture12").Image.Size);
+
+			Hashtable table = new Hashtable { { 0x20u, new byte[] { 3 } }, { 0x10u, new byte[] { 1, 2 } } };
+			using (Win4x0ReadWrite w = new Win4x0ReadWrite(table))
+			{
+				w.Show();
+				List<Package> written = new List<Package>();
+				w.WritingData += delegate { written.Add(w.WriteData); };
+				w.ReadingData += delegate { w.ReadData.values = new byte[] { (byte)(w.ReadData.address + 1) }; };
+				Field<Button>(w, "btnSetRegister").PerformClick();
+				Assert.Equal(new uint[] { 0x10, 0x20 }, written.Select(p => p.address));
+				Assert.Equal(new byte[] { 1, 2 }, written[0].values);
+				Field<Button>(w, "btnGo").PerformClick();
+				Assert.Equal(new byte[] { 0x21 }, (byte[])w.Table[0x20u]);
+				Assert.Equal("0x0010: 11", Field<ListBox>(w, "ValueList").Items[0]);
 			}
 		}
 
