@@ -75,6 +75,20 @@ namespace Tests.EvviNex002
 			}
 		}
 
+		/// <summary>Rules: a source sits at its radius (1 = the panel's edge) and angle (0 = ahead,
+		/// clockwise) around the panel's centre; the curve graph runs from XMinimum dB to 0 dB both ways.</summary>
+		[Fact]
+		public void SourcesArePlacedByRadiusAndAngleAndCurveLevelsSpanTheGraph()
+		{
+			SoundSource s = new SoundSource(1, 90, new Rectangle(0, 0, 200, 100), null, 0);
+			Assert.Equal(new Point(200, 50), new Point(s.xpos, s.ypos));
+			s.UpdatePosition(0.5, 180, new Rectangle(0, 0, 200, 100));
+			Assert.Equal(new Point(100, 75), new Point(s.xpos, s.ypos));
+			CurveGraph g = new CurveGraph { Size = new Size(91, 46) };
+			Assert.Equal(new PointF(0, 45), g.ToScreen(-90, -90));
+			Assert.Equal(new PointF(90, 0), g.ToScreen(0, 0));
+		}
+
 		/// <summary>Job 2.</summary>
 		[Fact]
 		public void RegisterWindowsOpenWithTheirFieldsAndDiagramsAndTheReadWriteWindowPassesItsTablesPackages()
