@@ -96,6 +96,7 @@ namespace Tests.EvviNex002
 			FixWord r1 = new FixWord("R1", new BoolField("A")), r2 = new FixWord("R2", new BoolField("B"));
 			r2[0] = 1;
 			foreach (Form w in new Form[] { new Win1953Reg(r1, r2), new Win4x0Reg(r1, r2, r2, r2, r2, r2, r2, r2, r2) })
+			{
 				using (w)
 				{
 					w.Show();
@@ -104,23 +105,27 @@ namespace Tests.EvviNex002
 					Assert.True(w.Controls.OfType<ControlTest.Trianlge3D>().Count() > 2);
 					Assert.True(w.Controls.OfType<GroupBox>().Sum(g => g.Controls.OfType<CheckBox>().Count()) > 3);
 				}
+				Assert.True(w.IsDisposed);
+			}
 			Assert.Equal(r2.DataString, Field<TextBox>(new Win1953Reg(r1, r2), "txtValue2").Text);
 			Assert.Equal(new Size(24, 24), Field<PictureBox>(new Win4x0Reg(), "picture12").Image.Size);
 
 			Hashtable table = new Hashtable { { 0x20u, new byte[] { 3 } }, { 0x10u, new byte[] { 1, 2 } } };
-			using (Win4x0ReadWrite w = new Win4x0ReadWrite(table))
+			Win4x0ReadWrite rw = new Win4x0ReadWrite(table);
+			using (rw)
 			{
-				w.Show();
+				rw.Show();
 				List<Package> written = new List<Package>();
-				w.WritingData += delegate { written.Add(w.WriteData); };
-				w.ReadingData += delegate { w.ReadData.values = new byte[] { (byte)(w.ReadData.address + 1) }; };
-				Field<Button>(w, "btnSetRegister").PerformClick();
+				rw.WritingData += delegate { written.Add(rw.WriteData); };
+				rw.ReadingData += delegate { rw.ReadData.values = new byte[] { (byte)(rw.ReadData.address + 1) }; };
+				Field<Button>(rw, "btnSetRegister").PerformClick();
 				Assert.Equal(new uint[] { 0x10, 0x20 }, written.Select(p => p.address));
 				Assert.Equal(new byte[] { 1, 2 }, written[0].values);
-				Field<Button>(w, "btnGo").PerformClick();
-				Assert.Equal(new byte[] { 0x21 }, (byte[])w.Table[0x20u]);
-				Assert.Equal("0x0010: 11", Field<ListBox>(w, "ValueList").Items[0]);
+				Field<Button>(rw, "btnGo").PerformClick();
+				Assert.Equal(new byte[] { 0x21 }, (byte[])rw.Table[0x20u]);
+				Assert.Equal("0x0010: 11", Field<ListBox>(rw, "ValueList").Items[0]);
 			}
+			Assert.True(rw.IsDisposed);
 		}
 
 		/// <summary>Job 3.</summary>
