@@ -244,6 +244,14 @@ public override bool ReserveResources(int a)
 		{
 		}
 
+		/// <summary>Expanded (1) or collapsed (0) state of each section of the editor, by its name.</summary>
+		public readonly Hashtable States = new Hashtable();
+
+		public void SetState(string name, int value)
+		{
+			States[name] = value;
+		}
+
 		#region Hardware control
 		public override BasePin MakePin(BasePin.PinDirection dir, BasePin.PinSignal signal, BasePin.PinData data)
 		{

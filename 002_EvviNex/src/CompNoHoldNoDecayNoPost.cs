@@ -84,9 +84,9 @@ namespace EvviNex
                 if (alg.PropName == "MuxVar" && alg.Context == 1)
                 {
                     DSPMuxControl d = sender as DSPMuxControl;
-                    // The sender is expected to be a DSPMuxControl here. Any context other than 1
-                    // or 2 leaves both muxes untouched.
-                    switch (d.Context)
+                    // A sender that is no DSPMuxControl, or any context other than 1 or 2, leaves
+                    // both muxes untouched.
+                    switch (d == null ? 0 : d.Context)
                     {
                         case 1:
                             d = DSPMuxControl.MuxControl((alg as AlgDragEventArgs).Source, 2);
@@ -169,6 +169,14 @@ namespace EvviNex
         public override void ReturnResources()
         {
 
+        }
+
+        /// <summary>Expanded (1) or collapsed (0) state of each section of the editor, by its name.</summary>
+        public readonly Hashtable States = new Hashtable();
+
+        public void SetState(string name, int value)
+        {
+            States[name] = value;
         }
 
         /// <summary>

@@ -41,7 +41,17 @@ namespace EvviNex
 		}
 
 		public override Control CreateAlgCtrl(int a)
-		{ return new RmsPluginCtrl(); }
+		{
+			RmsPluginCtrl ctrl = new RmsPluginCtrl();
+			// The meters follow what the chip reports: while the control has its window, the timer
+			// raises RmsTimer_Elapsed on the control's thread.
+			System.Timers.Timer timer = new System.Timers.Timer(100);
+			timer.SynchronizingObject = ctrl;
+			timer.Elapsed += RmsTimer_Elapsed;
+			ctrl.HandleCreated += delegate { timer.Start(); };
+			ctrl.HandleDestroyed += delegate { timer.Stop(); };
+			return ctrl;
+		}
 
 		public override void PackData(object sender, EventArgs evt)
 		{
@@ -68,27 +78,27 @@ namespace EvviNex
 			IVisualCompressor vc3 = ((IVisualCompressor)m_alg);
 			// The gain-level label doubles as a request slot: holding a number asks for a refresh
 			// of the meters for that index.
-			string glString = ((RmsPluginCtrl)(((ControlSat)m_ctrlSat).m_viewSat)).gainLevelLabel.Text;
+			string glString = ((RmsPluginCtrl)(((ControlSat)m_ctrlSat).m_algCtrl)).gainLevelLabel.Text;
 
 			// An empty label means nothing is pending, so the meters stay unchanged.
 			if (glString != "")
 			{
 				// int.Parse throws on any non-numeric text in the label.
 				int index = int.Parse(glString);
-				((RmsPluginCtrl)(((ControlSat)m_ctrlSat).m_viewSat)).progressBar1.Value =
+				((RmsPluginCtrl)(((ControlSat)m_ctrlSat).m_algCtrl)).progressBar1.Value =
 				Preference.ValueGainPercentLevel(vc3.ReportedGainLevel(index));
-				((RmsPluginCtrl)(((ControlSat)m_ctrlSat).m_viewSat)).progressBar2.Value =
+				((RmsPluginCtrl)(((ControlSat)m_ctrlSat).m_algCtrl)).progressBar2.Value =
 					Preference.ValueOutRmsPercentLevel(vc3.OutputRMS);
-				((RmsPluginCtrl)(((ControlSat)m_ctrlSat).m_viewSat)).progressBar3.Value =
+				((RmsPluginCtrl)(((ControlSat)m_ctrlSat).m_algCtrl)).progressBar3.Value =
 					Preference.ValueOutPeakPercentLevel(vc3.OutputPeak);
 
-				((RmsPluginCtrl)(((ControlSat)m_ctrlSat).m_viewSat)).gainLabel.Text =
+				((RmsPluginCtrl)(((ControlSat)m_ctrlSat).m_algCtrl)).gainLabel.Text =
 					Preference.ValueGainPercentText(vc3.ReportedGainLevel(index));
-				((RmsPluginCtrl)(((ControlSat)m_ctrlSat).m_viewSat)).outputRmsLabel.Text =
+				((RmsPluginCtrl)(((ControlSat)m_ctrlSat).m_algCtrl)).outputRmsLabel.Text =
 					Preference.ValueOutRmsPercentText(vc3.OutputRMS);
-				((RmsPluginCtrl)(((ControlSat)m_ctrlSat).m_viewSat)).outputPeakLabel.Text =
+				((RmsPluginCtrl)(((ControlSat)m_ctrlSat).m_algCtrl)).outputPeakLabel.Text =
 					Preference.ValueOutPeakPercentText(vc3.OutputPeak);
-				((RmsPluginCtrl)(((ControlSat)m_ctrlSat).m_viewSat)).gainLevelLabel.Text = "";
+				((RmsPluginCtrl)(((ControlSat)m_ctrlSat).m_algCtrl)).gainLevelLabel.Text = "";
 			}
 		}
 
@@ -96,31 +106,31 @@ namespace EvviNex
 		{
 		}
 
-		// Timer version of PackData2 with the same meter refresh; it runs on a timer thread and
-		// writes to the controls directly.
+		// Timer version of PackData2 with the same meter refresh; the timer of CreateAlgCtrl raises
+		// it on the control's thread.
 		private void RmsTimer_Elapsed(object b, ElapsedEventArgs c)
 		{
 			IVisualCompressor vc = ((IVisualCompressor) m_alg);
 
-			string glString = ((RmsPluginCtrl)(((ControlSat) m_ctrlSat).m_viewSat)).gainLevelLabel.Text;
+			string glString = ((RmsPluginCtrl)(((ControlSat) m_ctrlSat).m_algCtrl)).gainLevelLabel.Text;
 		
 			if (glString != "")
 			{
 				int index = int.Parse(glString);
-				((RmsPluginCtrl) (((ControlSat) m_ctrlSat).m_viewSat)).progressBar1.Value =
+				((RmsPluginCtrl) (((ControlSat) m_ctrlSat).m_algCtrl)).progressBar1.Value =
 					Preference.ValueGainPercentLevel(vc.ReportedGainLevel(index));
-				((RmsPluginCtrl) (((ControlSat) m_ctrlSat).m_viewSat)).progressBar2.Value =
+				((RmsPluginCtrl) (((ControlSat) m_ctrlSat).m_algCtrl)).progressBar2.Value =
 					Preference.ValueOutRmsPercentLevel(vc.OutputRMS);
-				((RmsPluginCtrl) (((ControlSat) m_ctrlSat).m_viewSat)).progressBar3.Value =
+				((RmsPluginCtrl) (((ControlSat) m_ctrlSat).m_algCtrl)).progressBar3.Value =
 					Preference.ValueOutPeakPercentLevel(vc.OutputPeak);
 
-				((RmsPluginCtrl) (((ControlSat) m_ctrlSat).m_viewSat)).gainLabel.Text =
+				((RmsPluginCtrl) (((ControlSat) m_ctrlSat).m_algCtrl)).gainLabel.Text =
 					Preference.ValueGainPercentText(vc.ReportedGainLevel(index));
-				((RmsPluginCtrl) (((ControlSat) m_ctrlSat).m_viewSat)).outputRmsLabel.Text =
+				((RmsPluginCtrl) (((ControlSat) m_ctrlSat).m_algCtrl)).outputRmsLabel.Text =
 					Preference.ValueOutRmsPercentText(vc.OutputRMS);
-				((RmsPluginCtrl) (((ControlSat) m_ctrlSat).m_viewSat)).outputPeakLabel.Text =
+				((RmsPluginCtrl) (((ControlSat) m_ctrlSat).m_algCtrl)).outputPeakLabel.Text =
 					Preference.ValueOutPeakPercentText(vc.OutputPeak);
-				((RmsPluginCtrl) (((ControlSat) m_ctrlSat).m_viewSat)).gainLevelLabel.Text = "";
+				((RmsPluginCtrl) (((ControlSat) m_ctrlSat).m_algCtrl)).gainLevelLabel.Text = "";
 			}
 		}
 

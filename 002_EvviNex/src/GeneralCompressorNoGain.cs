@@ -84,9 +84,8 @@ namespace EvviNex
                     return;
                 }
 
-                // Here the algorithm is taken as the sub variant, TwoChannelSingleRMSAlgS, not the
-                // main one.
-                TwoChannelSingleRMSAlgS myalg = this.MyAlg() as TwoChannelSingleRMSAlgS;
+                // Here the algorithm is taken as the no-gain sub variant, not the main one.
+                TwoChannelSingleRMSAlgSeparateRMSSub myalg = this.MyAlg() as TwoChannelSingleRMSAlgSeparateRMSSub;
 
                 // Each section's PropName is stored with 1 when fully expanded and 0 when
                 // collapsed.

@@ -32,10 +32,10 @@ namespace EvviNex
 	public interface IMultipleCtrlMixerAlg { }
 	public interface IMultipleCtrlSplitter { }
 	public interface IMux { }
-	public interface IPeakingCompNG { }
+	public interface IPeakingCompNG { void AddPacket(ControlPacket packet); }
 	public interface IPhatStereoAlg { }
 	public interface IPinkF { }
-	public interface IRMSTable { }
+	public interface IRMSTable { void AddPacket(ControlPacket packet); }
 	public interface IReadBack { }
 	public interface IReverb { }
 	public interface ISDeMux { }

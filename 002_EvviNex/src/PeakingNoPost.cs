@@ -53,9 +53,7 @@ namespace EvviNex
 			CompressorPeakNoPostPacket p = (CompressorPeakNoPostPacket) m_alg.Params.MakeMyControlPacket(-1, -1, typeof(CompressorPeakNoPostPacket));
 
 			p.Bypass = ((ViewCtrl) m_viewSat).m_mute.Checked;
-			// The control is cast to PeakingCompCtrl although CreateAlgCtrl makes a
-			// PeakingCompNopostCtrl, so this cast only succeeds if that type is a PeakingCompCtrl.
-			EvviNex.PeakingCompCtrl ctrl = (EvviNex.PeakingCompCtrl)(((ControlSat) m_ctrlSat).m_algCtrl);
+			EvviNex.PeakingCompNopostCtrl ctrl = (EvviNex.PeakingCompNopostCtrl)(((ControlSat) m_ctrlSat).m_algCtrl);
 			p.Attack1 = ctrl.m_nudAttack.Value;
 			p.AttackTC1 = ctrl.m_tcAttack.Value;
 			p.Release1 = ctrl.m_nudRelease.Value;
@@ -85,9 +83,7 @@ namespace EvviNex
             ControlPacket p6 = new ControlPacket(ControlPacket.Command.SetCtrlVal, 0, index + "Threshold", p.Threshold);
             ControlPacket p7 = new ControlPacket(ControlPacket.Command.SetCtrlVal, 0, index + "RatioCode", p.RatioCode);
 
-            // The algorithm must also implement IPeakingComp for this cast to succeed; the cell
-            // itself only requires IPeakingCompNG.
-            EvviNex.IPeakingComp comp = (EvviNex.IPeakingComp)m_alg;
+            EvviNex.IPeakingCompNG comp = (EvviNex.IPeakingCompNG)m_alg;
 
             comp.AddPacket(p1);
             comp.AddPacket(p2);
@@ -158,6 +154,14 @@ namespace EvviNex
 
 		}
 
+		/// <summary>Control packets from the cell, oldest first.</summary>
+		public readonly ArrayList Packets = new ArrayList();
+
+		public void AddPacket(ControlPacket packet)
+		{
+			Packets.Add(packet);
+		}
+
 	}
 
 	/// <summary>
@@ -211,6 +215,14 @@ namespace EvviNex
 		public override void ReturnResources()
 		{
 
+		}
+
+		/// <summary>Control packets from the cell, oldest first.</summary>
+		public readonly ArrayList Packets = new ArrayList();
+
+		public void AddPacket(ControlPacket packet)
+		{
+			Packets.Add(packet);
 		}
 		
 	}

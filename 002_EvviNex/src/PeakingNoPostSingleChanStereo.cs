@@ -66,6 +66,14 @@ namespace EvviNex
 
 		}
 
+		/// <summary>Control packets from the cell, oldest first.</summary>
+		public readonly ArrayList Packets = new ArrayList();
+
+		public void AddPacket(ControlPacket packet)
+		{
+			Packets.Add(packet);
+		}
+
 	}
 
 	/// <summary>
@@ -121,6 +129,14 @@ namespace EvviNex
 		public override void ReturnResources()
 		{
 
+		}
+
+		/// <summary>Control packets from the cell, oldest first.</summary>
+		public readonly ArrayList Packets = new ArrayList();
+
+		public void AddPacket(ControlPacket packet)
+		{
+			Packets.Add(packet);
 		}
 		
 	}

@@ -84,8 +84,8 @@ namespace EvviNex
             ControlPacket p4 = new ControlPacket(ControlPacket.Command.SetCtrlVal, 0, index + "Release", p.Release);
             ControlPacket p5 = new ControlPacket(ControlPacket.Command.SetCtrlVal, 0, index + "ReleaseTC", p.ReleaseTC);
 
-            //IPeaking
-            EvviNex.IPeakingComp comp = (EvviNex.IPeakingComp)m_alg;
+            //IRMSTable
+            EvviNex.IRMSTable comp = (EvviNex.IRMSTable)m_alg;
 
             
 
@@ -156,6 +156,14 @@ namespace EvviNex
 
         }
 
+        /// <summary>Control packets from the cell, oldest first.</summary>
+        public readonly ArrayList Packets = new ArrayList();
+
+        public void AddPacket(ControlPacket packet)
+        {
+            Packets.Add(packet);
+        }
+
     }
 
     /// <summary>
@@ -214,6 +222,14 @@ namespace EvviNex
 
         }
 
+        /// <summary>Control packets from the cell, oldest first.</summary>
+        public readonly ArrayList Packets = new ArrayList();
+
+        public void AddPacket(ControlPacket packet)
+        {
+            Packets.Add(packet);
+        }
+
     }
 
 	
@@ -270,6 +286,14 @@ namespace EvviNex
 		public override void ReturnResources()
 		{
 
+		}
+
+		/// <summary>Control packets from the cell, oldest first.</summary>
+		public readonly ArrayList Packets = new ArrayList();
+
+		public void AddPacket(ControlPacket packet)
+		{
+			Packets.Add(packet);
 		}
 	
 	}

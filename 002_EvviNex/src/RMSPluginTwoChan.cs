@@ -59,6 +59,16 @@ namespace EvviNex
 
 		}
 
+		/// <summary>Levels read back from the chip, in dB: the gain of each channel, the output RMS and peak.</summary>
+		public int[] GainLevels = new int[2];
+		public int OutputRMS { get; set; }
+		public int OutputPeak { get; set; }
+
+		public int ReportedGainLevel(int index)
+		{
+			return GainLevels[index];
+		}
+
 		/// <summary>
 		/// Computes no transfer function.
 		/// </summary>
@@ -105,6 +115,16 @@ namespace EvviNex
 		public override void ReturnResources()
 		{
 
+		}
+
+		/// <summary>Levels read back from the chip, in dB: the gain of each channel, the output RMS and peak.</summary>
+		public int[] GainLevels = new int[1];
+		public int OutputRMS { get; set; }
+		public int OutputPeak { get; set; }
+
+		public int ReportedGainLevel(int index)
+		{
+			return GainLevels[index];
 		}
 
 		public override void CalculateTF()

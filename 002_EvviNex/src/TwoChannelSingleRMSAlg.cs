@@ -51,6 +51,14 @@ namespace EvviNex
 
         }
 
+        /// <summary>Expanded (1) or collapsed (0) state of each section of the editor, by its name.</summary>
+        public readonly Hashtable States = new Hashtable();
+
+        public void SetState(string name, int value)
+        {
+            States[name] = value;
+        }
+
         public override void CalculateTF()
         {
         }

@@ -1,8 +1,8 @@
 // Stand-in for the host design tool's algorithm framework (Analog.BaseLib.Algorithm):
 // BaseAlgorithm, the base of every DSP algorithm a cell carries, its attributes (AlgFriendlyName,
 // Pins), the marker interfaces IInput, IOutput, ISystemAlg, ISystemAllAlg, and BypassRoute,
-// AlgParams, DigitalOutput and Dsp. Only the members the 002 algorithms override, call or read.
-// Not the real host code.
+// AlgParams, MyControlPacket, DigitalOutput, Dsp and Instr. Only the members the 002 algorithms
+// override, call or read. Not the real host code.
 using System;
 using System.Collections;
 using System.Runtime.Serialization;
@@ -13,6 +13,12 @@ namespace Analog.BaseLib.Algorithm
 {
 	/// <summary>Chip generation an algorithm is written for.</summary>
 	public enum Dsp { Dsp1940, Dsp1953 }
+
+	/// <summary>The design tool's process-load logging: the processor the design runs on.</summary>
+	public static class Instr
+	{
+		public static string Processor;
+	}
 
 	/// <summary>Algorithms that feed signals into the design (sources, chip inputs).</summary>
 	public interface IInput { }
@@ -84,6 +90,12 @@ namespace Analog.BaseLib.Algorithm
 		}
 
 		public ArrayList TheList { get { return theList; } }
+	}
+
+	/// <summary>Base of the parameter packets MakeMyControlPacket makes: Dirty until it is sent.</summary>
+	public class MyControlPacket
+	{
+		public bool Dirty = true;
 	}
 
 	/// <summary>A value an algorithm gives out, bound to a control of its cell.</summary>

@@ -20,6 +20,10 @@ namespace Analog.FixedInt
 {
 	public static class FixedIntNamespace002 { }
 }
+namespace FixedInt
+{
+	public static class FixedIntRootNamespace002 { }
+}
 namespace Analog.BaseLib.Elements
 {
 	public static class ElementsNamespace002 { }
@@ -40,6 +44,18 @@ namespace Analog.BaseLib.Utility
 {
 	public static class UtilityNamespace002 { }
 }
+namespace Analog.BaseLib.Utilities
+{
+	public static class UtilitiesNamespace002 { }
+}
+namespace Analog.BaseLib.Graphics
+{
+	public static class GraphicsNamespace002 { }
+}
+namespace Analog.BaseLib.AlgData
+{
+	public static class AlgDataNamespace002 { }
+}
 namespace Analog.BaseLib.Diagnostics
 {
 	public static class DiagnosticsNamespace002 { }
@@ -47,6 +63,14 @@ namespace Analog.BaseLib.Diagnostics
 namespace Analog.DataLib
 {
 	public static class DataLibNamespace002 { }
+}
+namespace Analog.DataLib.Data
+{
+	public static class DataLibDataNamespace002 { }
+}
+namespace Analog.DataLib.Enums
+{
+	public static class DataLibEnumsNamespace002 { }
 }
 namespace Analog.BaseLib.Property
 {
@@ -87,6 +111,14 @@ namespace FloatIntLib
 namespace FixIntLib
 {
 	public static class FixIntLibNamespace002 { }
+}
+namespace Analog.FixIntLib
+{
+	public static class AnalogFixIntLibNamespace002 { }
+}
+namespace Analog.IO
+{
+	public static class AnalogIONamespace002 { }
 }
 namespace Analog.BaseLib.WaveForms
 {
