@@ -28,8 +28,3 @@ namespace EvviNex.DSPMath
 {
 	public static class DSPMathNamespace002 { }
 }
-
-namespace EvviNex.DSPControls
-{
-	public static class DSPControlsNamespace002 { }
-}
