@@ -250,6 +250,8 @@ namespace Analog.BaseLib.Algorithm
 		public string DspName { get { return dspName; } }
 		/// <summary>Resources held since the last ReserveResources.</summary>
 		public int Reserved { get { return reserved; } }
+		/// <summary>The value lists DoArray took, one per repetition.</summary>
+		public ArrayList OutputData { get { return outputDataBuffer; } }
 
 		public virtual long InputPinCount { get { return ainputs.Length; } }
 
