@@ -346,19 +346,21 @@ namespace Example
 			return p;
 		}
 
-		// ---- Windows: every public window and panel of the plug-ins that has a parameterless constructor ----
+		// ---- Windows: every public window and panel of the plug-ins that the example can construct: with no
+		// arguments, or with a source count (6) and one-bit registers where those are all it asks for ----
 
 		TabPage WindowsPage()
 		{
 			TabPage p = new TabPage("Windows");
 			ListBox windows = At(p, new ListBox(), 8, 8, 500, 390);
-			foreach (Type t in Types(t => typeof(Control).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null && !t.ContainsGenericParameters))
+			foreach (Type t in Types(t => typeof(Control).IsAssignableFrom(t) && Maker(t) != null && !t.ContainsGenericParameters))
 				windows.Items.Add(new Item(t.FullName + (typeof(Form).IsAssignableFrom(t) ? " (window)" : " (panel)"), t));
 			At(p, new Button { Text = "Open" }, 520, 8, 100, 26).Click += Job("Open", delegate
 			{
 				if (windows.SelectedItem == null)
 					return;
-				Control c = (Control)Activator.CreateInstance((Type)((Item)windows.SelectedItem).Value);
+				ConstructorInfo make = Maker((Type)((Item)windows.SelectedItem).Value);
+				Control c = (Control)make.Invoke(make.GetParameters().Select(a => a.ParameterType == typeof(int) ? (object)6 : new Analog.FixInt.FixWord(a.Name, new Analog.FixInt.BoolField("bit0"))).ToArray());
 				Form f = c as Form;
 				if (f == null)
 				{
@@ -369,6 +371,11 @@ namespace Example
 				Write("opened " + windows.SelectedItem);
 			});
 			return p;
+		}
+
+		static ConstructorInfo Maker(Type t)
+		{
+			return t.GetConstructors().OrderBy(c => c.GetParameters().Length).FirstOrDefault(c => c.GetParameters().All(a => a.ParameterType == typeof(int) || a.ParameterType == typeof(Analog.FixInt.FixWord)));
 		}
 	}
 }
