@@ -31,6 +31,10 @@ namespace WeldeLin
 		{
 			get {return editor1;}
 		}
+		/// <summary>
+		/// The parameter whose code is edited here.
+		/// </summary>
+		public object Parameter;
 
 		/// <summary>
 		/// owner must not be null, because its Disposed event is hooked here.

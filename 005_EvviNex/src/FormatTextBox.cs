@@ -20,39 +20,46 @@ namespace EvviNex
 
 	public FormatTextBox()
 	{
+    InitializeComponent();
     // Attach the event handlers (just like Java's addListener APIs)
     this.KeyDown             += new KeyEventHandler(OnKeyDown); // REQUIRED
     } // method FormatTextBox
 
   public FormatTextBox(int intWidth, int fracWidth)
 	{
+    InitializeComponent();
+    Format = intWidth + "." + fracWidth;
     // Attach the event handlers (just like Java's addListener APIs)
     this.KeyDown             += new KeyEventHandler(OnKeyDown); // REQUIRED
     } // method FormatTextBox
 
+  // Bits of the fix_int word
   public int MaxBitsWidth
   { // maxbitswidth
     get 
     { 
-      // Not implemented yet
-      return(0); 
+      return(maxBitsWidth); 
       } // get
     set 
     { 
-      // Not implemented yet
+      maxBitsWidth = value;
       } // set
     } // maxbitswidth
 
+  // Integer and fractional bits written "I.F", e.g. "1.23"
   public string Format
   { // format
     get 
     { 
-      // Not implemented yet
-      return(null); 
+      return(format); 
       } // get
     set
     { 
-      // Not implemented yet
+      int dot = value.IndexOf('.');
+      integerWidth = Int32.Parse(value.Substring(0, dot));
+      fractionalWidth = Int32.Parse(value.Substring(dot + 1));
+      format = value;
+      OnFormatChanged();
       } // set
     } // format
 
@@ -60,12 +67,11 @@ namespace EvviNex
   { // intwidth
     get
     { 
-      // Not implemented yet
-      return(0); 
+      return(integerWidth); 
       } // get
     set 
     { 
-      // Not implemented yet
+      Format = value + "." + fractionalWidth;
       } // set
     } // intwidth
 
@@ -73,12 +79,11 @@ namespace EvviNex
   { // fracwidth
     get
     { 
-      // Not implemented yet
-      return(0); 
+      return(fractionalWidth); 
       } // get
     set 
     { 
-      // Not implemented yet
+      Format = integerWidth + "." + value;
       } // set
     } // fracwidth
 

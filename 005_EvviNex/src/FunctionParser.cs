@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ActiproSoftware.SyntaxEditor;
+using WeldeLin;
 
 namespace EvviNex
 {
@@ -11,7 +12,7 @@ namespace EvviNex
 	public class FunctionParser : System.Windows.Forms.UserControl
 	{ 
     #region components
-    private TextEditor functionText;
+    private SyntaxEditor functionText;
     private System.Windows.Forms.Button button1;
     private System.Windows.Forms.ToolTip toolTip1;
     private System.ComponentModel.IContainer components;
@@ -58,7 +59,7 @@ namespace EvviNex
     private void InitializeComponent()
     { // InitializeComponent
         this.components = new System.ComponentModel.Container();
-        this.functionText = new TextEditor();
+        this.functionText = new SyntaxEditor();
         this.button1 = new System.Windows.Forms.Button();
         this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
         ((System.ComponentModel.ISupportInitialize)(this.functionText)).BeginInit();
@@ -152,8 +153,18 @@ namespace EvviNex
 
     void OnVerifiedClick(object sender, System.EventArgs e)
     { // OnVerifiedClick
-      // Evaluate gets three zero arguments, one for each variable name set below.
-      this.Evaluate(new double[3] {0.0,0.0,0.0} );
+      // Evaluate gets three zero arguments, one for each variable name set below; the function
+      // is verified when it works out.
+      try
+      {
+        this.Evaluate(new double[3] {0.0,0.0,0.0} );
+        isVerified = true;
+        OnVerified();
+      }
+      catch (Exception)
+      {
+        isVerified = false;
+      }
       // The variable list is rebuilt on every Apply, which replaces any list assigned through
       // Variables. The order r, s, n matches the three-element argument array.
       this.variabeleNamen = new System.Collections.ArrayList(3);
@@ -243,22 +254,43 @@ namespace EvviNex
 
 		public bool Verify()
 		{ // VerifyC
-			// This takes the same path as clicking Apply, including the reset of Variables. It
-			// returns false whatever the outcome.
+			// This takes the same path as clicking Apply, including the reset of Variables.
 			button1.PerformClick();
-			return false;
+			return isVerified;
 		} // VerifyC
 
 
+    // The function of r, s and n (vars[0..2]) in the editor, compiled once per text; throws
+    // ArgumentException with the compiler's message when it is no function.
     public double Evaluate(double[] vars)
     { // Evaluate_withoutMakingText
-      return(0);
+      string body = codeMode ? CNaarMapping(functionText.Text) : FunctieNaarMapping(functionText.Text);
+      if (results == null || body != generatedCode)
+      {
+        System.CodeDom.Compiler.CompilerParameters options = new System.CodeDom.Compiler.CompilerParameters();
+        options.GenerateInMemory = true;
+        generatedCode = body;
+        results = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(options,
+          "public static class FunctionParserCode { public static double F(double r, double s, double n) { " + body + " } }");
+      }
+      if (results.Errors.HasErrors)
+        throw new ArgumentException(results.Errors[0].ErrorText);
+      return((double)results.CompiledAssembly.GetType("FunctionParserCode").GetMethod("F").Invoke(null, new object[] {vars[0], vars[1], vars[2]}));
     } // Evaluate_withoutMakingText
 
+    // A formula such as "2*r^2 + sin(s)/n" as a C# method body
     private string FunctieNaarMapping(string function)
     {
-	 return null;
+	 return "return (" + FixComplexPowers(MathNames(function)) + ");";
     } // end FunctieNaarMapping
+
+    // The C functions of math.h (sin, pow, fabs ...) and pi as the members of System.Math
+    private static string MathNames(string function)
+    {
+      return System.Text.RegularExpressions.Regex.Replace(function, @"(?<![\w.])(a?sin|a?cos|a?tan|atan2|sinh|cosh|tanh|exp|log10|log|sqrt|pow|floor|ceil|fabs|abs|pi)(?!\w)",
+        m => m.Value == "pi" ? "System.Math.PI" : m.Value == "ceil" ? "System.Math.Ceiling" : m.Value == "fabs" ? "System.Math.Abs"
+          : "System.Math." + char.ToUpper(m.Value[0]) + m.Value.Substring(1));
+    }
 
 	public System.Collections.ArrayList Variables
 	{
@@ -272,16 +304,54 @@ namespace EvviNex
 		}
 	}
 
+    // C code (statements ending in a return) as a C# method body
     private string CNaarMapping(string function)
     {
 
-      return null;
+      return MathNames(function);
     } // end CNaarMapping
 
+    // Each a^b as System.Math.Pow(a,b); an operand is a number, a name (with its call) or a
+    // bracketed group, the right one may have a sign
     public static string FixComplexPowers (string input)
     { // FixComplexPowers
-    return (null);
+    int hat;
+    while ((hat = input.IndexOf('^')) >= 0)
+    {
+      int start = hat - 1, end = hat + 1;
+      while (start >= 0 && input[start] == ' ') start--;
+      start = OperandStart(input, start);
+      while (end < input.Length && input[end] == ' ') end++;
+      if (end < input.Length && (input[end] == '-' || input[end] == '+')) end++;
+      end = OperandEnd(input, end);
+      input = input.Substring(0, start) + "System.Math.Pow(" + input.Substring(start, hat - start).Trim() + "," + input.Substring(hat + 1, end - hat - 1).Trim() + ")" + input.Substring(end);
+    }
+    return (input);
     } // FixComplexPowers
+
+    private static int OperandStart(string s, int i)
+    {
+      if (i >= 0 && s[i] == ')')
+        for (int depth = 0; i >= 0; i--)
+        {
+          if (s[i] == ')') depth++;
+          if (s[i] == '(' && --depth == 0) { i--; break; }
+        }
+      while (i >= 0 && (char.IsLetterOrDigit(s[i]) || s[i] == '.' || s[i] == '_')) i--;
+      return i + 1;
+    }
+
+    private static int OperandEnd(string s, int i)
+    {
+      while (i < s.Length && (char.IsLetterOrDigit(s[i]) || s[i] == '.' || s[i] == '_')) i++;
+      if (i < s.Length && s[i] == '(')
+        for (int depth = 0; i < s.Length; i++)
+        {
+          if (s[i] == '(') depth++;
+          if (s[i] == ')' && --depth == 0) { i++; break; }
+        }
+      return i;
+    }
 
 
     #endregion // Function Properties

@@ -30,7 +30,7 @@ namespace EvviNex
     /// </summary>
     private System.ComponentModel.Container components = null;
 		private System.Collections.ArrayList vals2;
-		private TableEditor ptrTableEditor;
+		private WeldeLin.TableEditor ptrTableEditor;
 		private System.Drawing.Point piLoc;
 
     /// <summary>
@@ -77,7 +77,8 @@ namespace EvviNex
       this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
       this.textBox2 = new System.Windows.Forms.TextBox();
       this.button2 = new System.Windows.Forms.Button();
-      this.ptrTableEditor = new TableEditor();
+      this.ptrTableEditor = new WeldeLin.TableEditor();
+      this.ptrTableEditor.TopLevel = false;
       this.SuspendLayout();
       // 
       // textBox1

@@ -134,6 +134,7 @@ namespace EvviNex
 			this.name = name;
             this.points = points;
             this.title = title;
+            values = new double[points];
 
 			subitems = new GridSubItem[5];
             subitems[0] = new GridSubItem(this, this.name);
@@ -267,7 +268,10 @@ namespace EvviNex
 			// A closed editor is recreated, while an open one is brought to the front and
 			// refilled.
 			if(table == null || table.IsDisposed)
-                table = new TableEditor();
+            {
+                table = new WeldeLin.TableEditor();
+                table.TableChanged += new TableEditorChanged(this.OnTableValuesChanged);
+            }
             else
                 table.BringToFront();
             Form ctrl = this.owner as Form;

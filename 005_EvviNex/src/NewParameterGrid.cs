@@ -137,9 +137,10 @@ namespace EvviNex
 				}
 				else if (!(me[index] is double))
 				{
-					MyDataGridItem temp1=(MyDataGridItem)((this.Grid.Rows[0]));
-					// Every non-number operand takes the value of the first grid row.
-					me[index]=((MyDataGridItem)(this.Grid.Rows[0])).Value;
+					MyDataGridItem temp1=null;
+					// A name operand takes the value of the row of that parameter name.
+					foreach (MyDataGridItem row in this.Items) if (row.ParameterName==s) temp1=row;
+					me[index]=Convert.ToDouble(temp1.Value);
 					switch ((string)me[index+1])
 					{
 						case "*" :
@@ -174,13 +175,13 @@ namespace EvviNex
 		#region Find Value
 
 		/// <summary>
-		/// me starts empty, so the loops do nothing and me[0] throws; values and index are never
-		/// read.
+		/// The expression is the first row's value, its tokens parted by blanks: "V" and "FREQ"
+		/// stand for values[index], numbers for themselves, names for the rows so named.
 		/// </summary>
 		public double Evaluate(double[] values, int index)
 		{
-			ArrayList me=new ArrayList() ;
 				MyDataGridItem temp1=(MyDataGridItem)this.Grid.Rows[0];
+			ArrayList me=new ArrayList(((string)temp1.Value).Split(' '));
 			for (int i=0;i<me.Count;i++)
 			{
 				if (!(me[i] is double))
@@ -192,7 +193,7 @@ namespace EvviNex
 						double[] temp=values;
 							me[i]=values[index];
 					}
-					else
+					else if (char.IsDigit(s[0]))
 					{
 						me[i]=Convert.ToDouble(s);
 					}
@@ -211,10 +212,13 @@ namespace EvviNex
 			return this.Grid.Rows.Count;
 		}
 		/// <summary>
-		/// Does nothing, so Add adds no row and returns the unchanged row count.
+		/// Adds the row; a parameter or table row's renames raise NameChanged or TableNameChanged.
 		/// </summary>
 		public override void Insert(MyDataGridItem value, int index)
 		{
+			base.Insert(value,index);
+			if (value is NewParameterGridItem) ((NewParameterGridItem)value).NameChanged+=new NameChangeHandler(item_ParameterNameChanged);
+			if (value is NewMultiParameterGridItem) ((NewMultiParameterGridItem)value).NameChanged+=new NameChangeHandler(item_TableNameChanged);
 		}
 #endregion
 		public event NameChangeHandler NameChanged;

@@ -8,6 +8,7 @@ using Microsoft.Win32;
 using CommonTools;
 using DataTypes;
 using BaseDataTypes;
+using WeldeLin;
 using WeldeLin.CustomGrid;
 using Array = System.Array;
 
@@ -26,6 +27,7 @@ namespace EvviNex
 		private ArrayList variables;
 		private ContextMenu ctxt_menu;
 		private CodeEditor code;
+		private LexBuffer lex_buffer;
 		private EventHandler verifyRequested;
 		private NameChangeHandler nameChanged;
 
@@ -95,10 +97,8 @@ namespace EvviNex
 		}
 		public int FormatFractional
 		{
-			// Reads the fractional digit count from the fourth character, which is the dot in
-			// "X01.XX" and in any four-character format with the dot at index 1 or 2, so
-			// Int32.Parse throws for those; only a digit at index 3 parses.
-			get { return Int32.Parse(((string)((MyDataGridItem)this)["Format"]).Substring(3, 1)); }
+			// Reads the fractional digit count after the dot, so "1.15" gives 15.
+			get { string f = (string)((MyDataGridItem)this)["Format"]; return Int32.Parse(f.Substring(f.IndexOf(".") + 1)); }
 		}
 		public bool IsVolumeControl
 		{
@@ -199,6 +199,7 @@ namespace EvviNex
 			// the name:
 			this.name = name;
 			this.function = function;
+			code = new CodeEditor(owner, "");
 
 			/**
 			 * create header menu: 
@@ -223,6 +224,7 @@ namespace EvviNex
 			subitems[8] = new GridSubItem(this, "0");
 			subitems[9] = new GridSubItem(this, "0");
             subitems[10] = new GridSubItem(this, "0");
+            subitems[0].ValueChanged += new EventHandler(this.OnNameCellChanged);
 
 			/**
 			 * The columns and their editors
@@ -372,9 +374,9 @@ namespace EvviNex
 			object[]   oargs = new object[values.Length];
 			double result;
 
-			// The compiled class must contain a type named after this parameter inside comp_class,
-			// or CreateInstance returns null and the cast gives null.
-			ev = (Evaluator)cr.CompiledAssembly.CreateInstance(comp_class+"."+name);
+			// The compiled code holds a class named after this parameter inside comp_class, whose
+			// Evaluate(object[]) method gives the value.
+			ev = (Evaluator)Delegate.CreateDelegate(typeof(Evaluator), cr.CompiledAssembly.CreateInstance(comp_class+"."+name), "Evaluate");
 			// arrange values for ev
 			for(int i = 0; i < values.Length; i++)
 				oargs[i] = values[i];
@@ -556,7 +558,7 @@ namespace EvviNex
 			// The code editor is created lazily and recreated once the user has closed and
 			// disposed it.
 			if(code == null || code.IsDisposed)
-				code = new CodeEditor(null, parent);
+				code = new CodeEditor(owner, ss);
             
             if(code.Text != ss)
 				code.Text = ss;
@@ -602,10 +604,9 @@ namespace EvviNex
 			pf = new PropertyForm(SubItems[l - 4], SubItems[l - 3], SubItems[l - 2], 
 				SubItems[l - 1], (WeldeLin.CustomGrid.MyDataGrid)ctrl.Controls["dg"]);
 			pd = new PropertiesDialog();
-			pd.TagColumn = (ColumnStyle)pf;
+			pd.TagColumn = (BaseDataTypes.ColumnStyle)pf;
 
 			pd.Show();
 		}
 	}
-	public delegate bool NameChangeHandler(object sender, string oldname, string newname);
 }

@@ -373,6 +373,7 @@ namespace EvviNex
 		{ // constructor
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+			HookHandlers();
 		} // constructor
 
 
@@ -427,15 +428,6 @@ namespace EvviNex
 		void PaintSpeedControl()
 		{ // paint
 		var g = this.CreateGraphics();
-        try
-        { // try
-            // The control is rendered into a throwaway bitmap, and any exception from that is
-            // swallowed.
-            this.DrawToBitmap(new Bitmap(80, 60), new Rectangle(0, 0, 80, 60));
-        } // try
-        catch (Exception)
-        { // catch
-        } // catch
 				g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
       
 		  var p = new Pen(buttoncolor, 2);
@@ -570,9 +562,8 @@ namespace EvviNex
     // Stop the hold timer
     public void Stop()
     { // Stop
-			// This disposes the static timer that every instance shares.
+			// The timer is shared by every instance, so it is only stopped.
 			Button_timer.Stop();
-			Button_timer.Dispose();
       } // Stop
 
     #region HitTest

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using CustomControls;
+using WeldeLin;
 using System.Runtime.Serialization;
 using Microsoft.Win32;
 
@@ -170,9 +171,6 @@ namespace EvviNex
 
 		private void VariableGridItem_Paint(object sender, PaintEventArgs e)
 		{
-			// Invalidating inside Paint queues another paint, so the control repaints without
-			// stopping.
-			Invalidate();
 		}
 		
 		private void checkBox1_CheckedChanged(object sender, EventArgs e)

@@ -21,9 +21,10 @@ namespace WeldeLin.CustomGrid
 		public int voffset;
 
 		/// <summary>
-		/// The child field of the given name, or null.
+		/// The child field of the given name; else the cell of the column tagged so; else a value
+		/// kept under that name (null when none was set).
 		/// </summary>
-		public Field this[string name]
+		public object this[string name]
 		{
 			get
 			{
@@ -31,14 +32,83 @@ namespace WeldeLin.CustomGrid
 				{
 					if(fld.Name==name) return fld;
 				}
-				return null;
+				CommonTools.UltraGridColumn column=GetColumnByTag(name);
+				if(column!=null && subitems!=null && column.Index+1<subitems.Length) return subitems[column.Index+1].Value;
+				return named[name];
 			}
+			set
+			{
+				CommonTools.UltraGridColumn column=GetColumnByTag(name);
+				if(column!=null && subitems!=null && column.Index+1<subitems.Length) subitems[column.Index+1].Value=value;
+				else named[name]=value;
+			}
+		}
+		/// <summary>
+		/// The value of sub item i (0 is the row's name).
+		/// </summary>
+		public object this[int i]
+		{
+			get {return subitems[i].Value;}
+			set {subitems[i].Value=value;}
+		}
+
+		// Rows written against the grid-layer API (005): cells, columns and row data.
+		protected CommonTools.GridSubItem[] subitems;
+		protected System.Windows.Forms.Control owner;
+		protected System.Drawing.Color rowcolor;
+		private System.Collections.ArrayList columns=new System.Collections.ArrayList();
+		private System.Collections.Hashtable named=new System.Collections.Hashtable();
+		private int status;
+		public System.Windows.Forms.ContextMenu ContextMenu;
+		public string ParameterName;
+		public string Unit;
+		public bool RuntimeControl;
+		public CommonTools.GridSubItem[] SubItems
+		{
+			get {return subitems;}
+		}
+		public int Status
+		{
+			get {return status;}
+			set {status=value;}
+		}
+		/// <summary>
+		/// A row is valid when its value is a number.
+		/// </summary>
+		public bool IsValid
+		{
+			get
+			{
+				double d;
+				return Value is double || double.TryParse(Value as string,out d);
+			}
+		}
+		public void AddColumn(CommonTools.UltraGridColumn column)
+		{
+			columns.Add(column);
+		}
+		public CommonTools.UltraGridColumn GetColumnByTag(string tag)
+		{
+			foreach(CommonTools.UltraGridColumn column in columns)
+				if(column.Tag==tag) return column;
+			return null;
+		}
+		/// <summary>
+		/// Asks the grid the row is in to paint again.
+		/// </summary>
+		public void FireAEvent(object sender, CommonTools.RepaintGridEventArgs e)
+		{
+			if(this.ParentControl!=null) this.ParentControl.Invalidate();
 		}
 
 		//***********************************************************************
+		public MyDataGridItem():this(null,"",0)
+		{
+		}
 		public MyDataGridItem(System.Windows.Forms.Control owner,string name,int height):base(owner,System.Drawing.Point.Empty,new System.Drawing.Size(owner!=null?owner.Width:0,height))
 		{
 			this.Name=name;
+			this.owner=owner;
 			this.MouseDown+=new System.Windows.Forms.MouseEventHandler(this.MyDataGridItem_MouseDown);
 			this.GotFocus+=new System.EventHandler(this.MyDataGridItem_GotFocus);
 		}
@@ -182,13 +252,13 @@ namespace WeldeLin.CustomGrid
 				{
 					// Assumes child2 and child3 exist once child0 is a ComboBoxField; a missing one
 					// throws here.
-					this["child2"].Visible=false;
-					this["child3"].Visible=true;
+					((Field)this["child2"]).Visible=false;
+					((Field)this["child3"]).Visible=true;
 				}
 				else
 				{
-					this["child2"].Visible=true;
-					this["child3"].Visible=false;
+					((Field)this["child2"]).Visible=true;
+					((Field)this["child3"]).Visible=false;
 				}
 				// Raised only when child0 is a ComboBoxField, so a change on a row without it is
 				// never reported.
@@ -503,6 +573,26 @@ namespace WeldeLin.CustomGrid
 				offset+=myitem.Height;
 			}
 		}
+
+		/// <summary>
+		/// Places the rows and sizes the scroll bars after rows were added through Grid.Rows.
+		/// </summary>
+		public void UpdateLocations()
+		{
+			this.CheckScrollingState();
+		}
+		/// <summary>
+		/// The grid view of this control: its colours and its rows.
+		/// </summary>
+		public Infragistics.Win.UltraWinGrid.UltraGrid Grid
+		{
+			get
+			{
+				if(grid==null) grid=new Infragistics.Win.UltraWinGrid.UltraGrid(this,items);
+				return grid;
+			}
+		}
+		private Infragistics.Win.UltraWinGrid.UltraGrid grid;
 
 		public int GetTotalHeight()
 		{

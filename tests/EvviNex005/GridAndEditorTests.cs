@@ -1,0 +1,202 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using Analog.BaseLib.IC;
+using EvviNex;
+using WeldeLin.CustomGrid;
+using Xunit;
+
+namespace Tests.EvviNex005
+{
+	public class GridAndEditorTests
+	{
+		private static Form Show(params Control[] controls)
+		{
+			Form f = new Form();
+			f.Size = new Size(600, 400);
+			foreach (Control c in controls)
+				f.Controls.Add(c);
+			f.Show();
+			Application.DoEvents();
+			return f;
+		}
+
+		private static void Call(object o, Type t, string method, params object[] args)
+		{
+			foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic))
+				if (m.Name == method && m.GetParameters().Length == args.Length && m.GetParameters()[args.Length - 1].ParameterType.IsInstanceOfType(args[args.Length - 1]))
+				{
+					m.Invoke(o, args);
+					return;
+				}
+			throw new MissingMethodException(method);
+		}
+
+		private static bool Pump(Func<bool> done, int ms)
+		{
+			DateTime end = DateTime.Now.AddMilliseconds(ms);
+			while (!done() && DateTime.Now < end)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(10);
+			}
+			return done();
+		}
+
+		private static Variable Var(string name, object value)
+		{
+			Variable v = new Variable();
+			v.Name = name;
+			v.Value = value;
+			return v;
+		}
+
+		// Job 1: rows from the variables, an expression over them, verify; a parameter row added,
+		// its format, gain, function and code edited, its rename reported by the grid.
+		[Fact]
+		public void ParameterGridTakesVariablesEditsVerifiesAndRenames()
+		{
+			NewParameterGrid grid = new NewParameterGrid();
+			using (Form f = Show(grid))
+			{
+				grid.SetVariables(new ArrayList { Var("out", "k * V"), Var("k", 3.0) });
+				Assert.Equal(2, grid.Grid.Rows.Count);
+				Assert.Equal("k", ((MyDataGridItem)grid.Grid.Rows[1]).ParameterName);
+				Assert.Equal(6.0, grid.Evaluate(new double[] { 2.0 }, 0));
+				Assert.False(grid.VerifyAll());
+				((MyDataGridItem)grid.Grid.Rows[0]).Value = "1.5";
+				Assert.True(grid.VerifyAll());
+
+				NewParameterGridItem p = new NewParameterGridItem(grid, "vol", "control_out()", true, 12, 5, 1);
+				Assert.Equal(3, grid.Add(p));
+				Control format = p.GetColumnByTag("Format").Editor;
+				format.Text = "1.15";
+				Call(format, typeof(Control), "OnLeave", EventArgs.Empty);
+				Assert.Equal(15, p.FormatFractional);
+				p[2] = "#0.5#";
+				Assert.Equal(0.5, p["Gain"]);
+				Assert.Equal("Volume Control", p["Function"]);
+				p.Code = "vol = 2*k;";
+				Assert.Equal("vol = 2*k;", p.Code);
+
+				string renamed = null;
+				grid.NameChanged += delegate (object s, string o, string n) { renamed = o + ">" + n; };
+				p.SubItems[0].Value = "volume";
+				Assert.Equal("vol>volume", renamed);
+			}
+		}
+
+		// Job 2: a table row's values exist from the start; its table editor checks one number
+		// per line and hands them back. 005's own table editor checks its text with the tokenizer.
+		[Fact]
+		public void TableRowsTakeTheirNumbersBackFromTheTableEditor()
+		{
+			NewParameterGrid grid = new NewParameterGrid();
+			using (Form f = Show(grid))
+			{
+				NewMultiParameterGridItem t = new NewMultiParameterGridItem(grid, "Table", "curve", 3, 12);
+				grid.Add(t);
+				Assert.Equal(new double[3], t.TableValues);
+				Call(t, typeof(NewMultiParameterGridItem), "ShowTableEditor", t, EventArgs.Empty);
+				WeldeLin.TableEditor ed = (WeldeLin.TableEditor)typeof(NewMultiParameterGridItem).GetField("table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(t);
+				Control box = ed.Controls["textBox1"];
+				box.Text = "1\r\nx\r\n3";
+				((Button)ed.Controls["OK"]).PerformClick();
+				Assert.False(ed.IsDisposed);
+				box.Text = "1\r\n2.5\r\n3";
+				((Button)ed.Controls["OK"]).PerformClick();
+				Assert.True(ed.IsDisposed);
+				Assert.Equal(new double[] { 1, 2.5, 3 }, t.TableValues);
+
+				double[] back = null;
+				EvviNex.TableEditor own = new EvviNex.TableEditor(grid, new double[] { 4, 0.5 });
+				own.TableChanged += delegate (object s, double[] v) { back = v; };
+				own.Show();
+				((Button)own.Controls["OK"]).PerformClick();
+				Assert.Equal(new double[] { 4, 0.5 }, back);
+			}
+		}
+
+		// Job 3: control and variable rows read their cells; the classic grid reports value and
+		// run-time flag changes, and a painted row asks for no further paint.
+		[Fact]
+		public void ControlAndVariableRowsAndTheClassicGridRaiseTheirEvents()
+		{
+			NewControlGridItem c = new NewControlGridItem(null, "vol", 0, 1, 0.1, 0.5);
+			Assert.Equal(0.5, c.Value);
+			Assert.Equal(1.0, c.Maximum);
+			NewVariableGridItem v = new NewVariableGridItem(null, "x", 2.5);
+			int flips = 0;
+			v.RuntimeControlChanged += delegate { flips++; };
+			v.RuntimeControl = true;
+			Assert.Equal(1, flips);
+			Assert.Equal(2.5, v.Value, 3);
+
+			VariableGrid vg = new VariableGrid();
+			VariableGridItem item = new VariableGridItem("a", 1);
+			vg.Add(item);
+			using (Form f = Show(vg))
+			{
+				int values = 0, runtime = 0, paints = 0;
+				vg.ValueChanged += delegate { values++; };
+				vg.RuntimeControlChanged += delegate { runtime++; };
+				item.Value = 2;
+				item.RuntimeControl = true;
+				Assert.True(values > 0);
+				Assert.Equal(1, runtime);
+				item.Invalidated += delegate { paints++; };
+				using (Graphics g = item.CreateGraphics())
+					Call(item, typeof(Control), "OnPaint", new PaintEventArgs(g, item.ClientRectangle));
+				Assert.Equal(0, paints);
+			}
+		}
+
+		// Job 4: the function of r, s and n works out for the values given; Verify tells whether
+		// the text is a function.
+		[Fact]
+		public void FunctionParserEvaluatesAndVerifies()
+		{
+			FunctionParser fp = new FunctionParser();
+			using (Form f = Show(fp))
+			{
+				fp.FunctionString = "2*r^2 + s/n - sqrt(4)";
+				Assert.Equal(18.0, fp.Evaluate(new double[] { 3, 4, 2 }), 9);
+				Assert.True(fp.Verify());
+				fp.FunctionString = "r +* )";
+				Assert.False(fp.Verify());
+			}
+		}
+
+		// Job 5: a held spin arrow steps again and again until let go, also after another spin
+		// control was stopped; the format box keeps the widths it is given.
+		[Fact]
+		public void SpinRepeatsWhileHeldAndFormatBoxKeepsItsWidths()
+		{
+			MySpinText a = new MySpinText();
+			MySpinText b = new MySpinText();
+			using (Form f = Show(a, b))
+			{
+				a.Stop();
+				b.SetMin = 0;
+				b.SetMax = 10;
+				b.Increment = 1;
+				b.CurrentValue = 8;
+				MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0);
+				Call(b, typeof(Control), "OnMouseDown", e);
+				Assert.Equal(7, b.CurrentValue);
+				Assert.True(Pump(delegate { return b.CurrentValue <= 5; }, 3000));
+				Call(b, typeof(Control), "OnMouseUp", e);
+				double held = b.CurrentValue;
+				Pump(delegate { return false; }, 200);
+				Assert.Equal(held, b.CurrentValue);
+			}
+
+			EvviNex.FormatTextBox box = new EvviNex.FormatTextBox(2, 14);
+			Assert.Equal("2.14", box.Format);
+			box.Format = "1.23";
+			Assert.Equal(23, box.FractionalWidth);
+		}
+	}
+}
