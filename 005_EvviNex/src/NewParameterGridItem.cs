@@ -555,7 +555,7 @@ namespace EvviNex
 		{
             // Pop-Up Code-Editor
             string ss = Function;
-			// The code editor is created lazily and recreated once the user has closed and
+			// The code editor made with the row is made again once the user has closed and
 			// disposed it.
 			if(code == null || code.IsDisposed)
 				code = new CodeEditor(owner, ss);

@@ -42,7 +42,7 @@ namespace EvviNex
     private System.Drawing.Drawing2D.LinearGradientBrush ButtonColor2;
     private System.Drawing.Drawing2D.LinearGradientBrush ButtonColor1;
     /// <summary>
-    /// One timer is shared by every instance. Stop disposes it for all of them.
+    /// One timer is shared by every instance; Stop only stops it.
     /// </summary>
     static private System.Windows.Forms.Timer Button_timer; 
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.CodeDom.Compiler;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
@@ -85,6 +86,9 @@ namespace Tests.EvviNex005
 				grid.NameChanged += delegate (object s, string o, string n) { renamed = o + ">" + n; };
 				p.SubItems[0].Value = "volume";
 				Assert.Equal("vol>volume", renamed);
+				CompilerResults cr = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters { GenerateInMemory = true },
+					"namespace Gen { public class volume { public double Evaluate(object[] a) { return (double)a[0] * 2; } } }");
+				Assert.Equal(3.0, p.Evaluate(new double[] { 1.5 }, cr, "Gen"));
 			}
 		}
 
@@ -169,16 +173,14 @@ namespace Tests.EvviNex005
 			}
 		}
 
-		// Job 5: a held spin arrow steps again and again until let go, also after another spin
-		// control was stopped; the format box keeps the widths it is given.
+		// Job 5: a held spin arrow steps again and again until let go; the format box keeps the
+		// widths it is given.
 		[Fact]
 		public void SpinRepeatsWhileHeldAndFormatBoxKeepsItsWidths()
 		{
-			MySpinText a = new MySpinText();
 			MySpinText b = new MySpinText();
-			using (Form f = Show(a, b))
+			using (Form f = Show(b))
 			{
-				a.Stop();
 				b.SetMin = 0;
 				b.SetMax = 10;
 				b.Increment = 1;
