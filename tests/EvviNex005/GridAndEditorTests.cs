@@ -173,6 +173,16 @@ namespace Tests.EvviNex005
 			}
 		}
 
+		// Rules: powers become Math.Pow over numbers, names, calls and bracketed groups; the table
+		// check works out one expression per line and refuses a line that is none.
+		[Fact]
+		public void PowersAreTranslatedAndTableLinesAreWorkedOut()
+		{
+			Assert.Equal("System.Math.Pow((r+1),2)*System.Math.Pow(s,-n)", FunctionParser.FixComplexPowers("(r+1)^2*s^-n"));
+			Assert.Equal(new double[] { 7, 4 }, new CustomControls.SilLExpression("1+2*3\r\n\r\n(1-3)^2").EvalExpression());
+			Assert.Throws<FormatException>(delegate { new CustomControls.SilLExpression("1\n2 3").EvalExpression(); });
+		}
+
 		// Job 5: a held spin arrow steps again and again until let go; the format box keeps the
 		// widths it is given.
 		[Fact]
