@@ -26,7 +26,7 @@ namespace Example
 	public class ExampleForm : Form
 	{
 		/// <summary>The plug-in assemblies whose cells, chips, windows and panels are offered.</summary>
-		public static readonly Assembly[] Plugins = { typeof(LinGain).Assembly, typeof(WeldeLin.MySlider).Assembly, typeof(DSP1953).Assembly };
+		public static readonly Assembly[] Plugins = { typeof(LinGain).Assembly, typeof(NewParameterGrid).Assembly, typeof(WeldeLin.MySlider).Assembly, typeof(DSP1953).Assembly };
 
 		/// <summary>A list entry: its text and the thing it stands for.</summary>
 		class Item
