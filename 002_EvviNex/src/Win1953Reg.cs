@@ -1,3 +1,4 @@
+using static EvviNex.WindowLayout;
 namespace EvviNex
 {
     using Analog.FixInt;
@@ -182,20 +183,6 @@ namespace EvviNex
             this.Name = "Win1953Reg";
             this.Text = "Win1953Reg";
             this.ResumeLayout(false);
-        }
-
-        /// <summary>
-        /// Plain layout: names c, places and sizes it, sets its text when one is given and adds it
-        /// to parent.
-        /// </summary>
-        private void Place(System.Windows.Forms.Control c, System.Windows.Forms.Control parent, string name, int x, int y, int w, int h, string text)
-        {
-            c.Name = name;
-            c.Location = new System.Drawing.Point(x, y);
-            c.Size = new System.Drawing.Size(w, h);
-            if (text != null)
-                c.Text = text;
-            parent.Controls.Add(c);
         }
     }
 }

@@ -190,3 +190,21 @@ namespace WeldeLin.Compressor
 		}
 	}
 }
+
+namespace EvviNex
+{
+	/// <summary>The register windows' plain layout.</summary>
+	internal static class WindowLayout
+	{
+		/// <summary>Names c, places and sizes it, sets its text when one is given and adds it to parent.</summary>
+		internal static void Place(Control c, Control parent, string name, int x, int y, int w, int h, string text)
+		{
+			c.Name = name;
+			c.Location = new Point(x, y);
+			c.Size = new Size(w, h);
+			if (text != null)
+				c.Text = text;
+			parent.Controls.Add(c);
+		}
+	}
+}

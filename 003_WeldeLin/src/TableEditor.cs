@@ -15,10 +15,12 @@ namespace WeldeLin
 	public class TableEditor : System.Windows.Forms.Form
 	{
 		private System.ComponentModel.Container components = null;
-		private System.Windows.Forms.TextBox textBox1;
-		private System.Windows.Forms.Label errorLabel;
-		private System.Windows.Forms.Button OK;
-		private System.Windows.Forms.Button Cancel;
+		protected System.Windows.Forms.TextBox textBox1;
+		protected System.Windows.Forms.Label errorLabel;
+		protected System.Windows.Forms.Button OK;
+		protected System.Windows.Forms.Button Cancel;
+		/// <summary>The range a value must lie in; open unless a kind of table sets it.</summary>
+		protected double minimum = double.MinValue, maximum = double.MaxValue;
 
 		private int rows;
 		private int formatindex;
@@ -160,7 +162,8 @@ namespace WeldeLin
 				string line = lines[i].Trim();
 				if(line.Length == 0)
 					continue;
-				if(!double.TryParse(line, NumberStyles.Float, CultureInfo.InvariantCulture, out values[count]))
+				if(!double.TryParse(line, NumberStyles.Float, CultureInfo.InvariantCulture, out values[count])
+					|| values[count] < minimum || values[count] > maximum)
 				{
 					if(bad == 0) bad = i + 1;
 					continue;
@@ -178,7 +181,7 @@ namespace WeldeLin
 			int bad = Parse(out table);
 			if(bad != 0)
 			{
-				errorLabel.Text = "Line " + bad + ": not a number";
+				errorLabel.Text = "Line " + bad + ": not a number" + (minimum > double.MinValue ? " from " + minimum + " to " + maximum : "");
 				return;
 			}
 			if(rows > 0 && table.Length != rows)
