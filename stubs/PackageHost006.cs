@@ -1,7 +1,7 @@
 // Stand-in for the host design tool's package sending (the host-side members of Package that
-// 006's Register.cs calls: Write, ExactMatched, TraceDump, Debugging). A package is handed to the
-// board driver set in PackageHost.Driver; with no driver set it is kept, and a later read of the
-// same address gets its bytes back. Not the real host code.
+// 006's Register.cs calls: Write, ExactMatched, TraceDump, Debugging; 005's design cell writes
+// too). A package is handed to the board driver set in PackageHost.Driver; with no driver set it is
+// kept, and a later read of the same address gets its bytes back. Not the real host code.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

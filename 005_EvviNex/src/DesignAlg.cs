@@ -20,6 +20,13 @@ namespace EvviNex
 	[AlgFriendlyName("Designer")]
 	public class DesignAlg : BaseAlgorithm, IDsp1940, IDesign, IDsp1953, IDspSigma100
 	{
+		/// <summary>The design's name in the designer.</summary>
+		public string DesignerName;
+		/// <summary>The settings of the chip the design runs on.</summary>
+		public DesignChipSettings Sigma1940 = new DesignChipSettings();
+		/// <summary>The last packages from the blocks on the design's source and sink side.</summary>
+		public Package SSource, SSink;
+
 		public DesignAlg() : base() {
 		}
 

@@ -63,6 +63,7 @@ namespace EvviNex {
 
 			if(!newVersion)
 			{
+				InitializeDesignWindow();
 				// The marker is read again here; InitializeForm runs only for legacy streams whose
 				// saved init flag is true.
 				if (info.GetInt32("Sigma1940~Form~prop1") == 0x12345678) {
@@ -73,7 +74,6 @@ namespace EvviNex {
 				}
 				((DesignAlg)algs[0]).DesignerName = info.GetString("DesignerName");
 				
-				InitializeDesignWindow();
 
 				designWin.DesignerName = info.GetString("DesignerName");
 				designWin.ChipName = info.GetString("ChipName");
@@ -106,8 +106,9 @@ namespace EvviNex {
 
 		public override void GetObjectData(SerializationInfo info, StreamingContext context) {
 			base.GetObjectData(info, context);
-			// Always written, whatever the mode, so the constructor can tell which layout follows.
-			info.AddValue("Sigma1940~Form~prop1", 0x12345678);		// Magic number
+			// Always written, so the constructor can tell which layout follows: the magic number
+			// only for the legacy layout.
+			info.AddValue("Sigma1940~Form~prop1", newVersion ? 0 : 0x12345678);		// Magic number
 			info.AddValue("Sigma1940~Form~prop16", initFinished);
 
 			// The key sets written here must match what the constructor reads for the same mode,
@@ -143,6 +144,9 @@ namespace EvviNex {
 		}
 
 		public void  InitializeDesignWindow() {
+			designWin = new NewDesignerWnd();
+			designWin.Algorithm = newVersion ? (object)new NewDesignAlg() : algs[0];
+			designWin.CellAdapter.PackageReceived += new PackageReceivedHandler(OnPackageReceived);
 		}
 
 		public override Control CreateAlgCtrl(int a) {

@@ -52,6 +52,7 @@ namespace EvviNex
 		}
 		private void InitializeComponent()
 		{
+			this.TextChanged += new System.EventHandler(this.TextEditor_TextChanged);
 		}
 
 		public ArrayList KeywordsBlue
@@ -154,13 +155,13 @@ namespace EvviNex
 				if (pack.name!=null && !this.keywordsBlue.Contains(pack.name))this.keywordsBlue.Add(pack.name);
 			foreach(string k in KeywordsBlue)
 			{
-				this.SelectionStart=-1;
-				while((this.SelectionStart=this.Text.IndexOf(k,this.SelectionStart+1))!=-1)
+				int at=-1;
+				while((at=this.Text.IndexOf(k,at+1))!=-1)
 				{
-					// Checks the character one past the match start, not past its end, so only
-					// one-letter keywords are bounded on the right.
-					if (this.SelectionStart+1<this.Text.Length && this.Text[this.SelectionStart+1]!='\r' 
-						&& this.Text[this.SelectionStart+1]!=' ' && this.Text[this.SelectionStart+1]!=';' && this.Text[this.SelectionStart+1]!='(')
+					this.Select(at,k.Length);
+					// The character after the match must be a line end, space, ';' or '('.
+					if (this.SelectionStart+k.Length<this.Text.Length && this.Text[this.SelectionStart+k.Length]!='\r' 
+						&& this.Text[this.SelectionStart+k.Length]!=' ' && this.Text[this.SelectionStart+k.Length]!=';' && this.Text[this.SelectionStart+k.Length]!='(')
 						continue;
 					if (this.SelectionStart>0 && this.Text[this.SelectionStart-1]!='\r' 
 						&& this.Text[this.SelectionStart-1]!=' ' && this.Text[this.SelectionStart-1]!='(')
@@ -180,18 +181,18 @@ namespace EvviNex
 			}
             foreach (string k in this.keywordsLightBlue)
             {
-                this.SelectionStart = -1;
-                while ((this.SelectionStart = this.Text.IndexOf(k, this.SelectionStart + 1)) != -1)
+                int at = -1;
+                while ((at = this.Text.IndexOf(k, at + 1)) != -1)
                 {
+                    this.Select(at, k.Length);
                     if (this.SelectionStart > 0 && (this.Text[this.SelectionStart - 1] != '\r' && this.Text[this.SelectionStart - 1] != ' '))
                         continue;
-                    // These three keywords are coloured only when the character right after their
-                    // first letter is '('.
-                    if (k == "number" && (this.SelectionStart + 1 == this.Text.Length || this.Text[this.SelectionStart + 1] != '('))
+                    // These three keywords are coloured only when '(' follows them.
+                    if (k == "number" && (this.SelectionStart + k.Length == this.Text.Length || this.Text[this.SelectionStart + k.Length] != '('))
                         continue;
-                    if (k == "print" && (this.SelectionStart + 1 == this.Text.Length || this.Text[this.SelectionStart + 1] != '('))
+                    if (k == "print" && (this.SelectionStart + k.Length == this.Text.Length || this.Text[this.SelectionStart + k.Length] != '('))
                         continue;
-                    if (k == "netlistfunction" && (this.SelectionStart + 1 == this.Text.Length || this.Text[this.SelectionStart + 1] != '('))
+                    if (k == "netlistfunction" && (this.SelectionStart + k.Length == this.Text.Length || this.Text[this.SelectionStart + k.Length] != '('))
                         continue;
                     this.SelectionColor = System.Drawing.Color.FromArgb(0x00, 0xEA, 0xEA);
                     if (selectionStart >= this.SelectionStart &&
@@ -203,9 +204,10 @@ namespace EvviNex
             }
 			foreach(string k in KeywordsRed)
 			{
-				this.SelectionStart=-1;
-				while((this.SelectionStart=this.Text.IndexOf(k,this.SelectionStart+1))!=-1)
+				int at=-1;
+				while((at=this.Text.IndexOf(k,at+1))!=-1)
 				{
+					this.Select(at,k.Length);
 					// Red keywords must start a line or follow a space and end at a line end,
 					// space or '('.
 					if (this.SelectionStart>0 && (this.Text[this.SelectionStart-1]!='\r' && this.Text[this.SelectionStart-1]!=' '))
@@ -214,11 +216,11 @@ namespace EvviNex
 						&& this.Text[this.SelectionStart+k.Length]!=' ' && this.Text[this.SelectionStart+k.Length]!='('))
 						continue;
 					bool continueadvance=false;
-					// Walking back stops at the first space or CR; any letter found on the way
-					// skips the match.
-					for(;this.SelectionStart>=0 && this.Text[this.SelectionStart]!='\r' && this.Text[this.SelectionStart]!=' ';this.SelectionStart--)
+					// Walking back from before the match stops at the first space or CR; any letter
+					// found on the way skips the match.
+					for(int i=at-1;i>=0 && this.Text[i]!='\r' && this.Text[i]!=' ';i--)
 					{
-						if (Char.IsLetter(this.Text[this.SelectionStart]))
+						if (Char.IsLetter(this.Text[i]))
 						{
 							continueadvance=true;
 							break;
@@ -237,9 +239,10 @@ namespace EvviNex
 			}
 			foreach(string k in KeywordsGreen)
 			{
-				this.SelectionStart=-1;
-				while((this.SelectionStart=this.Text.IndexOf(k,this.SelectionStart+1))!=-1)
+				int at=-1;
+				while((at=this.Text.IndexOf(k,at+1))!=-1)
 				{
+					this.Select(at,k.Length);
 					// No green keyword equals "body", so this test never applies to the default
 					// list.
 					if (k=="body" && this.SelectionStart+1<this.Text.Length && this.Text[this.SelectionStart+1]!='d')

@@ -65,10 +65,22 @@ namespace EvviNex
 
 		#endregion
 		/// <summary>
-		/// Leaves the tree unchanged whatever is passed.
+		/// Shows each package (by its name, parameter name or address) with its fields and values.
 		/// </summary>
 		public void ShowPackages(Package[] packs)
 		{
+			treeView1.BeginUpdate();
+			treeView1.Nodes.Clear();
+			foreach (Package pack in packs)
+			{
+				TreeNode node = treeView1.Nodes.Add(pack.name ?? pack.parameterName ?? pack.address.ToString());
+				foreach (System.Reflection.FieldInfo f in pack.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+				{
+					object v = f.GetValue(pack);
+					node.Nodes.Add(f.Name + " = " + (v is byte[] ? System.BitConverter.ToString((byte[])v) : System.Convert.ToString(v)));
+				}
+			}
+			treeView1.EndUpdate();
 		}
 	}
 }

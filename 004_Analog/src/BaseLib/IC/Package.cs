@@ -95,6 +95,20 @@ namespace Analog.BaseLib.IC
 		/// </summary>
 		public bool readwrite;
 
+		/// <summary>
+		/// name of the package in the design's database
+		/// </summary>
+		public string name;
+
+		/// <summary>
+		/// block the package comes from, and the block (class) that made it
+		/// </summary>
+		public Object Source, SourceClass;
+
+		/// <summary>
+		/// DSP word width in bits of the code the package carries
+		/// </summary>
+		public int BitWidth;
 
 		/// <summary>
 		/// constructor for package with sender, chip and name
