@@ -205,7 +205,7 @@ namespace Example
 			foreach (KeyValuePair<uint, uint> w in MainWindow.Axd.registers.Writes.Skip(regs))
 				Write("register write " + w.Key + " <- " + w.Value);
 			foreach (KeyValuePair<BaseAlgorithm, BaseCell> u in MainWindow.Axd.CoefUpdates.Skip(coefs))
-				Write("coefficient update " + u.Key.InstanceName + " of " + u.Value.Name);
+				Write("coefficient update " + (u.Key == null ? "null" : u.Key.InstanceName) + " of " + u.Value.Name);
 			foreach (KeyValuePair<uint, Data> s in chip.PacketHandler.Stored.Skip(stored))
 				Write("stored packet at " + s.Key + ": " + string.Join(" ", Enumerable.Range(0, s.Value.Length).Select(i => s.Value[i].ToString("X2"))));
 			foreach (string e in ModelLib.AD1940.Commands.Events.Skip(events))
@@ -313,8 +313,8 @@ namespace Example
 				read.values = new byte[pack.values.Length];
 				read.read = true;
 				PackageReturn ret = driver.Read(read);
-				byte[] back = ret == null ? null : ret.ReturnData as byte[];
-				Write(driver.GetType().Name + ": Write = " + written + ", read back at " + at + ": " + (back == null ? "nothing"
+				byte[] back = ret == null ? read.values : ret.ReturnData as byte[];	// a null return leaves what was read in the pack
+				Write(driver.GetType().Name + ": Write = " + written + ", read back at " + at + (ret == null ? " (into the pack)" : "") + ": " + (back == null ? "nothing"
 					: string.Join(" ", back.Select(b => b.ToString("X2"))) + (back.Length == 4 ? " = " + new FixInt32Package(null, null, at, 5, 23) { Values = back }.TruncatedValue + " (5.23)" : "")));
 			});
 			At(p, new Label { Text = "Flash board (USB adapter): sector" }, 440, 300, 200, 18);
