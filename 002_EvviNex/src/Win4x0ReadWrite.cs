@@ -121,6 +121,7 @@ namespace EvviNex
         public Win4x0ReadWrite()
         {
             InitializeComponent();
+            trapData = new System.Collections.Hashtable();
         }
 
         public Win4x0ReadWrite(System.Collections.Hashtable trapdata)

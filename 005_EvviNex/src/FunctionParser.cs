@@ -278,10 +278,10 @@ namespace EvviNex
       return((double)results.CompiledAssembly.GetType("FunctionParserCode").GetMethod("F").Invoke(null, new object[] {vars[0], vars[1], vars[2]}));
     } // Evaluate_withoutMakingText
 
-    // A formula such as "2*r^2 + sin(s)/n" as a C# method body
+    // A formula such as "2*r^2 + sin(s)/n" as a C# method body; its numbers are doubles, so 1/2 is 0.5
     private string FunctieNaarMapping(string function)
     {
-	 return "return (" + FixComplexPowers(MathNames(function)) + ");";
+	 return "return (" + FixComplexPowers(MathNames(System.Text.RegularExpressions.Regex.Replace(function, @"(?<![\w.])\d+(\.\d+)?([eE][-+]?\d+)?(?![\w.])", "$0d"))) + ");";
     } // end FunctieNaarMapping
 
     // The C functions of math.h (sin, pow, fabs ...) and pi as the members of System.Math

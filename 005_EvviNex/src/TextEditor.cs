@@ -163,7 +163,7 @@ namespace EvviNex
 					if (this.SelectionStart+k.Length<this.Text.Length && this.Text[this.SelectionStart+k.Length]!='\r' 
 						&& this.Text[this.SelectionStart+k.Length]!=' ' && this.Text[this.SelectionStart+k.Length]!=';' && this.Text[this.SelectionStart+k.Length]!='(')
 						continue;
-					if (this.SelectionStart>0 && this.Text[this.SelectionStart-1]!='\r' 
+					if (this.SelectionStart>0 && this.Text[this.SelectionStart-1]!='\n' 
 						&& this.Text[this.SelectionStart-1]!=' ' && this.Text[this.SelectionStart-1]!='(')
 						continue;
 					// Keeps "pulse" from being coloured when it follows an 'r'.
@@ -185,7 +185,7 @@ namespace EvviNex
                 while ((at = this.Text.IndexOf(k, at + 1)) != -1)
                 {
                     this.Select(at, k.Length);
-                    if (this.SelectionStart > 0 && (this.Text[this.SelectionStart - 1] != '\r' && this.Text[this.SelectionStart - 1] != ' '))
+                    if (this.SelectionStart > 0 && (this.Text[this.SelectionStart - 1] != '\n' && this.Text[this.SelectionStart - 1] != ' '))
                         continue;
                     // These three keywords are coloured only when '(' follows them.
                     if (k == "number" && (this.SelectionStart + k.Length == this.Text.Length || this.Text[this.SelectionStart + k.Length] != '('))
@@ -210,7 +210,7 @@ namespace EvviNex
 					this.Select(at,k.Length);
 					// Red keywords must start a line or follow a space and end at a line end,
 					// space or '('.
-					if (this.SelectionStart>0 && (this.Text[this.SelectionStart-1]!='\r' && this.Text[this.SelectionStart-1]!=' '))
+					if (this.SelectionStart>0 && (this.Text[this.SelectionStart-1]!='\n' && this.Text[this.SelectionStart-1]!=' '))
 						continue;
 					if (this.SelectionStart+k.Length<this.Text.Length && (this.Text[this.SelectionStart+k.Length]!='\r' 
 						&& this.Text[this.SelectionStart+k.Length]!=' ' && this.Text[this.SelectionStart+k.Length]!='('))

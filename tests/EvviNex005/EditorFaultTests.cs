@@ -1,0 +1,45 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Analog.BaseLib;
+using Analog.BaseLib.IC;
+using EvviNex;
+using Xunit;
+
+namespace Tests.EvviNex005
+{
+	/// <summary>005's editors given text over several lines and formulas with plain numbers.</summary>
+	public class EditorFaultTests
+	{
+		/// <summary>Keywords that start the second or a later line are coloured like those of the first.</summary>
+		[Fact]
+		public void ScriptEditorColoursKeywordsAtTheStartOfEveryLine()
+		{
+			Database.CurrentDatabase.Packages.Add(new Package(null, null, 0u) { name = "vin" });
+			using (Form f = new Form())
+			{
+				TextEditor ed = new TextEditor();
+				f.Controls.Add(ed);
+				f.Show();
+				ed.Text = "x\r\nclear\r\nvoid y\r\nprint(y)\r\nvin";
+				Func<string, int> colour = k => { ed.Select(ed.Text.IndexOf(k), k.Length); return ed.SelectionColor.ToArgb() & 0xFFFFFF; };
+				Assert.Equal(new[] { 0xFF0000, 0x00EAEA, 0x00EAEA, 0x0000FF }, new[] { "clear", "void", "print", "vin" }.Select(colour));
+			}
+		}
+
+		/// <summary>A formula's numbers divide as numbers: 1/2 is a half.</summary>
+		[Fact]
+		public void FunctionParserDividesWholeNumbersExactly()
+		{
+			FunctionParser fp = new FunctionParser();
+			using (Form f = new Form())
+			{
+				f.Controls.Add(fp);
+				f.Show();
+				fp.FunctionString = "1/2*r + 3^-1*s + 1e-1";
+				Assert.True(fp.Verify());
+				Assert.Equal(2.0 + 1.0 + 0.1, fp.Evaluate(new double[] { 4, 3, 0 }), 9);
+			}
+		}
+	}
+}
