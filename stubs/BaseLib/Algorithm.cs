@@ -161,7 +161,6 @@ namespace Analog.BaseLib.Algorithm
 		private string instanceName;
 		private string dspName;
 		private int algCellIdx = -1;
-		private int reserved;
 		private int repCount;
 
 		/// <summary>Values last handed in through ReceiveData.</summary>
@@ -248,8 +247,6 @@ namespace Analog.BaseLib.Algorithm
 
 		public BaseCell Cell { get { return m_cell; } }
 		public string DspName { get { return dspName; } }
-		/// <summary>Resources held since the last ReserveResources.</summary>
-		public int Reserved { get { return reserved; } }
 		/// <summary>The value lists DoArray took, one per repetition.</summary>
 		public ArrayList OutputData { get { return outputDataBuffer; } }
 
@@ -324,13 +321,11 @@ namespace Analog.BaseLib.Algorithm
 		/// <summary>Reserves a resources; true when they cannot be had.</summary>
 		public virtual bool ReserveResources(int a)
 		{
-			reserved = a;
 			return false;
 		}
 
 		public virtual void ReturnResources()
 		{
-			reserved = 0;
 		}
 
 		public virtual ArrayList Code { get { return floatCode; } }

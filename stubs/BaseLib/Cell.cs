@@ -350,11 +350,6 @@ namespace Analog.BaseLib.Cell
 			handler(this);
 		}
 
-		protected void StartCoroutine(CoroutineHandler handler, EventArgs e)
-		{
-			handler(this);
-		}
-
 		protected virtual void ViewCtrl_SingleClick(object sender, EventArgs evt)
 		{
 		}
