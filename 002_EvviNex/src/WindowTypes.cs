@@ -170,6 +170,7 @@ namespace WeldeLin.Compressor
 			for(int c = 0; c < 2; c++)
 			{
 				Pen pen = new Pen(curves[c].CurveColor, 2);
+				SolidBrush brush = new SolidBrush(curves[c].CurveColor);
 				if(data[c] != null && data[c].Length > 1)
 				{
 					PointF[] p = new PointF[data[c].Length];
@@ -181,11 +182,12 @@ namespace WeldeLin.Compressor
 				for(int i = 0; i < bp.Length; i++)
 				{
 					bp[i] = ToScreen(curves[c].Points[i].X, curves[c].Points[i].Y);
-					g.FillRectangle(new SolidBrush(curves[c].CurveColor), bp[i].X - 3, bp[i].Y - 3, 6, 6);
+					g.FillRectangle(brush, bp[i].X - 3, bp[i].Y - 3, 6, 6);
 				}
 				if(bp.Length > 1)
 					g.DrawLines(new Pen(curves[c].CurveColor), bp);
 				pen.Dispose();
+				brush.Dispose();
 			}
 		}
 	}
