@@ -221,6 +221,19 @@ namespace WeldeLin
 		}
 
 		/// <summary>
+		/// Where Value lies from MinimumY (0) to MaximumY (1), on a log scale when TickStyle1 is
+		/// log and all three are positive; 0 for an empty range. Not clamped.
+		/// </summary>
+		protected double Fraction()
+		{
+			if(maximum == minimum)
+				return 0;
+			if(this.tickstyle == ticks.log && minimum > 0 && maximum > 0 && boostval > 0)
+				return Math.Log(boostval/minimum)/Math.Log(maximum/minimum);
+			return (boostval - minimum)/(maximum - minimum);
+		}
+
+		/// <summary>
 		/// Puts the button where Value lies between MinimumY (bottom) and MaximumY (top), the
 		/// inverse of MoveButtons, and rebuilds the paths and regions without changing Value.
 		/// </summary>
@@ -229,12 +242,7 @@ namespace WeldeLin
 			double track = this.Height - toppad - btmpad;
 			if(track > 0 && maximum != minimum)
 			{
-				double fraction;
-				if(this.tickstyle == ticks.log && minimum > 0 && maximum > 0 && boostval > 0)
-					fraction = Math.Log(boostval/minimum)/Math.Log(maximum/minimum);
-				else
-					fraction = (boostval - minimum)/(maximum - minimum);
-				position = (int)Math.Round(this.Height - btmpad - fraction*track);
+				position = (int)Math.Round(this.Height - btmpad - Fraction()*track);
 				if(position <= toppad)
 					position = toppad;
 				else if(position >= this.Height - btmpad)

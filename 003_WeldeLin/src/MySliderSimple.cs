@@ -167,22 +167,11 @@ namespace WeldeLin
 			return new RectangleF((this.ClientSize.Width-sblockwidth)/2,7,sblockwidth,this.ClientSize.Height-14);
 		}
 
-		private double Fraction()
-		{
-			if(MaximumY==MinimumY)return 0;
-			double f;
-			if(TickStyle1==ticks.log && MinimumY>0 && MaximumY>0 && Value>0)
-				f=Math.Log(Value/MinimumY)/Math.Log(MaximumY/MinimumY);
-			else
-				f=(Value-MinimumY)/(MaximumY-MinimumY);
-			return Math.Max(0,Math.Min(1,f));
-		}
-
 		//point on the control line where the value lies
 		private PointF ValuePoint()
 		{
 			RectangleF track=TrackRect();
-			double f=Fraction();
+			double f=Math.Max(0,Math.Min(1,Fraction()));
 			if(Horizontal())return new PointF((float)(track.X+f*track.Width),track.Y+track.Height/2);
 			return new PointF(track.X+track.Width/2,(float)(track.Bottom-f*track.Height));
 		}
