@@ -547,18 +547,24 @@ namespace Analog.Data
         	// closing brackets after it. A missing bound takes the bound of fullRange, so "[,7]"
         	// gives fullRange.Min - 7. charToRemove grows by the number of characters read.
         	int pos = sourceOffset + charDepth;
+        	int min = ReadBound(source, ref pos, fullRange.Min);
+        	if (pos >= source.Length || source[pos] != separator)
+        	    throw new ArgumentException("Can't find the separator '" + separator + "' in " + source);
+        	pos++;
+        	int max = ReadBound(source, ref pos, fullRange.Max);
+        	charToRemove += pos - sourceOffset + charDepth;
+        	return new RangeInt32(min, max);
+        }
+
+        /// <summary>
+        /// Reads an int (an optional '-' and digits) at pos and moves pos past it; none read gives missing.
+        /// </summary>
+        static int ReadBound(string source, ref int pos, int missing)
+        {
         	int start = pos;
         	while (pos < source.Length && (char.IsDigit(source, pos) || (pos == start && source[pos] == '-')))
         	    pos++;
-        	int min = pos > start ? int.Parse(source.Substring(start, pos - start)) : fullRange.Min;
-        	if (pos >= source.Length || source[pos] != separator)
-        	    throw new ArgumentException("Can't find the separator '" + separator + "' in " + source);
-        	start = ++pos;
-        	while (pos < source.Length && (char.IsDigit(source, pos) || (pos == start && source[pos] == '-')))
-        	    pos++;
-        	int max = pos > start ? int.Parse(source.Substring(start, pos - start)) : fullRange.Max;
-        	charToRemove += pos - sourceOffset + charDepth;
-        	return new RangeInt32(min, max);
+        	return pos > start ? int.Parse(source.Substring(start, pos - start)) : missing;
         }
 
 
