@@ -245,9 +245,8 @@ namespace Analog.FixInt
 			// The value is written across the bit span between the two positions.
 			set
 			{
-				if (lsBitPositionInField < 0 || msBitPositionInField < lsBitPositionInField || msBitPositionInField >= _bitsWidth)
-					throw new ArgumentOutOfRangeException("msBitPositionInField", GetName() + " has bits 0 to " + (_bitsWidth - 1) + ".");
-				if (_freeze || this[msBitPositionInField, lsBitPositionInField] == value)
+				// The getter checks the positions.
+				if (this[msBitPositionInField, lsBitPositionInField] == value || _freeze)
 					return;
 				int lsb = wordEnd - _bitsWidth + 1;
 				for (int i = lsBitPositionInField; i <= msBitPositionInField; i++)
