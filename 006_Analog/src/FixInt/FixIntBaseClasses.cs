@@ -1240,7 +1240,7 @@ namespace Analog.FixInt
 			// The position is counted in the register's bits, not in a field's own bits; returns
 			// null when no field covers it.
 			foreach (BaseBitsField field in _fields)
-				if (bitPositionInReg >= field.wordEnd - field._bitsWidth + 1 && bitPositionInReg <= field.wordEnd)
+				if (bitPositionInReg == field.BitPosRange)
 					return field;
 			return null;
 		}
