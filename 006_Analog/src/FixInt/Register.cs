@@ -659,7 +659,7 @@ namespace Analog.FixInt
 				Changing(this, e);
 		}
 
-		private static Package NewPack(bool read, object owner, string name, uint address, byte[] values)
+		internal static Package NewPack(bool read, object owner, string name, uint address, byte[] values)
 		{
 			Package pack = new Package(owner, null, address);
 			pack.read = read;

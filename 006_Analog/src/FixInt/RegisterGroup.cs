@@ -94,11 +94,7 @@ namespace Analog.FixInt
                 offset = data.Length;
                 address = Math.Min(address, reg.MemField.Start);
             }
-            Analog.BaseLib.IC.Package pack = new Analog.BaseLib.IC.Package(this, null, address);
-            pack.read = !write;
-            pack.values = data;
-            pack.frendlyName = ownerName;
-            return pack;
+            return Register.NewPack(!write, this, ownerName, address, data);
         }
         #endregion
         
