@@ -11,10 +11,6 @@ namespace Analog.Data
 		public static string AddressDelimiter = "/";
 
 		/// <summary>
-		/// Absolute address of a node: the names of a control and of its parents from the top,
-		/// the name of a UI data or group, or the text of a key.
-		/// </summary>
-		/// <summary>
 		/// Name of a child within its parent: the name of a control, UI data or group, else its
 		/// index.
 		/// </summary>
@@ -30,6 +26,10 @@ namespace Analog.Data
 			return name==null || name.Length==0 ? index.ToString() : name;
 			}
 
+		/// <summary>
+		/// Absolute address of a node: the names of a control and of its parents from the top,
+		/// the name of a UI data or group, or the text of a key.
+		/// </summary>
 		public static string AbsoluteAddress(object node)
 			{
 			return AbsoluteAddress(node, AddressDelimiter);
