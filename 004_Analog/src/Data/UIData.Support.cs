@@ -67,12 +67,7 @@ namespace Analog.Data
 		/// </summary>
 		public virtual EventHandler BindDataString(object ctrl, string property, string format)
 		{
-			UIBinding bond;
-			if (ctrl is Control && property == "Text")
-				bond = new UIBindingText((Control)ctrl, this, "DataString", format);
-			else
-				bond = new UIBindingFormat(ctrl, property, this, "DataString", format);
-			return bond.Bind();
+			return UIBindingText.QuickBond(ctrl, property, this, "DataString", format);
 		}
 	}
 
