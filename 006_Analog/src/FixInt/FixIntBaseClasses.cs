@@ -245,9 +245,8 @@ namespace Analog.FixInt
 			// The value is written across the bit span between the two positions.
 			set
 			{
-				if (lsBitPositionInField < 0 || msBitPositionInField < lsBitPositionInField || msBitPositionInField >= _bitsWidth)
-					throw new ArgumentOutOfRangeException("msBitPositionInField", GetName() + " has bits 0 to " + (_bitsWidth - 1) + ".");
-				if (_freeze || this[msBitPositionInField, lsBitPositionInField] == value)
+				// The getter checks the positions.
+				if (this[msBitPositionInField, lsBitPositionInField] == value || _freeze)
 					return;
 				int lsb = wordEnd - _bitsWidth + 1;
 				for (int i = lsBitPositionInField; i <= msBitPositionInField; i++)
@@ -1241,7 +1240,7 @@ namespace Analog.FixInt
 			// The position is counted in the register's bits, not in a field's own bits; returns
 			// null when no field covers it.
 			foreach (BaseBitsField field in _fields)
-				if (bitPositionInReg >= field.wordEnd - field._bitsWidth + 1 && bitPositionInReg <= field.wordEnd)
+				if (bitPositionInReg == field.BitPosRange)
 					return field;
 			return null;
 		}
