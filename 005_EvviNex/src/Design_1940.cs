@@ -43,13 +43,12 @@ namespace EvviNex {
 					this.initFinished = true;
 				this.newVersion = false;
 			}
+			InitializeDesignWindow();
 
 			// The new layout stores only these four strings, so the algorithm gets only name,
 			// chip, paragon and settings back.
 			if (this.newVersion)
 			{
-				InitializeDesignWindow();
-
 				designWin.DesignerName = info.GetString("DesignerName");
 				designWin.ChipName = info.GetString("ChipName");
 				designWin.Paragon = info.GetString("Paragon");
@@ -63,7 +62,6 @@ namespace EvviNex {
 
 			if(!newVersion)
 			{
-				InitializeDesignWindow();
 				// The marker is read again here; InitializeForm runs only for legacy streams whose
 				// saved init flag is true.
 				if (info.GetInt32("Sigma1940~Form~prop1") == 0x12345678) {
