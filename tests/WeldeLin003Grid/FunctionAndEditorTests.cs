@@ -10,6 +10,7 @@ using Analog.BaseLib.IC;
 using Xunit;
 using WeldeLin;
 using WeldeLin.CustomGrid;
+using static Tests.WeldeLin003.Grid.GridTests;
 
 namespace Tests.WeldeLin003.Grid
 {
@@ -18,11 +19,6 @@ namespace Tests.WeldeLin003.Grid
 		private static ArrayList Vars()
 		{
 			return new ArrayList { new Variable("g", "gain", "0x10", "dsp://gain"), new Variable("f", "freq", "0x20", "dsp://freq") };
-		}
-
-		private static void Call(Control c, string method, object arg)
-		{
-			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { arg.GetType() }, null).Invoke(c, new object[] { arg });
 		}
 
 		// Job 2: display names become addresses, "://name" becomes the Uri, Enter asks for verification.

@@ -9,7 +9,7 @@ namespace Tests.WeldeLin003.Grid
 {
 	public class GridTests
 	{
-		private static void Call(Control c, string method, object arg)
+		internal static void Call(Control c, string method, object arg)
 		{
 			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { arg.GetType() }, null).Invoke(c, new object[] { arg });
 		}
@@ -284,7 +284,6 @@ namespace Tests.WeldeLin003.Grid
 				Click(grid, number);
 				Assert.Same(number, grid.Active);
 				Click(grid, check);
-				Assert.True(check.Checked);
 				Assert.True(check.Checked);
 				using (Bitmap bmp = new Bitmap(200, 60))
 				using (Graphics g = Graphics.FromImage(bmp))
