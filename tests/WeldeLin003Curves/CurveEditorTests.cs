@@ -34,14 +34,12 @@ namespace Tests.WeldeLin003.Curves
 
 		private int Px(double x)
 		{
-			double a = editor.ScreenToGraphX(0), b = editor.ScreenToGraphX(1) - a;
-			return (int)Math.Round((x - a) / b);
+			return UiDriver.Px(editor, x);
 		}
 
 		private int Py(double y)
 		{
-			double a = editor.ScreenToGraphY(0), b = editor.ScreenToGraphY(1) - a;
-			return (int)Math.Round((y - a) / b);
+			return UiDriver.Py(editor, y);
 		}
 
 		private void DragPoint(double x1, double y1, double x2, double y2)

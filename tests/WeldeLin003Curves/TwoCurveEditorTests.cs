@@ -12,8 +12,7 @@ namespace Tests.WeldeLin003.Curves
 		[Fact]
 		public void FormShowsBothCurves_DraggingAPointOfTheSecondReportsCurve2AndUndoes()
 		{
-			XFaderCurveEditorForm form = new XFaderCurveEditorForm();
-			try
+			using (XFaderCurveEditorForm form = new XFaderCurveEditorForm())
 			{
 				form.Show();
 				XFaderCurveEditor editor = form.CurveEditor;
@@ -25,10 +24,8 @@ namespace Tests.WeldeLin003.Curves
 				editor.Curve1Changed += delegate { changed1++; };
 				editor.Curve2Changed += delegate { changed2++; };
 
-				double a = editor.ScreenToGraphX(0), b = editor.ScreenToGraphX(1) - a;
-				double c = editor.ScreenToGraphY(0), d = editor.ScreenToGraphY(1) - c;
-				int x1 = (int)Math.Round((-30 - a) / b), y1 = (int)Math.Round((-20 - c) / d);
-				int x2 = (int)Math.Round((-40 - a) / b), y2 = (int)Math.Round((-10 - c) / d);
+				int x1 = UiDriver.Px(editor, -30), y1 = UiDriver.Py(editor, -20);
+				int x2 = UiDriver.Px(editor, -40), y2 = UiDriver.Py(editor, -10);
 				UiDriver.Drag(editor, x1, y1, x2, y2);
 
 				DataPoint moved = editor.BreakPoints2[1];
@@ -42,10 +39,6 @@ namespace Tests.WeldeLin003.Curves
 				Assert.Equal(-30, editor.BreakPoints2[1].X, 9);
 				Assert.Equal(-20, editor.BreakPoints2[1].Y, 9);
 				Assert.Equal(0, editor.BreakPoints2[2].X, 9);
-			}
-			finally
-			{
-				form.Dispose();
 			}
 		}
 	}

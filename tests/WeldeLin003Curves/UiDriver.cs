@@ -1,5 +1,7 @@
+using System;
 using System.Reflection;
 using System.Windows.Forms;
+using WeldeLin.Graphing;
 
 namespace Tests.WeldeLin003.Curves
 {
@@ -26,6 +28,19 @@ namespace Tests.WeldeLin003.Curves
 		{
 			typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
 				.Invoke(c, new object[] { new KeyEventArgs(keys) });
+		}
+
+		/// <summary>The pixel column of graph value x on g, and the pixel row of graph value y.</summary>
+		public static int Px(Graph g, double x)
+		{
+			double a = g.ScreenToGraphX(0), b = g.ScreenToGraphX(1) - a;
+			return (int)Math.Round((x - a) / b);
+		}
+
+		public static int Py(Graph g, double y)
+		{
+			double a = g.ScreenToGraphY(0), b = g.ScreenToGraphY(1) - a;
+			return (int)Math.Round((y - a) / b);
 		}
 
 		public static T Field<T>(object o, string name)
