@@ -84,12 +84,23 @@ namespace Tests.WeldeLin003.Filters
 			return shown;
 		}
 
-		public static string Save(object filter)
+		/// <summary>
+		/// Saves filter to a file and hands the file to load.
+		/// </summary>
+		public static T Reload<T>(object filter, Func<FileStream, T> load)
 		{
 			string path = Path.GetTempFileName();
-			using (FileStream fs = File.Create(path))
-				new BinaryFormatter().Serialize(fs, filter);
-			return path;
+			try
+			{
+				using (FileStream fs = File.Create(path))
+					new BinaryFormatter().Serialize(fs, filter);
+				using (FileStream fs = File.OpenRead(path))
+					return load(fs);
+			}
+			finally
+			{
+				File.Delete(path);
+			}
 		}
 	}
 

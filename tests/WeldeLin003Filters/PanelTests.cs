@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.IO;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Xunit;
@@ -38,11 +37,7 @@ namespace Tests.WeldeLin003.Filters
 			bb.comboBox1.SelectedIndex = 2;
 			bb.Frequency = 800;
 			bb.Gain = 10;
-			string path = Biquad.Save(bb);
-			BesselButter back;
-			using (FileStream fs = File.OpenRead(path))
-				back = bb.LoadFilter(fs);
-			File.Delete(path);
+			BesselButter back = Biquad.Reload(bb, bb.LoadFilter);
 			Assert.Equal(2, back.comboBox1.SelectedIndex);
 			Assert.Equal(800, back.Frequency);
 			Assert.Equal(10, back.Gain);
@@ -55,17 +50,9 @@ namespace Tests.WeldeLin003.Filters
 			BesselButter bb = new BesselButter();
 			bb.comboBox1.SelectedIndex = 0;
 			bb.B0 = 7;	// stored values win over the ones the loaded settings recompute
-			string path = Biquad.Save(bb);
-			using (FileStream fs = File.OpenRead(path))
-				Assert.Equal(7, bb.LoadFilter(fs).B0);
-			File.Delete(path);
-
-			path = Biquad.Save(new Shelving1());
-			using (FileStream fs = File.OpenRead(path))
-				Assert.Throws<SerializationException>(() => bb.LoadFilter(fs));
-			using (FileStream fs = File.OpenRead(path))
-				Assert.True(Biquad.Dismissed(() => Assert.Null(new Shelving2().LoadFilter(fs))));
-			File.Delete(path);
+			Assert.Equal(7, Biquad.Reload(bb, bb.LoadFilter).B0);
+			Assert.Throws<SerializationException>(() => Biquad.Reload(new Shelving1(), bb.LoadFilter));
+			Assert.True(Biquad.Dismissed(() => Assert.Null(Biquad.Reload(new Shelving1(), new Shelving2().LoadFilter))));
 		}
 
 		[Fact]
@@ -179,19 +166,13 @@ namespace Tests.WeldeLin003.Filters
 		{
 			Peaking p = new Peaking();
 			p.Frequency = 3000; p.Boost = 3; p.Q = 1.5; p.Gain = 1;
-			string path = Biquad.Save(p);
-			Peaking pb;
-			using (FileStream fs = File.OpenRead(path)) pb = p.LoadFilter(fs);
-			File.Delete(path);
+			Peaking pb = Biquad.Reload(p, p.LoadFilter);
 			Assert.Equal(new[] { 3000, 3, 1.5, 1 }, new[] { pb.Frequency, pb.Boost, pb.Q, pb.Gain });
 			Assert.Equal(p.B0, pb.B0);
 
 			Shelving1 s = new Shelving1();
 			s.Frequency = 300; s.Boost = -5; s.Gain = -2; s.Slope = 30;
-			path = Biquad.Save(s);
-			Shelving1 sb;
-			using (FileStream fs = File.OpenRead(path)) sb = s.LoadFilter(fs);
-			File.Delete(path);
+			Shelving1 sb = Biquad.Reload(s, s.LoadFilter);
 			Assert.Equal(new[] { 300.0, -5, -2, 30 }, new[] { sb.Frequency, sb.Boost, sb.Gain, sb.Slope });
 			Assert.Equal(s.A1, sb.A1);
 		}
