@@ -130,18 +130,21 @@ namespace Tests.EvviNex005
 		{
 			BaseLib.EDIFParser.MacroCells.Add(new MacroClass { name = "opamp" });
 			Database.CurrentDatabase.Packages.Add(new Package(null, null, 0u) { name = "vout" });
-			using (Form f = new Form())
+			TextEditor ed = new TextEditor();
+			using (GridAndEditorTests.Show(ed))
 			{
-				TextEditor ed = new TextEditor();
-				f.Controls.Add(ed);
-				f.Show();
 				ed.Text = "clear void x opamp(y) vout; rg";
-				Func<string, int> colour = k => { ed.Select(ed.Text.IndexOf(k), k.Length); return ed.SelectionColor.ToArgb(); };
-				Assert.Equal(new[] { 0xFF0000, 0x00EAEA, 0x0000FF, 0x0000FF, 0x00FF00, 0 }, new[] { "clear", "void", "opamp", "vout", "rg", "x" }.Select(k => colour(k) & 0xFFFFFF));
+				Assert.Equal(new[] { 0xFF0000, 0x00EAEA, 0x0000FF, 0x0000FF, 0x00FF00, 0 }, Colours(ed, "clear", "void", "opamp", "vout", "rg", "x"));
 				// Rules: red and blue words stand alone, print is coloured only before '('.
 				ed.Text = "print( unclear opamps print x";
-				Assert.Equal(new[] { 0x00EAEA, 0, 0, 0 }, new[] { "print", "clear", "opamp", "print x" }.Select(k => colour(k) & 0xFFFFFF));
+				Assert.Equal(new[] { 0x00EAEA, 0, 0, 0 }, Colours(ed, "print", "clear", "opamp", "print x"));
 			}
+		}
+
+		/// <summary>The colour (RGB) the script editor gives the first occurrence of each word.</summary>
+		internal static int[] Colours(TextEditor ed, params string[] words)
+		{
+			return words.Select(k => { ed.Select(ed.Text.IndexOf(k), k.Length); return ed.SelectionColor.ToArgb() & 0xFFFFFF; }).ToArray();
 		}
 	}
 }

@@ -1,6 +1,3 @@
-using System;
-using System.Linq;
-using System.Windows.Forms;
 using Analog.BaseLib;
 using Analog.BaseLib.IC;
 using EvviNex;
@@ -16,14 +13,11 @@ namespace Tests.EvviNex005
 		public void ScriptEditorColoursKeywordsAtTheStartOfEveryLine()
 		{
 			Database.CurrentDatabase.Packages.Add(new Package(null, null, 0u) { name = "vin" });
-			using (Form f = new Form())
+			TextEditor ed = new TextEditor();
+			using (GridAndEditorTests.Show(ed))
 			{
-				TextEditor ed = new TextEditor();
-				f.Controls.Add(ed);
-				f.Show();
 				ed.Text = "x\r\nclear\r\nvoid y\r\nprint(y)\r\nvin";
-				Func<string, int> colour = k => { ed.Select(ed.Text.IndexOf(k), k.Length); return ed.SelectionColor.ToArgb() & 0xFFFFFF; };
-				Assert.Equal(new[] { 0xFF0000, 0x00EAEA, 0x00EAEA, 0x0000FF }, new[] { "clear", "void", "print", "vin" }.Select(colour));
+				Assert.Equal(new[] { 0xFF0000, 0x00EAEA, 0x00EAEA, 0x0000FF }, DesignTests.Colours(ed, "clear", "void", "print", "vin"));
 			}
 		}
 
@@ -32,10 +26,8 @@ namespace Tests.EvviNex005
 		public void FunctionParserDividesWholeNumbersExactly()
 		{
 			FunctionParser fp = new FunctionParser();
-			using (Form f = new Form())
+			using (GridAndEditorTests.Show(fp))
 			{
-				f.Controls.Add(fp);
-				f.Show();
 				fp.FunctionString = "1/2*r + 3^-1*s + 1e-1";
 				Assert.True(fp.Verify());
 				Assert.Equal(2.0 + 1.0 + 0.1, fp.Evaluate(new double[] { 4, 3, 0 }), 9);

@@ -13,7 +13,7 @@ namespace Tests.EvviNex005
 {
 	public class GridAndEditorTests
 	{
-		private static Form Show(params Control[] controls)
+		internal static Form Show(params Control[] controls)
 		{
 			Form f = new Form();
 			f.Size = new Size(600, 400);
