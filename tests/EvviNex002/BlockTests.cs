@@ -51,13 +51,12 @@ namespace Tests.EvviNex002
 			alg.CalculateTF();
 		}
 
-		/// <summary>Job 2: every algorithm the two chips offer to every cell is placed and compiled as written.</summary>
-		[Fact]
-		public void EveryOfferedAlgorithmIsPlacedAndCompiled()
+		/// <summary>Places every algorithm the chips offer to every cell, checks its pins and compiles it as written; how many were placed.</summary>
+		internal static int PlaceAll(params Type[] chips)
 		{
 			int placed = 0;
 			foreach (Type cellType in Toolbox.Cells(typeof(LinGain).Assembly))
-				foreach (Type chip in new[] { typeof(DSP1953), typeof(DSPSigma100) })
+				foreach (Type chip in chips)
 					foreach (KeyValuePair<string, Type> offer in Toolbox.Algorithms(cellType, chip, typeof(LinGain).Assembly))
 					{
 						BaseCell cell = (BaseCell)Activator.CreateInstance(cellType);
@@ -73,6 +72,14 @@ namespace Tests.EvviNex002
 						alg.CalculateTF();
 						placed++;
 					}
+			return placed;
+		}
+
+		/// <summary>Job 2: every algorithm the two chips offer to every cell is placed and compiled as written.</summary>
+		[Fact]
+		public void EveryOfferedAlgorithmIsPlacedAndCompiled()
+		{
+			int placed = PlaceAll(typeof(DSP1953), typeof(DSPSigma100));
 			Assert.True(placed > 40, placed.ToString());
 		}
 

@@ -216,19 +216,7 @@ namespace Tests.EvviNex002
 		[Fact]
 		public void EveryAlgorithmOfThe1940FamilyIsPlacedAndCompiled()
 		{
-			int placed = 0;
-			foreach (Type cellType in Toolbox.Cells(typeof(DSP1940).Assembly))
-				foreach (KeyValuePair<string, Type> offer in Toolbox.Algorithms(cellType, typeof(DSP1941), typeof(DSP1940).Assembly))
-				{
-					BaseAlgorithm alg = ((BaseCell)Activator.CreateInstance(cellType)).AddAlgorithm(offer.Value, "IC 1");
-					if (alg == null)
-						continue;
-					alg.ReserveResources(1);
-					ArrayList code = alg.Code;
-					alg.ReturnResources();
-					alg.CalculateTF();
-					placed++;
-				}
+			int placed = BlockTests.PlaceAll(typeof(DSP1941));
 			Assert.True(placed > 40, placed.ToString());
 		}
 	}

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using System.Windows.Forms;
 using Analog.BaseLib.IC;
 using EvviNex;
@@ -22,7 +21,7 @@ namespace Tests.EvviNex002
 				rw.WritingData += delegate { sent.Add(rw.WriteData); };
 				rw.ReadingData += delegate { sent.Add(rw.ReadData); };
 				foreach (string b in new[] { "btnSetRegister", "btnGo" })
-					((Button)typeof(Win4x0ReadWrite).GetField(b, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(rw)).PerformClick();
+					WindowTests.Field<Button>(rw, b).PerformClick();
 				Assert.Empty(sent);
 				Assert.Empty(rw.Table);
 			}

@@ -36,7 +36,7 @@ namespace Tests.EvviNex002
 			return f;
 		}
 
-		static T Field<T>(object o, string name)
+		internal static T Field<T>(object o, string name)
 		{
 			return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 		}
