@@ -22,7 +22,7 @@ namespace Tests.WeldeLin003
 			return f;
 		}
 
-		static void Call(Control c, string method, EventArgs e)
+		public static void Call(Control c, string method, EventArgs e)
 		{
 			MethodInfo m = typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic);
 			m.Invoke(c, new object[] { e });

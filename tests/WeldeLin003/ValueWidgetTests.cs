@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Drawing;
 using System.Windows.Forms;
 using WeldeLin;
@@ -138,13 +137,12 @@ namespace Tests.WeldeLin003
 			FormatTextBox box = new FormatTextBox("00.00");
 			using (Ui.Show(box))
 			{
-				MethodInfo press = typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
-				press.Invoke(box, new object[] { new KeyPressEventArgs('7') });
+				Ui.Call(box, "OnKeyPress", new KeyPressEventArgs('7'));
 				KeyPressEventArgs letter = new KeyPressEventArgs('x');
-				press.Invoke(box, new object[] { letter });
+				Ui.Call(box, "OnKeyPress", letter);
 				Assert.True(letter.Handled);
 				Assert.Equal("7", box.Text);
-				typeof(Control).GetMethod("OnLostFocus", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
+				Ui.Call(box, "OnLostFocus", EventArgs.Empty);
 				Assert.Equal(7.0.ToString("f2"), box.Text);
 			}
 		}
