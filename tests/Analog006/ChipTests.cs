@@ -5,6 +5,7 @@ using Analog.BaseLib.IC;
 using Analog.Data;
 using Analog.FixInt;
 using Xunit;
+using static Tests.Analog006.RegisterTests;
 
 namespace Tests.Analog006
 {
@@ -42,11 +43,6 @@ namespace Tests.Analog006
 		{
 			PackageHost.Driver = null;
 			PackageHost.Clear();
-		}
-
-		static Register NewReg(string name, uint address)
-		{
-			return RegisterTests.NewReg(name, address);
 		}
 
 		[Fact]
