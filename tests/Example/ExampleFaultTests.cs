@@ -2,13 +2,12 @@ using System.Linq;
 using System.Windows.Forms;
 using Example;
 using Xunit;
+using static Tests.Example.ExampleTests;
 
 namespace Tests.Example
 {
 	public class ExampleFaultTests
 	{
-		static string[] Log(ExampleForm form) { return form.Log.Items.Cast<string>().ToArray(); }
-
 		/// <summary>The sweep cell (no algorithm, as written) pushes a coefficient update for a null algorithm.</summary>
 		[Fact]
 		public void ASweepWithoutAlgorithmSendsAndLogsItsNullCoefficientUpdate()

@@ -14,6 +14,8 @@ namespace Tests.Example
 			list.SelectedIndex = items.Cast<object>().Select(i => i.ToString()).ToList().FindIndex(i => i.StartsWith(text));
 		}
 
+		internal static string[] Log(ExampleForm form) { return form.Log.Items.Cast<string>().ToArray(); }
+
 		/// <summary>A user places a peak compressor on an AD1940 and sends its settings.</summary>
 		[Fact]
 		public void APlacedCompressorShowsItsControlAndItsSentPacketsAreLogged()
@@ -27,7 +29,7 @@ namespace Tests.Example
 				form.Place.PerformClick();
 				Assert.IsType<EvviNex.PeakingCompCtrl>(form.CellControl.Controls[0]);
 				form.Send.PerformClick();
-				string[] log = form.Log.Items.Cast<string>().ToArray();
+				string[] log = Log(form);
 				Assert.Contains("ReserveResources(1) = False; Code: null", log);
 				Assert.Contains("control packet SetCtrlVal 0Attack = 0", log);
 				Assert.Contains(log, l => l.StartsWith("parameter packet CompressorPeakPacket: Bypass=False, Attack1=0"));
