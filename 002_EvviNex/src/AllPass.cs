@@ -34,10 +34,11 @@ namespace EvviNex
 		public AllPass(SerializationInfo info, StreamingContext context) : base(info,context)
 		{  }
 		/// <summary>
-		/// Writes nothing into info, so the cell saves no state of its own.
+		/// Saves the base cell's state; the cell keeps none of its own.
 		/// </summary>
 		public override void GetObjectData (SerializationInfo info, StreamingContext context)
 		{
+			base.GetObjectData(info, context);
 		}
 		/// <summary>
 		/// Finish the deserialization process.

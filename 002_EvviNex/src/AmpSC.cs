@@ -25,10 +25,10 @@ namespace EvviNex
 		}
 
 		/// <summary>
-		/// The serialization constructor reads nothing from info, because the class has no fields
-		/// to restore. A stored block comes back identical to a new one.
+		/// The serialization constructor reads only the base state from info, because the class has
+		/// no fields of its own to restore.
 		/// </summary>
-		public MonoSingleRMSAlgSingleSeparateRMS(SerializationInfo info, StreamingContext context)
+		public MonoSingleRMSAlgSingleSeparateRMS(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 
@@ -106,7 +106,7 @@ namespace EvviNex
 		{
 		}
 
-		public MonoSingleRMSAlgSingleSeparateRMSSub(SerializationInfo info, StreamingContext context)
+		public MonoSingleRMSAlgSingleSeparateRMSSub(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 
@@ -170,7 +170,7 @@ public override bool ReserveResources(int a)
 		{
 		}
 
-		public TwoChannelSingleRMSAlgSeparateRMSMain(SerializationInfo info, StreamingContext context)
+		public TwoChannelSingleRMSAlgSeparateRMSMain(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 
@@ -227,7 +227,7 @@ public override bool ReserveResources(int a)
 		{
 		}
 
-		public TwoChannelSingleRMSAlgSeparateRMSSub(SerializationInfo info, StreamingContext context)
+		public TwoChannelSingleRMSAlgSeparateRMSSub(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 
@@ -292,7 +292,7 @@ public override bool ReserveResources(int a)
 		{
 		}
 
-		public MonoRMSAlgSingleSeparateRMS(SerializationInfo info, StreamingContext context)
+		public MonoRMSAlgSingleSeparateRMS(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 
@@ -350,7 +350,7 @@ public override bool ReserveResources(int a)
 		{
 		}
 
-		public MonoAlgSingleSeparateRMSSub(SerializationInfo info, StreamingContext context)
+		public MonoAlgSingleSeparateRMSSub(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 

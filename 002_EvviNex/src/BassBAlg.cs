@@ -30,7 +30,7 @@ namespace EvviNex
 		{
 		}
 
-		public BassBAlg( SerializationInfo info, StreamingContext context ) 
+		public BassBAlg( SerializationInfo info, StreamingContext context ) : base(info, context)
 		{
 		}
 

@@ -28,7 +28,7 @@ namespace EvviNex
 
         // Called when the cell needs to be deserialized. Overriden to get the 
         // sampling frequencyt set event.
-        public DCBlockAlg(SerializationInfo info, StreamingContext context)
+        public DCBlockAlg(SerializationInfo info, StreamingContext context) : base(info, context)
         {
             // Trace only.
             Debug.WriteLine("Deserializing Alg");

@@ -29,7 +29,7 @@ namespace EvviNex
 
         // Called when the cell needs to be deserialized. Overriden to get the 
         // sampling frequencyt set event.
-        public Deemphasis(SerializationInfo info, StreamingContext context)
+        public Deemphasis(SerializationInfo info, StreamingContext context) : base(info, context)
         {
             // Trace only.
             Debug.WriteLine("Deserializing Alg");

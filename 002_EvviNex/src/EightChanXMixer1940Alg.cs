@@ -31,7 +31,7 @@ namespace EvviNex
 
         // Called when the cell needs to be deserialized. Overriden to get the 
         // sampling frequencyt set event.
-        public EightChanXMixer1940Alg(SerializationInfo info, StreamingContext context)
+        public EightChanXMixer1940Alg(SerializationInfo info, StreamingContext context) : base(info, context)
         {
             // Deserialization sets the same friendly name again, since no name is read from the
             // stream.

@@ -43,8 +43,6 @@ namespace EvviNex
 			base.GetObjectData(info, context);
 		}
 		
-		// Unlike Filter, this does not call base.FinishDeserialize, so the base step is skipped
-		// for this cell.
 		public override void FinishDeserialize()
 		{
 		}

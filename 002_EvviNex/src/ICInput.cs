@@ -57,12 +57,9 @@ namespace EvviNex
 
 		}
 
-		/// <summary>
-		/// Returning null means no algorithm instance is attached through this call.
-		/// </summary>
 		public override BaseAlgorithm AddAlgorithm(Type tAlg, string sDspName)
 		{
-			return null;
+			return base.AddAlgorithm(tAlg, sDspName);
 		}
 
 		public override void PackData(object sender, EventArgs evt)

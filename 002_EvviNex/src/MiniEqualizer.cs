@@ -40,7 +40,6 @@ namespace EvviNex
 			base.GetObjectData(info, context);
 		}
 		
-		// Does not call base.FinishDeserialize, so only this empty body runs after loading.
 		public override void FinishDeserialize()
 		{
 		}

@@ -32,9 +32,9 @@ namespace EvviNex
 		}
 
 		/// <summary>
-		/// Deserialization constructor; it restores no fields.
+		/// Deserialization constructor; it restores only the base fields.
 		/// </summary>
-		public MultiCtrlSplitter( SerializationInfo info, StreamingContext context ) 
+		public MultiCtrlSplitter( SerializationInfo info, StreamingContext context ) : base(info, context)
 		{
 		}
 

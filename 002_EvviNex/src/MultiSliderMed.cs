@@ -26,9 +26,9 @@ namespace EvviNex
 		}
 
 		/// <summary>
-		/// Nothing is read back here; only inherited cell variables are serialized.
+		/// Only inherited cell variables are serialized and read back.
 		/// </summary>
-		public MultiSliderMed(SerializationInfo info, StreamingContext context)
+		public MultiSliderMed(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 			//Reassemble from the serialized object
 		}

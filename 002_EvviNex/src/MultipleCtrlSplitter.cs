@@ -36,10 +36,11 @@ namespace EvviNex
 		{  }
 
 		/// <summary>
-		/// Writes nothing into info, so the cell saves no state of its own.
+		/// Saves the base cell's state; the cell keeps none of its own.
 		/// </summary>
 		public override void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
+			base.GetObjectData(info, context);
 		}
 
 		/// <summary>

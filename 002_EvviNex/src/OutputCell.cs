@@ -28,11 +28,9 @@ namespace EvviNex
 		public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, 
 			System.Runtime.Serialization.StreamingContext context)
 		{
+			base.GetObjectData(info, context);
 		}
 
-		/// <summary>
-		/// The base is not called here, so no base restore step runs after load.
-		/// </summary>
 		public override void FinishDeserialize()
 		{
 		}
@@ -45,8 +43,7 @@ namespace EvviNex
 
 		public override BaseAlgorithm AddAlgorithm(Type tAlg, string sDspName)
 		{
-			// Returns the existing m_alg whatever type or DSP name is requested.
-			return m_alg;
+			return base.AddAlgorithm(tAlg, sDspName);
 		}
 
 		public void UpdateControl(object sender, EventArgs evt)

@@ -36,9 +36,6 @@ namespace EvviNex
 			base.GetObjectData (info, context);
 		}
 
-		/// <summary>
-		/// The base is not called here, so no base restore step runs after load.
-		/// </summary>
 		public override void FinishDeserialize()
 		{
 		}

@@ -30,7 +30,7 @@ namespace EvviNex
 		{
 		}
 
-		public SingleCntrlMixerAlg( SerializationInfo info, StreamingContext context ) 
+		public SingleCntrlMixerAlg( SerializationInfo info, StreamingContext context ) : base(info, context)
 		{
 		}
 

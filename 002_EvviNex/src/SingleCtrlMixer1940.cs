@@ -28,7 +28,7 @@ namespace EvviNex
 		{
 		}
 
-		public SingleCtrlMixer1940( SerializationInfo info, StreamingContext context ) 
+		public SingleCtrlMixer1940( SerializationInfo info, StreamingContext context ) : base(info, context)
 		{
 		}
 

@@ -31,9 +31,9 @@ namespace EvviNex
 		}
 
 		/// <summary>
-		/// Deserialization constructor; it restores no fields.
+		/// Deserialization constructor; it restores only the base fields.
 		/// </summary>
-		public SingleCtrlSplit( SerializationInfo info, StreamingContext context ) 
+		public SingleCtrlSplit( SerializationInfo info, StreamingContext context ) : base(info, context)
 		{
 		}
 

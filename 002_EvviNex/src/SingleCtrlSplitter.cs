@@ -34,10 +34,11 @@ namespace EvviNex
 		public SingleCtrlSplitter( SerializationInfo info, StreamingContext context ) : base(info,context)
 		{  }
 		/// <summary>
-		/// Writes nothing into info, so the splitter saves no state of its own.
+		/// Saves the base cell's state; the splitter keeps none of its own.
 		/// </summary>
 		public override void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
+			base.GetObjectData(info, context);
 		}
 		/// <summary>
 		/// Finish the deserialization process.

@@ -25,9 +25,9 @@ namespace EvviNex
 		}
 
 		/// <summary>
-		/// Nothing is read back here; only inherited cell variables are serialized.
+		/// Only inherited cell variables are serialized and read back.
 		/// </summary>
-		public SingleSWExtVol(SerializationInfo info, StreamingContext context)
+		public SingleSWExtVol(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 			//Reassemble from the serialized object
 		}

@@ -27,9 +27,9 @@ namespace EvviNex
 		}
 
 		/// <summary>
-		/// Nothing is read back here; only inherited cell variables are serialized.
+		/// Only inherited cell variables are serialized and read back.
 		/// </summary>
-		public SingleSWSlider(SerializationInfo info, StreamingContext context)
+		public SingleSWSlider(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 			//Reassemble from the serialized object
 		}

@@ -25,10 +25,9 @@ namespace EvviNex
 		}
 
 		/// <summary>
-		/// Nothing is read back here; all stored state goes through the inherited cell data written
-		/// by GetObjectData.
+		/// All stored state is read back through the inherited cell data written by GetObjectData.
 		/// </summary>
-		public SingleSliderMed(SerializationInfo info, StreamingContext context)
+		public SingleSliderMed(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 			//Reassemble from the serialized object
 		}

@@ -30,9 +30,9 @@ namespace EvviNex
 
         // Called when the cell needs to be deserialized. Overriden to get the 
         // sampling frequencyt set event.
-        public ThreeChanXMixer1940Alg(SerializationInfo info, StreamingContext context)
+        public ThreeChanXMixer1940Alg(SerializationInfo info, StreamingContext context) : base(info, context)
         {
-            // Tracing only; no stored values are read back.
+            // Tracing only.
             Debug.WriteLine("Deserializing Alg");
 
             // The name is reassigned because it is not restored from the stream.

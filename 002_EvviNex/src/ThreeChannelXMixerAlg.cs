@@ -23,9 +23,9 @@ namespace EvviNex
 
         // Called when the cell needs to be deserialized. Overriden to get the 
         // sampling frequencyt set event.
-        public ThreeChannelXMixerAlg(SerializationInfo info, StreamingContext context)
+        public ThreeChannelXMixerAlg(SerializationInfo info, StreamingContext context) : base(info, context)
         {
-            // Only traces; nothing is read from the stream, so a reloaded alg has default state.
+            // Only traces.
             Debug.WriteLine("Deserializing Alg");
         }
 

@@ -28,9 +28,9 @@ namespace EvviNex
 
         // Called when the cell needs to be deserialized. Overriden to get the 
         // sampling frequencyt set event.
-        public TwoChanXMixer1940Alg(SerializationInfo info, StreamingContext context)
+        public TwoChanXMixer1940Alg(SerializationInfo info, StreamingContext context) : base(info, context)
         {
-            // Trace only; nothing is read from info.
+            // Trace only.
             Debug.WriteLine("Deserializing Alg");
             /// No Persistant Data
             FrndName = "2 Channel X Mixer";

@@ -27,10 +27,10 @@ namespace EvviNex
 		}
 
 		/// <summary>
-		/// The serialization constructor restores nothing, because there is no state. Deserializing
-		/// gives a block identical to a default one.
+		/// The serialization constructor restores only the base state, because there is no state of
+		/// its own.
 		/// </summary>
-		public TwoChannelSingleDetectAlg(SerializationInfo info, StreamingContext context) 
+		public TwoChannelSingleDetectAlg(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 
@@ -90,7 +90,7 @@ namespace EvviNex
 		{
 		}
 
-		public TwoChannelSingleDetectAlgNoGain(SerializationInfo info, StreamingContext context) 
+		public TwoChannelSingleDetectAlgNoGain(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 
@@ -136,7 +136,7 @@ namespace EvviNex
 		{
 		}
 
-		public StereoDetectIn(SerializationInfo info, StreamingContext context)
+		public StereoDetectIn(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 
@@ -196,7 +196,7 @@ namespace EvviNex
 		{
 		}
 
-		public StereoDetectInNoGain(SerializationInfo info, StreamingContext context)
+		public StereoDetectInNoGain(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 
@@ -251,7 +251,7 @@ namespace EvviNex
 		{
 		}
 
-		public MonoAlg(SerializationInfo info, StreamingContext context) 
+		public MonoAlg(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 
@@ -296,7 +296,7 @@ namespace EvviNex
 		{
 		}
 
-		public MonoNoPostGain(SerializationInfo info, StreamingContext context) 
+		public MonoNoPostGain(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 
@@ -342,7 +342,7 @@ namespace EvviNex
 		{
 		}
 
-		public MonoAlgDetectIn(SerializationInfo info, StreamingContext context)
+		public MonoAlgDetectIn(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 
@@ -395,7 +395,7 @@ namespace EvviNex
 		{
 		}
 
-		public MonoAlgDetectInNoPost(SerializationInfo info, StreamingContext context)
+		public MonoAlgDetectInNoPost(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 

@@ -23,9 +23,9 @@ namespace EvviNex
 
         // Called when the cell needs to be deserialized. Overriden to get the 
         // sampling frequencyt set event.
-        public TwoChannelXMixerAlg(SerializationInfo info, StreamingContext context)
+        public TwoChannelXMixerAlg(SerializationInfo info, StreamingContext context) : base(info, context)
         {
-            // Tracing only; the alg keeps its default state after loading.
+            // Tracing only.
             Debug.WriteLine("Deserializing Alg");
 
         }

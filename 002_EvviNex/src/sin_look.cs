@@ -49,12 +49,9 @@ namespace EvviNex
 		{
 		}
 
-		/// <summary>
-		/// Always returns null, whatever type or DSP name is passed in.
-		/// </summary>
 		public override BaseAlgorithm AddAlgorithm(System.Type tAlg, string sDspName)
 		{
-			return null;
+			return base.AddAlgorithm(tAlg, sDspName);
 		}
 
 		public override void PackData(object sender, System.EventArgs evt) 

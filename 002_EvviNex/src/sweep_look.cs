@@ -51,7 +51,7 @@ namespace EvviNex
     public override void OnSetSamplingRate(object sender, EventArgs evt) {
     }
     public override BaseAlgorithm AddAlgorithm(Type tAlg, string sDspName) {
-      return null;
+      return base.AddAlgorithm(tAlg, sDspName);
     }
     public override void PackData(object sender, EventArgs evt) {
       base.PackData(sender, evt);

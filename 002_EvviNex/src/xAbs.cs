@@ -29,10 +29,9 @@ namespace EvviNex
 		#region serializationstuff
 
 		/// <summary>
-		/// Deserialization constructor; it restores no fields, so a reloaded cell comes back in its
-		/// default state.
+		/// Deserialization constructor; it restores the base cell's fields.
 		/// </summary>
-		public Abs(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+		public Abs(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
 		{
 		}
 
@@ -70,7 +69,7 @@ namespace EvviNex
 
 		#region serializationstuff
 
-		public AbsAlg(SerializationInfo info, StreamingContext context)
+		public AbsAlg(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 		#endregion

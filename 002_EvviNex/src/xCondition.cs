@@ -31,15 +31,16 @@ namespace EvviNex
 		// ***************************** serialize functions ********************************
 		// **********************************************************************************
 
-		public Condition(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+		public Condition(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
 		{
 		}
 
 		/// <summary>
-		/// Writes nothing into the serialization info, so none of this cell's state is saved.
+		/// Saves the base cell's state; the cell keeps none of its own.
 		/// </summary>
 		public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
 		{
+			base.GetObjectData(info, context);
 		}
 
 		public override void FinishDeserialize()
@@ -82,7 +83,7 @@ namespace EvviNex
 
 		#region serializationstuff
 
-		public CondAlg(SerializationInfo info, StreamingContext context)
+		public CondAlg(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 		#endregion

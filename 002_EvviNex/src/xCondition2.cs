@@ -32,15 +32,16 @@ namespace EvviNex
 		// ***************************** serialize functions ********************************
 		// **********************************************************************************
 
-		public Condition2(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+		public Condition2(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
 		{
 		}
 
 		/// <summary>
-		/// Nothing is written, so a saved design keeps no settings for this cell.
+		/// Saves the base cell's state; the cell keeps none of its own.
 		/// </summary>
 		public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
 		{
+			base.GetObjectData(info, context);
 		}
 
 		public override void FinishDeserialize()
@@ -80,7 +81,7 @@ namespace EvviNex
 
 		#region serializationstuff
 
-		public CondAlg2(SerializationInfo info, StreamingContext context)
+		public CondAlg2(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 		#endregion

@@ -31,15 +31,16 @@ namespace EvviNex
 		// ***************************** serialize functions ********************************
 		// **********************************************************************************
 
-		public DC(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+		public DC(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
 		{
 		}
 
 		/// <summary>
-		/// Serializes no state, so the DC value is not kept between saves.
+		/// Saves the base cell's state; the cell keeps none of its own.
 		/// </summary>
 		public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
 		{
+			base.GetObjectData(info, context);
 		}
 
 		public override void FinishDeserialize()
@@ -76,7 +77,7 @@ namespace EvviNex
 
 		#region serializationstuff
 
-		public DCInputAlg(SerializationInfo info, StreamingContext context)
+		public DCInputAlg(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 		#endregion

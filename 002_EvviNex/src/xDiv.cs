@@ -33,9 +33,9 @@ namespace EvviNex
 		#region serializationstuff
 
 		/// <summary>
-		/// Deserialization constructor that restores nothing.
+		/// Deserialization constructor that restores the base cell's state.
 		/// </summary>
-		public Division(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+		public Division(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
 		{
 		}
 
@@ -74,7 +74,7 @@ namespace EvviNex
 
 		#region serializationstuff
 
-		public DivisionAlg1(SerializationInfo info, StreamingContext context)
+		public DivisionAlg1(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 		#endregion
@@ -142,7 +142,7 @@ namespace EvviNex
 
 		#region serializationstuff
 
-		public DivisionAlg2(SerializationInfo info, StreamingContext context)
+		public DivisionAlg2(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 		#endregion

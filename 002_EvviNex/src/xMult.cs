@@ -32,9 +32,9 @@ namespace EvviNex
 		#region serializationstuff
 
 		/// <summary>
-		/// Deserialization constructor that restores no state.
+		/// Deserialization constructor that restores the base cell's state.
 		/// </summary>
-		public Mult(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+		public Mult(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
 		{
 		}
 
@@ -72,7 +72,7 @@ namespace EvviNex
 
 		#region serializationstuff
 
-		public MultAlg(SerializationInfo info, StreamingContext context)
+		public MultAlg(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 		#endregion

@@ -246,7 +246,7 @@ namespace Analog.BaseLib.Algorithm
 		}
 
 		public BaseCell Cell { get { return m_cell; } }
-		public string DspName { get { return dspName; } }
+		public string DspName { get { return dspName; } internal set { dspName = value; } }
 		/// <summary>The value lists DoArray took, one per repetition.</summary>
 		public ArrayList OutputData { get { return outputDataBuffer; } }
 

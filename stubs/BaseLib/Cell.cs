@@ -163,7 +163,7 @@ namespace Analog.BaseLib.Cell
 	/// (see Toolbox), adds one with AddAlgorithm, and calls PackData when its controls change.
 	/// </summary>
 	[Serializable]
-	public abstract class BaseCell : ISerializable
+	public abstract class BaseCell : ISerializable, IDeserializationCallback
 	{
 		protected string m_sName;
 		protected BaseAlgorithm m_alg;
@@ -200,8 +200,13 @@ namespace Analog.BaseLib.Cell
 			info.AddValue("BaseCell.Alg", m_alg, typeof(BaseAlgorithm));
 		}
 
-		/// <summary>Runs after loading: binds the loaded algorithms and their new pins to the cell.</summary>
+		/// <summary>Runs after loading, once the loaded algorithms are bound: the cell's own step.</summary>
 		public virtual void FinishDeserialize()
+		{
+		}
+
+		/// <summary>Loading binds the loaded algorithms and their new pins to the cell, whatever its FinishDeserialize does.</summary>
+		void IDeserializationCallback.OnDeserialization(object sender)
 		{
 			for (int i = 0; i < algs.Count; i++)
 			{
@@ -242,6 +247,7 @@ namespace Analog.BaseLib.Cell
 			BaseAlgorithm alg = (BaseAlgorithm)Activator.CreateInstance(tAlg);
 			int idx = algs.Count;
 			alg.InstanceName = m_sName + "_" + idx;
+			alg.DspName = sDspName;
 			alg.MakePins();
 			alg.Initialize(this, sDspName, idx);
 			algs.Add(alg);

@@ -126,23 +126,41 @@ namespace Tests.EvviNex002
 			}
 		}
 
-		/// <summary>Job 5.</summary>
-		[Fact]
-		public void AGainCellWithItsAlgorithmSavesAndLoadsBack()
+		/// <summary>What a placed cell and its algorithm hold: name, algorithm, binding, pins, values.</summary>
+		static string Held(BaseCell c)
 		{
-			LinGain cell = new LinGain();
-			cell.AddAlgorithm(typeof(Gain1940Alg), "IC 1").ReceiveData(new ArrayList { 0.75 }, 0);
+			BaseAlgorithm a = c.MyAlg();
+			return string.Join(" ", c.Name, a.GetType().Name, a.InstanceName, a.DspName, a.Cell == c, a.ainputs.Length, a.aoutputs.Length,
+				a.ainputs.Concat(a.aoutputs).All(p => p.Cell == c && p.DspName == "IC 1"), string.Join(",", a.OutputData.Cast<ArrayList>().SelectMany(l => l.Cast<object>())));
+		}
+
+		/// <summary>Job 5: every cell with each algorithm the toolbox offers it is placed, fed, saved, loaded and finished as the design tool does.</summary>
+		[Fact]
+		public void EveryCellWithEachOfferedAlgorithmSavesAndLoadsBack()
+		{
+			List<string> failed = new List<string>();
 			BinaryFormatter bf = new BinaryFormatter();
-			MemoryStream ms = new MemoryStream();
-			bf.Serialize(ms, cell);
-			ms.Position = 0;
-			LinGain loaded = (LinGain)bf.Deserialize(ms);
-			loaded.FinishDeserialize();
-			BaseAlgorithm alg = loaded.MyAlg();
-			Assert.IsType<Gain1940Alg>(alg);
-			Assert.Equal("Gain_0", alg.InstanceName);
-			Assert.Equal(new object[] { 0.75f }, alg.Code.ToArray());
-			Assert.True(alg.Cell == loaded && alg.ainputs[0].Cell == loaded && alg.aoutputs[0].DspName == "IC 1");
+			foreach (Type cellType in Toolbox.Cells(typeof(LinGain).Assembly))
+				foreach (Type chip in new[] { typeof(DSP1940), typeof(DSP1953), typeof(DSPSigma100) })
+					foreach (KeyValuePair<string, Type> offer in Toolbox.Algorithms(cellType, chip, typeof(LinGain).Assembly))
+						try
+						{
+							BaseCell cell = (BaseCell)Activator.CreateInstance(cellType);
+							cell.Name = "Block 7";
+							cell.AddAlgorithm(offer.Value, "IC 1").ReceiveData(new ArrayList { 0.5, 0.25 }, 0);
+							MemoryStream ms = new MemoryStream();
+							bf.Serialize(ms, cell);
+							ms.Position = 0;
+							BaseCell loaded = (BaseCell)bf.Deserialize(ms);
+							loaded.FinishDeserialize();
+							if (Held(loaded) != Held(cell))
+								failed.Add(cellType.Name + "/" + offer.Value.Name + ": " + Held(loaded) + " | " + Held(cell));
+						}
+						catch (Exception e)
+						{
+							failed.Add(cellType.Name + "/" + offer.Value.Name + ": " + (e.InnerException ?? e).Message);
+						}
+			Assert.True(failed.Count == 0, string.Join("\n", failed));
 		}
 	}
 }

@@ -8,18 +8,23 @@ namespace Tests.Example
 {
 	public class ExampleFaultTests
 	{
-		/// <summary>The sweep cell (no algorithm, as written) pushes a coefficient update for a null algorithm.</summary>
+		/// <summary>The IO, sine and sweep cells place their algorithm, whose pins Place shows; the sweep sends its coefficients.</summary>
 		[Fact]
-		public void ASweepWithoutAlgorithmSendsAndLogsItsNullCoefficientUpdate()
+		public void TheIoAndSourceCellsPlaceTheirAlgorithmAndTheSweepSendsItsCoefficients()
 		{
 			using (ExampleForm form = new ExampleForm())
 			{
 				form.Show();
-				form.Cells.SelectedIndex = form.Cells.Items.Cast<object>().ToList().FindIndex(i => i.ToString().EndsWith("(sweep_look)"));
-				form.Algorithms.SelectedIndex = 0;
-				form.Place.PerformClick();
+				foreach (string cell in new[] { "ICInput", "OutputCell", "sin_look", "sweep_look" })
+				{
+					form.Cells.SelectedIndex = form.Cells.Items.Cast<object>().ToList().FindIndex(i => i.ToString().EndsWith("(" + cell + ")"));
+					form.Algorithms.SelectedIndex = 0;
+					form.Place.PerformClick();
+				}
 				form.Send.PerformClick();
-				Assert.Equal("coefficient update null of Sweep", Log(form).Last());
+				string[] pins = { "0 inputs, 1 outputs", "1 inputs, 0 outputs", "0 inputs, 1 outputs", "0 inputs, 1 outputs" };
+				Assert.Equal(pins.Select(p => p + ", bound to IC 1"), Log(form).Where(l => l.StartsWith("placed")).Select(l => l.Substring(l.IndexOf(": ") + 2)));
+				Assert.Equal("coefficient update Sweep_0 of Sweep", Log(form).Last());
 			}
 		}
 
