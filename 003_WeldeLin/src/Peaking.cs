@@ -23,6 +23,7 @@ namespace WeldeLin
 		private System.ComponentModel.Container components = null;
 
 		private double gain = 0;
+		private double q = 1;
 
 		public event System.EventHandler CoefChanged
 		{
@@ -51,8 +52,8 @@ namespace WeldeLin
 
 		public double Q
 		{
-			set { numericUpDown1.Value = (decimal)value; }
-			get { return (double)numericUpDown1.Value; }
+			set { q = value; ParamChange1(this); }
+			get { return q; }
 		}
 
 		public Peaking()

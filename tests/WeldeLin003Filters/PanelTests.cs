@@ -85,7 +85,7 @@ namespace Tests.WeldeLin003.Filters
 			Biquad.Mouse(p.myslider1, "Down", 48, 70);	// on the track: the button jumps there
 			Biquad.Mouse(p.myslider1, "Up", 48, 70);
 			Assert.NotEqual(boost, p.Boost);
-			Assert.Equal(Math.Round(p.Boost, 2), p.Q);
+			Assert.Equal(p.Boost.ToString("#0.00"), p.numericUpDown1.Text);
 			Assert.NotEqual(b0, p.B0);
 			Assert.True(pchanges > 0);
 
@@ -141,6 +141,20 @@ namespace Tests.WeldeLin003.Filters
 				Biquad.Mouse(k.newknob1, "Up", 2, 15);
 				Assert.Equal(30, k.newknob1.Value);
 				Assert.Equal(boost, p.Boost, 6);
+			}
+		}
+
+		[Fact]
+		public void Peaking_KnobBelowItsMiddleCuts_AndLeavesQ()
+		{
+			Peaking p = new Peaking();
+			using (Form f = Biquad.Host(p))
+			{
+				p.Frequency = 1000; p.Q = 2;
+				p.doubleKnob1.DoubleValue = 0.1;	// below the middle (0.451): a cut
+				double boost = 15 * (0.1 - 0.451) / 0.549;
+				Assert.Equal(2, p.Q);
+				Assert.Equal(boost, Biquad.Db(p, 1000, Enums.samplerate), 6);
 			}
 		}
 
