@@ -297,6 +297,31 @@ namespace Tests.WeldeLin003.Grid
 			}
 		}
 
+		// The grid paints what is left to paint between keystrokes; a paint must not ask for
+		// another one, as each takes what was typed into the numeric control cell's box.
+		[Fact]
+		public void NumericControlCellTakesTypedDigitsWhileTheGridPaints()
+		{
+			using (Form form = new Form())
+			{
+				MyDataGrid grid = NewGrid(form);
+				MyDataGridItem row = new MyDataGridItem(grid, "row", grid.ItemHeight);
+				NumericControlField number = new NumericControlField(row, 60, 7, false);
+				row.ChildFields.Add(number);
+				grid.Add(row);
+				Click(grid, number);
+				TextBox box = EditBox(grid);
+				MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+				foreach (char c in "42")
+				{
+					for (int i = 0; i < 3; i++) grid.Update();	// what is left to paint
+					wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x102, (IntPtr)c, IntPtr.Zero) });	// WM_CHAR
+				}
+				Call(box, "OnKeyDown", new KeyEventArgs(Keys.Return));
+				Assert.Equal(42, number.Value);
+			}
+		}
+
 		[Fact]
 		public void LevelDetectorRowReadsAndWritesItsComboCell()
 		{

@@ -521,7 +521,6 @@ namespace WeldeLin.CustomGrid
 		{
 			focused = true;
 			OnGotFocus();
-			Invalidate();
 		}
 		/// <summary>
 		/// Gives the keyboard focus to the host control.
