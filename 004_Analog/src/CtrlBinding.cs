@@ -31,6 +31,10 @@ namespace Analog {
 			protected override void OnParse(ConvertEventArgs Cevent) {
 				isNotParsing = false;
 				base.OnParse(Cevent);
+				// Text goes back as the type of the data it replaces.
+				object data = BindingManagerBase.GetItemProperties().Find(BindingMemberInfo.BindingField, false).GetValue(BindingManagerBase.Current);
+				if (data != null)
+					Cevent.Value = UIBinding.ToType(Cevent.Value, data.GetType());
 			}
 
 			protected internal virtual void UpdateSource() {

@@ -228,6 +228,28 @@ namespace Tests.Analog004
 			}
 		}
 
+		// A keystroke in a format-bound box writes the data back in its own type, so another box
+		// shows it in its format.
+		[Fact]
+		public void TypedTextIsWrittenBackInTheDataType()
+		{
+			using (Form form = new Form())
+			{
+				UIData level = new UIData(form, "level", 1.5);
+				TextBox typed = new TextBox(), shown = new TextBox();
+				form.Controls.Add(typed);
+				form.Controls.Add(shown);
+				FormatBinding b = new FormatBinding("Text", level, "Data", "0.00");
+				typed.DataBindings.Add(b);
+				b.EventAddBind(typed);
+				shown.DataBindings.Add(new FormatBinding("Text", level, "Data", "0.000"));
+				form.Show();
+				typed.Text = 0.25.ToString();
+				Assert.Equal(0.25, level.Data);
+				Assert.Equal(0.25.ToString("0.000"), shown.Text);
+			}
+		}
+
 		// Job 3: value to text and back
 		[Fact]
 		public void DataStringAndFormattedTextRoundTrip()
