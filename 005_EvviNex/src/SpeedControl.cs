@@ -453,8 +453,8 @@ namespace EvviNex
 
     void componentMouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
     { // OnMouseDown
-			// The test uses screen coordinates based on windowPos, which is only refreshed in
-			// OnMouseMove while a button is held.
+			// The test uses screen coordinates based on windowPos, which is refreshed in
+			// OnMouseDown and in OnMouseMove while a button is held.
 			if (Cursor.Position.X < (windowPos.X + size) && Cursor.Position.X > windowPos.X && Cursor.Position.Y < (windowPos.Y + size) && Cursor.Position.Y > (windowPos.Y) &&  hitvariable == false )
       { // location testout 
         ValsMin();
@@ -526,6 +526,7 @@ namespace EvviNex
 
     void OnMouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
     { // OnMouseDown
+      windowPos = this.PointToScreen(new Point(0,0));
 			// The right quarter steps with the right speed, the middle half runs HitTest, and
 			// anything else steps with the left speed.
 			if (Cursor.Position.X < (windowPos.X + size) && Cursor.Position.X > (windowPos.X + (size - size/4)) && Cursor.Position.Y < (windowPos.Y + size) && Cursor.Position.Y > (windowPos.Y))

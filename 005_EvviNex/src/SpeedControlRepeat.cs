@@ -17,6 +17,7 @@ namespace EvviNex
 		/// </summary>
 		private void HookHandlers()
 		{
+			this.size = this.Width;
 			this.ButtonPosition = ButtonPos.left;
 			this.SetSpeed = 1;
 			this.buttoncolor = new SolidBrush(Color.SteelBlue);

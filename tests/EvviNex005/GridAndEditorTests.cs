@@ -196,6 +196,7 @@ namespace Tests.EvviNex005
 				b.Increment = 1;
 				b.CurrentValue = 8;
 				MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0);
+				Cursor.Position = b.PointToScreen(new Point(2, 2));
 				Call(b, typeof(Control), "OnMouseDown", e);
 				Assert.Equal(7, b.CurrentValue);
 				Assert.True(Pump(delegate { return b.CurrentValue <= 5; }, 3000));
@@ -209,6 +210,24 @@ namespace Tests.EvviNex005
 			Assert.Equal("2.14", box.Format);
 			box.Format = "1.23";
 			Assert.Equal(23, box.FractionalWidth);
+		}
+
+		// A press on the right arrow (the right quarter of the spin) raises the value.
+		[Fact]
+		public void SpinRightArrowRaises()
+		{
+			MySpinText b = new MySpinText();
+			using (Form f = Show(b))
+			{
+				b.SetMax = 10;
+				b.Increment = 1;
+				b.CurrentValue = 5;
+				MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, b.Width - 5, 2, 0);
+				Cursor.Position = b.PointToScreen(e.Location);
+				Call(b, typeof(Control), "OnMouseDown", e);
+				Call(b, typeof(Control), "OnMouseUp", e);
+				Assert.Equal(6, b.CurrentValue);
+			}
 		}
 	}
 }
