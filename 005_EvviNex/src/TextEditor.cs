@@ -160,7 +160,7 @@ namespace EvviNex
 				{
 					this.Select(at,k.Length);
 					// The character after the match must be a line end, space, ';' or '('.
-					if (this.SelectionStart+k.Length<this.Text.Length && this.Text[this.SelectionStart+k.Length]!='\r' 
+					if (this.SelectionStart+k.Length<this.Text.Length && this.Text[this.SelectionStart+k.Length]!='\r' && this.Text[this.SelectionStart+k.Length]!='\n' 
 						&& this.Text[this.SelectionStart+k.Length]!=' ' && this.Text[this.SelectionStart+k.Length]!=';' && this.Text[this.SelectionStart+k.Length]!='(')
 						continue;
 					if (this.SelectionStart>0 && this.Text[this.SelectionStart-1]!='\n' 
@@ -212,13 +212,13 @@ namespace EvviNex
 					// space or '('.
 					if (this.SelectionStart>0 && (this.Text[this.SelectionStart-1]!='\n' && this.Text[this.SelectionStart-1]!=' '))
 						continue;
-					if (this.SelectionStart+k.Length<this.Text.Length && (this.Text[this.SelectionStart+k.Length]!='\r' 
+					if (this.SelectionStart+k.Length<this.Text.Length && (this.Text[this.SelectionStart+k.Length]!='\r' && this.Text[this.SelectionStart+k.Length]!='\n' 
 						&& this.Text[this.SelectionStart+k.Length]!=' ' && this.Text[this.SelectionStart+k.Length]!='('))
 						continue;
 					bool continueadvance=false;
-					// Walking back from before the match stops at the first space or CR; any letter
-					// found on the way skips the match.
-					for(int i=at-1;i>=0 && this.Text[i]!='\r' && this.Text[i]!=' ';i--)
+					// Walking back from before the match stops at the first space or line end; any
+					// letter found on the way skips the match.
+					for(int i=at-1;i>=0 && this.Text[i]!='\n' && this.Text[i]!=' ';i--)
 					{
 						if (Char.IsLetter(this.Text[i]))
 						{

@@ -21,6 +21,19 @@ namespace Tests.EvviNex005
 			}
 		}
 
+		/// <summary>Keywords and package names that end a line typed with Enter ('\n') are coloured.</summary>
+		[Fact]
+		public void ScriptEditorColoursKeywordsAtTheEndOfALine()
+		{
+			Database.CurrentDatabase.Packages.Add(new Package(null, null, 0u) { name = "vin" });
+			TextEditor ed = new TextEditor();
+			using (GridAndEditorTests.Show(ed))
+			{
+				ed.Text = "x\nclear\nvin\n";
+				Assert.Equal(new[] { 0xFF0000, 0x0000FF }, DesignTests.Colours(ed, "clear", "vin"));
+			}
+		}
+
 		/// <summary>A formula's numbers divide as numbers: 1/2 is a half.</summary>
 		[Fact]
 		public void FunctionParserDividesWholeNumbersExactly()
