@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Analog.BaseLib.IC;
+using Analog.ComplexN;
 using EvviNex;
+using WeldeLin.Compressor;
 using Xunit;
 
 namespace Tests.EvviNex002
@@ -24,6 +26,35 @@ namespace Tests.EvviNex002
 					WindowTests.Field<Button>(rw, b).PerformClick();
 				Assert.Empty(sent);
 				Assert.Empty(rw.Table);
+			}
+		}
+
+		/// <summary>The compressor curve panels: a typed time constant raises TCChanged, and received transfer functions are drawn.</summary>
+		[Fact]
+		public void CompressorPanelsReportTypedTimeConstantsAndDrawReceivedTransferFunctions()
+		{
+			RMSMixerG g = new RMSMixerG();
+			RMSMixerGSingle s = new RMSMixerGSingle();
+			using (Form f = new Form())
+			{
+				f.Controls.Add(g);
+				f.Controls.Add(s);
+				f.Show();
+				List<object> raised = new List<object>();
+				g.TCChanged += delegate { raised.Add(g); };
+				s.TCChanged += delegate { raised.Add(s); };
+				g.numericTextBox1.Text = "-3";
+				s.numericTextBox2.Text = "-3";
+				Assert.Equal(new object[] { g, s }, raised);
+
+				Application.DoEvents();
+				raised.Clear();
+				g.simsgraph.Paint += delegate { raised.Add(g); };
+				s.simsgraph.Paint += delegate { raised.Add(s); };
+				g.ReceiveTransferFunctions(new ComplexArr(), new ComplexArr());
+				s.ReceiveTransferFunctions(new ComplexArr(), new ComplexArr());
+				Application.DoEvents();
+				Assert.Equal(new object[] { g, s }, raised);
 			}
 		}
 	}

@@ -401,7 +401,7 @@ namespace WeldeLin.Compressor
 
 		private void TimeConstantTextbox_TextChanged(object sender, System.EventArgs e)
 		{
-			
+			OnTCChanged();
 		}
 
 		private void OnMouseMove(object sender, MouseEventArgs e)
@@ -439,6 +439,7 @@ namespace WeldeLin.Compressor
 
 			TFinput2.Re = tf2.Re;
 			TFinput2.Im = tf2.Im;
+			simsgraph.Invalidate();
 		}
 
 	}

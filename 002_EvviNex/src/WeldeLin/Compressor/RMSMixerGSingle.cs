@@ -352,7 +352,7 @@ namespace WeldeLin.Compressor
 
 		private void TimeConstantTextbox_TextChanged(object sender, System.EventArgs e)
 		{
-			
+			OnTCChanged();
 		}
 
 		private void OnMouseMove(object sender, MouseEventArgs e)
@@ -390,6 +390,7 @@ namespace WeldeLin.Compressor
 
 			TFinput2.Re = tf2.Re;
 			TFinput2.Im = tf2.Im;
+			simsgraph.Invalidate();
 		}
 	}
 }
