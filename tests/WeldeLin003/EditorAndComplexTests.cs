@@ -51,7 +51,9 @@ namespace Tests.WeldeLin003
 			Assert.Equal(w.Size + 1, sum.Size);
 			for (int i = 0; i < sum.Size; i++)
 				Near(half.cArray[i], sum.cArray[i]);
-			Near(new Complex(0, -1), quarter.cArray[1]);
+			ComplexArr delay = new ComplexArr(w, -1);	// z^-1 at fs/4 and fs/2
+			Near(new Complex(0, 1), delay.cArray[w.Size / 2]);
+			Near(new Complex(-1, 0), delay.cArray[w.Size]);
 			Assert.Equal(w.Frequencies, quarter.wArray);
 		}
 
@@ -100,14 +102,14 @@ namespace Tests.WeldeLin003
 		{
 			ComplexArr c = new ComplexArr(new wArray(), 0.25);
 			double[] re = new double[c.Size];
-			re[1] = 3;
+			re[0] = 3;
 			c.Re = re;
-			Near(new Complex(3, -1), c.cArray[1]);
+			Near(new Complex(3, 0), c.cArray[0]);
 			double[] im = new double[c.Size];
-			im[1] = 4;
+			im[0] = 4;
 			c.Im = im;
-			Near(new Complex(3, 4), c.cArray[1]);
-			Assert.Equal(5, c.AbsArray[1], 9);
+			Near(new Complex(3, 4), c.cArray[0]);
+			Assert.Equal(5, c.AbsArray[0], 9);
 		}
 	}
 }

@@ -78,9 +78,9 @@ public ComplexArr(wArray war, double n)
 		
 		for (int i = 0; i <= wArr.Size; i++)
 		{
-			// The angle uses the index i, not the frequency values. For n = 0.25, element 1 has
-			// angle -pi/2, which gives 0-1j. Every element has magnitude 1, up to rounding.
-			cArr[i] = new Complex(Math.Cos(2.0*Math.PI*(double)i*(-n)),Math.Sin(2.0*Math.PI*(double)i*(-n)));
+			// The angle uses the grid's frequency over the sampling rate. For n = -1, the element at
+			// fs/4 has angle pi/2, which gives 0+1j. Every element has magnitude 1, up to rounding.
+			cArr[i] = new Complex(Math.Cos(2.0*Math.PI*wArr.Frequencies[i]/Analog.ComplexN.wArray.DefaultSampleRate*(-n)),Math.Sin(2.0*Math.PI*wArr.Frequencies[i]/Analog.ComplexN.wArray.DefaultSampleRate*(-n)));
 			abscArr[i] = cArr[i].Abs();
 		}
 	}
