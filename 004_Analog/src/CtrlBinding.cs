@@ -33,8 +33,13 @@ namespace Analog {
 				base.OnParse(Cevent);
 				// Text goes back as the type of the data it replaces.
 				object data = BindingManagerBase.GetItemProperties().Find(BindingMemberInfo.BindingField, false).GetValue(BindingManagerBase.Current);
-				if (data != null)
-					Cevent.Value = UIBinding.ToType(Cevent.Value, data.GetType());
+				try {
+					if (data != null)
+						Cevent.Value = UIBinding.ToType(Cevent.Value, data.GetType());
+				} catch (FormatException) {
+					// text that is no number yet (a lone "-") leaves the data as it is
+					Cevent.Value = data;
+				}
 			}
 
 			protected internal virtual void UpdateSource() {

@@ -17,8 +17,10 @@ namespace Analog {
 
 			protected override void OnFormat(ConvertEventArgs Cevent) {
 				base.OnFormat(Cevent);
-				// Text shows the value in the format given at binding.
-				if (_formatAtBind != null && Cevent.DesiredType == typeof(string) && Cevent.Value is IFormattable)
+				// The box being typed in keeps its text; others show the value in the format given at binding.
+				if (!isNotParsing && Control != null && Cevent.DesiredType == typeof(string))
+					Cevent.Value = Control.Text;
+				else if (_formatAtBind != null && Cevent.DesiredType == typeof(string) && Cevent.Value is IFormattable)
 					Cevent.Value = ((IFormattable)Cevent.Value).ToString(_formatAtBind, null);
 			}
 

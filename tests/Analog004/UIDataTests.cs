@@ -228,7 +228,8 @@ namespace Tests.Analog004
 			}
 		}
 
-		// A keystroke in a format-bound box writes the data back in its own type, so another box
+		// Keystrokes in a format-bound box write the data back in its own type (a lone "-" leaves it),
+		// the box keeps what is typed, and another box
 		// shows it in its format.
 		[Fact]
 		public void TypedTextIsWrittenBackInTheDataType()
@@ -244,9 +245,13 @@ namespace Tests.Analog004
 				b.EventAddBind(typed);
 				shown.DataBindings.Add(new FormatBinding("Text", level, "Data", "0.000"));
 				form.Show();
-				typed.Text = 0.25.ToString();
-				Assert.Equal(0.25, level.Data);
-				Assert.Equal(0.25.ToString("0.000"), shown.Text);
+				typed.Focus();
+				typed.SelectAll();
+				foreach (char ch in (-0.25).ToString())
+					typed.SelectedText = ch.ToString();
+				Assert.Equal(-0.25, level.Data);
+				Assert.Equal((-0.25).ToString(), typed.Text);
+				Assert.Equal((-0.25).ToString("0.000"), shown.Text);
 			}
 		}
 
