@@ -31,6 +31,15 @@ namespace Analog {
 			protected override void OnParse(ConvertEventArgs Cevent) {
 				isNotParsing = false;
 				base.OnParse(Cevent);
+				// Text goes back as the type of the data it replaces.
+				object data = BindingManagerBase.GetItemProperties().Find(BindingMemberInfo.BindingField, false).GetValue(BindingManagerBase.Current);
+				try {
+					if (data != null)
+						Cevent.Value = UIBinding.ToType(Cevent.Value, data.GetType());
+				} catch (FormatException) {
+					// text that is no number yet (a lone "-") leaves the data as it is
+					Cevent.Value = data;
+				}
 			}
 
 			protected internal virtual void UpdateSource() {
