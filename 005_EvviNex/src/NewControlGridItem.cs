@@ -133,6 +133,8 @@ namespace EvviNex
 			subitems[2] = new GridSubItem(this, "0");
 			subitems[3] = new GridSubItem(this, "0");
 			subitems[4] = new GridSubItem(this, "0");
+			subitems[0].ValueChanged += new EventHandler(this.OnNameCellChanged);
+			subitems[4].ValueChanged += new EventHandler(this.OnValueCellChanged);
 
 			this.name = name;
 
@@ -198,6 +200,7 @@ namespace EvviNex
 			if(dtmp != -1)
 			{
 				this.Value = dtmp;
+				OnValueChanged();
 			}
 		}
 

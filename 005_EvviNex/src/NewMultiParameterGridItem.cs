@@ -142,6 +142,7 @@ namespace EvviNex
             subitems[2] = new GridSubItem(this, "0");
             subitems[3] = new GridSubItem(this, "0");
             subitems[4] = new GridSubItem(this, "0");
+            subitems[0].ValueChanged += new EventHandler(this.OnNameCellChanged);
 
 			column = new UltraGridColumn(0, "Format");
 			column.CellActivation = Activation.NoEdit;
@@ -170,7 +171,7 @@ namespace EvviNex
             subitems[3].Editor = new EmbeddedButton();
             subitems[3].EditorButton.Text = "S";
             subitems[3].EditorButton.FlatStyle = FlatStyle.Popup;
-            ((EmbeddedButton)subitems[3].Editor).Click +=new EventHandler(this.OnCellMouseClick);
+            ((EmbeddedButton)subitems[3].Editor).Click +=new EventHandler(this.ShowTableEditor);
             column = base.GetColumnByTag("Comment");
             column.EditorComponent.TextChanged +=new EventHandler(this.OnCommentChanged);
 

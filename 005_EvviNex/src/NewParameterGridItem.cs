@@ -37,6 +37,7 @@ namespace EvviNex
             {
                 name = value;
                 subitems[0] = new GridSubItem(this, name);
+                subitems[0].ValueChanged += new EventHandler(this.OnNameCellChanged);
             }
             get { return name; }
 		}
@@ -59,12 +60,12 @@ namespace EvviNex
 		{
 			set
 			{
-				code.Text = value;
-				((MyDataGridItem)this)["Code"] = code.Text;
+				code.Code = value;
+				((MyDataGridItem)this)["Code"] = code.Code;
 			}
 			get 
 			{ 
-				return code.Text; 
+				return code.Code; 
 			}
 		}
 		public bool CodeMode
@@ -267,6 +268,7 @@ namespace EvviNex
 			AddColumn(column);
 
             column = base.GetColumnByTag("Format");
+            column.CellActivation = Activation.AllowEdit;
             column.Editor = new WeldeLin.UltraEditor();
             column.EditorComponent.Leave += new System.EventHandler(this.OnFormatLeave);
             column = base.GetColumnByTag("Curve");
@@ -275,6 +277,7 @@ namespace EvviNex
 			column = base.GetColumnByTag("Function");
             column.CellActivation = Activation.AllowEdit;
 			column.Editor = new WeldeLin.UltraCombo(new string[]{"Volume Control", "Control Amplifier"}, false);
+            subitems[6].ValueChanged += new EventHandler(this.OnFunctionCellChanged);
             column = base.GetColumnByTag("CurTyp");
             subitems[6].Editor = new EmbeddedButton();
             subitems[6].EditorButton.Text = "Edit";
@@ -554,14 +557,14 @@ namespace EvviNex
 		private void ShowCodeEditor(object sender, EventArgs e)
 		{
             // Pop-Up Code-Editor
-            string ss = Function;
+            string ss = Code;
 			// The code editor made with the row is made again once the user has closed and
 			// disposed it.
 			if(code == null || code.IsDisposed)
 				code = new CodeEditor(owner, ss);
             
-            if(code.Text != ss)
-				code.Text = ss;
+            if(code.Code != ss)
+				code.Code = ss;
 			code.Parameter = this;
             code.Show();
 		}

@@ -34,6 +34,8 @@ namespace EvviNex
 			subitems[0] = new GridSubItem(this, "runtvar");
 			subitems[1] = new GridSubItem(this, "");
 			subitems[2] = new GridSubItem(this, "");
+			subitems[0].ValueChanged += new EventHandler(this.OnNameCellChanged);
+			subitems[1].ValueChanged += new EventHandler(this.OnValueCellChanged);
 
 			column = new UltraGridColumn(0, "value");
 			AddColumn(column);
@@ -146,6 +148,7 @@ namespace EvviNex
 		private void OnValueCellChanged(object sender, EventArgs e)
 		{
             ((GridSubItem)sender).Value = String.Format("#{0:F}#", (string)((GridSubItem)sender).Value);
+            OnValueChanged();
 			
 			/*
 			 * request verification if runtime control is set

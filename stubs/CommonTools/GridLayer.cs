@@ -1,24 +1,27 @@
 // Stand-in for the design tool's grid layer (namespaces CommonTools, BaseDataTypes, DataTypes) that
 // 005's New*GridItem rows are written against; no registry serves it. Only the members 005 calls,
 // on plain WinForms controls: a cell (GridSubItem) keeps a value and the editor control that edits
-// it, a column (UltraGridColumn) its tag, index, activation and editor. Not the real library.
+// it, shows itself on the grid and is edited there with its column's editor; a column
+// (UltraGridColumn) keeps its tag, index, activation and editor. Not the real library.
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace CommonTools
 {
 	/// <summary>
-	/// One cell of a row. A value written "#text#" is a number: Value holds the double, Content
-	/// the text. Any other value is kept as it is and shown as its text.
+	/// One cell of a row, as the grid and its editors see it (an editor carries the cell it edits
+	/// in its Tag). A value written "#text#" is a number: Value holds the double, Content the text.
+	/// Any other value is kept as it is and shown as its text.
 	/// </summary>
-	public class GridSubItem
+	public class UltraGridSubItem
 	{
 		private object owner;
 		private object val;
 		private string text;
 		private Control editor;
 
-		public GridSubItem(object owner, object value)
+		public UltraGridSubItem(object owner, object value)
 		{
 			this.owner = owner;
 			Value = value;
@@ -47,11 +50,11 @@ namespace CommonTools
 				}
 				if (editor is CheckBox && value is bool) ((CheckBox)editor).Checked = (bool)value;
 				else if (editor != null && !(editor is ButtonBase)) editor.Text = text;
-				if (ValueChanged != null) ValueChanged(this, EventArgs.Empty);
 			}
 		}
 		/// <summary>
-		/// Raised after each change of Value, with the cell as sender.
+		/// Raised, with the cell as sender, when an edit of the cell on the grid has written Value;
+		/// writing Value from code raises nothing, so a handler may write its cell.
 		/// </summary>
 		public event EventHandler ValueChanged;
 		/// <summary>
@@ -76,14 +79,64 @@ namespace CommonTools
 		{
 			get { return editor as Button; }
 		}
+
+		/// <summary>
+		/// Shows the cell in r of the grid, drawn with g whose origin lies at origin on the grid: a
+		/// button of its own in the right half, put on the grid, and the Content text in the rest.
+		/// </summary>
+		public void Paint(Control grid, Graphics g, Point origin, Rectangle r, Font font, Color color)
+		{
+			if (editor is ButtonBase)
+			{
+				r.Width /= 2;
+				if (grid != null && editor.Parent != grid) grid.Controls.Add(editor);
+				editor.Bounds = new Rectangle(origin.X + r.Right, origin.Y + r.Y, r.Width, r.Height);
+			}
+			using (Brush brush = new SolidBrush(color))
+				g.DrawString(Content + "", font, brush, r);
+		}
+
+		/// <summary>
+		/// Opens the column's editor over r of the grid, holding the cell's content and the cell in
+		/// its Tag. Leaving the editor writes its value (a slider's position, else its text) to the
+		/// cell and raises ValueChanged; text the handlers leave in a cell that held a value of
+		/// another type is then kept as that type, where it reads as one.
+		/// </summary>
+		public void Edit(Control grid, Rectangle r, UltraGridColumn column)
+		{
+			Control ed = column.EditorComponent;
+			ed.Tag = this;
+			if (ed is TrackBar) ((TrackBar)ed).Value = Convert.ToInt32(val);
+			else ed.Text = Content + "";
+			ed.Leave -= new EventHandler(EditorLeave);
+			ed.Leave += new EventHandler(EditorLeave);
+			grid.Controls.Add(ed);
+			ed.Bounds = r;
+			ed.Show();
+			ed.BringToFront();
+			ed.Focus();
+		}
+		private static void EditorLeave(object sender, EventArgs e)
+		{
+			Control ed = (Control)sender;
+			UltraGridSubItem cell = (UltraGridSubItem)ed.Tag;
+			object old = cell.val;
+			ed.Leave -= new EventHandler(EditorLeave);
+			ed.Hide();
+			cell.Value = ed is TrackBar ? (object)((TrackBar)ed).Value : ed.Text;
+			if (cell.ValueChanged != null) cell.ValueChanged(cell, EventArgs.Empty);
+			if (cell.val is string && old != null && !(old is string))
+				try { cell.Value = Convert.ChangeType(cell.val, old.GetType()); }
+				catch (FormatException) { }
+		}
 	}
 
 	/// <summary>
-	/// A cell that a grid editor control carries in its Tag.
+	/// A cell as a row makes it.
 	/// </summary>
-	public class UltraGridSubItem : GridSubItem
+	public class GridSubItem : UltraGridSubItem
 	{
-		public UltraGridSubItem(object owner, object value) : base(owner, value)
+		public GridSubItem(object owner, object value) : base(owner, value)
 		{
 		}
 	}

@@ -46,6 +46,34 @@ namespace Tests.EvviNex005
 			return done();
 		}
 
+		// Clicks sub item i of a row on the shown grid; gives the editor that opened over it.
+		private static Control Open(MyDataGrid grid, MyDataGridItem row, int i)
+		{
+			Point at = row.GetFieldLocation(row);
+			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, at.X + i * (row.Width / row.SubItems.Length) + 2, at.Y + 2, 0);
+			Call(grid, typeof(Control), "OnMouseDown", e);
+			Call(grid, typeof(Control), "OnMouseUp", e);
+			foreach (Control c in grid.Controls)
+				if (c.Visible && c.Tag == row.SubItems[i])
+					return c;
+			return null;
+		}
+
+		// Clicks the button in the right half of sub item i.
+		private static void Press(MyDataGrid grid, MyDataGridItem row, int i)
+		{
+			Point at = row.GetFieldLocation(row);
+			((Button)grid.GetChildAtPoint(new Point(at.X + (4 * i + 3) * (row.Width / row.SubItems.Length) / 4, at.Y + 2))).PerformClick();
+		}
+
+		private static void Type(MyDataGrid grid, MyDataGridItem row, int i, string text)
+		{
+			Control ed = Open(grid, row, i);
+			Pump(delegate { return false; }, 50);
+			ed.Text = text;
+			Call(ed, typeof(Control), "OnLeave", EventArgs.Empty);
+		}
+
 		private static Variable Var(string name, object value)
 		{
 			Variable v = new Variable();
@@ -84,11 +112,94 @@ namespace Tests.EvviNex005
 
 				string renamed = null;
 				grid.NameChanged += delegate (object s, string o, string n) { renamed = o + ">" + n; };
-				p.SubItems[0].Value = "volume";
+				Type(grid, p, 0, "volume");
 				Assert.Equal("vol>volume", renamed);
 				CompilerResults cr = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters { GenerateInMemory = true },
 					"namespace Gen { public class volume { public double Evaluate(object[] a) { return (double)a[0] * 2; } } }");
 				Assert.Equal(3.0, p.Evaluate(new double[] { 1.5 }, cr, "Gen"));
+			}
+		}
+
+		// Done criterion: the rows show on the grid and are edited there: control and variable
+		// values and names, a parameter row's format, function, name and code, a table row's name
+		// and points.
+		[Fact]
+		public void RowsAreEditedOnTheShownGrid()
+		{
+			NewParameterGrid grid = new NewParameterGrid();
+			grid.Size = new Size(580, 120);
+			using (Form f = Show(grid))
+			{
+				NewParameterGridItem p = new NewParameterGridItem(grid, "vol", "x()", true, 12, 5, 1);
+				NewMultiParameterGridItem t = new NewMultiParameterGridItem(grid, "Table", "curve", 2, 12);
+				NewControlGridItem c = new NewControlGridItem(grid, "lvl", 0, 1, 0.1, 0.5);
+				NewVariableGridItem v = new NewVariableGridItem(grid, "x", 2.5);
+				foreach (MyDataGridItem row in new MyDataGridItem[] { p, t, c, v })
+					grid.Add(row);
+				Application.DoEvents();
+				int w = p.Width / 11, dark = 0;
+				using (Bitmap b = new Bitmap(w, p.Height))
+				{
+					grid.DrawToBitmap(b, grid.ClientRectangle);
+					for (int x = 0; x < w; x++)
+						for (int y = 0; y < p.Height; y++)
+							if (b.GetPixel(x, y).GetBrightness() < 0.3f) dark++;
+				}
+				Assert.True(dark > 0);
+				int values = 0;
+				c.ValueChanged += delegate { values++; };
+				v.ValueChanged += delegate { values++; };
+				Type(grid, c, 4, "0.4");
+				Type(grid, c, 1, "0.1");
+				Type(grid, c, 0, "level");
+				Type(grid, v, 1, "0.75");
+				Type(grid, v, 0, "y");
+				Assert.Equal(0.4, c.Value);
+				Assert.Equal(0.1, c.Minimum);
+				Assert.Equal(0.75, v.Value, 3);
+				Assert.Equal(2, values);
+				Assert.Equal("level y", c.ParameterName + " " + v.ParameterName);
+
+				string names = "";
+				grid.NameChanged += delegate (object s, string o, string n) { names += o + ">" + n + " "; };
+				grid.TableNameChanged += delegate (object s, string o, string n) { names += o + ">" + n + " "; };
+				Type(grid, p, 1, "1.15");
+				Assert.Equal(15, p.FormatFractional);
+				ComboBox fn = (ComboBox)Open(grid, p, 6);
+				fn.SelectedIndex = 1;
+				Call(fn, typeof(Control), "OnLeave", EventArgs.Empty);
+				Assert.Equal("Control Amplifier", p.Function);
+				p.ParameterName = "gain";
+				Type(grid, p, 0, "level");
+				Type(grid, t, 0, "table");
+				Assert.Equal("gain>level curve>table ", names);
+
+				p.Code = "a = 1;";
+				Press(grid, p, 6);
+				WeldeLin.CodeEditor ed = (WeldeLin.CodeEditor)typeof(NewParameterGridItem).GetField("code", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(p);
+				Assert.Equal("Code Editor: a = 1;", ed.Text + ": " + ed.Code);
+				ed.Code = "a = 2;";
+				((Button)ed.Controls["button4"]).PerformClick();
+				Assert.Equal("a = 2;", p.Code);
+
+				Press(grid, t, 3);
+				WeldeLin.TableEditor te = (WeldeLin.TableEditor)typeof(NewMultiParameterGridItem).GetField("table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(t);
+				te.Controls["textBox1"].Text = "1\r\n2.5";
+				((Button)te.Controls["OK"]).PerformClick();
+				Assert.Equal(new double[] { 1, 2.5 }, t.TableValues);
+			}
+		}
+
+		// A new parameter row reads its flags unset, and its comment cell's editor takes text.
+		[Fact]
+		public void NewParameterRowReadsItsFlagsAndTakesAComment()
+		{
+			using (Form f = Show())
+			{
+				NewParameterGridItem p = new NewParameterGridItem(f, "vol", "x()", true, 12, 5, 1);
+				Assert.False(p.CodeMode || p.IsVolumeControl);
+				p.SubItems[4].Edit(f, Rectangle.Empty, p.GetColumnByTag("Comment"));
+				p.GetColumnByTag("Comment").EditorComponent.Text = "note";
 			}
 		}
 

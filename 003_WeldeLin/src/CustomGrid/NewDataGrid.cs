@@ -34,7 +34,8 @@ namespace WeldeLin.CustomGrid
 				}
 				CommonTools.UltraGridColumn column=GetColumnByTag(name);
 				if(column!=null && subitems!=null && column.Index+1<subitems.Length) return subitems[column.Index+1].Value;
-				return named[name];
+				// A flag never set reads as false.
+				return named.Contains(name)?named[name]:false;
 			}
 			set
 			{
@@ -58,6 +59,7 @@ namespace WeldeLin.CustomGrid
 		protected System.Drawing.Color rowcolor;
 		private System.Collections.ArrayList columns=new System.Collections.ArrayList();
 		private System.Collections.Hashtable named=new System.Collections.Hashtable();
+		private CommonTools.UltraGridColumn namecolumn=new CommonTools.UltraGridColumn(-1,null);
 		private int status;
 		public System.Windows.Forms.ContextMenu ContextMenu;
 		public string ParameterName;
@@ -83,8 +85,12 @@ namespace WeldeLin.CustomGrid
 				return Value is double || double.TryParse(Value as string,out d);
 			}
 		}
+		/// <summary>
+		/// A column without an editor of its own edits with a CustomTextBox.
+		/// </summary>
 		public void AddColumn(CommonTools.UltraGridColumn column)
 		{
+			if(column.Editor==null) column.Editor=new CustomTextBox();
 			columns.Add(column);
 		}
 		public CommonTools.UltraGridColumn GetColumnByTag(string tag)
@@ -105,16 +111,47 @@ namespace WeldeLin.CustomGrid
 		public MyDataGridItem():this(null,"",0)
 		{
 		}
+		/// <summary>
+		/// A height of 0 gives a row of one text line.
+		/// </summary>
 		public MyDataGridItem(System.Windows.Forms.Control owner,string name,int height):base(owner,System.Drawing.Point.Empty,new System.Drawing.Size(owner!=null?owner.Width:0,height))
 		{
 			this.Name=name;
 			this.owner=owner;
+			if(height==0) this.Height=this.Font.Height+8;
 			this.MouseDown+=new System.Windows.Forms.MouseEventHandler(this.MyDataGridItem_MouseDown);
 			this.GotFocus+=new System.EventHandler(this.MyDataGridItem_GotFocus);
 		}
+		/// <summary>
+		/// A row with sub items shows them side by side in equal parts of the row.
+		/// </summary>
+		public override void Paint(System.Windows.Forms.PaintEventArgs e)
+		{
+			base.Paint(e);
+			if(subitems==null) return;
+			for(int i=0;i<subitems.Length;i++) subitems[i].Paint(this.ParentControl,e.Graphics,GetFieldLocation(this),CellBounds(i),this.Font,this.ForeColor);
+		}
+		private System.Drawing.Rectangle CellBounds(int i)
+		{
+			return new System.Drawing.Rectangle(i*(this.Width/subitems.Length),0,this.Width/subitems.Length,this.Height);
+		}
+		/// <summary>
+		/// A left click on a sub item whose column allows editing (the name's always does) opens
+		/// the column's editor over it, beside the sub item's own button.
+		/// </summary>
 		private void MyDataGridItem_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			this.Select();
+			if(subitems==null || e.Button!=System.Windows.Forms.MouseButtons.Left) return;
+			int i=e.X/(this.Width/subitems.Length);
+			if(i>=subitems.Length) return;
+			CommonTools.UltraGridColumn column=i==0?namecolumn:null;
+			foreach(CommonTools.UltraGridColumn c in columns) if(c.Index==i-1) column=c;
+			if(column==null || column.CellActivation!=BaseDataTypes.Activation.AllowEdit) return;
+			System.Drawing.Rectangle r=CellBounds(i);
+			if(subitems[i].EditorButton!=null) r.Width/=2;
+			r.Offset(GetFieldLocation(this));
+			subitems[i].Edit(this.ParentControl,r,column);
 		}
 		private void MyDataGridItem_MouseEnter(object sender, System.EventArgs e)
 		{
@@ -478,7 +515,8 @@ namespace WeldeLin.CustomGrid
 		#endregion
 		protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
 		{
-			this.Select();
+			// An edit box in the grid keeps the focus.
+			if(!this.ContainsFocus) this.Select();
 			int color;
 			if (this.selecteditem!=null)
 			{
