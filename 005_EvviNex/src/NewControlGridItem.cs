@@ -26,6 +26,7 @@ namespace EvviNex
             {
                 name = value;
                 subitems[0] = new GridSubItem(this, name);
+                subitems[0].ValueChanged += new EventHandler(this.OnNameCellChanged);
             }
 			get { return name; }
 		}

@@ -340,7 +340,7 @@ namespace EvviNex
 		private void OnHeaderMouseDown(object sender, MouseEventArgs e)
 		{
 			if(e.Button == System.Windows.Forms.MouseButtons.Right)
-				ctxt_menu.Show((Control)sender, new Point(e.X, e.Y));
+				ctxt_menu.Show(ParentControl, GetFieldLocation(this) + new Size(e.X, e.Y));
 		}
 		/************************************************************
 		 * check format

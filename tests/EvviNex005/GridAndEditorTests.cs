@@ -151,6 +151,7 @@ namespace Tests.EvviNex005
 				v.ValueChanged += delegate { values++; };
 				Type(grid, c, 4, "0.4");
 				Type(grid, c, 1, "0.1");
+				c.ParameterName = "lv";
 				Type(grid, c, 0, "level");
 				Type(grid, v, 1, "0.75");
 				Type(grid, v, 0, "y");
@@ -170,9 +171,15 @@ namespace Tests.EvviNex005
 				Call(fn, typeof(Control), "OnLeave", EventArgs.Empty);
 				Assert.Equal("Control Amplifier", p.Function);
 				p.ParameterName = "gain";
+				t.ParameterName = "points";
 				Type(grid, p, 0, "level");
 				Type(grid, t, 0, "table");
-				Assert.Equal("gain>level curve>table ", names);
+				Assert.Equal("gain>level points>table ", names);
+				ContextMenu menu = (ContextMenu)typeof(NewParameterGridItem).GetField("ctxt_menu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(p);
+				new System.Threading.Thread(delegate() { System.Threading.Thread.Sleep(500); f.BeginInvoke(new MethodInvoker(delegate { typeof(ContextMenu).GetMethod("Hide", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, null); })); }).Start();
+				Point at = p.GetFieldLocation(p);
+				Call(grid, typeof(Control), "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, at.X + 2, at.Y + 2, 0));
+				Assert.Equal("Properties", menu.MenuItems[0].Text);
 
 				p.Code = "a = 1;";
 				Press(grid, p, 6);
