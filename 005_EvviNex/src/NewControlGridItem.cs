@@ -26,6 +26,7 @@ namespace EvviNex
             {
                 name = value;
                 subitems[0] = new GridSubItem(this, name);
+                subitems[0].ValueChanged += new EventHandler(this.OnNameCellChanged);
             }
 			get { return name; }
 		}
@@ -133,6 +134,8 @@ namespace EvviNex
 			subitems[2] = new GridSubItem(this, "0");
 			subitems[3] = new GridSubItem(this, "0");
 			subitems[4] = new GridSubItem(this, "0");
+			subitems[0].ValueChanged += new EventHandler(this.OnNameCellChanged);
+			subitems[4].ValueChanged += new EventHandler(this.OnValueCellChanged);
 
 			this.name = name;
 
@@ -198,6 +201,7 @@ namespace EvviNex
 			if(dtmp != -1)
 			{
 				this.Value = dtmp;
+				OnValueChanged();
 			}
 		}
 
