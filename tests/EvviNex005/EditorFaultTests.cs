@@ -8,9 +8,10 @@ namespace Tests.EvviNex005
 	/// <summary>005's editors given text over several lines and formulas with plain numbers.</summary>
 	public class EditorFaultTests
 	{
-		/// <summary>Keywords that start the second or a later line are coloured like those of the first.</summary>
+		/// <summary>Keywords that start the second or a later line are coloured like those of the first,
+		/// and keywords and package names that end a line typed with Enter ('\n') are coloured.</summary>
 		[Fact]
-		public void ScriptEditorColoursKeywordsAtTheStartOfEveryLine()
+		public void ScriptEditorColoursKeywordsAtTheStartAndEndOfEveryLine()
 		{
 			Database.CurrentDatabase.Packages.Add(new Package(null, null, 0u) { name = "vin" });
 			TextEditor ed = new TextEditor();
@@ -18,17 +19,6 @@ namespace Tests.EvviNex005
 			{
 				ed.Text = "x\r\nclear\r\nvoid y\r\nprint(y)\r\nvin";
 				Assert.Equal(new[] { 0xFF0000, 0x00EAEA, 0x00EAEA, 0x0000FF }, DesignTests.Colours(ed, "clear", "void", "print", "vin"));
-			}
-		}
-
-		/// <summary>Keywords and package names that end a line typed with Enter ('\n') are coloured.</summary>
-		[Fact]
-		public void ScriptEditorColoursKeywordsAtTheEndOfALine()
-		{
-			Database.CurrentDatabase.Packages.Add(new Package(null, null, 0u) { name = "vin" });
-			TextEditor ed = new TextEditor();
-			using (GridAndEditorTests.Show(ed))
-			{
 				ed.Text = "x\nclear\nvin\n";
 				Assert.Equal(new[] { 0xFF0000, 0x0000FF }, DesignTests.Colours(ed, "clear", "vin"));
 			}

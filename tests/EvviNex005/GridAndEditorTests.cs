@@ -301,8 +301,8 @@ namespace Tests.EvviNex005
 			Assert.Throws<FormatException>(delegate { new CustomControls.SilLExpression("1\n2 3").EvalExpression(); });
 		}
 
-		// Job 5: a held spin arrow steps again and again until let go; the format box keeps the
-		// widths it is given.
+		// Job 5: a held spin arrow steps again and again until let go, a press on the right arrow
+		// (the right quarter) raises the value; the format box keeps the widths it is given.
 		[Fact]
 		public void SpinRepeatsWhileHeldAndFormatBoxKeepsItsWidths()
 		{
@@ -322,30 +322,17 @@ namespace Tests.EvviNex005
 				double held = b.CurrentValue;
 				Pump(delegate { return false; }, 200);
 				Assert.Equal(held, b.CurrentValue);
+				e = new MouseEventArgs(MouseButtons.Left, 1, b.Width - 5, 2, 0);
+				Cursor.Position = b.PointToScreen(e.Location);
+				Call(b, typeof(Control), "OnMouseDown", e);
+				Call(b, typeof(Control), "OnMouseUp", e);
+				Assert.Equal(held + 1, b.CurrentValue);
 			}
 
 			EvviNex.FormatTextBox box = new EvviNex.FormatTextBox(2, 14);
 			Assert.Equal("2.14", box.Format);
 			box.Format = "1.23";
 			Assert.Equal(23, box.FractionalWidth);
-		}
-
-		// A press on the right arrow (the right quarter of the spin) raises the value.
-		[Fact]
-		public void SpinRightArrowRaises()
-		{
-			MySpinText b = new MySpinText();
-			using (Form f = Show(b))
-			{
-				b.SetMax = 10;
-				b.Increment = 1;
-				b.CurrentValue = 5;
-				MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, b.Width - 5, 2, 0);
-				Cursor.Position = b.PointToScreen(e.Location);
-				Call(b, typeof(Control), "OnMouseDown", e);
-				Call(b, typeof(Control), "OnMouseUp", e);
-				Assert.Equal(6, b.CurrentValue);
-			}
 		}
 	}
 }

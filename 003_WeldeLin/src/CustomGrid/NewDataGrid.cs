@@ -143,7 +143,7 @@ namespace WeldeLin.CustomGrid
 		{
 			this.Select();
 			if(subitems==null || e.Button!=System.Windows.Forms.MouseButtons.Left) return;
-			int i=e.X/(this.Width/subitems.Length);
+			int i=e.X/CellBounds(0).Width;
 			if(i>=subitems.Length) return;
 			CommonTools.UltraGridColumn column=i==0?namecolumn:null;
 			foreach(CommonTools.UltraGridColumn c in columns) if(c.Index==i-1) column=c;
