@@ -65,14 +65,14 @@ namespace EvviNex
 		/// </summary>
 		public int FormatInt
 		{
-			get { return Int32.Parse(((string)((MyDataGridItem)this)["Format"]).Substring(1, 1)); }
+			get { string f = (string)((MyDataGridItem)this)["Format"]; return Int32.Parse(f.Substring(0, f.IndexOf("."))); }
 		}
 		/// <summary>
 		/// Fractional digits of the format
 		/// </summary>
 		public int FormatFractional
 		{
-			get { return Int32.Parse(((string)((MyDataGridItem)this)["Format"]).Substring(3, 1)); }
+			get { string f = (string)((MyDataGridItem)this)["Format"]; return Int32.Parse(f.Substring(f.IndexOf(".") + 1)); }
 		}
 		/// <summary>
 		/// NumberOfPoints
@@ -163,6 +163,7 @@ namespace EvviNex
 			AddColumn(column);
 
             column = base.GetColumnByTag("Format");
+            column.CellActivation = Activation.AllowEdit;
             column.Editor = new WeldeLin.UltraEditor();
             column.EditorComponent.Leave += new System.EventHandler(this.CheckFormat);
             column = base.GetColumnByTag("Points");

@@ -92,9 +92,8 @@ namespace EvviNex
 		}
 		public int FormatInt
 		{
-			// Reads the integer digit count from the second character of the stored format, so
-			// "X12.34" gives 1 from "X1". A stored format shorter than two characters throws here.
-			get { return Int32.Parse(((string)((MyDataGridItem)this)["Format"]).Substring(1, 1)); }
+			// Reads the integer digit count before the dot, so "12.3" gives 12.
+			get { string f = (string)((MyDataGridItem)this)["Format"]; return Int32.Parse(f.Substring(0, f.IndexOf("."))); }
 		}
 		public int FormatFractional
 		{

@@ -108,21 +108,28 @@ namespace CommonTools
 			ed.Tag = this;
 			if (ed is TrackBar) ((TrackBar)ed).Value = Convert.ToInt32(val);
 			else ed.Text = Content + "";
-			ed.Leave -= new EventHandler(EditorLeave);
-			ed.Leave += new EventHandler(EditorLeave);
 			grid.Controls.Add(ed);
 			ed.Bounds = r;
 			ed.Show();
 			ed.BringToFront();
 			ed.Focus();
 		}
-		private static void EditorLeave(object sender, EventArgs e)
+		/// <summary>
+		/// Hooked when the editor is given to its column, before any handler of a row, so the
+		/// edit ends, once, before a row's own Leave check runs (which may show a modal box). The
+		/// editor is taken off the grid and put back hidden: left as the grid's active control, it
+		/// would leave again each time the grid is selected (as a paint of the grid does).
+		/// </summary>
+		internal static void EditorLeave(object sender, EventArgs e)
 		{
 			Control ed = (Control)sender;
 			UltraGridSubItem cell = (UltraGridSubItem)ed.Tag;
+			if (cell == null || !ed.Visible) return;
 			object old = cell.val;
-			ed.Leave -= new EventHandler(EditorLeave);
+			Control grid = ed.Parent;
 			ed.Hide();
+			grid.Controls.Remove(ed);
+			grid.Controls.Add(ed);
 			cell.Value = ed is TrackBar ? (object)((TrackBar)ed).Value : ed.Text;
 			if (cell.ValueChanged != null) cell.ValueChanged(cell, EventArgs.Empty);
 			if (cell.val is string && old != null && !(old is string))
@@ -171,13 +178,17 @@ namespace CommonTools
 		public Control Editor
 		{
 			get { return editor; }
-			set { editor = value; }
+			set
+			{
+				editor = value;
+				if (value != null) value.Leave += new EventHandler(UltraGridSubItem.EditorLeave);
+			}
 		}
 		public Control EditorComponent
 		{
 			get
 			{
-				if (editor == null) editor = new TextBox();
+				if (editor == null) Editor = new TextBox();
 				return editor;
 			}
 		}

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using System.Windows.Forms;
 using Analog.BaseLib.IC;
 using Analog.ComplexN;
@@ -29,7 +30,7 @@ namespace Tests.EvviNex002
 			}
 		}
 
-		/// <summary>The compressor curve panels: a typed time constant raises TCChanged, and received transfer functions are drawn.</summary>
+		/// <summary>The compressor curve panels: a time constant typed with Enter, fraction and all, raises TCChanged, and received transfer functions are drawn.</summary>
 		[Fact]
 		public void CompressorPanelsReportTypedTimeConstantsAndDrawReceivedTransferFunctions()
 		{
@@ -43,9 +44,18 @@ namespace Tests.EvviNex002
 				List<object> raised = new List<object>();
 				g.TCChanged += delegate { raised.Add(g); };
 				s.TCChanged += delegate { raised.Add(s); };
-				g.numericTextBox1.Text = "-3";
-				s.numericTextBox2.Text = "-3";
+				// Typed with Enter, a fraction is taken; so is a value set from code, on Enter.
+				foreach (WeldeLin.NumericTextBox box in new[] { g.numericTextBox1, s.numericTextBox2 })
+				{
+					box.Text = "2.5";
+					typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+				}
 				Assert.Equal(new object[] { g, s }, raised);
+				Assert.Equal("2.5 2.5", g.TimeConstant + " " + s.TimeConstant);
+				g.TimeConstant = s.TimeConstant = 1.23;
+				foreach (WeldeLin.NumericTextBox box in new[] { g.numericTextBox1, s.numericTextBox2 })
+					typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+				Assert.Equal("1.23 1.23", g.TimeConstant + " " + s.TimeConstant);
 
 				Application.DoEvents();
 				raised.Clear();

@@ -92,6 +92,17 @@ namespace Tests.EvviNex005
 			{
 				grid.SetVariables(new ArrayList { Var("out", "k * V"), Var("k", 3.0) });
 				Assert.Equal(2, grid.Grid.Rows.Count);
+				// The variables' rows show their name, value and unit.
+				using (Bitmap b = new Bitmap(grid.Width, 2 * ((MyDataGridItem)grid.Grid.Rows[0]).Height))
+				using (Graphics g = Graphics.FromImage(b))
+				{
+					grid.PaintToThis(new PaintEventArgs(g, new Rectangle(Point.Empty, b.Size)), 0, 1);
+					int ink = 0;
+					for (int x = 0; x < b.Width; x++)
+						for (int y = 0; y < b.Height; y++)
+							if (b.GetPixel(x, y) != b.GetPixel(b.Width - 1, 0)) ink++;
+					Assert.True(ink > 0);
+				}
 				Assert.Equal("k", ((MyDataGridItem)grid.Grid.Rows[1]).ParameterName);
 				Assert.Equal(6.0, grid.Evaluate(new double[] { 2.0 }, 0));
 				Assert.False(grid.VerifyAll());
@@ -164,8 +175,44 @@ namespace Tests.EvviNex005
 				string names = "";
 				grid.NameChanged += delegate (object s, string o, string n) { names += o + ">" + n + " "; };
 				grid.TableNameChanged += delegate (object s, string o, string n) { names += o + ">" + n + " "; };
-				Type(grid, p, 1, "1.15");
-				Assert.Equal(15, p.FormatFractional);
+				// A wrong format gives one box, the editor gone under it, and the default; the
+				// format typed next is taken. A table's format is typed the same way.
+				Button other = new Button();
+				f.Controls.Add(other);
+				Control format = Open(grid, p, 1);
+				format.Text = "abc";
+				int boxes = 0;
+				bool shown = false, done = false;
+				System.Threading.Thread user = new System.Threading.Thread(delegate()
+				{
+					while (!done)
+					{
+						System.Threading.Thread.Sleep(100);
+						f.BeginInvoke(new MethodInvoker(delegate
+						{
+							foreach (Form b in Application.OpenForms)
+								if (b.GetType().Name.Contains("MessageBox") && b.Tag == null)
+								{
+									boxes++;
+									shown |= format.Visible;
+									// A second box: the next leave is let through, so the test ends.
+									if (boxes > 1) format.Text = "1.23";
+									b.Tag = b;
+									b.DialogResult = DialogResult.OK;
+									return;
+								}
+						}));
+					}
+				});
+				user.Start();
+				other.Focus();
+				Pump(delegate { return false; }, 300);
+				done = true;
+				user.Join();
+				Assert.Equal("1 False X01.XX", boxes + " " + (shown || format.Visible) + " " + p.Format);
+				Type(grid, p, 1, "12.3");
+				Type(grid, t, 1, "1.23");
+				Assert.Equal("12 3 1 23", p.FormatInt + " " + p.FormatFractional + " " + t.FormatInt + " " + t.FormatFractional);
 				ComboBox fn = (ComboBox)Open(grid, p, 6);
 				fn.SelectedIndex = 1;
 				Call(fn, typeof(Control), "OnLeave", EventArgs.Empty);

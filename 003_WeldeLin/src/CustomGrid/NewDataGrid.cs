@@ -123,12 +123,18 @@ namespace WeldeLin.CustomGrid
 			this.GotFocus+=new System.EventHandler(this.MyDataGridItem_GotFocus);
 		}
 		/// <summary>
-		/// A row with sub items shows them side by side in equal parts of the row.
+		/// A row with sub items shows them side by side in equal parts of the row; one with none
+		/// but a parameter name (a variable's row) shows its name, value and unit.
 		/// </summary>
 		public override void Paint(System.Windows.Forms.PaintEventArgs e)
 		{
 			base.Paint(e);
-			if(subitems==null) return;
+			if(subitems==null)
+			{
+				if(ParameterName!=null) using(System.Drawing.Brush brush=new System.Drawing.SolidBrush(this.ForeColor))
+					e.Graphics.DrawString(ParameterName+" = "+Value+" "+Unit,this.Font,brush,0,0);
+				return;
+			}
 			for(int i=0;i<subitems.Length;i++) subitems[i].Paint(this.ParentControl,e.Graphics,GetFieldLocation(this),CellBounds(i),this.Font,this.ForeColor);
 		}
 		private System.Drawing.Rectangle CellBounds(int i)

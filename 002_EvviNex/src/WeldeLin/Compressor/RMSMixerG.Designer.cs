@@ -81,6 +81,7 @@ namespace WeldeLin.Compressor
 			this.numericTextBox1.Location = new Point(268, 232);
 			this.numericTextBox1.Name = "numericTextBox1";
 			this.numericTextBox1.Size = new Size(56, 20);
+			this.numericTextBox1.Decimals = 2;
 			this.numericTextBox1.TextChanged += new System.EventHandler(this.TimeConstantTextbox_TextChanged);
 			// 
 			// gainmatch

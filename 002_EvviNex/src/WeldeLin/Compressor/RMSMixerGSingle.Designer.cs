@@ -85,6 +85,7 @@ namespace WeldeLin.Compressor
 			this.numericTextBox2.Location = new Point(268, 232);
 			this.numericTextBox2.Name = "numericTextBox2";
 			this.numericTextBox2.Size = new Size(56, 20);
+			this.numericTextBox2.Decimals = 2;
 			this.numericTextBox2.TextChanged += new System.EventHandler(this.TimeConstantTextbox_TextChanged);
 			this.numericTextBox2.KeyPress += new KeyPressEventHandler(this.numericTextBox2_KeyPress);
 			// 
