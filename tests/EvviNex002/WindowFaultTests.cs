@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using System.Windows.Forms;
 using Analog.BaseLib.IC;
 using Analog.ComplexN;
@@ -45,16 +44,14 @@ namespace Tests.EvviNex002
 				g.TCChanged += delegate { raised.Add(g); };
 				s.TCChanged += delegate { raised.Add(s); };
 				// Typed with Enter, a fraction is taken; so is a value set from code, on Enter.
-				foreach (WeldeLin.NumericTextBox box in new[] { g.numericTextBox1, s.numericTextBox2 })
-				{
-					box.Text = "2.5";
-					typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
-				}
+				WeldeLin.NumericTextBox[] boxes = { g.numericTextBox1, s.numericTextBox2 };
+				foreach (WeldeLin.NumericTextBox box in boxes)
+					Tests.WeldeLin003.Ui.Enter(box, "2.5");
 				Assert.Equal(new object[] { g, s }, raised);
 				Assert.Equal("2.5 2.5", g.TimeConstant + " " + s.TimeConstant);
 				g.TimeConstant = s.TimeConstant = 1.23;
-				foreach (WeldeLin.NumericTextBox box in new[] { g.numericTextBox1, s.numericTextBox2 })
-					typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+				foreach (WeldeLin.NumericTextBox box in boxes)
+					Tests.WeldeLin003.Ui.Key(box, Keys.Enter);
 				Assert.Equal("1.23 1.23", g.TimeConstant + " " + s.TimeConstant);
 
 				Application.DoEvents();
