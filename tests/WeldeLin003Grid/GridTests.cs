@@ -263,8 +263,8 @@ namespace Tests.WeldeLin003.Grid
 			}
 		}
 
-		// A numeric control cell edits on a click and a check box keeps its tick; in a row drawn
-		// lower down, the number's value and the "42 %" label are painted inside their cells.
+		// A numeric control cell edits on a click and a check box keeps its tick, also one set
+		// from code; in a row drawn lower down, the number's value and the "42 %" label are painted inside their cells.
 		[Fact]
 		public void NumericControlCheckBoxAndPercentCellsWorkAndPaintInTheirCells()
 		{
@@ -285,6 +285,8 @@ namespace Tests.WeldeLin003.Grid
 				Assert.Same(number, grid.Active);
 				Click(grid, check);
 				Assert.True(check.Checked);
+				check.Checked = false;
+				Assert.False(check.Checked);
 				using (Bitmap bmp = new Bitmap(200, 60))
 				using (Graphics g = Graphics.FromImage(bmp))
 				{

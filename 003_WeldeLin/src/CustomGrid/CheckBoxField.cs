@@ -150,10 +150,10 @@ namespace WeldeLin.CustomGrid
 			set
 			{
 				check = value;
+				Value = value;
 			}
 			
-			// The getter reloads check from the cell Value, so a value set through the setter
-			// shows only until the next read.
+			// The getter reloads check from the cell Value, which the setter also writes.
 			get
 			{
 				// Convert.ToBoolean throws on a string that is not "True" or "False", and returns
