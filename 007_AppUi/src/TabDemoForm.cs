@@ -28,12 +28,12 @@ namespace App.Ui {
 			multiTabListControl.Location = new Point(0, 0);
 
 			// The handler's signature must match TabHost.ItemClickHandler, taking two ints.
-			multiTabListControl.a(
+			multiTabListControl.AddHandler(
 			    new TabHost.ItemClickHandler(ShowAlgorithmMenu));
 
-			multiTabListControl.a(
+			multiTabListControl.AddHandler(
 			    new TabHost.TabChangedHandler(OnTabClicked));
-			multiTabListControl.a(
+			multiTabListControl.AddHandler(
 			    new TabHost.TabIndexHandler(OnTabIndexChanged));
 
 			this.Controls.Add(multiTabListControl);
@@ -45,9 +45,9 @@ namespace App.Ui {
 			imageList1 = new ImageList();
 
 
-			multiTabListControl.a("First Tab", -1, imageList1);
-			multiTabListControl.a("Second Tab", -1, imageList1);
-			multiTabListControl.a("Third Tab", -1, imageList1);
+			multiTabListControl.AddTab("First Tab", -1, imageList1);
+			multiTabListControl.AddTab("Second Tab", -1, imageList1);
+			multiTabListControl.AddTab("Third Tab", -1, imageList1);
 
 			// The same four labels are reused on each tab; only the tab index argument differs.
 			AddTabItem("Item 1", -1, 0);
@@ -65,18 +65,18 @@ namespace App.Ui {
 			AddTabItem("Item 3", -1, 2);
 			AddTabItem("Item 4", -1, 2);
 
-			multiTabListControl.a(2).A().Items[2].BackColor = Color.YellowGreen;
+			multiTabListControl.GetPage(2).GetList().Items[2].BackColor = Color.YellowGreen;
 
 			toolTip2 = new ToolTip();
 
 			multiTabListControl.Show();
 		}
 
-		public void AddTabItem(string str, int subitem, int tabIndex) {
-			TabEntry str2 = new TabEntry();
-			str2.A(str);
-			str2.A(subitem);
-			multiTabListControl.a(str2, tabIndex);
+		public void AddTabItem(string text, int imageIndex, int tabIndex) {
+			TabEntry entry = new TabEntry();
+			entry.SetText(text);
+			entry.SetImageIndex(imageIndex);
+			multiTabListControl.AddItem(entry, tabIndex);
 		}
 
 		public void ShowAlgorithmMenu(int path, int tabIndex) {

@@ -28,7 +28,7 @@ namespace App.Ui
 				Controls.Add(list);
 			}
 
-			public ListView A()
+			public ListView GetList()
 			{
 				return list;
 			}
@@ -50,17 +50,17 @@ namespace App.Ui
 			Controls.Add(tabs);
 		}
 
-		public void a(ItemClickHandler handler)
+		public void AddHandler(ItemClickHandler handler)
 		{
 			itemClick += handler;
 		}
 
-		public void a(TabChangedHandler handler)
+		public void AddHandler(TabChangedHandler handler)
 		{
 			tabChanged += handler;
 		}
 
-		public void a(TabIndexHandler handler)
+		public void AddHandler(TabIndexHandler handler)
 		{
 			tabIndexChanged += handler;
 		}
@@ -68,7 +68,7 @@ namespace App.Ui
 		/// <summary>
 		/// Adds a tab; imageIndex picks its image from images (-1: none).
 		/// </summary>
-		public void a(string caption, int imageIndex, ImageList images)
+		public void AddTab(string caption, int imageIndex, ImageList images)
 		{
 			ListView list = new ListView();
 			list.Dock = DockStyle.Fill;
@@ -86,12 +86,12 @@ namespace App.Ui
 		/// <summary>
 		/// Adds an item to the list of the tab at tabIndex.
 		/// </summary>
-		public void a(TabEntry entry, int tabIndex)
+		public void AddItem(TabEntry entry, int tabIndex)
 		{
-			a(tabIndex).A().Items.Add(entry);
+			GetPage(tabIndex).GetList().Items.Add(entry);
 		}
 
-		public Page a(int tabIndex)
+		public Page GetPage(int tabIndex)
 		{
 			return (Page)pages[tabIndex];
 		}
@@ -124,12 +124,12 @@ namespace App.Ui
 	/// </summary>
 	public class TabEntry : ListViewItem
 	{
-		public void A(string text)
+		public void SetText(string text)
 		{
 			Text = text;
 		}
 
-		public void A(int imageIndex)
+		public void SetImageIndex(int imageIndex)
 		{
 			ImageIndex = imageIndex;
 		}

@@ -36,13 +36,13 @@ namespace Tests.AppUi007
 				foreach (Control c in form.Controls)
 					if (c is TabHost) host = (TabHost)c;
 				int clickedItem = -1, clickedTab = -1;
-				host.a(new TabHost.ItemClickHandler(delegate(int path, int tab) { clickedItem = path; clickedTab = tab; }));
+				host.AddHandler(new TabHost.ItemClickHandler(delegate(int path, int tab) { clickedItem = path; clickedTab = tab; }));
 				for (int t = 0; t < 3; t++)
-					Assert.Equal(4, host.a(t).A().Items.Count);
-				Assert.Equal(Color.YellowGreen, host.a(2).A().Items[2].BackColor);
-				Assert.Equal("Item 2", host.a(2).A().Items[1].Text);
+					Assert.Equal(4, host.GetPage(t).GetList().Items.Count);
+				Assert.Equal(Color.YellowGreen, host.GetPage(2).GetList().Items[2].BackColor);
+				Assert.Equal("Item 2", host.GetPage(2).GetList().Items[1].Text);
 
-				ListView list = host.a(1).A();
+				ListView list = host.GetPage(1).GetList();
 				// The menu tracks the mouse until it is dismissed; dismiss it from outside as a user would.
 				new System.Threading.Thread(delegate()
 				{
