@@ -15,7 +15,7 @@ namespace App.Ui
 		private IContainer components;
 		private Point location;
 		private Point location2;
-		private ControlMover timer;
+		private ControlMover mover;
 		private bool visible = false;
 		public SlidingForm() 
 		{
@@ -28,7 +28,7 @@ namespace App.Ui
 			this.location2.Y += 500;
 			// The mover measures its distance from the form's position now and is not advanced
 			// until the first link click enables the timer.
-			timer = new ControlMover(this, 0, 100, location2, 3, false);
+			mover = new ControlMover(this, 0, 100, location2, 3, false);
 		}
 		protected override void Dispose(bool disposing)
 		{
@@ -40,21 +40,21 @@ namespace App.Ui
 		}
 		private void Timer1_Tick(object sender, System.EventArgs e)
 		{
-			timer.Advance();
+			mover.Advance();
 			// The last Advance snaps to the target, so the form sits exactly on location or
 			// location2 when the next mover is built from there.
-			if (timer.step == timer.totalSteps)
+			if (mover.step == mover.totalSteps)
 			{
 				// When opening is set, the next pass heads back to location; otherwise it heads to
 				// location2. Later passes use speed factor 2.
 				if (opening)
 				{
-					timer = new ControlMover(this, 0, 100, location, 2, false);
+					mover = new ControlMover(this, 0, 100, location, 2, false);
 					opening = false;
 				}
 				else
 				{
-					timer = new ControlMover(this, 0, 100, location2, 2, false);
+					mover = new ControlMover(this, 0, 100, location2, 2, false);
 					opening = true;
 				}
 			}

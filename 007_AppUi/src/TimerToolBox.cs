@@ -17,32 +17,32 @@ namespace App.Ui
 		public float stepDistance;
 		public int speedFactor;
 		public bool reverse;
-		private int constant;
-		public ControlMover(Control c2, int tickparam, int maxparam, Point dparam, int timeparam, bool startparam)
+		private int remainder;
+		public ControlMover(Control control, int step, int totalSteps, Point endLocation, int speedFactor, bool reverse)
 		{
-			this.target = c2;
-			this.step = tickparam;
-			this.totalSteps = maxparam;
-			this.endLocation = dparam;
-			this.speedFactor = timeparam;
-			this.reverse = startparam;
-			Point origin = c2.Location;
+			this.target = control;
+			this.step = step;
+			this.totalSteps = totalSteps;
+			this.endLocation = endLocation;
+			this.speedFactor = speedFactor;
+			this.reverse = reverse;
+			Point origin = control.Location;
 			// Integer division drops the fraction before the float store, and the remainder is
-			// kept in constant. For example, 503 px over 100 steps gives 5 and 3. A totalSteps of
+			// kept in remainder. For example, 503 px over 100 steps gives 5 and 3. A totalSteps of
 			// zero throws here.
 			this.stepDistance = (this.endLocation.Y - origin.Y)/this.totalSteps;
-			this.constant = (this.endLocation.Y - origin.Y) % this.totalSteps;
+			this.remainder = (this.endLocation.Y - origin.Y) % this.totalSteps;
 		}
 		public void Advance()
 		{
-			float g; int time = this.speedFactor;
+			float speed;
 			if (step < totalSteps / 4)
 			{
-				g = stepDistance/time;
+				speed = stepDistance/speedFactor;
 			}
 			else if (step < totalSteps / 2)
 			{
-				g = stepDistance;
+				speed = stepDistance;
 			}
 			else
 			{
@@ -53,27 +53,27 @@ namespace App.Ui
 				{
 					// This speed makes the pass add up. With 100 steps of 5 px and factor 3, the
 					// quarters move about 41.7, 125, 208.3 and 125 px, 500 px in all.
-					g = (totalSteps * stepDistance / 2 - stepDistance * totalSteps / (4 * time)) / (totalSteps / 4);
+					speed = (totalSteps * stepDistance / 2 - stepDistance * totalSteps / (4 * speedFactor)) / (totalSteps / 4);
 				}
 				else
 				{
 					// The remainder is spread over the last quarter. Integer division drops it
-					// when constant is below totalSteps / 4, and it divides by zero when
+					// when remainder is below totalSteps / 4, and it divides by zero when
 					// totalSteps is under 4.
-					g = stepDistance + (constant / (totalSteps / 4));
+					speed = stepDistance + (remainder / (totalSteps / 4));
 				}
 			}
 			step++;
 			// The cast truncates each step, so the running total falls short. The snap on the last
 			// step covers the rest.
-			Point h = target.Location; h.Y += (int)g;
+			Point location = target.Location; location.Y += (int)speed;
 			// This only fires when step reaches totalSteps exactly, so step must start at or below
 			// it.
 			if (step == totalSteps)
 			{
-				h.Y = this.endLocation.Y;
+				location.Y = this.endLocation.Y;
 			}
-			target.Location = h;
+			target.Location = location;
 		}
 	}
 	/// <summary>
@@ -94,59 +94,58 @@ namespace App.Ui
 		private bool end;
 		public int speedFactor;
 		public bool reverse;
-		private int constanth;
-		private int constant;
-		public ControlTransition(Control c2, int tickparam, int maxparam, Size size1param, Point d, bool endparam, int timeparam, bool startparam)
+		private int heightRemainder;
+		private int remainder;
+		public ControlTransition(Control control, int step, int totalSteps, Size startSize, Point endLocation, bool end, int speedFactor, bool reverse)
 		{
-			this.target = c2;
-			this.step = tickparam;
-			this.totalSteps = maxparam;
-			this.startSize = size1param;
-			this.endLocation = d;
-			this.end = endparam;
-			this.speedFactor = timeparam;
-			this.reverse = startparam;
-			Point p = c2.Location;
-			this.startLocation = p;
+			this.target = control;
+			this.step = step;
+			this.totalSteps = totalSteps;
+			this.startSize = startSize;
+			this.endLocation = endLocation;
+			this.end = end;
+			this.speedFactor = speedFactor;
+			this.reverse = reverse;
+			this.startLocation = control.Location;
 			// The size and position before the transition are kept so that a hiding pass can
 			// restore them.
-			this.endSize = c2.Size;
+			this.endSize = control.Size;
 			this.sizeStep = (endSize.Height - startSize.Height)/this.totalSteps;
-			this.constanth = (endSize.Height - startSize.Height) % this.totalSteps;
+			this.heightRemainder = (endSize.Height - startSize.Height) % this.totalSteps;
 			this.moveStep = (endLocation.Y - startLocation.Y)/this.totalSteps;
-			this.constant = (endLocation.Y - startLocation.Y) % this.totalSteps;
+			this.remainder = (endLocation.Y - startLocation.Y) % this.totalSteps;
 		}
 		public void Advance()
 		{
 			// Unlike ControlMover, step is incremented before the speed is chosen, so the first
 			// call already counts as step 1.
-			this.step++; float h, w; int y = this.speedFactor;
+			this.step++; float shrink, move;
 			if (this.step < totalSteps / 4)
 			{
-				h = this.sizeStep/y;
-				w = this.moveStep/y;
+				shrink = this.sizeStep/speedFactor;
+				move = this.moveStep/speedFactor;
 			}
 			else if (this.step < totalSteps / 2)
 			{
-				h = sizeStep;
-				w = moveStep;
+				shrink = sizeStep;
+				move = moveStep;
 			}
 			else
 			{
 				if ((this.step <= totalSteps * 3 / 4 && reverse) ||
 				        (!reverse && this.step < totalSteps * 3 / 4))
 				{
-					h = (this.totalSteps * this.sizeStep / 2 - this.sizeStep * this.totalSteps / (4 * y)) / (this.totalSteps / 4);
-					w = (this.totalSteps * this.moveStep / 2 - this.moveStep * this.totalSteps / (4 * y)) / (this.totalSteps / 4);
+					shrink = (this.totalSteps * this.sizeStep / 2 - this.sizeStep * this.totalSteps / (4 * speedFactor)) / (this.totalSteps / 4);
+					move = (this.totalSteps * this.moveStep / 2 - this.moveStep * this.totalSteps / (4 * speedFactor)) / (this.totalSteps / 4);
 				}
 				else
 				{
-					h = sizeStep + (constanth / (totalSteps / 4));
-					w = moveStep + (constant / (totalSteps / 4));
+					shrink = sizeStep + (heightRemainder / (totalSteps / 4));
+					move = moveStep + (remainder / (totalSteps / 4));
 				}
 			}
-			Size s = target.Size; s.Height -= (int)h;
-			Point d = target.Location; d.Y += (int)w;
+			Size size = target.Size; size.Height -= (int)shrink;
+			Point location = target.Location; location.Y += (int)move;
 			if (this.step == totalSteps)
 			{
 				// Without end, the control is hidden and reset to its original size and position.
@@ -154,24 +153,24 @@ namespace App.Ui
 				if (!end)
 				{
 					target.Hide();
-					s = endSize;
-					d = startLocation;
+					size = endSize;
+					location = startLocation;
 				}
 				else
 				{
-					s = startSize;
-					d = endLocation;
+					size = startSize;
+					location = endLocation;
 				}
 			}
 			if (!end)
 			{
-				target.Size = s;
-				target.Location = d;
+				target.Size = size;
+				target.Location = location;
 			}
 			else
 			{
-				target.Location = d;
-				target.Size = s;
+				target.Location = location;
+				target.Size = size;
 			}
 		}
 	}
