@@ -17,7 +17,7 @@ namespace WeldeLin
 		private ComboBox comboBox1;
 		private ComboBox comboBox2;
 		private System.ComponentModel.Container components;
-		private EventHandler ch;
+		private EventHandler paramsChanged;
 		/// <summary>Construct the VolumeCtrl with a slider, and two comboboxes</summary>
 		public AdjustableVolumeCtrl()
 		{
@@ -126,9 +126,9 @@ namespace WeldeLin
 		/// </summary>
 		public event EventHandler ParamsChanged
 		{
-			// Handlers are kept in ch, and only OnParamsChanged raises them.
-			add {ch+=value;}
-			remove {ch-=value;}
+			// Handlers are kept in paramsChanged, and only OnParamsChanged raises them.
+			add {paramsChanged+=value;}
+			remove {paramsChanged-=value;}
 		}
 
 		/// <summary>
@@ -136,11 +136,11 @@ namespace WeldeLin
 		/// </summary>
 		protected virtual void OnParamsChanged()
 		{
-			if(ch!=null)
+			if(paramsChanged!=null)
 			{
 				///You have to fire the event with an empty
 				///EventArgs variable
-				ch(this,new EventArgs());
+				paramsChanged(this,new EventArgs());
 			}
 		}
 

@@ -17,7 +17,7 @@ namespace WeldeLin
 		Bitmap b1, b2, b3, b4, b5, b6, b7, b8, b9;
 		int index;
 		ArrayList blist;
-		EventHandler cw;
+		EventHandler indexChanged;
 	
 
 		public bool ClickChange
@@ -299,12 +299,12 @@ namespace WeldeLin
 			}
 			Index = index;
 		}
-		public event EventHandler IndexChanged{add{cw+=value;}	remove{cw-=value;}}	
+		public event EventHandler IndexChanged{add{indexChanged+=value;}	remove{indexChanged-=value;}}	
 		/// <summary>
 		/// The sender is this control and the event args are always null, so handlers must not read
 		/// them.
 		/// </summary>
-		protected virtual void OnIndexChanged(){if (cw!=null){cw(this, null);}}
+		protected virtual void OnIndexChanged(){if (indexChanged!=null){indexChanged(this, null);}}
 
 	}
 }

@@ -14,7 +14,7 @@ namespace WeldeLin
 		public NumericTextBox numericTextBox1;
 		private AlphaPictureBox alphaPictureBox1;
 		private System.ComponentModel.Container components = null;
-		EventHandler cz;
+		EventHandler valueChanged;
 
 		public DCInput()
 		{
@@ -73,8 +73,8 @@ namespace WeldeLin
 		/// <summary>
 		/// Handlers receive this control as sender and null as the event args.
 		/// </summary>
-		public event EventHandler ValueChanged{add{cz+=value;}	remove{cz-=value;}}	
-		protected virtual void OnValueChanged(){if (cz!=null){cz(this, null);}}
+		public event EventHandler ValueChanged{add{valueChanged+=value;}	remove{valueChanged-=value;}}	
+		protected virtual void OnValueChanged(){if (valueChanged!=null){valueChanged(this, null);}}
 
 		private void numericTextBox1_ValueChanged(object sender, System.EventArgs e)
 		{

@@ -14,7 +14,7 @@ namespace WeldeLin
 		private System.Windows.Forms.ComboBox comboBox1;
 		private System.Windows.Forms.Label label1;
 		private System.ComponentModel.Container components = null;
-		EventHandler da;
+		EventHandler deEmphasisModeChanged;
 
 		public int DeEmphasisMode
 		{
@@ -116,8 +116,8 @@ namespace WeldeLin
 			// change.
 			OnDeEmphasisModeChanged();
 		}
-		public event EventHandler DeEmphasisModeChanged{add{da+=value;}	remove{da-=value;}}	
+		public event EventHandler DeEmphasisModeChanged{add{deEmphasisModeChanged+=value;}	remove{deEmphasisModeChanged-=value;}}	
 
-		protected void OnDeEmphasisModeChanged(){if (da!=null){da(this, null);}}
+		protected void OnDeEmphasisModeChanged(){if (deEmphasisModeChanged!=null){deEmphasisModeChanged(this, null);}}
 		}
 }

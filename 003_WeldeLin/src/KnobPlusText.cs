@@ -12,7 +12,7 @@ namespace WeldeLin
 	{
 		private newknob knob;
 		private Label leveltext;
-		private EventHandler kv;
+		private EventHandler valueChanged;
 
 		public KnobPlusText()
 		{
@@ -42,11 +42,11 @@ namespace WeldeLin
 			set{knob.Value = value;}
 		}
 
-		public event EventHandler ValueChanged{add{kv+=value;} remove{kv-=value;}}
+		public event EventHandler ValueChanged{add{valueChanged+=value;} remove{valueChanged-=value;}}
 
 		protected virtual void OnValueChanged()
 		{
-			if(kv != null) kv(this, new EventArgs());
+			if(valueChanged != null) valueChanged(this, new EventArgs());
 		}
 
 		private void knob_ValueChanged(object sender, EventArgs e)

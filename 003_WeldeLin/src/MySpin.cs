@@ -44,25 +44,25 @@ namespace WeldeLin
 		/// Backing delegate for ValueChanged. It stays null until a handler is added, which
 		/// OnValueChanged checks for.
 		/// </summary>
-		EventHandler fb; // Event
+		EventHandler valueChanged; // Event
 
 		public event EventHandler ValueChanged 
 		{ 
 			add 
 			{ 
-				fb += value; 
+				valueChanged += value; 
 			} 
 			remove 
 			{ 
-				fb -= value; 
+				valueChanged -= value; 
 			} 
 		} 
 		
 		// Invoke the Event 
 		protected virtual void OnValueChanged() 
 		{ 
-			if (fb != null) { 
-				fb(this, new EventArgs()); 
+			if (valueChanged != null) { 
+				valueChanged(this, new EventArgs()); 
 			} 
 		}
 

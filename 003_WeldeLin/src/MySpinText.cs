@@ -50,25 +50,25 @@ namespace WeldeLin
 		private bool wrap=false;
 		private bool limitexceeded=false;
 
-		EventHandler fc; // Event
+		EventHandler valueChanged; // Event
 
 		public event EventHandler ValueChanged 
 		{ 
 			add 
 			{ 
-				fc += value; 
+				valueChanged += value; 
 			} 
 			remove 
 			{ 
-				fc -= value; 
+				valueChanged -= value; 
 			} 
 		} 
 		
 		// Invoke the Event 
 		protected virtual void OnValueChanged() 
 		{ 
-			if (fc != null) { 
-				fc(this, new EventArgs()); 
+			if (valueChanged != null) { 
+				valueChanged(this, new EventArgs()); 
 			} 
 		}
 

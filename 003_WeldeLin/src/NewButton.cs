@@ -86,18 +86,18 @@ namespace WeldeLin
 			set{pushedcolor=value;}
 		}
 
-		EventHandler fd; // Event
+		EventHandler buttonPressed; // Event
 		public event EventHandler ButtonPressed
 			// This event will be triggered when the button has been pressed.
 		{
-			add {fd+=value;}
-			remove {fd-=value;}
+			add {buttonPressed+=value;}
+			remove {buttonPressed-=value;}
 		}
 		
 		protected virtual void OnButtonPressed()
 		//Invoke the event
 		{
-			if(fd!=null){fd(this,new EventArgs());}
+			if(buttonPressed!=null){buttonPressed(this,new EventArgs());}
 		}
 
 
@@ -131,11 +131,11 @@ namespace WeldeLin
 				gp2.Dispose();
 				//horrible code, but I had to do it....
 				this.ButtonColor=Color.FromKnownColor(KnownColor.Control);
-				if(fd!=null)this.ButtonPressed-=new EventHandler(fd);
-				if(fd!=null)this.ButtonPressed-=new EventHandler(fd);
-				if(fd!=null)this.ButtonPressed-=new EventHandler(fd);
-				if(fd!=null)this.ButtonPressed-=new EventHandler(fd);
-				if(fd!=null)ButtonPressed-=new EventHandler(fd);
+				if(buttonPressed!=null)this.ButtonPressed-=new EventHandler(buttonPressed);
+				if(buttonPressed!=null)this.ButtonPressed-=new EventHandler(buttonPressed);
+				if(buttonPressed!=null)this.ButtonPressed-=new EventHandler(buttonPressed);
+				if(buttonPressed!=null)this.ButtonPressed-=new EventHandler(buttonPressed);
+				if(buttonPressed!=null)ButtonPressed-=new EventHandler(buttonPressed);
 			}
 			base.Dispose( disposing );
 		}

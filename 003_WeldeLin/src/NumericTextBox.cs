@@ -27,26 +27,26 @@ namespace WeldeLin
         private int decimals=0;//number of decimals to be shown
 		private bool ronly=false;
 
-		EventHandler fe; // Event
+		EventHandler valueChanged; // Event
 
 		public event EventHandler ValueChanged
 		{ 
 			add
 			{ 
-				fe += value; 
+				valueChanged += value; 
 			} 
 			remove
 			{ 
-				fe -= value; 
+				valueChanged -= value; 
 			} 
 		} 
 		
 		// Invoke the Event 
 		protected virtual void OnValueChanged() // Protected, no return value method
 		{ 
-			if (fe != null) { 
+			if (valueChanged != null) { 
 
-				fe(this, new EventArgs()); // Fire an event if clients are attached
+				valueChanged(this, new EventArgs()); // Fire an event if clients are attached
 			} 
 		} 
 

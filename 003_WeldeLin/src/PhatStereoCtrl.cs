@@ -19,7 +19,7 @@ namespace WeldeLin
 		/// </summary>
 		private System.ComponentModel.Container components = null;
 
-		private EventHandler ff;
+		private EventHandler paramChanged;
 
 		
 		public double CutoffFrequency
@@ -146,11 +146,11 @@ namespace WeldeLin
 		{
 			add
 			{
-				ff+=value;
+				paramChanged+=value;
 			}
 			remove
 			{
-				ff-=value;
+				paramChanged-=value;
 			}
 		}
 
@@ -160,8 +160,8 @@ namespace WeldeLin
 		/// </summary>
 		protected virtual void OnParamChanged()
 		{
-			if(ff!=null)
-				ff(this,new EventArgs());
+			if(paramChanged!=null)
+				paramChanged(this,new EventArgs());
 		}
 
 		private void knobPlusText1_ValueChanged(object sender, System.EventArgs e)

@@ -21,7 +21,7 @@ namespace WeldeLin
 		/// </summary>
 		private System.ComponentModel.Container components = null;
 
-		private EventHandler fg;
+		private EventHandler paramChanged;
 
 		public double Boost
 		{
@@ -63,14 +63,14 @@ namespace WeldeLin
 		}
 		public event EventHandler ParamChanged
 		{
-			add{fg+=value;}
-			remove{fg-=value;}
+			add{paramChanged+=value;}
+			remove{paramChanged-=value;}
 		}
 
 		private void OnParamChanged()
 		{
-			if(fg!=null)
-				fg(this,new EventArgs());
+			if(paramChanged!=null)
+				paramChanged(this,new EventArgs());
 		}
 		public PureBassControl()
 		{

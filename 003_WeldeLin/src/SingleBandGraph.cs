@@ -30,7 +30,7 @@ namespace WeldeLin
         private AlphaLabel label3;
         private AlphaLabel label4;
 
-        private EventHandler fi;
+        private EventHandler onOffChanged;
 
         public bool OnOff
         {
@@ -281,11 +281,11 @@ namespace WeldeLin
         {
             add
             {
-                fi+=value;
+                onOffChanged+=value;
             }
             remove
             {
-                fi-=value;
+                onOffChanged-=value;
             }
         }
 
@@ -295,8 +295,8 @@ namespace WeldeLin
         /// </summary>
         protected virtual void OnOnOffChanged()
         {
-            if(fi!=null)
-                fi(this,new EventArgs(  ));
+            if(onOffChanged!=null)
+                onOffChanged(this,new EventArgs(  ));
         }
         private void switch1_OnOffChanged(object sender, System.EventArgs e)
         {

@@ -19,7 +19,7 @@ namespace WeldeLin
 		private Color capcolor = Color.WhiteSmoke;
 		private string captop = "";
 		private string capbottom = "";
-		private EventHandler sw;
+		private EventHandler onOffChanged;
 
 		public Switch()
 		{
@@ -80,12 +80,12 @@ namespace WeldeLin
 			set{capbottom = value; Invalidate();}
 		}
 
-		public event EventHandler OnOffChanged{add{sw+=value;} remove{sw-=value;}}
-		public event EventHandler SwitchOnChanged{add{sw+=value;} remove{sw-=value;}}
+		public event EventHandler OnOffChanged{add{onOffChanged+=value;} remove{onOffChanged-=value;}}
+		public event EventHandler SwitchOnChanged{add{onOffChanged+=value;} remove{onOffChanged-=value;}}
 
 		protected virtual void OnOnOffChanged()
 		{
-			if(sw != null) sw(this, new EventArgs());
+			if(onOffChanged != null) onOffChanged(this, new EventArgs());
 		}
 
 		protected override void OnMouseDown(MouseEventArgs e)

@@ -504,14 +504,14 @@ namespace WeldeLin.SurroundSound
 		
 		#region launching of PositionWindow
 
-		private EventHandler cg;	//eventhandler of SurroundSound control
+		private EventHandler positionChange;	//eventhandler of SurroundSound control
 		private PositionWindow pw;
 		/// <summary>Event that is called if the SourceSelectableCtrl selects a different source</summary>
 		public event System.EventHandler PositionChange
 		{
-			// Explicit accessors store the handlers in cg, which OnPositionChanged raises.
-			add {cg+=value;}
-			remove {cg-=value;}
+			// Explicit accessors store the handlers in positionChange, which OnPositionChanged raises.
+			add {positionChange+=value;}
+			remove {positionChange-=value;}
 		}
 		/// <summary>Method that calls the changeselected eventhandler every time a selection is made</summary>
 		///<remarks>The events allow the SourceSelectableCtrl to pass values to
@@ -520,10 +520,10 @@ namespace WeldeLin.SurroundSound
 		/// </remarks>
 		protected virtual void OnPositionChanged()
 		{
-			if(cg!=null)
+			if(positionChange!=null)
 			{
 				//sender, nothing to pass along with eventargs
-				cg(this,new EventArgs());
+				positionChange(this,new EventArgs());
 			}
 		}
 		/// <summary>property to hold a pointer to the PositionWindow</summary>
