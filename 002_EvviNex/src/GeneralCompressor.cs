@@ -99,7 +99,7 @@ namespace EvviNex
             }
         }
 
-        private void A(object b, MouseEventArgs c)
+        private void IgnoreMouseEvent(object sender, MouseEventArgs e)
         {
         }
 

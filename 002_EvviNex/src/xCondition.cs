@@ -63,7 +63,7 @@ namespace EvviNex
 		/// <summary>
 		/// Private handler that takes event arguments but has an empty body.
 		/// </summary>
-		private void A(object b,EventArgs c)
+		private void IgnoreEvent(object sender,EventArgs e)
 		{
 		}
 	}

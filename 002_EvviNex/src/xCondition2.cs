@@ -61,7 +61,7 @@ namespace EvviNex
 		{
 		}
 
-		private void A(object b,EventArgs c)
+		private void IgnoreEvent(object sender,EventArgs e)
 		{
 		}
 	}
