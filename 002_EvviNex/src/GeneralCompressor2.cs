@@ -108,7 +108,7 @@ namespace EvviNex
 
 		// Timer version of PackData2 with the same meter refresh; the timer of CreateAlgCtrl raises
 		// it on the control's thread.
-		private void RmsTimer_Elapsed(object b, ElapsedEventArgs c)
+		private void RmsTimer_Elapsed(object sender, ElapsedEventArgs e)
 		{
 			IVisualCompressor vc = ((IVisualCompressor) m_alg);
 
