@@ -66,9 +66,7 @@ namespace EvviNex
         // No per-algorithm control is built, so null is returned for every index.
         public override Control CreateAlgCtrl(int a)
         {
-            Control c;
-            c = null;
-            return c;
+            return null;
         }
 
         // Mirrors editor control changes into the algorithm. Only AlgDragEventArgs events are

@@ -66,9 +66,7 @@ namespace EvviNex
         // No per-algorithm control is created, so null is returned for every index.
         public override Control CreateAlgCtrl(int a)
         {
-            Control c;
-            c = null;
-            return c;
+            return null;
         }
 
         // Copies collapsible-section state from the editor into the algorithm. Only

@@ -66,9 +66,7 @@ namespace EvviNex
         // Returns null for every index, because no algorithm control is built.
         public override Control CreateAlgCtrl(int a)
         {
-            Control c;
-            c = null;
-            return c;
+            return null;
         }
 
         // Copies collapsible-section state from the editor into the algorithm. Only
