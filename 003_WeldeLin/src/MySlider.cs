@@ -1111,11 +1111,11 @@ namespace WeldeLin
 
 			// The text boxes are moved only when the button sits exactly at the top edge or at the
 			// bottom stop (Height - btmpad - 8). Any other position leaves them where they are.
-			if(Math.Round((float)(points2[0].Y),0) == 0)
+			if(Math.Round(points2[0].Y,0) == 0)
 			{
 				maxtext.Location = new Point(this.Width + 5, toppad - 1);
 			}
-			else if(Math.Round((float)(points2[0].Y),0) == (Height-(btmpad+8)))
+			else if(Math.Round(points2[0].Y,0) == (Height-(btmpad+8)))
 			{
 				mintext.Location = new Point(this.Width + 5, Height - toppad - this.btmpad + 6);
 			}

@@ -62,12 +62,12 @@ namespace WeldeLin
 			sheight = this.Height;
 
  
-			if(Math.Round((float)(points2[0].Y),0) == 0)
+			if(Math.Round(points2[0].Y,0) == 0)
 			{
 				maxtext.Location = new Point(this.Width + 5, toppad - 1);
 			}
 
-			if(Math.Round((float)(points2[0].Y),0) == (Height-(btmpad+8)))
+			if(Math.Round(points2[0].Y,0) == (Height-(btmpad+8)))
 			{
 				mintext.Location = new Point(this.Width + 5, Height - toppad - this.btmpad + 6);
 			}

@@ -349,7 +349,7 @@ namespace WeldeLin
 			newpath = (GraphicsPath)gp.Clone();
 			Matrix transformation = new Matrix();
 
-			transformation.Translate((float) xypos.X, (float) xypos.Y);
+			transformation.Translate(xypos.X, xypos.Y);
 			newpath.Transform(transformation);
 
 
@@ -482,8 +482,8 @@ namespace WeldeLin
 		private void newknob_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			if (Enabled){
-				int diffx = (int)(e.X-Width/2); 
-				int diffy = (int)(e.Y-Height/2); 
+				int diffx = e.X-Width/2; 
+				int diffy = e.Y-Height/2; 
 				// When diffx is 0 the division gives infinity or NaN; the quadrant fixes below
 				// turn the angle into a 0 to 360 value measured from the top.
 				double ang = 180.0/Math.PI * Math.Atan(1.0*diffy/diffx);
@@ -517,8 +517,8 @@ namespace WeldeLin
 		{	
 			if (Capture && Enabled)  
 			{
-				int diffx = (int)(e.X-Width/2); 
-				int diffy = (int)(e.Y-Height/2); 
+				int diffx = e.X-Width/2; 
+				int diffy = e.Y-Height/2; 
 				double ang = 180.0/Math.PI * Math.Atan(1.0*diffy/diffx);
 				if (diffx<0 && diffy<0) ang = ang+180;//statement works
 				else if (diffx<0 && diffy>0) ang = ang+180;//works
@@ -549,8 +549,8 @@ namespace WeldeLin
 			if (Enabled)  
 			{
 				clicked = false;// sets bool for animations
-				int diffx = (int)(e.X-Width/2); 
-				int diffy = (int)(e.Y-Height/2); 
+				int diffx = e.X-Width/2; 
+				int diffy = e.Y-Height/2; 
 				double ang = 180.0/Math.PI * Math.Atan(1.0*diffy/diffx);
 				if (diffx<0 && diffy<0) ang = ang+180;//statement works
 				else if (diffx<0 && diffy>0) ang = ang+180;//works
@@ -679,7 +679,7 @@ namespace WeldeLin
 				tradius = (int)(Height*0.7/2);
 			}
 			else{
-				centerpoint = (int)(Width/2);
+				centerpoint = Width/2;
 				tradius = (int)(Width*0.7/2);
 			}
 			xypos.X = 0; xypos.Y = -tradius;

@@ -259,8 +259,8 @@ namespace WeldeLin.Compressor
 				// YMinimumValue) and the point at index Count-4 to (XMaximumValue, y).
 				if(!moved_one && !moved_two)
 				{
-					lastclickedpoint.Owner.Points[0] = new DataPoint(p.X,(double)this.YMinimumValue);
-					lastclickedpoint.Owner.Points[dragpoints2.UnitySlopeKnee.Count-4] = new DataPoint((double)this.XMaximumValue,p.Y);
+					lastclickedpoint.Owner.Points[0] = new DataPoint(p.X,this.YMinimumValue);
+					lastclickedpoint.Owner.Points[dragpoints2.UnitySlopeKnee.Count-4] = new DataPoint(this.XMaximumValue,p.Y);
 
 					if(lastclickedpoint.BaseObject != null)
 						MoveDataPoint((DataPoint)lastclickedpoint.BaseObject, p.X, p.Y);

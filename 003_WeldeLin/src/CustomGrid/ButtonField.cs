@@ -313,8 +313,8 @@ namespace WeldeLin.CustomGrid
 		private void UpdateParams()
 		{
 			// For example, Width 90 gives xblock 20 and Height 21 gives yblock 6.
-			xblock = (float)((float)Width / 4.5f);
-			yblock = (float)((float)Height / 3.5f);
+			xblock = (float)Width / 4.5f;
+			yblock = (float)Height / 3.5f;
 			// Both brushes are created together, so a non-null first one means the second exists
 			// too; gp2 is never built.
 			if(lgb != null)

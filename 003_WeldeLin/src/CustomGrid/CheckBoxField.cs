@@ -92,8 +92,8 @@ namespace WeldeLin.CustomGrid
 		{
 			// The box fits a small-icon size. With 16x16 icons and Height 20, the box is 18 wide
 			// and 16 high. With Height 16 or less, it is 16 wide and 14 high.
-			int newwidth = this.Height > (int)SystemInformation.SmallIconSize.Width+2 ? (int)SystemInformation.SmallIconSize.Width+2 : (int)SystemInformation.SmallIconSize.Width;
-			int newheight = this.Height > (int)SystemInformation.SmallIconSize.Height ? (int)SystemInformation.SmallIconSize.Height : (int)SystemInformation.SmallIconSize.Height-2;
+			int newwidth = this.Height > SystemInformation.SmallIconSize.Width+2 ? SystemInformation.SmallIconSize.Width+2 : SystemInformation.SmallIconSize.Width;
+			int newheight = this.Height > SystemInformation.SmallIconSize.Height ? SystemInformation.SmallIconSize.Height : SystemInformation.SmallIconSize.Height-2;
 			// Eight points trace the tick mark, and the last two repeat the first two to close the
 			// polygon.
 			checkpoints = new Point[8]{new Point((int)(Width/3f), (int)((Height-newheight)/2f)+(int)(newheight/2f)), new Point((int)(Width/3f), (int)((Height-newheight)/2f)+(int)(newheight/2f)+4),

@@ -105,7 +105,7 @@ namespace WeldeLin.Graphing
 			// still paints in the right place.
 			Location = new PointF(Center.X - Size.Width/2,Center.Y - Size.Height/2);
 
-			e.Graphics.FillRectangle(fillcolor,new Rectangle((int)Location.X, (int)Location.Y, (int)Size.Width, (int)Size.Height));
+			e.Graphics.FillRectangle(fillcolor,new Rectangle((int)Location.X, (int)Location.Y, Size.Width, Size.Height));
 			
 		}
 
@@ -144,7 +144,7 @@ namespace WeldeLin.Graphing
 			if(Parent == null)
 				return;
 			// The rectangle is widened by 5 pixels so the edges of the square are repainted too.
-			rect = new Rectangle((int)(Location.X), (int)(Location.Y), (int)Size.Width + 5, (int)Size.Height + 5);
+			rect = new Rectangle((int)(Location.X), (int)(Location.Y), Size.Width + 5, Size.Height + 5);
 			Parent.Invalidate(rect);
 		}
 

@@ -237,17 +237,17 @@ namespace WeldeLin.SurroundSound
 			if(h1.Location.X<this.ActiveView.X)
 			{
 				h1.Location=
-					new PointF((int)(this.ActiveView.X),h1.Location.Y);
+					new PointF(this.ActiveView.X,h1.Location.Y);
 			}
 			if(h1.Location.X>this.ActiveView.Right)			
-				h1.Location=new PointF((int)(this.Width/2+this.ActiveView.Width/2),h1.Location.Y);
+				h1.Location=new PointF(this.Width/2+this.ActiveView.Width/2,h1.Location.Y);
 			
 			if(h1.Location.Y<this.ActiveView.Y)
 			{
-				h1.Location=new PointF(h1.Location.X,(int)(this.Height/2-this.ActiveView.Height/2));
+				h1.Location=new PointF(h1.Location.X,this.Height/2-this.ActiveView.Height/2);
 			}
 			if(h1.Location.Y>this.ActiveView.Bottom)			
-				h1.Location=new PointF(h1.Location.X,(int)(this.Height/2+this.ActiveView.Height/2));
+				h1.Location=new PointF(h1.Location.X,this.Height/2+this.ActiveView.Height/2);
 
 			// TrueLocation is recalculated from the clamped point so both coordinates stay in
 			// step.
@@ -269,17 +269,17 @@ namespace WeldeLin.SurroundSound
 			if(src1.Location.X<this.ActiveView.X)
 			{
 				src1.Location=
-					new PointF((int)(this.ActiveView.X-this.Width/2)+this.Width/2,src1.Location.Y);
+					new PointF((this.ActiveView.X-this.Width/2)+this.Width/2,src1.Location.Y);
 			}
 			if(src1.Location.X>this.ActiveView.Right)			
-				src1.Location=new PointF((int)(this.ActiveView.Right-this.Width/2)+this.Width/2,src1.Location.Y);
+				src1.Location=new PointF((this.ActiveView.Right-this.Width/2)+this.Width/2,src1.Location.Y);
 			
 			if(src1.Location.Y<this.ActiveView.Y)
 			{
-				src1.Location=new PointF(src1.Location.X,(int)(this.ActiveView.Y-this.Height/2)+this.Height/2);
+				src1.Location=new PointF(src1.Location.X,(this.ActiveView.Y-this.Height/2)+this.Height/2);
 			}
 			if(src1.Location.Y>this.ActiveView.Bottom)			
-				src1.Location=new PointF(src1.Location.X,(int)(this.ActiveView.Bottom-this.Height/2)+this.Height/2);
+				src1.Location=new PointF(src1.Location.X,(this.ActiveView.Bottom-this.Height/2)+this.Height/2);
 
 			
 			// Drags set Location directly, and the next FitToBounds restores it from this value.
@@ -406,11 +406,11 @@ namespace WeldeLin.SurroundSound
 					float a = (float)(Math.Atan2((src.Location.Y - head1.Location.Y), (src.Location.X - head1.Location.X)));
 					// The knob value is in degrees and is converted to radians before it is added
 					// to the atan2 angle.
-					float x = (float)head1.Location.X + src.PolarLocation.Radius * (float)(Math.Cos((a + knob1.KnobValue * 2 * Math.PI / 360)));
-					float y = (float)head1.Location.Y + src.PolarLocation.Radius * (float)(Math.Sin((a + knob1.KnobValue * 2 * Math.PI / 360)));
+					float x = head1.Location.X + src.PolarLocation.Radius * (float)(Math.Cos((a + knob1.KnobValue * 2 * Math.PI / 360)));
+					float y = head1.Location.Y + src.PolarLocation.Radius * (float)(Math.Sin((a + knob1.KnobValue * 2 * Math.PI / 360)));
 					
 
-					src.Location = new PointF((float)x, (float)y);
+					src.Location = new PointF(x, y);
 
 				}
 			}

@@ -159,8 +159,8 @@ namespace WeldeLin.SurroundSound
 			// Location is the centre of the marker, so the top-left corner is offset by half the
 			// bitmap size.
 			g.DrawImage(this.headbitmap,
-                this.Location.X-(int)(this.headsize.Width/2), //the x-screen location is the center minus half of the bitmap
-                this.Location.Y-(int)(this.headsize.Height/2) //the y-screen location is the center minus half of the bitmap
+                this.Location.X-this.headsize.Width/2, //the x-screen location is the center minus half of the bitmap
+                this.Location.Y-this.headsize.Height/2 //the y-screen location is the center minus half of the bitmap
 				);
 			
 			br.Dispose();
@@ -336,8 +336,8 @@ namespace WeldeLin.SurroundSound
 			
 			//Draw the image on the big bitmap image and center it within the main image
 			g.DrawImage(this.sourcebitmap,
-					this.Location.X-(int)(this.sourcesize.Width/2), //the x-screen location is the center minus half of the bitmap
-					this.Location.Y-(int)(this.sourcesize.Height/2)//the y-screen location is the center minus half of the bitmap
+					this.Location.X-this.sourcesize.Width/2, //the x-screen location is the center minus half of the bitmap
+					this.Location.Y-this.sourcesize.Height/2//the y-screen location is the center minus half of the bitmap
 					);
 			br.Dispose();
 			gs.Dispose();
