@@ -477,24 +477,24 @@ namespace EvviNex
 
 			using(settings)
 			{
-				string 	a, buffer;
+				string 	name, buffer;
 				char []	search = {'='};
-				string[]	b;
+				string[]	fields;
 
 				while (settings.Peek() >= 0)
 				{
 					buffer = settings.ReadLine() ;
 					//search for the param names within the string
-					b = buffer.Split(search);
+					fields = buffer.Split(search);
 
 					// Only lines whose name starts with DM are used, and the prefix is dropped; a
-					// DM line without "=" throws on b[1].
-					if(b[0].StartsWith("DM"))
+					// DM line without "=" throws on fields[1].
+					if(fields[0].StartsWith("DM"))
 					{
-						a = b[0].Substring(2);
-						add.Name = a ;
+						name = fields[0].Substring(2);
+						add.Name = name ;
 						add.Add = address;
-						address += (uint)Int32.Parse(b[1], System.Globalization.NumberStyles.Any);
+						address += (uint)Int32.Parse(fields[1], System.Globalization.NumberStyles.Any);
 						AddressBook.GetInstance().AddReg(add);
 					}
 				}
@@ -513,7 +513,7 @@ namespace EvviNex
 
 			using(settings)
 			{
-				string 	a;
+				string 	name;
 				string 	buffer;
 				// Skips a fixed header of seven lines before the memory map entries.
 				for (int h = 1; h < 8; h++)
@@ -529,25 +529,25 @@ namespace EvviNex
 					buffer = settings.ReadLine();
 					char []	search = {':'};
 
-					string[]	b;
+					string[]	fields;
 
-					b = buffer.Split(search);
+					fields = buffer.Split(search);
 
 					// Lines with more than four colon-separated fields are skipped, and the line
 					// two further on is used instead.
-					if(b.Length > 4)
+					if(fields.Length > 4)
 					{
 						buffer = settings.ReadLine();
 						buffer = settings.ReadLine();
-						b = buffer.Split(search);
+						fields = buffer.Split(search);
 					}
 					
-					if(b.Length > 1)
+					if(fields.Length > 1)
 					{
 						//got the list of params in the buffer string
 						//split the buffer string into individual params, using the : as the delimiter
 						char []	search2 = {' '};
-						if((b[1].StartsWith("PROGAM")) || (b[1].StartsWith("BYPASS")))
+						if((fields[1].StartsWith("PROGAM")) || (fields[1].StartsWith("BYPASS")))
 						{
 								// Registers the block at this address as REG1, REG2... in the
 								// order of the blocks.
@@ -559,19 +559,19 @@ namespace EvviNex
 
 							// Registers each space-separated word of the second field at the same
 							// address, trimming off one word per pass.
-							while ((b[1].Split(search2)).Length > 1)
+							while ((fields[1].Split(search2)).Length > 1)
 							{
-								a = (b[1].Split(search2))[0];
-								add.Name = a ;
+								name = (fields[1].Split(search2))[0];
+								add.Name = name ;
 								AddressBook.GetInstance().AddReg(add);
-								b[1] = b[1].Substring(b[1].IndexOf(" "));
-								b[1] = b[1].Trim();
+								fields[1] = fields[1].Substring(fields[1].IndexOf(" "));
+								fields[1] = fields[1].Trim();
 							}
 							
 							// The last name is the third field (the split took off its colon); a
 							// missing third field throws.
-							a = b[2].Trim();
-							add.Name = a ;
+							name = fields[2].Trim();
+							add.Name = name ;
 							AddressBook.GetInstance().AddReg(add);
 						}
 					}
