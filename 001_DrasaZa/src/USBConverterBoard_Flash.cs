@@ -21,7 +21,7 @@ namespace DrasaZa
 		[DllImport("AID.dll")] 
 		private static extern UInt32 FT_GetStatus(ref UInt64 received, ref UInt64 txBuffer);
 		[DllImport("AID.dll")] 
-		private static extern UInt32 FT_SetBitMode(byte arg1, byte b2);
+		private static extern UInt32 FT_SetBitMode(byte mask, byte enable);
 		[DllImport("AID.dll")] 
 		private static extern UInt32 FT_Read([MarshalAs (UnmanagedType.LPArray)] byte[] buff, UInt64 length);
 		[DllImport("AID.dll")] 

@@ -483,16 +483,16 @@ namespace DrasaZa.RALDAREN
         private static extern uint FT_Close();
 
         [DllImport("AID.dll")]
-        private static extern uint FT_Write([MarshalAs(UnmanagedType.LPArray)] byte[] p0, UInt64 p1);
+        private static extern uint FT_Write([MarshalAs(UnmanagedType.LPArray)] byte[] buffer, UInt64 length);
 
         [DllImport("AID.dll")]
-        private static extern uint FT_GetStatus(ref UInt64 p0, ref UInt64 p1);
+        private static extern uint FT_GetStatus(ref UInt64 rxBytes, ref UInt64 txBytes);
 
         [DllImport("AID.dll")]
-        private static extern uint FT_SetBitMode(byte p0, byte p1);
+        private static extern uint FT_SetBitMode(byte mask, byte enable);
 
         [DllImport("AID.dll")]
-        private static extern uint FT_Read([MarshalAs(UnmanagedType.LPArray)] byte[] p0, UInt64 p1);
+        private static extern uint FT_Read([MarshalAs(UnmanagedType.LPArray)] byte[] buffer, UInt64 length);
 
         [DllImport("AID.dll")]
         private static extern uint FT_PurgeRX();

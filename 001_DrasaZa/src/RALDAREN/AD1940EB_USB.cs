@@ -37,22 +37,22 @@ namespace DrasaZa.RALDAREN
 		[DllImport("AID.dll")]
 		private static extern uint FT_Write
 			( 
-			[MarshalAs(UnmanagedType.LPArray)]byte[] p0,ulong p1
+			[MarshalAs(UnmanagedType.LPArray)]byte[] buffer,ulong length
 			);
 
 			
 		[DllImport("AID.dll")]
-		private static extern uint FT_GetStatus(ref ulong p0,ref ulong p1);
+		private static extern uint FT_GetStatus(ref ulong rxBytes,ref ulong txBytes);
 
 
 
 		[DllImport("AID.dll")]
-		private static extern uint FT_SetBitMode(byte p0,byte p1);
+		private static extern uint FT_SetBitMode(byte mask,byte enable);
 
 
 		[DllImport("AID.dll")]
 		private static extern uint FT_Read(
-			[MarshalAs(UnmanagedType.LPArray)]byte[] p0,ulong p1);
+			[MarshalAs(UnmanagedType.LPArray)]byte[] buffer,ulong length);
 
 
 		[DllImport("AID.dll")]
@@ -619,12 +619,12 @@ namespace DrasaZa.RALDAREN
 		{
 			FT_Close();
 		}
-		private byte[] SubByteArray(byte[] p0,int start,int end)
+		private byte[] SubByteArray(byte[] source,int start,int end)
 		{
 			// The end index is exclusive; end must not be less than start.
 			byte[] result =new byte[end-start];
 			for(int i=0;i<result.Length;i++)
-				result[i]=(byte)p0[start+i];
+				result[i]=(byte)source[start+i];
 			return result;
 		}
 

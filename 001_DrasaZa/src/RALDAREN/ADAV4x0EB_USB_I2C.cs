@@ -37,16 +37,16 @@ namespace DrasaZa.RALDAREN
 		static extern uint FtClose();
 
 		[DllImport("AID.dll", EntryPoint="FT_Write")]
-		static extern uint FtWrite([MarshalAs(UnmanagedType.LPArray)] byte[] p0, ulong p1);
+		static extern uint FtWrite([MarshalAs(UnmanagedType.LPArray)] byte[] buffer, ulong length);
 
 		[DllImport("AID.dll", EntryPoint="FT_GetStatus")]
-		static extern uint FtGetStatus(ref ulong p0, ref ulong p1);
+		static extern uint FtGetStatus(ref ulong rxBytes, ref ulong txBytes);
 
 		[DllImport("AID.dll", EntryPoint="FT_SetBitMode")]
-		static extern uint FtSetBitMode(byte p0, byte p1);
+		static extern uint FtSetBitMode(byte mask, byte enable);
 
 		[DllImport("AID.dll", EntryPoint="FT_Read")]
-		static extern uint FtRead([MarshalAs(UnmanagedType.LPArray)] byte[] p0, ulong p1);
+		static extern uint FtRead([MarshalAs(UnmanagedType.LPArray)] byte[] buffer, ulong length);
 
 		[DllImport("AID.dll", EntryPoint="FT_PurgeRX")]
 		static extern uint FtPurgeRX();
