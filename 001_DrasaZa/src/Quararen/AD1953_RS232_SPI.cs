@@ -67,15 +67,15 @@ namespace DrasaZa.Quararen
 		/// </summary>
 		bool WaitForAck()
 		{
-			byte num = 0;
-			var num2 = 0;
-			while (((num != 1) & (num2 < 10000)))
+			byte reply = 0;
+			var tries = 0;
+			while (((reply != 1) & (tries < 10000)))
 			{
-				num = (byte)port.ReadByte();
-				num2++;
+				reply = (byte)port.ReadByte();
+				tries++;
 			}
 			// Reaching the limit means no 1 byte came back in time.
-			if (num2 == 10000)
+			if (tries == 10000)
 			{
 				return false;
 			}

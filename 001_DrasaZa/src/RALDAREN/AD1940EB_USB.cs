@@ -73,23 +73,23 @@ namespace DrasaZa.RALDAREN
 		{
 			// Nothing is opened when no device is listed, and the method reports failure.
 			uint numDevs=FT_ListDevices();
-			uint	pp=0;
+			uint	status=0;
 			
 			if (numDevs>0)
 			{
-				pp=FT_Open();
+				status=FT_Open();
 				// A result of 1 is treated as an already open handle: it is closed and reopened,
 				// and success is reported without checking the second open.
-				if (pp==0x01)
+				if (status==0x01)
 				{
 
 					this.Close ();
-					pp=FT_Open();
+					status=FT_Open();
 					return true;
 				}
-				else if (pp>0)
+				else if (status>0)
 					return false;
-				else if (pp==0)
+				else if (status==0)
 					return true;
 			}
 			return false;
@@ -326,23 +326,23 @@ namespace DrasaZa.RALDAREN
 				ReadData((System.UInt16)pack.address,1);
 			}
 			Flush();
-			ulong t=0;
-			ulong s=0;
+			ulong rxBytes=0;
+			ulong txBytes=0;
 			
 			// Polls until the receive queue holds exactly the expected byte count; there is no
 			// timeout, so a short reply keeps this loop spinning.
-			FT_GetStatus(ref t,ref s);
+			FT_GetStatus(ref rxBytes,ref txBytes);
 
-			int mm=pack.values.Length;
-			while ((long)t!=mm)
-				FT_GetStatus(ref t,ref s);
+			int expected=pack.values.Length;
+			while ((long)rxBytes!=expected)
+				FT_GetStatus(ref rxBytes,ref txBytes);
 
 			PackageReturn r=new PackageReturn();
 			r.Name =pack.parameterName;
-			byte[] temp=new byte[t];
-			if (t>0)
+			byte[] temp=new byte[rxBytes];
+			if (rxBytes>0)
 			{
-				FT_Read(temp,t);
+				FT_Read(temp,rxBytes);
 
 				// Test if FixInt then convert
 				if (pack.GetType() == typeof (FixInt32Package))
@@ -399,12 +399,12 @@ namespace DrasaZa.RALDAREN
 			}
 			Flush();
 
-			ulong t=0;
-			ulong s=0;
+			ulong rxBytes=0;
+			ulong txBytes=0;
 			
-			FT_GetStatus(ref t,ref s);
-			while  ((long)t!=expected)
-				FT_GetStatus(ref t,ref s);
+			FT_GetStatus(ref rxBytes,ref txBytes);
+			while  ((long)rxBytes!=expected)
+				FT_GetStatus(ref rxBytes,ref txBytes);
 
 			PackageReturn r=new PackageReturn();
 			// One result is kept per three packs; the value of pack i goes to slot i/3, so later
@@ -412,11 +412,11 @@ namespace DrasaZa.RALDAREN
 			r.ReturnData=new double[packs.Length/3];
 			r.ReturnBytes=new object[packs.Length/3];
 			r.Name =packs[0].parameterName;
-			byte[] temp=new byte[t];
+			byte[] temp=new byte[rxBytes];
 			int counter=0;
-			if (t>0)
+			if (rxBytes>0)
 			{
-				FT_Read(temp,t);
+				FT_Read(temp,rxBytes);
 				for (int i=0;i<packs.Length;i++)
 				{
 					if (packs[i].read)

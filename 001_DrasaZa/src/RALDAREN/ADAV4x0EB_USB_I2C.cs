@@ -66,25 +66,25 @@ namespace DrasaZa.RALDAREN
 		/// </summary>
 		public override bool DoCommunicationInit()
 		{
-			var num1 = FtListDevices();
-			var num2 = 0u;
-			if (num1 > 0u)
+			var numDevs = FtListDevices();
+			var status = 0u;
+			if (numDevs > 0u)
 			{
-				num2 = FtOpen();
+				status = FtOpen();
 				// Status 1 from FtOpen is treated as a handle left open: the driver closes it and
 				// reopens, and reports success without checking the second open's status.
-				if (num2 == 1u)
+				if (status == 1u)
 				{
 					Close();
-					num2 = FtOpen();
+					status = FtOpen();
 					return true;
 				}
 				// Any other nonzero status means the open failed.
-				if (num2 > 0u)
+				if (status > 0u)
 				{
 					return false;
 				}
-				if (num2 == 0u)
+				if (status == 0u)
 				{
 					return true;
 				}
@@ -217,9 +217,9 @@ namespace DrasaZa.RALDAREN
 				}
 				else
 				{
-					var num1 = packs.Length / 5;
-					var num2 = packs.Length % 5;
-					for (int j = 0; j < num1; j++)
+					var fullGroups = packs.Length / 5;
+					var extra = packs.Length % 5;
+					for (int j = 0; j < fullGroups; j++)
 					{
 						for (int k = 0; k < 5; k++)
 						{
@@ -245,23 +245,23 @@ namespace DrasaZa.RALDAREN
 						// slots at 4160 to 4169 are reused.
 						QueueCommand(255);
 					}
-					for (int k = 0; k < num2; k++)
+					for (int k = 0; k < extra; k++)
 					{
-						if (packs[num1 * 5 + k].values.Length == 4)
+						if (packs[fullGroups * 5 + k].values.Length == 4)
 						{
 							var buf5 = new byte[5];
 							buf5[0] = 0x00;
-							buf5[1] = packs[num1 * 5 + k].values[0];
-							buf5[2] = packs[num1 * 5 + k].values[1];
-							buf5[3] = packs[num1 * 5 + k].values[2];
-							buf5[4] = packs[num1 * 5 + k].values[3];
+							buf5[1] = packs[fullGroups * 5 + k].values[0];
+							buf5[2] = packs[fullGroups * 5 + k].values[1];
+							buf5[3] = packs[fullGroups * 5 + k].values[2];
+							buf5[4] = packs[fullGroups * 5 + k].values[3];
 							QueueWrite((ushort)(4160 + k), buf5, 5);
-							QueueWrite((ushort)(4165 + k), SubArray(buf, num1 * 10 + k * 2, buf.Length), 2);
+							QueueWrite((ushort)(4165 + k), SubArray(buf, fullGroups * 10 + k * 2, buf.Length), 2);
 						}
 						else
 						{
-							QueueWrite((ushort)(4160 + k), packs[num1 * 5 + k].values, packs[num1 * 5 + k].values.Length);
-							QueueWrite((ushort)(4165 + k), SubArray(buf, num1 * 10 + k * 2, buf.Length), 2);
+							QueueWrite((ushort)(4160 + k), packs[fullGroups * 5 + k].values, packs[fullGroups * 5 + k].values.Length);
+							QueueWrite((ushort)(4165 + k), SubArray(buf, fullGroups * 10 + k * 2, buf.Length), 2);
 						}
 					}
 					QueueWrite(4178, len_even, 2);
@@ -293,20 +293,20 @@ namespace DrasaZa.RALDAREN
 				QueueRead((ushort)pack.address, pack.values.Length);
 			}
 			FlushBuffer();
-			ulong num1 = 0;
-			ulong num2 = 0;
-			FtGetStatus(ref num1, ref num2);
-			var num3 = pack.values.Length;
-			while ((long)num1 != num3)
+			ulong rxBytes = 0;
+			ulong txBytes = 0;
+			FtGetStatus(ref rxBytes, ref txBytes);
+			var expected = pack.values.Length;
+			while ((long)rxBytes != expected)
 			{
-				FtGetStatus(ref num1, ref num2);
+				FtGetStatus(ref rxBytes, ref txBytes);
 			}
 			var rtnpack = new PackageReturn();
 			rtnpack.Name = pack.parameterName;
-			var buf = new byte[num1];
-			if (num1 > 0)
+			var buf = new byte[rxBytes];
+			if (rxBytes > 0)
 			{
-				FtRead(buf, num1);
+				FtRead(buf, rxBytes);
 				// Only the exact type FixInt32Package is decoded to a double. Every other package
 				// type returns the raw bytes.
 				if (pack.GetType() == typeof(FixInt32Package))
@@ -318,7 +318,7 @@ namespace DrasaZa.RALDAREN
 				else
 				{
 					pack.values = buf;
-					rtnpack.ReturnData = new Byte[num3];
+					rtnpack.ReturnData = new Byte[expected];
 					rtnpack.ReturnData = buf;
 				}
 			}
@@ -338,14 +338,14 @@ namespace DrasaZa.RALDAREN
 		/// </summary>
 		public override PackageReturn ReadWrite(Package[] packs)
 		{
-			int num1 = 0;
+			int expected = 0;
 			SetPackPartProtocol(packs);
 			foreach (var package in packs)
 			{
 				if (package.read)
 				{
 					QueueRead((ushort)package.address, package.values.Length);
-					num1 += package.values.Length;
+					expected += package.values.Length;
 				}
 				else
 				{
@@ -353,14 +353,14 @@ namespace DrasaZa.RALDAREN
 				}
 			}
 			FlushBuffer();
-			ulong num2 = 0;
-			ulong num3 = 0;
-			FtGetStatus(ref num2, ref num3);
+			ulong rxBytes = 0;
+			ulong txBytes = 0;
+			FtGetStatus(ref rxBytes, ref txBytes);
 			// The wait is the sum of all read lengths. With no reads it exits only once the
 			// receive queue is empty.
-			while ((long)num2 != num1)
+			while ((long)rxBytes != expected)
 			{
-				FtGetStatus(ref num2, ref num3);
+				FtGetStatus(ref rxBytes, ref txBytes);
 			}
 			var rtnpack = new PackageReturn();
 			// The result holds one slot per three packages. Package j fills slot j/3, so a later
@@ -368,17 +368,17 @@ namespace DrasaZa.RALDAREN
 			rtnpack.ReturnData = new double[packs.Length / 3];
 			rtnpack.ReturnBytes = new object[packs.Length / 3];
 			rtnpack.Name = packs[0].parameterName;
-			var buf = new byte[num2];
-			var num4 = 0;
-			if (num2 > 0)
+			var buf = new byte[rxBytes];
+			var offset = 0;
+			if (rxBytes > 0)
 			{
-				FtRead(buf, num2);
+				FtRead(buf, rxBytes);
 				for (int j = 0; j < packs.Length; j++)
 				{
 					if (packs[j].read)
 					{
-						((FixInt32Package)packs[j]).Values = SubArray(buf, num4, (num4 + packs[j].values.Length));
-						num4 += packs[j].values.Length;
+						((FixInt32Package)packs[j]).Values = SubArray(buf, offset, (offset + packs[j].values.Length));
+						offset += packs[j].values.Length;
 					}
 					if (packs[j].GetType() == typeof(FixInt32Package))
 					{
@@ -451,9 +451,9 @@ namespace DrasaZa.RALDAREN
 			}
 			// A long block is split into chunks of 25 or 20 bytes. For example, 47 bytes at index
 			// 4 make two full chunks of 20, each followed by command 20, then a 7-byte remainder.
-			var num2 = 5 * index;
-			var seq = pack.values.Length / num2;
-			var num = pack.values.Length % num2;
+			var chunkSize = 5 * index;
+			var seq = pack.values.Length / chunkSize;
+			var extra = pack.values.Length % chunkSize;
 			var buf1 = BuildLengthBuffer(pack, (pack.values.Length / index));
 			for (int k = 0; k < seq; k++)
 			{
@@ -463,18 +463,18 @@ namespace DrasaZa.RALDAREN
 					if (pack.address <= 1023)
 					{
 						len_write[0] = 0x00;
-						len_write[1] = pack.values[j * index + k * num2];
-						len_write[2] = pack.values[j * index + k * num2 + 1];
-						len_write[3] = pack.values[j * index + k * num2 + 2];
-						len_write[4] = pack.values[j * index + k * num2 + 3];
+						len_write[1] = pack.values[j * index + k * chunkSize];
+						len_write[2] = pack.values[j * index + k * chunkSize + 1];
+						len_write[3] = pack.values[j * index + k * chunkSize + 2];
+						len_write[4] = pack.values[j * index + k * chunkSize + 3];
 					}
 					else if (pack.address >= 4096 & pack.address <= 4159)
 					{
-						len_write[0] = pack.values[j * index + k * num2];
-						len_write[1] = pack.values[j * index + k * num2 + 1];
-						len_write[2] = pack.values[j * index + k * num2 + 2];
-						len_write[3] = pack.values[j * index + k * num2 + 3];
-						len_write[4] = pack.values[j * index + k * num2 + 4];
+						len_write[0] = pack.values[j * index + k * chunkSize];
+						len_write[1] = pack.values[j * index + k * chunkSize + 1];
+						len_write[2] = pack.values[j * index + k * chunkSize + 2];
+						len_write[3] = pack.values[j * index + k * chunkSize + 3];
+						len_write[4] = pack.values[j * index + k * chunkSize + 4];
 					}
 					QueueWrite((ushort)(4160 + j), len_write, 5);
 					QueueWrite((ushort)(4165 + j), SubArray(buf1, j * 2 + k * 10, buf1.Length), 2);
@@ -482,28 +482,28 @@ namespace DrasaZa.RALDAREN
 				QueueWrite(4178, len_even, 2);
 				QueueCommand(20);
 			}
-			if (num > 0)
+			if (extra > 0)
 			{
 				// The remainder fills only whole slots; 7 bytes at index 4 send one slot, and the
 				// last 3 bytes are dropped.
-				for (int k = 0; k < num / index; k++)
+				for (int k = 0; k < extra / index; k++)
 				{
 					var buf3 = new byte[5];
 					if (pack.address <= 1023)
 					{
 						buf3[0] = 0x00;
-						buf3[1] = pack.values[k * index + seq * num2];
-						buf3[2] = pack.values[k * index + seq * num2 + 1];
-						buf3[3] = pack.values[k * index + seq * num2 + 2];
-						buf3[4] = pack.values[k * index + seq * num2 + 3];
+						buf3[1] = pack.values[k * index + seq * chunkSize];
+						buf3[2] = pack.values[k * index + seq * chunkSize + 1];
+						buf3[3] = pack.values[k * index + seq * chunkSize + 2];
+						buf3[4] = pack.values[k * index + seq * chunkSize + 3];
 					}
 					else if (pack.address >= 4096 & pack.address <= 4159)
 					{
-						buf3[0] = pack.values[k * index + seq * num2];
-						buf3[1] = pack.values[k * index + seq * num2 + 1];
-						buf3[2] = pack.values[k * index + seq * num2 + 2];
-						buf3[3] = pack.values[k * index + seq * num2 + 3];
-						buf3[4] = pack.values[k * index + seq * num2 + 4];
+						buf3[0] = pack.values[k * index + seq * chunkSize];
+						buf3[1] = pack.values[k * index + seq * chunkSize + 1];
+						buf3[2] = pack.values[k * index + seq * chunkSize + 2];
+						buf3[3] = pack.values[k * index + seq * chunkSize + 3];
+						buf3[4] = pack.values[k * index + seq * chunkSize + 4];
 					}
 					QueueWrite((ushort)(4160 + k), buf3, 5);
 					QueueWrite((ushort)(4165 + k), SubArray(buf1, k * 2 + seq * 10, buf1.Length), 2);
