@@ -93,7 +93,7 @@ namespace DrasaZa
 			{
 				out_command[i] = (byte)databuffer[i];
 			}
-			FT_Write(out_command, (UInt64)Convert.ToUInt64(databuffer.Count));
+			FT_Write(out_command, Convert.ToUInt64(databuffer.Count));
 			databuffer.Clear();
 		}
 

@@ -608,11 +608,11 @@ namespace DrasaZa.RALDAREN
                             byte mask = masks[i++];
                             // Only the bits set in the mask are compared. For example, mask 0x80
                             // with expected 0x80 matches any reply from 0x80 to 0xFF.
-                            found &= ((int)(mask & rdy) == (int)(mask & rcv));
+                            found &= ((mask & rdy) == (mask & rcv));
                         }
                         else
                         {
-                            found &= (int)rdy == (int)rcv;
+                            found &= rdy == rcv;
                         }
                     }
                 }

@@ -223,7 +223,7 @@ namespace DrasaZa.RALDAREN
 				else
 				{
 					// For example 12 packs give 2 full groups of 5 and 2 extra packs.
-					int ss=(int) (packs.Length/5);
+					int ss=packs.Length/5;
 					int extra=packs.Length%5;
 					
 					
@@ -446,7 +446,7 @@ namespace DrasaZa.RALDAREN
 
 			// Program memory (up to 1023) commits with the loop bit and 4-byte words; higher
 			// addresses commit with the address strobe bit and 5-byte words.
-			byte[] st={(byte)(SPORT0_GATE_B|controlRegs[0]),(byte)(controlRegs[1])};
+			byte[] st={(byte)(SPORT0_GATE_B|controlRegs[0]),controlRegs[1]};
 
 			if (pack.address<=1023)
 			{
@@ -476,20 +476,20 @@ namespace DrasaZa.RALDAREN
 					//change for 5 byte regs
 					if (pack.address<=1023)
 					{
-						ps[0]=(System.Byte) 0x00;
-						ps[1]=(System.Byte) pack.values[i*bytesPerAddress]; 
-						ps[2]=(System.Byte) pack.values[i*bytesPerAddress+1]; 
-						ps[3]=(System.Byte) pack.values[i*bytesPerAddress+2]; 
-						ps[4]=(System.Byte) pack.values[i*bytesPerAddress+3]; 
+						ps[0]=0x00;
+						ps[1]=pack.values[i*bytesPerAddress]; 
+						ps[2]=pack.values[i*bytesPerAddress+1]; 
+						ps[3]=pack.values[i*bytesPerAddress+2]; 
+						ps[4]=pack.values[i*bytesPerAddress+3]; 
 					}
 					else
 						if ((pack.address>=2560)&(pack.address<=2623))
 					{
-						ps[0]=(System.Byte) pack.values[i*bytesPerAddress]; 
-						ps[1]=(System.Byte) pack.values[i*bytesPerAddress+1]; 
-						ps[2]=(System.Byte) pack.values[i*bytesPerAddress+2]; 
-						ps[3]=(System.Byte) pack.values[i*bytesPerAddress+3]; 
-						ps[4]=(System.Byte) pack.values[i*bytesPerAddress+4]; 
+						ps[0]=pack.values[i*bytesPerAddress]; 
+						ps[1]=pack.values[i*bytesPerAddress+1]; 
+						ps[2]=pack.values[i*bytesPerAddress+2]; 
+						ps[3]=pack.values[i*bytesPerAddress+3]; 
+						ps[4]=pack.values[i*bytesPerAddress+4]; 
 					}
 					// append ps to the end of data even if not full
 
@@ -506,11 +506,11 @@ namespace DrasaZa.RALDAREN
 				// A full group is five words; for 4-byte words that is 20 bytes, so 46 bytes give
 				// ss 2 and extra 6.
 				int intermediateflushpoints=5*bytesPerAddress;
-				int ss=(int) (pack.values.Length/intermediateflushpoints);
+				int ss=pack.values.Length/intermediateflushpoints;
 				int extra=pack.values.Length%intermediateflushpoints;
 
 				// The word count is rounded down here, so a trailing partial word is left out.
-				byte[] paddress=GetAddresses(pack,((int) (pack.values.Length/bytesPerAddress)));
+				byte[] paddress=GetAddresses(pack,pack.values.Length/bytesPerAddress);
 				for(int i=0;i<ss;i++)
 				{
 					for(int j=0;j<5;j++)
@@ -519,20 +519,20 @@ namespace DrasaZa.RALDAREN
 						//change for 5 byte regs
 						if (pack.address<=1023)
 						{
-							ps[0]=(System.Byte) 0x00;
-							ps[1]=(System.Byte) pack.values[(j)*bytesPerAddress+i*intermediateflushpoints]; 
-							ps[2]=(System.Byte) pack.values[(j)*bytesPerAddress+i*intermediateflushpoints+1]; 
-							ps[3]=(System.Byte) pack.values[(j)*bytesPerAddress+i*intermediateflushpoints+2]; 
-							ps[4]=(System.Byte) pack.values[(j)*bytesPerAddress+i*intermediateflushpoints+3]; 
+							ps[0]=0x00;
+							ps[1]=pack.values[(j)*bytesPerAddress+i*intermediateflushpoints]; 
+							ps[2]=pack.values[(j)*bytesPerAddress+i*intermediateflushpoints+1]; 
+							ps[3]=pack.values[(j)*bytesPerAddress+i*intermediateflushpoints+2]; 
+							ps[4]=pack.values[(j)*bytesPerAddress+i*intermediateflushpoints+3]; 
 						}
 						else
 							if ((pack.address>=2560)&(pack.address<=2623))
 						{
-							ps[0]=(System.Byte) pack.values[(j)*bytesPerAddress+i*intermediateflushpoints]; 
-							ps[1]=(System.Byte) pack.values[(j)*bytesPerAddress+i*intermediateflushpoints+1]; 
-							ps[2]=(System.Byte) pack.values[(j)*bytesPerAddress+i*intermediateflushpoints+2]; 
-							ps[3]=(System.Byte) pack.values[(j)*bytesPerAddress+i*intermediateflushpoints+3]; 
-							ps[4]=(System.Byte) pack.values[(j)*bytesPerAddress+i*intermediateflushpoints+4]; 
+							ps[0]=pack.values[(j)*bytesPerAddress+i*intermediateflushpoints]; 
+							ps[1]=pack.values[(j)*bytesPerAddress+i*intermediateflushpoints+1]; 
+							ps[2]=pack.values[(j)*bytesPerAddress+i*intermediateflushpoints+2]; 
+							ps[3]=pack.values[(j)*bytesPerAddress+i*intermediateflushpoints+3]; 
+							ps[4]=pack.values[(j)*bytesPerAddress+i*intermediateflushpoints+4]; 
 						}
 						WriteData((ushort)(SAF_LS_0+j),ps,5);
 						WriteData((ushort)(SAF_LSL_0+j),SubByteArray(paddress,(j*2+i*10),paddress.Length),2);
@@ -552,20 +552,20 @@ namespace DrasaZa.RALDAREN
 						//change for 5 byte regs
 						if (pack.address<=1023)
 						{
-							ps[0]=(System.Byte) 0x00;
-							ps[1]=(System.Byte) pack.values[(i)*bytesPerAddress+ss*intermediateflushpoints]; 
-							ps[2]=(System.Byte) pack.values[(i)*bytesPerAddress+ss*intermediateflushpoints+1]; 
-							ps[3]=(System.Byte) pack.values[(i)*bytesPerAddress+ss*intermediateflushpoints+2]; 
-							ps[4]=(System.Byte) pack.values[(i)*bytesPerAddress+ss*intermediateflushpoints+3]; 
+							ps[0]=0x00;
+							ps[1]=pack.values[(i)*bytesPerAddress+ss*intermediateflushpoints]; 
+							ps[2]=pack.values[(i)*bytesPerAddress+ss*intermediateflushpoints+1]; 
+							ps[3]=pack.values[(i)*bytesPerAddress+ss*intermediateflushpoints+2]; 
+							ps[4]=pack.values[(i)*bytesPerAddress+ss*intermediateflushpoints+3]; 
 						}
 						else
 							if ((pack.address>=2560)&(pack.address<=2623))
 						{
-							ps[0]=(System.Byte) pack.values[(i)*bytesPerAddress+ss*intermediateflushpoints]; 
-							ps[1]=(System.Byte) pack.values[(i)*bytesPerAddress+ss*intermediateflushpoints+1]; 
-							ps[2]=(System.Byte) pack.values[(i)*bytesPerAddress+ss*intermediateflushpoints+2]; 
-							ps[3]=(System.Byte) pack.values[(i)*bytesPerAddress+ss*intermediateflushpoints+3]; 
-							ps[4]=(System.Byte) pack.values[(i)*bytesPerAddress+ss*intermediateflushpoints+4]; 
+							ps[0]=pack.values[(i)*bytesPerAddress+ss*intermediateflushpoints]; 
+							ps[1]=pack.values[(i)*bytesPerAddress+ss*intermediateflushpoints+1]; 
+							ps[2]=pack.values[(i)*bytesPerAddress+ss*intermediateflushpoints+2]; 
+							ps[3]=pack.values[(i)*bytesPerAddress+ss*intermediateflushpoints+3]; 
+							ps[4]=pack.values[(i)*bytesPerAddress+ss*intermediateflushpoints+4]; 
 						}
 						WriteData((ushort)(SAF_LS_0+i),ps,5);
 						WriteData((ushort)(SAF_LSL_0+i),SubByteArray(paddress,(i*2+ss*10),paddress.Length),2);
@@ -624,7 +624,7 @@ namespace DrasaZa.RALDAREN
 			// The end index is exclusive; end must not be less than start.
 			byte[] result =new byte[end-start];
 			for(int i=0;i<result.Length;i++)
-				result[i]=(byte)source[start+i];
+				result[i]=source[start+i];
 			return result;
 		}
 

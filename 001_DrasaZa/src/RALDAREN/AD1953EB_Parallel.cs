@@ -158,7 +158,7 @@ namespace DrasaZa.RALDAREN
 				}
 				else
 				{
-					int ss=(int) (packs.Length/5);
+					int ss=packs.Length/5;
 					int extra=packs.Length%5;
 					
 					for(int i=0;i<ss;i++)
@@ -283,7 +283,7 @@ namespace DrasaZa.RALDAREN
 			{
 				// For example 40 bytes give 2 full groups and 10 extra bytes, of which 3 whole
 				// words are loaded.
-				int ss=(int) (pack.values.Length/15);
+				int ss=pack.values.Length/15;
 				int extra=pack.values.Length%15;
 
 				byte[] signaltowriten={2,0};

@@ -160,9 +160,9 @@ namespace DrasaZa.RALDAREN
 					{
 						byte[] tmp=new byte[4];
 						tmp[0]=(byte)packs[i].address;
-						tmp[1]=(byte)packs[i].values[0];
-						tmp[2]=(byte)packs[i].values[1];
-						tmp[3]=(byte)packs[i].values[2];
+						tmp[1]=packs[i].values[0];
+						tmp[2]=packs[i].values[1];
+						tmp[3]=packs[i].values[2];
 						write((ushort)(274+i),tmp,4);
 					}
 					byte[] control={2,0};
@@ -184,9 +184,9 @@ namespace DrasaZa.RALDAREN
 							// index, so the packs must be consecutive. Anything above 255 wraps
 							// when cast to a byte.
 							tmp[0]=(byte)(i*5+j+(int)packs[0].address);
-							tmp[1]=(byte)packs[i*5+j].values[0];
-							tmp[2]=(byte)packs[i*5+j].values[1];
-							tmp[3]=(byte)packs[i*5+j].values[2];
+							tmp[1]=packs[i*5+j].values[0];
+							tmp[2]=packs[i*5+j].values[1];
+							tmp[3]=packs[i*5+j].values[2];
 							write((ushort)(274+j),tmp,4);
 						}
 						byte[] control={2,0};
@@ -199,9 +199,9 @@ namespace DrasaZa.RALDAREN
 					{
 						byte[] tmp=new byte[4];
 						tmp[0]=(byte)(LoopCount*5+i+(int)packs[0].address);
-						tmp[1]=(byte)packs[LoopCount*5+i].values[0];
-						tmp[2]=(byte)packs[LoopCount*5+i].values[1];
-						tmp[3]=(byte)packs[LoopCount*5+i].values[2];
+						tmp[1]=packs[LoopCount*5+i].values[0];
+						tmp[2]=packs[LoopCount*5+i].values[1];
+						tmp[3]=packs[LoopCount*5+i].values[2];
 						write((ushort)(274+i),tmp,4);
 					}
 					byte[] controlEnd={2,0};
@@ -432,7 +432,7 @@ namespace DrasaZa.RALDAREN
 		private void addSingleByteToDatabuffer(byte Input)
 		{
 			databuffer.Add((byte)4);
-			databuffer.Add((byte) Input);
+			databuffer.Add(Input);
 		}
 
 		public void Close()

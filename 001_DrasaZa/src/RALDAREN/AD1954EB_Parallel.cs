@@ -114,9 +114,9 @@ namespace DrasaZa.RALDAREN
 					{
 						byte[] tmp=new byte[4];
 						tmp[0]=(byte)packs[i].address;
-						tmp[1]=(byte)packs[i].values[0];
-						tmp[2]=(byte)packs[i].values[1];
-						tmp[3]=(byte)packs[i].values[2];
+						tmp[1]=packs[i].values[0];
+						tmp[2]=packs[i].values[1];
+						tmp[3]=packs[i].values[2];
 						// Staging slots begin at 265 on this part, not at 274.
 						myObj.WriteSPI((ushort)(265+i),ref(tmp[0]),4);
 					}
@@ -134,9 +134,9 @@ namespace DrasaZa.RALDAREN
 						{
 							byte[] tmp=new byte[4];
 							tmp[0]=(byte)(i*5+j+(int)packs[0].address);
-							tmp[1]=(byte)packs[i*5+j].values[0];
-							tmp[2]=(byte)packs[i*5+j].values[1];
-							tmp[3]=(byte)packs[i*5+j].values[2];
+							tmp[1]=packs[i*5+j].values[0];
+							tmp[2]=packs[i*5+j].values[1];
+							tmp[3]=packs[i*5+j].values[2];
 							myObj.WriteSPI((ushort)(265+j),ref(tmp[0]),4);
 						}
 						byte[] control={2,0};
@@ -155,9 +155,9 @@ namespace DrasaZa.RALDAREN
 					{
 						byte[] tmp=new byte[4];
 						tmp[0]=(byte)(LoopCount*5+i+(int)packs[0].address);
-						tmp[1]=(byte)packs[LoopCount*5+i].values[0];
-						tmp[2]=(byte)packs[LoopCount*5+i].values[1];
-						tmp[3]=(byte)packs[LoopCount*5+i].values[2];
+						tmp[1]=packs[LoopCount*5+i].values[0];
+						tmp[2]=packs[LoopCount*5+i].values[1];
+						tmp[3]=packs[LoopCount*5+i].values[2];
 						myObj.WriteSPI((ushort)(265+i),ref(tmp[0]),4);
 					}
 					byte[] controlEnd={2,0};

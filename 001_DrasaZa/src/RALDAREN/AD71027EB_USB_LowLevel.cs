@@ -165,7 +165,7 @@ namespace DrasaZa.RALDAREN
 		private void addSingleByteToDatabuffer(byte Input)
 		{
 			databuffer.Add((byte)4);
-			databuffer.Add((byte) Input);
+			databuffer.Add(Input);
 		}
 
 		public void Close()
