@@ -110,11 +110,11 @@ namespace DrasaZa.RALDAREN
 			// of a direct write.
 			if(pack.address <= 255)
 			{
-				if(pack.mode==0)
+				if(pack.mode==Package.DIRECT)
 				{
 					write((ushort)pack.address, pack.values,pack.values.Length);
 				}
-				if(pack.mode==1)
+				if(pack.mode==Package.SAFELOAD)
 				{
 					send_eeprom(pack);
 				}
@@ -152,7 +152,7 @@ namespace DrasaZa.RALDAREN
 
 			// EEPROM blocks go through slots 274-278, up to five 4-byte entries, each one address
 			// byte plus three value bytes; writing {2,0} to register 256 then commits the block.
-			if(packs[0].mode==1)
+			if(packs[0].mode==Package.SAFELOAD)
 			{
 				if(packs.Length<=5)
 				{

@@ -71,11 +71,11 @@ namespace DrasaZa.RALDAREN
 
 			if(pack.address <= 255)
 			{
-				if(pack.mode==0)
+				if(pack.mode==Package.DIRECT)
 				{
 					myObj.WriteSPI((ushort)pack.address, ref(pack.values[0]), pack.values.Length);
 				}
-				if(pack.mode==1)
+				if(pack.mode==Package.SAFELOAD)
 				{
 					send_eeprom(pack);
 				}	
@@ -106,7 +106,7 @@ namespace DrasaZa.RALDAREN
 		{
 			base.SetPackPartProtocol(packs);
 
-			if(packs[0].mode==1)
+			if(packs[0].mode==Package.SAFELOAD)
 			{
 				if(packs.Length<=5)
 				{

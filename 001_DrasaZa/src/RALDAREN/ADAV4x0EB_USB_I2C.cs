@@ -115,11 +115,11 @@ namespace DrasaZa.RALDAREN
 			SetPackPartProtocol(pack);
             if (pack.address <= 1023)
 			{
-			    if (pack.mode == 0)
+			    if (pack.mode == Package.DIRECT)
 			    {
                     	  QueueWrite((ushort)pack.address, pack.values, pack.values.Length);
 			    }
-			    if (pack.mode == 1)
+			    if (pack.mode == Package.SAFELOAD)
 			    {
 			        	WriteBlock(pack);
 			    }
@@ -130,12 +130,12 @@ namespace DrasaZa.RALDAREN
 			}
 			else if (pack.address >= 4096 & pack.address <= 4159)
 			{
-			    if (pack.mode == 0)
+			    if (pack.mode == Package.DIRECT)
 			    {
 			        	// Writes here always send 5 bytes, whatever the length of pack.values.
 			        	QueueWrite((ushort)pack.address, pack.values, 5);
 			    }
-			    if (pack.mode == 1)
+			    if (pack.mode == Package.SAFELOAD)
 			    {
 			        	WriteBlock(pack);
 			    }
@@ -188,7 +188,7 @@ namespace DrasaZa.RALDAREN
 			byte[] len_even = { 2, 16 };
 
 			// Only mode 1 is handled; any other mode flushes an empty buffer and returns true.
-			if (packs[0].mode == 1)
+			if (packs[0].mode == Package.SAFELOAD)
 			{
 				if (packs.Length <= 5)
 				{
