@@ -16,7 +16,7 @@ namespace DrasaZa.RALDAREN
 		/// <summary>
 		/// This is created in ThreadInit, so Write, Read and Halt must not run before it.
 		/// </summary>
-		private CAD1953_54Class myObj;
+		private CAD1953_54Class lowLevelCom;
 
 		#region Base Class Overrides
 		//==========================================================
@@ -41,14 +41,14 @@ namespace DrasaZa.RALDAREN
 			{
 				CUtilitiesClass utils = new CUtilitiesClass();
 				utils.AllowIO();
-				myObj = new CAD1953_54Class();
-				myObj.SetPortAddress((ushort)portAddress);
+				lowLevelCom = new CAD1953_54Class();
+				lowLevelCom.SetPortAddress((ushort)portAddress);
 	            // These are the bit positions on the parallel port for clock, latch, data out and
 	            // SDOUT.
-	            myObj.SetCCLKPosition(0);
-				myObj.SetCLATCHPosition(1);
-				myObj.SetCDATAPosition(2);
-				myObj.SetSDOUTPosition(4);
+	            lowLevelCom.SetCCLKPosition(0);
+				lowLevelCom.SetCLATCHPosition(1);
+				lowLevelCom.SetCDATAPosition(2);
+				lowLevelCom.SetSDOUTPosition(4);
 				return true;
 			}
 			catch{return false;}
@@ -73,7 +73,7 @@ namespace DrasaZa.RALDAREN
 			{
 				if(pack.mode==Package.DIRECT)
 				{
-					myObj.WriteSPI((ushort)pack.address, ref(pack.values[0]), pack.values.Length);
+					lowLevelCom.WriteSPI((ushort)pack.address, ref(pack.values[0]), pack.values.Length);
 				}
 				if(pack.mode==Package.SAFELOAD)
 				{
@@ -82,22 +82,22 @@ namespace DrasaZa.RALDAREN
 			}
 			else if(pack.address==256 | pack.address==257)
 			{
-				myObj.WriteSPI((ushort)pack.address, ref(pack.values[0]), 2);
+				lowLevelCom.WriteSPI((ushort)pack.address, ref(pack.values[0]), 2);
 			}
 			else if((pack.address>=258)&(pack.address<=260))
 			{
-				myObj.WriteSPI((ushort)pack.address, ref(pack.values[0]), 3);
+				lowLevelCom.WriteSPI((ushort)pack.address, ref(pack.values[0]), 3);
 			}
 			else if((pack.address>=261)&(pack.address<=264))
 			{
-				myObj.WriteSPI((ushort)pack.address, ref(pack.values[0]), 2);
+				lowLevelCom.WriteSPI((ushort)pack.address, ref(pack.values[0]), 2);
 			}
 			else if((pack.address>=265)&(pack.address<=269))
 			{
 			}
 			else if ((pack.address>=512)&(pack.address<=1024))
 			{
-				myObj.WriteSPI((ushort)pack.address, ref(pack.values[0]), pack.values.Length);
+				lowLevelCom.WriteSPI((ushort)pack.address, ref(pack.values[0]), pack.values.Length);
 			}
 			return true;
 		}
@@ -118,10 +118,10 @@ namespace DrasaZa.RALDAREN
 						tmp[2]=packs[i].values[1];
 						tmp[3]=packs[i].values[2];
 						// Staging slots begin at 265 on this part, not at 274.
-						myObj.WriteSPI((ushort)(265+i),ref(tmp[0]),4);
+						lowLevelCom.WriteSPI((ushort)(265+i),ref(tmp[0]),4);
 					}
 					byte[] control={2,0};
-					myObj.WriteSPI((ushort)256,ref(control[0]),2);
+					lowLevelCom.WriteSPI((ushort)256,ref(control[0]),2);
 
 				}
 				else
@@ -137,16 +137,16 @@ namespace DrasaZa.RALDAREN
 							tmp[1]=packs[i*5+j].values[0];
 							tmp[2]=packs[i*5+j].values[1];
 							tmp[3]=packs[i*5+j].values[2];
-							myObj.WriteSPI((ushort)(265+j),ref(tmp[0]),4);
+							lowLevelCom.WriteSPI((ushort)(265+j),ref(tmp[0]),4);
 						}
 						byte[] control={2,0};
-						myObj.WriteSPI((ushort)256,ref(control[0]),2);		
+						lowLevelCom.WriteSPI((ushort)256,ref(control[0]),2);		
 						// After each committed block, register 256 is polled up to 100 times for a
 						// value of 1; if 1 never appears, the loop goes on regardless.
 						byte eeprom_done=0;
 						for (int j=0;j<100;j++)
 						{
-							myObj.ReadSPI((ushort)256,ref eeprom_done,1);
+							lowLevelCom.ReadSPI((ushort)256,ref eeprom_done,1);
 							if(eeprom_done==1)
 								break;
 						}
@@ -158,10 +158,10 @@ namespace DrasaZa.RALDAREN
 						tmp[1]=packs[LoopCount*5+i].values[0];
 						tmp[2]=packs[LoopCount*5+i].values[1];
 						tmp[3]=packs[LoopCount*5+i].values[2];
-						myObj.WriteSPI((ushort)(265+i),ref(tmp[0]),4);
+						lowLevelCom.WriteSPI((ushort)(265+i),ref(tmp[0]),4);
 					}
 					byte[] controlEnd={2,0};
-					myObj.WriteSPI((ushort)256,ref(controlEnd[0]),2);
+					lowLevelCom.WriteSPI((ushort)256,ref(controlEnd[0]),2);
 				}
 
 			}
@@ -176,19 +176,19 @@ namespace DrasaZa.RALDAREN
 			{
 				Halt(true);
 				// Read data is written into pack.values in place, and null is always returned.
-				myObj.ReadSPI((ushort)pack.address,ref(pack.values[0]), pack.values.Length);
+				lowLevelCom.ReadSPI((ushort)pack.address,ref(pack.values[0]), pack.values.Length);
 				Halt(false);
 			}
 			else if (pack.address==256 |pack.address==257)
 			{
-				myObj.ReadSPI((ushort)pack.address, ref(pack.values[0]), 1);
+				lowLevelCom.ReadSPI((ushort)pack.address, ref(pack.values[0]), 1);
 			}
 			else if((pack.address>=258)&(pack.address<=260))
 			{
 			}
 			else if((pack.address>=261)&(pack.address<=264))
 			{
-				myObj.ReadSPI((ushort)pack.address, ref(pack.values[0]), 3);
+				lowLevelCom.ReadSPI((ushort)pack.address, ref(pack.values[0]), 3);
 			}
 			else if((pack.address>=265)&(pack.address<=269))
 			{
@@ -196,7 +196,7 @@ namespace DrasaZa.RALDAREN
 			else if ((pack.address>=512)&(pack.address<=1024))
 			{
 				Halt(true);
-				myObj.ReadSPI((ushort)pack.address,ref(pack.values[0]),pack.values.Length);
+				lowLevelCom.ReadSPI((ushort)pack.address,ref(pack.values[0]),pack.values.Length);
 				Halt(false);
 			}
 			return null;
@@ -228,10 +228,10 @@ namespace DrasaZa.RALDAREN
 					tmp[1]=pack.values[3*i];
 					tmp[2]=pack.values[1+3*i];
 					tmp[3]=pack.values[2+3*i];
-					myObj.WriteSPI((ushort)(265+i),ref (tmp[0]),4);
+					lowLevelCom.WriteSPI((ushort)(265+i),ref (tmp[0]),4);
 				}
 				byte[] control={2,0};
-				myObj.WriteSPI((ushort)256,ref(control[0]),2);
+				lowLevelCom.WriteSPI((ushort)256,ref(control[0]),2);
 			}
 			else
 			{
@@ -246,14 +246,14 @@ namespace DrasaZa.RALDAREN
 						tmp[1]=pack.values[3*j+15*i];
 						tmp[2]=pack.values[1+3*j+15*i];
 						tmp[3]=pack.values[2+3*j+15*i];
-						myObj.WriteSPI((ushort)(265+j),ref (tmp[0]),4);
+						lowLevelCom.WriteSPI((ushort)(265+j),ref (tmp[0]),4);
 					}
 					byte[] control={2,0};
-					myObj.WriteSPI((ushort)256,ref(control[0]),2);
+					lowLevelCom.WriteSPI((ushort)256,ref(control[0]),2);
 					byte eeprom_done=0;
 					for (int j=0;j<100;j++)
 					{
-						myObj.ReadSPI((ushort)256,ref eeprom_done,1);
+						lowLevelCom.ReadSPI((ushort)256,ref eeprom_done,1);
 						if(eeprom_done==1)
 							break;
 					}
@@ -266,10 +266,10 @@ namespace DrasaZa.RALDAREN
 					tmp[1]=pack.values[15*LoopCount+i*3];
 					tmp[2]=pack.values[1+15*LoopCount+i*3];
 					tmp[3]=pack.values[2+15*LoopCount+i*3];
-					myObj.WriteSPI((ushort)(265+i),ref (tmp[0]),4);
+					lowLevelCom.WriteSPI((ushort)(265+i),ref (tmp[0]),4);
 				}
 				byte[] controlEnd={2,0};
-				myObj.WriteSPI((ushort)256,ref(controlEnd[0]),2);
+				lowLevelCom.WriteSPI((ushort)256,ref(controlEnd[0]),2);
 
 			}
 		}
@@ -281,13 +281,13 @@ namespace DrasaZa.RALDAREN
 			{
 				byte[] control_reg_tmp={4,0};
 				byte control_reg_check=0;
-				myObj.WriteSPI((ushort)256,ref(control_reg_tmp[0]),2);
+				lowLevelCom.WriteSPI((ushort)256,ref(control_reg_tmp[0]),2);
 				// After a halt request, register 256 is polled up to 1000 times until it reads 2;
 				// a timeout is not reported.
 				for (int i=0;i<1000;i++)
 				{
 					tries=i;
-					myObj.ReadSPI((ushort)256,ref control_reg_check,1);
+					lowLevelCom.ReadSPI((ushort)256,ref control_reg_check,1);
 					if(control_reg_check==2)
 						break;
 				}
@@ -295,7 +295,7 @@ namespace DrasaZa.RALDAREN
 			else
 			{
 				byte[] control_reg_tmp={0,0};
-				myObj.WriteSPI((ushort)256,ref(control_reg_tmp[0]),2);
+				lowLevelCom.WriteSPI((ushort)256,ref(control_reg_tmp[0]),2);
 			}
 		}
 	}
