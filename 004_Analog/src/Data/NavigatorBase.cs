@@ -111,13 +111,12 @@ namespace Analog.Data
 				}
 				for (int index=0; index<copy.Length; index++)
 					{
-					object[] pars;
 					NodeInfo info;
 					object obj = copy[index];
 					object subkey = GetKey(key, obj, index);
 					lock(infoList)
 						{
-						infoList[subkey] = info = new NodeInfo(subkey, _topKey, obj, pars = (object[])parents.Clone());
+						infoList[subkey] = info = new NodeInfo(subkey, _topKey, obj, (object[])parents.Clone());
 						}
 						ScanRecure(subkey, info);
 						}

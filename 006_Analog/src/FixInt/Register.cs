@@ -218,8 +218,7 @@ namespace Analog.FixInt
 		{
 			get
 			{
-				RegisterSnapInfo snapInfo = new RegisterSnapInfo(this.index < 0 ? this.Name : this.Name + "[" + this.index + "]");
-				return snapInfo;
+				return new RegisterSnapInfo(this.index < 0 ? this.Name : this.Name + "[" + this.index + "]");
 			}
 		}
 
