@@ -173,7 +173,7 @@ namespace EvviNex {
 			return "";
 		}
 
-		private void OnPackageReceived(object c, Package d) {
+		private void OnPackageReceived(object sender, Package pack) {
 			// Check how the algorithms are connected.
 			// If this actor is generating dsp code, don't add it's code to DspCode
 			//  because it will screw up the design control for actors to the right.
@@ -211,22 +211,22 @@ namespace EvviNex {
 				if (this.DesignWin.CellAdapter.ObservedParam != null
 					&& alg.Sigma1940.DspCode != null)
 				{
-					epackPacket(c, d);
+					epackPacket(sender, pack);
 				}
 			}
 		}
 
-		private void OnDesignerEvent(object c, System.EventArgs d) {
+		private void OnDesignerEvent(object sender, System.EventArgs e) {
 		}
 
-		private void OnDesignerCancel(object c, System.ComponentModel.CancelEventArgs d) {
+		private void OnDesignerCancel(object sender, System.ComponentModel.CancelEventArgs e) {
 		}
 
 		public override void  CloseChildForms()
 		{
 		}
 
-		private void OnDesignerClosed(object c, System.EventArgs d) {
+		private void OnDesignerClosed(object sender, System.EventArgs e) {
 		}
 	}
 }

@@ -132,7 +132,7 @@ namespace EvviNex
 			this.UpdateText();
 		}
 
-		private void TextEditor_TextChanged(object b, System.EventArgs c)
+		private void TextEditor_TextChanged(object sender, System.EventArgs e)
 		{
 			this.UpdateText();
 		}
