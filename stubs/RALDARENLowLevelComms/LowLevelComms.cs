@@ -228,19 +228,19 @@ namespace RALDARENLowLevelComms
 
 	internal class AD1940Chip : PortChip
 	{
-		protected override int WordSize(int a)
+		protected override int WordSize(int address)
 		{
-			if (a <= 1023) return 4;
-			if (a <= 2628) return 5;
-			if (a <= 2645) return 2;
+			if (address <= 1023) return 4;
+			if (address <= 2628) return 5;
+			if (address <= 2645) return 2;
 			return 1;
 		}
 
-		protected override void WordWritten(int a)
+		protected override void WordWritten(int address)
 		{
-			if (a >= 2629 && a <= 2633)
-				loaded |= 1 << (a - 2629);
-			if (a == 2642 && (mem[2642][1] & 0x30) != 0)
+			if (address >= 2629 && address <= 2633)
+				loaded |= 1 << (address - 2629);
+			if (address == 2642 && (mem[2642][1] & 0x30) != 0)
 			{
 				for (int i = 0; i < 5; i++)
 				{
@@ -255,26 +255,26 @@ namespace RALDARENLowLevelComms
 
 	internal class AD1953_54Chip : PortChip
 	{
-		protected override int WordSize(int a)
+		protected override int WordSize(int address)
 		{
-			if (a <= 255) return 3;
-			if (a <= 257) return 2;
-			if (a <= 264) return 3;
-			if (a <= 269) return 4;
-			if (a <= 273) return 3;
-			if (a <= 278) return 4;
-			if (a >= 512 && a <= 1024) return 4;
+			if (address <= 255) return 3;
+			if (address <= 257) return 2;
+			if (address <= 264) return 3;
+			if (address <= 269) return 4;
+			if (address <= 273) return 3;
+			if (address <= 278) return 4;
+			if (address >= 512 && address <= 1024) return 4;
 			return 1;
 		}
 
 		/// <summary>Slots 265-269 (AD1954) and 274-278 (AD1953) hold a target byte and a 3-byte value.</summary>
-		protected override void WordWritten(int a)
+		protected override void WordWritten(int address)
 		{
-			if (a >= 265 && a <= 269)
-				loaded |= 1 << (a - 265);
-			if (a >= 274 && a <= 278)
-				loaded |= 1 << (a - 274 + 5);
-			if (a == 256 && (mem[256][0] & 0x02) != 0)
+			if (address >= 265 && address <= 269)
+				loaded |= 1 << (address - 265);
+			if (address >= 274 && address <= 278)
+				loaded |= 1 << (address - 274 + 5);
+			if (address == 256 && (mem[256][0] & 0x02) != 0)
 			{
 				for (int i = 0; i < 10; i++)
 				{
@@ -294,12 +294,12 @@ namespace RALDARENLowLevelComms
 	{
 		private Dictionary<int, int> registers = new Dictionary<int, int>();
 
-		protected override int WordSize(int a)
+		protected override int WordSize(int address)
 		{
 			return 1;
 		}
 
-		protected override void WordWritten(int a)
+		protected override void WordWritten(int address)
 		{
 		}
 
