@@ -37,7 +37,7 @@ namespace EvviNex
         {
             set
             {
-                ((MyDataGridItem)this)["Minimum"] = value;
+                this["Minimum"] = value;
             }
             get 
             { 
@@ -46,9 +46,9 @@ namespace EvviNex
                 Type inttype = this.SubItems[1].Value.GetType();
 
                 if (inttype == typeof(double))
-                    return (double)((MyDataGridItem)this)["Minimum"];
+                    return (double)this["Minimum"];
                 else
-                    return (float)((MyDataGridItem)this)["Minimum"];
+                    return (float)this["Minimum"];
             }
         }
         /// <summary>
@@ -58,16 +58,16 @@ namespace EvviNex
         {
             set
             {
-                ((MyDataGridItem)this)["Maximum"] = value;
+                this["Maximum"] = value;
             }
             get 
             { 
                 Type inttype = this.SubItems[2].Value.GetType();
 
                 if (inttype == typeof(double))
-                    return (double)((MyDataGridItem)this)["Maximum"];
+                    return (double)this["Maximum"];
                 else
-                    return (float)((MyDataGridItem)this)["Maximum"];
+                    return (float)this["Maximum"];
             }
         }
         /// <summary>
@@ -77,16 +77,16 @@ namespace EvviNex
         {
             set
             {
-                ((MyDataGridItem)this)["Step"] = value;
+                this["Step"] = value;
             }
             get 
             { 
                 Type inttype = this.SubItems[3].Value.GetType();
 
                 if (inttype == typeof(double))
-                    return (double)((MyDataGridItem)this)["Step"];
+                    return (double)this["Step"];
                 else
-                    return (float)((MyDataGridItem)this)["Step"];
+                    return (float)this["Step"];
             }
         }
         /// <summary>
@@ -96,16 +96,16 @@ namespace EvviNex
         {
             set
             {
-                ((MyDataGridItem)this)["Value"] = value;
+                this["Value"] = value;
             }
             get 
             {
                 Type inttype = this.SubItems[4].Value.GetType();
 
                 if (inttype == typeof(double))
-                    return (double)((MyDataGridItem)this)["Value"];
+                    return (double)this["Value"];
                 else
-                    return (float)((MyDataGridItem)this)["Value"];
+                    return (float)this["Value"];
             }
         }
 

@@ -56,7 +56,7 @@ namespace EvviNex
 			set
 			{
 				format = value;
-				((MyDataGridItem)this)["Format"] = format;
+				this["Format"] = format;
 			}
 			get { return format; }
 		}
@@ -65,14 +65,14 @@ namespace EvviNex
 		/// </summary>
 		public int FormatInt
 		{
-			get { string f = (string)((MyDataGridItem)this)["Format"]; return Int32.Parse(f.Substring(0, f.IndexOf("."))); }
+			get { string f = (string)this["Format"]; return Int32.Parse(f.Substring(0, f.IndexOf("."))); }
 		}
 		/// <summary>
 		/// Fractional digits of the format
 		/// </summary>
 		public int FormatFractional
 		{
-			get { string f = (string)((MyDataGridItem)this)["Format"]; return Int32.Parse(f.Substring(f.IndexOf(".") + 1)); }
+			get { string f = (string)this["Format"]; return Int32.Parse(f.Substring(f.IndexOf(".") + 1)); }
 		}
 		/// <summary>
 		/// NumberOfPoints
@@ -81,7 +81,7 @@ namespace EvviNex
 		{
 			set 
 			{
-				((MyDataGridItem)this)["Point"] = value.ToString(); 
+				this["Point"] = value.ToString(); 
 				points = value;
 				// Changing the point count allocates a fresh zero-filled table and discards the
 				// old values.
@@ -90,7 +90,7 @@ namespace EvviNex
 			get 
 			{ 
 				// The count is read back from the "Point" cell text, not from the cached field.
-				return Int32.Parse((string)(((MyDataGridItem)this)["Point"])); 
+				return Int32.Parse((string)this["Point"]); 
 			}
 		}
 		/// <summary>
@@ -100,9 +100,9 @@ namespace EvviNex
 		{
 			set
 			{
-				((MyDataGridItem)this)["Comment"] = value;
+				this["Comment"] = value;
 			}
-			get { return (string)((MyDataGridItem)this)["Comment"]; }
+			get { return (string)this["Comment"]; }
 		}
 		/// <summary>
 		/// Table values

@@ -46,7 +46,7 @@ namespace EvviNex
 			set
 			{
 				format = value;
-				((MyDataGridItem)this)["Format"] = format;
+				this["Format"] = format;
 				verified = false;
 			}
 			get { return format; }
@@ -61,7 +61,7 @@ namespace EvviNex
 			set
 			{
 				code.Code = value;
-				((MyDataGridItem)this)["Code"] = code.Code;
+				this["Code"] = code.Code;
 			}
 			get 
 			{ 
@@ -72,11 +72,11 @@ namespace EvviNex
 		{
 			set
 			{
-				((MyDataGridItem)this)["CodeMode"] = value;
+				this["CodeMode"] = value;
 			}
 			get 
 			{ 
-				return (bool)((MyDataGridItem)this)["CodeMode"]; 
+				return (bool)this["CodeMode"]; 
 			}
 		}
 		public string Function
@@ -93,62 +93,62 @@ namespace EvviNex
 		public int FormatInt
 		{
 			// Reads the integer digit count before the dot, so "12.3" gives 12.
-			get { string f = (string)((MyDataGridItem)this)["Format"]; return Int32.Parse(f.Substring(0, f.IndexOf("."))); }
+			get { string f = (string)this["Format"]; return Int32.Parse(f.Substring(0, f.IndexOf("."))); }
 		}
 		public int FormatFractional
 		{
 			// Reads the fractional digit count after the dot, so "1.15" gives 15.
-			get { string f = (string)((MyDataGridItem)this)["Format"]; return Int32.Parse(f.Substring(f.IndexOf(".") + 1)); }
+			get { string f = (string)this["Format"]; return Int32.Parse(f.Substring(f.IndexOf(".") + 1)); }
 		}
 		public bool IsVolumeControl
 		{
 			set
 			{
-				((MyDataGridItem)this)["Volume"] = value;
+				this["Volume"] = value;
 			}
 			get 
 			{ 
-				return (bool)((MyDataGridItem)this)["Volume"]; 
+				return (bool)this["Volume"]; 
 			}
 		}
 		public int SlewRate
 		{
 			set
 			{
-				((MyDataGridItem)this)["SlewR"] = value;
+				this["SlewR"] = value;
 			}
 			get 
 			{ 
 				// A slew rate that was never set reads as 0 rather than failing the unboxing cast.
-				if(((MyDataGridItem)this)["SlewR"] == null)
+				if(this["SlewR"] == null)
 					return 0;
 				else
-					return (int)((MyDataGridItem)this)["SlewR"]; 
+					return (int)this["SlewR"]; 
 			}
 		}
 		public int CurveType
 		{
 			set
 			{
-				((MyDataGridItem)this)["Curve"] = value;
+				this["Curve"] = value;
 			}
 			get 
 			{ 
 				// A curve type that was never set reads as 0 rather than failing the unboxing
 				// cast.
-				if(((MyDataGridItem)this)["Curve"] == null)
+				if(this["Curve"] == null)
 					return 0;
 				else
-					return (int)((MyDataGridItem)this)["Curve"]; 
+					return (int)this["Curve"]; 
 			}
 		}
         public string Comment
 		{
 			set
 			{
-				((MyDataGridItem)this)["Comment"] = value;
+				this["Comment"] = value;
 			}
-			get { return (string)((MyDataGridItem)this)["Comment"]; }
+			get { return (string)this["Comment"]; }
 		}
 		public ArrayList Variables
 		{
