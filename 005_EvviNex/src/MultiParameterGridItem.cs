@@ -315,7 +315,7 @@ namespace EvviNex
 		private void OnParameterChange(object sender, double[] e)
 		{
 			// The stored array is what GetObjectData writes out.
-			vals=(double[])e;
+			vals=e;
 			OnChangesMade();
 	  } // OnParameterChange
 

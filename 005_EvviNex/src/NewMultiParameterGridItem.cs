@@ -203,7 +203,7 @@ namespace EvviNex
 
 		private void OnCommentChanged(object sender, System.EventArgs e)
 		{
-            ((GridSubItem)sender).Value = (string)((WeldeLin.CustomTextBox)sender).Text;
+            ((GridSubItem)sender).Value = ((WeldeLin.CustomTextBox)sender).Text;
 		}
 
 		/// <summary>
@@ -211,7 +211,7 @@ namespace EvviNex
 		/// </summary>
         private void CheckFormat(object sender, System.EventArgs e)
 		{
-            Format = (string)((WeldeLin.UltraEditor)sender).Text;
+            Format = ((WeldeLin.UltraEditor)sender).Text;
 
 			int dot = Format.IndexOf(".");
 

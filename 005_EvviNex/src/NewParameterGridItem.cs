@@ -290,8 +290,8 @@ namespace EvviNex
             // maximum of 4095, a large change of 63 and a tick every 409. A maxbits of 31 or more
             // overflows the shift.
             utb1.Maximum = (1 << maxbits) - 1;
-            utb1.LargeChange = (int)utb1.Maximum / 64;
-            utb1.TickFrequency = (int)(utb1.Maximum / 10);
+            utb1.LargeChange = utb1.Maximum / 64;
+            utb1.TickFrequency = utb1.Maximum / 10;
             column.Editor = utb1;
 
 

@@ -164,7 +164,7 @@ namespace EvviNex
             get
             {
                 Single val;
-                GridSubItem val_item = (GridSubItem)SubItems[1];
+                GridSubItem val_item = SubItems[1];
                 // Text that does not parse as a number reads as 0; the value is parsed at single
                 // precision.
                 if (Single.TryParse((string)val_item.Content, out val))
@@ -191,7 +191,7 @@ namespace EvviNex
             {
                 runtime = value;
 
-                ((GridSubItem)SubItems[2]).Value = runtime;
+                SubItems[2].Value = runtime;
 
                 // Setting the property always raises the change event, even when the value is
                 // unchanged.
