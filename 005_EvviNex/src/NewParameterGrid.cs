@@ -190,7 +190,6 @@ namespace EvviNex
 
 					if (s.Equals("V") || s.Equals("FREQ"))
 					{
-						double[] temp=values;
 							me[i]=values[index];
 					}
 					else if (char.IsDigit(s[0]))
@@ -207,8 +206,7 @@ namespace EvviNex
 		
 		public override int Add(MyDataGridItem value)
 		{
-			int temp1=this.Grid.Rows.Count;
-			this.Insert(value,temp1);
+			this.Insert(value,this.Grid.Rows.Count);
 			return this.Grid.Rows.Count;
 		}
 		/// <summary>
