@@ -104,64 +104,64 @@ namespace EvviNex
 		/// Recursive pass over tokens; returns the index of the closing ")" consumed, or -1 when
 		/// none is met.
 		/// </summary>
-		private int EvaluateBinary(ArrayList me, int index)
+		private int EvaluateBinary(ArrayList tokens, int index)
 		{
 			bool exitag=false;
-			for (;index<me.Count && !exitag;index++)
+			for (;index<tokens.Count && !exitag;index++)
 			{
-				if (me[index] is VectorGen)
+				if (tokens[index] is VectorGen)
 					continue;
-				if (me[index] is double)
+				if (tokens[index] is double)
 				{
-					me[index]=me[index];
+					tokens[index]=tokens[index];
 					continue;
 				}
-				string s=(string)me[index];
+				string s=(string)tokens[index];
 				if (s.Equals(")"))
 				{
-					me.RemoveAt(index);
+					tokens.RemoveAt(index);
 					index--;
 					exitag=true;
 				}
 				else if (s.Equals("("))
 				{
-					int i=this.EvaluateBinary(me,index+1);
+					int i=this.EvaluateBinary(tokens,index+1);
 					if (i>0)
 					{
 						// Removes the span from "(" to the returned index once the inner group
 						// finishes.
-						me.RemoveRange(index,i-index+1);
+						tokens.RemoveRange(index,i-index+1);
 						index--;
 					}
 					index=i;
 				}
-				else if (!(me[index] is double))
+				else if (!(tokens[index] is double))
 				{
-					MyDataGridItem temp1=null;
+					MyDataGridItem namedRow=null;
 					// A name operand takes the value of the row of that parameter name.
-					foreach (MyDataGridItem row in this.Items) if (row.ParameterName==s) temp1=row;
-					me[index]=Convert.ToDouble(temp1.Value);
-					switch ((string)me[index+1])
+					foreach (MyDataGridItem row in this.Items) if (row.ParameterName==s) namedRow=row;
+					tokens[index]=Convert.ToDouble(namedRow.Value);
+					switch ((string)tokens[index+1])
 					{
 						case "*" :
-							me[index]=(double)me[index] * (double)me[index+2];
-							me.RemoveRange(index+1,2);
+							tokens[index]=(double)tokens[index] * (double)tokens[index+2];
+							tokens.RemoveRange(index+1,2);
 							break;
 						case "/" :
-							me[index]=(double)me[index] / (double)me[index+2];
-							me.RemoveRange(index+1,2);
+							tokens[index]=(double)tokens[index] / (double)tokens[index+2];
+							tokens.RemoveRange(index+1,2);
 							break;
 						case "+" :
-							me[index]=(double)me[index] + (double)me[index+2];
-							me.RemoveRange(index+1,2);
+							tokens[index]=(double)tokens[index] + (double)tokens[index+2];
+							tokens.RemoveRange(index+1,2);
 							break;
 						case "-" :
-							me[index]=(double)me[index] - (double)me[index+2];
-							me.RemoveRange(index+1,2);
+							tokens[index]=(double)tokens[index] - (double)tokens[index+2];
+							tokens.RemoveRange(index+1,2);
 							break;
 						case "^" :
-							me[index]=Math.Pow((double)me[index],(double)me[index+2]);
-							me.RemoveRange(index+1,2);
+							tokens[index]=Math.Pow((double)tokens[index],(double)tokens[index+2]);
+							tokens.RemoveRange(index+1,2);
 							break;
 						default :
 							break;
@@ -180,26 +180,26 @@ namespace EvviNex
 		/// </summary>
 		public double Evaluate(double[] values, int index)
 		{
-				MyDataGridItem temp1=(MyDataGridItem)this.Grid.Rows[0];
-			ArrayList me=new ArrayList(((string)temp1.Value).Split(' '));
-			for (int i=0;i<me.Count;i++)
+				MyDataGridItem firstRow=(MyDataGridItem)this.Grid.Rows[0];
+			ArrayList tokens=new ArrayList(((string)firstRow.Value).Split(' '));
+			for (int i=0;i<tokens.Count;i++)
 			{
-				if (!(me[i] is double))
+				if (!(tokens[i] is double))
 				{
-					string s=(string)me[i];
+					string s=(string)tokens[i];
 
 					if (s.Equals("V") || s.Equals("FREQ"))
 					{
-							me[i]=values[index];
+							tokens[i]=values[index];
 					}
 					else if (char.IsDigit(s[0]))
 					{
-						me[i]=Convert.ToDouble(s);
+						tokens[i]=Convert.ToDouble(s);
 					}
 				}
 			}
-			this.EvaluateBinary(me,0);
-			return (double)me[0];
+			this.EvaluateBinary(tokens,0);
+			return (double)tokens[0];
 		}
 		#endregion
 		#region Add and Insert
