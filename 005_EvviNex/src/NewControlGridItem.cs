@@ -43,9 +43,9 @@ namespace EvviNex
             { 
                 // The cell may hold a double or a float, and the unboxing cast must match the
                 // stored type exactly, so the type is checked first.
-                Type inttype = this.SubItems[1].Value.GetType();
+                Type valueType = this.SubItems[1].Value.GetType();
 
-                if (inttype == typeof(double))
+                if (valueType == typeof(double))
                     return (double)this["Minimum"];
                 else
                     return (float)this["Minimum"];
@@ -62,9 +62,9 @@ namespace EvviNex
             }
             get 
             { 
-                Type inttype = this.SubItems[2].Value.GetType();
+                Type valueType = this.SubItems[2].Value.GetType();
 
-                if (inttype == typeof(double))
+                if (valueType == typeof(double))
                     return (double)this["Maximum"];
                 else
                     return (float)this["Maximum"];
@@ -81,9 +81,9 @@ namespace EvviNex
             }
             get 
             { 
-                Type inttype = this.SubItems[3].Value.GetType();
+                Type valueType = this.SubItems[3].Value.GetType();
 
-                if (inttype == typeof(double))
+                if (valueType == typeof(double))
                     return (double)this["Step"];
                 else
                     return (float)this["Step"];
@@ -100,9 +100,9 @@ namespace EvviNex
             }
             get 
             {
-                Type inttype = this.SubItems[4].Value.GetType();
+                Type valueType = this.SubItems[4].Value.GetType();
 
-                if (inttype == typeof(double))
+                if (valueType == typeof(double))
                     return (double)this["Value"];
                 else
                     return (float)this["Value"];
@@ -185,22 +185,22 @@ namespace EvviNex
 		 ***********************************************************/
 		private void OnValueCellChanged(object sender, System.EventArgs e)
 		{
-			double dtmp = -1;
-			double mtmp;
-			if(Double.TryParse((string)((GridSubItem)sender).Value, out mtmp))
+			double newValue = -1;
+			double parsed;
+			if(Double.TryParse((string)((GridSubItem)sender).Value, out parsed))
 			{
 				// Only values from 0 to 1 inclusive are accepted; anything else, or unparsable
 				// text, leaves the stored value unchanged.
-				if(mtmp >= 0 && (float)mtmp <= 1.0)
-					dtmp = mtmp;
+				if(parsed >= 0 && (float)parsed <= 1.0)
+					newValue = parsed;
 			}
 			else
-				dtmp = -1;
+				newValue = -1;
 
 			// -1 marks a rejected entry, which works because -1 is outside the accepted range.
-			if(dtmp != -1)
+			if(newValue != -1)
 			{
-				this.Value = dtmp;
+				this.Value = newValue;
 				OnValueChanged();
 			}
 		}
