@@ -486,7 +486,6 @@ namespace EvviNex
 		{
 			string tmp = "";
 			int i, e;
-			ArrayList tl = variables;
 
 			// ColorString
 			i = 0;
@@ -505,7 +504,7 @@ namespace EvviNex
 					e++;
 				// An identifier that is not in the variables list and ends the input is dropped,
 				// because the red branch requires e < old.Length. Variables must not be null here.
-				if(tl.Contains(old.Substring(i, e - i)))
+				if(variables.Contains(old.Substring(i, e - i)))
 					tmp += old.Substring(i, e - i);
 				else if(e < old.Length)
 					tmp += "#FF0000#" + old.Substring(i, e - i) + "#000000#";
