@@ -555,14 +555,14 @@ namespace EvviNex
 		private void ShowCodeEditor(object sender, EventArgs e)
 		{
             // Pop-Up Code-Editor
-            string ss = Code;
+            string currentCode = Code;
 			// The code editor made with the row is made again once the user has closed and
 			// disposed it.
 			if(code == null || code.IsDisposed)
-				code = new CodeEditor(owner, ss);
+				code = new CodeEditor(owner, currentCode);
             
-            if(code.Code != ss)
-				code.Code = ss;
+            if(code.Code != currentCode)
+				code.Code = currentCode;
 			code.Parameter = this;
             code.Show();
 		}
