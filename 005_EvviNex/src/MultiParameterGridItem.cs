@@ -327,7 +327,7 @@ namespace EvviNex
 			numericTextBox1.FractionalWidth = FormatFractional;
 			// The built string must match the literals compared in FormatInt, FormatFractional and
 			// the deserializing constructor.
-			Format=IntegerFractionalSelector.formatStrings[(int)((IntegerFractionalSelector)sender).SelectedFormat] + " Format";
+			Format=IntegerFractionalSelector.formatStrings[((IntegerFractionalSelector)sender).SelectedFormat] + " Format";
 			OnChangesMade();
 	  } // OnFormatChange
 
