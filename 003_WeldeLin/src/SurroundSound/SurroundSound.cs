@@ -434,11 +434,11 @@ namespace WeldeLin.SurroundSound
 		}
 		///<summary>Create a dimensions object by passing it the length width, and 
 		///units of the room</summary>
-		public Dimensions(double width,double length, Units blah)
+		public Dimensions(double width,double length, Units units)
 		{
 			this.l=length;
 			this.w=width;
-			this.roomunits=blah;
+			this.roomunits=units;
 		}
 
 		#region Serialization stuff
