@@ -42,16 +42,17 @@ namespace DrasaZa.Quararen
 			throw new System.Exception("Not implemented yet");
 		}
 		/// <summary>
-		/// Each package goes through the single-package Write; the result is always false, whatever
-		/// those writes return.
+		/// Each package goes through the single-package Write; the result is true only if every
+		/// one of those writes succeeds.
 		/// </summary>
 		public override bool Write(Package[] packs)
 		{
+			bool ok = true;
 			foreach (var Pack in packs)
 			{
-				Write(Pack);
+				ok &= Write(Pack);
 			}
-			return false;
+			return ok;
 		}
 		/// <summary>
 		/// Each package is read in turn, but the results are discarded and null is returned.
