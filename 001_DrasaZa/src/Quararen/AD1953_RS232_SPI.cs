@@ -43,11 +43,12 @@ namespace DrasaZa.Quararen
 		}
 		public override bool Write(Package[] packs)
 		{
+			bool ok = true;
 			foreach (var Pack in packs)
 			{
-				Write(Pack);
+				ok &= Write(Pack);
 			}
-			return false;
+			return ok;
 		}
 		public override PackageReturn Read(Package[] packs)
 		{
