@@ -41,15 +41,16 @@ namespace DrasaZa.Quararen
 			throw new System.Exception("Not implemented yet");
 		}
 		/// <summary>
-		/// Returns false even when every single-package write succeeds.
+		/// Returns true only when every single-package write succeeds.
 		/// </summary>
 		public override bool Write(Package[] packs)
 		{
+			bool ok = true;
 			foreach (var Pack in packs)
 			{
-				Write(Pack);
+				ok &= Write(Pack);
 			}
-			return false;
+			return ok;
 		}
 		/// <summary>
 		/// Single reads run for their side effects only; the method always returns null.
