@@ -592,7 +592,13 @@ namespace DrasaZa.RALDAREN
         {
             while (timeOut > 0 || timeOut == -1)
             {
-                Array ret = Read(pack).ReturnData;
+                PackageReturn reply = Read(pack);
+                if (reply == null)
+                {
+                    if (timeOut != -1) { timeOut--; }
+                    continue;
+                }
+                Array ret = reply.ReturnData;
                 bool found = true;
                 if (ret != null)
                 {
