@@ -165,7 +165,7 @@ namespace DrasaZa.RALDAREN
 					{
 						for(int j=0;j<5;j++)
 						{
-							byte[] temp={((byte)(i*5+j+packs[0].address)),packs[(i*5+j)].values[0],packs[(i*5+j)].values[1],packs[(i*5+j)].values[2]};
+							byte[] temp={((byte)packs[i*5+j].address),packs[(i*5+j)].values[0],packs[(i*5+j)].values[1],packs[(i*5+j)].values[2]};
 							lowLevelCom.WriteSPI((ushort)(274 + j),ref temp[0],4);
 
 
@@ -181,12 +181,19 @@ namespace DrasaZa.RALDAREN
 
 					for(int i=0;i<extra;i++)
 					{
-						byte[] temp={((byte)(ss*5+i+packs[0].address)),packs[(ss*5+i)].values[0],packs[(ss*5+i)].values[1],packs[(ss*5+i)].values[2]};
+						byte[] temp={((byte)packs[ss*5+i].address),packs[(ss*5+i)].values[0],packs[(ss*5+i)].values[1],packs[(ss*5+i)].values[2]};
 						lowLevelCom.WriteSPI((ushort)(274 + i),ref temp[0],4);
 						
 					}
 					byte[] st={2,0};
 					lowLevelCom.WriteSPI((ushort)256,ref st[0],2);
+				}
+			}
+			else
+			{
+				foreach (Package p in packs)
+				{
+					Write(p);
 				}
 			}
 			return true;
