@@ -124,6 +124,9 @@ namespace Tests.DrasaZa001
 			byte[] words = Words(7, 3, 0x50);
 			drv.Write(Batch(40, Package.SAFELOAD, words, 3));
 			Assert.Equal(words, drv.Read(ReadPack(40, 21)).ReturnData);
+			// a batch in direct mode is written pack by pack
+			drv.Write(Batch(80, Package.DIRECT, words, 3));
+			Assert.Equal(words, drv.Read(ReadPack(80, 21)).ReturnData);
 
 			drv.Halt(true);
 			Assert.Equal(new byte[] { 4, 0 }, drv.Read(ReadPack(256, 2)).ReturnData);

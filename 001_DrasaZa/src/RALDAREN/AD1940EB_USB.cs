@@ -268,6 +268,11 @@ namespace DrasaZa.RALDAREN
 					WriteData(SP0SR0_0,st,2);
 				}
 			}
+			else
+			{
+				foreach (Package pack in packs)
+					Write(pack);
+			}
 			Flush();
 			return true;
 		}

@@ -180,10 +180,9 @@ namespace DrasaZa.RALDAREN
 						for (int j=0; j<5; j++)
 						{
 							byte[] tmp=new byte[4];
-							// Addresses are derived from the first pack's address plus the pack's
-							// index, so the packs must be consecutive. Anything above 255 wraps
-							// when cast to a byte.
-							tmp[0]=(byte)(i*5+j+(int)packs[0].address);
+							// Each pack's own address is sent; anything above 255 wraps when cast
+							// to a byte.
+							tmp[0]=(byte)packs[i*5+j].address;
 							tmp[1]=packs[i*5+j].values[0];
 							tmp[2]=packs[i*5+j].values[1];
 							tmp[3]=packs[i*5+j].values[2];
@@ -198,7 +197,7 @@ namespace DrasaZa.RALDAREN
 					for (int i=0;i<Remainder;i++)
 					{
 						byte[] tmp=new byte[4];
-						tmp[0]=(byte)(LoopCount*5+i+(int)packs[0].address);
+						tmp[0]=(byte)packs[LoopCount*5+i].address;
 						tmp[1]=packs[LoopCount*5+i].values[0];
 						tmp[2]=packs[LoopCount*5+i].values[1];
 						tmp[3]=packs[LoopCount*5+i].values[2];
@@ -207,6 +206,13 @@ namespace DrasaZa.RALDAREN
 					byte[] controlEnd={2,0};
 					write((ushort)256,controlEnd,2);
 
+				}
+			}
+			else
+			{
+				for (int i=0; i<packs.Length; i++)
+				{
+					write((ushort)packs[i].address,packs[i].values,packs[i].values.Length);
 				}
 			}
 			process_buffer();
@@ -232,19 +238,25 @@ namespace DrasaZa.RALDAREN
 			}
 			else if((pack.address>=258)&(pack.address<=265))
 			{
+				read((ushort)pack.address,pack.values.Length);
 			}
 			else if((pack.address>=266)&(pack.address<=273))
 			{
-				read((ushort)pack.address,3);
+				read((ushort)pack.address,2);
 			}
 			else if((pack.address>=274)&(pack.address<=278))
 			{
+				read((ushort)pack.address,pack.values.Length);
 			}
 			else if ((pack.address>=512)&(pack.address<=1024))
 			{
 				Halt(true);
 				read((ushort)pack.address,pack.values.Length);
 				Halt(false);
+			}
+			else
+			{
+				read((ushort)pack.address,pack.values.Length);
 			}
 			process_buffer();
 

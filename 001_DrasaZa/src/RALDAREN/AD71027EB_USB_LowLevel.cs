@@ -99,6 +99,8 @@ namespace DrasaZa.RALDAREN
 
 		public override bool Write(Package[] packs)
 		{
+			foreach (Package pack in packs)
+				Write(pack);
 			return true;
 		}
 

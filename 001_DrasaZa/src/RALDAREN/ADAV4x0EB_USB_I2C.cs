@@ -187,7 +187,8 @@ namespace DrasaZa.RALDAREN
 			var buf = BuildLengthBuffer(packs[0], packs.Length);
 			byte[] len_even = { 2, 16 };
 
-			// Only mode 1 is handled; any other mode flushes an empty buffer and returns true.
+			// Mode 1 goes through the safeload slots; packs in any other mode go one by one
+			// through the single-package Write.
 			if (packs[0].mode == Package.SAFELOAD)
 			{
 				if (packs.Length <= 5)
@@ -266,6 +267,11 @@ namespace DrasaZa.RALDAREN
 					}
 					QueueWrite(4178, len_even, 2);
 				}
+			}
+			else
+			{
+				foreach (Package pack in packs)
+					Write(pack);
 			}
 			FlushBuffer();
 			return true;
