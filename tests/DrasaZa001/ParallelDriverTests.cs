@@ -87,6 +87,11 @@ namespace Tests.DrasaZa001
 			back = ReadPack(30, 21);
 			ad1953.Read(back);
 			Assert.Equal(words, back.values);
+			// a batch in direct mode is written pack by pack
+			ad1953.Write(Batch(80, Package.DIRECT, words, 3));
+			back = ReadPack(80, 21);
+			ad1953.Read(back);
+			Assert.Equal(words, back.values);
 
 			AD1954EB_Parallel ad1954 = new AD1954EB_Parallel();
 			ad1954.portAddress = 0x2E8;
@@ -100,6 +105,13 @@ namespace Tests.DrasaZa001
 			back = ReadPack(60, 18);
 			ad1954.Read(back);
 			Assert.Equal(block, back.values);
+			// each safeload pack of a long batch goes to its own address, in any order
+			Package[] reversed = Batch(90, Package.SAFELOAD, words, 3);
+			Array.Reverse(reversed);
+			ad1954.Write(reversed);
+			back = ReadPack(90, 21);
+			ad1954.Read(back);
+			Assert.Equal(words, back.values);
 		}
 
 		[Fact]

@@ -133,7 +133,7 @@ namespace DrasaZa.RALDAREN
 						for (int j=0; j<5; j++)
 						{
 							byte[] tmp=new byte[4];
-							tmp[0]=(byte)(i*5+j+(int)packs[0].address);
+							tmp[0]=(byte)packs[i*5+j].address;
 							tmp[1]=packs[i*5+j].values[0];
 							tmp[2]=packs[i*5+j].values[1];
 							tmp[3]=packs[i*5+j].values[2];
@@ -154,7 +154,7 @@ namespace DrasaZa.RALDAREN
 					for (int i=0;i<Remainder;i++)
 					{
 						byte[] tmp=new byte[4];
-						tmp[0]=(byte)(LoopCount*5+i+(int)packs[0].address);
+						tmp[0]=(byte)packs[LoopCount*5+i].address;
 						tmp[1]=packs[LoopCount*5+i].values[0];
 						tmp[2]=packs[LoopCount*5+i].values[1];
 						tmp[3]=packs[LoopCount*5+i].values[2];
@@ -164,6 +164,11 @@ namespace DrasaZa.RALDAREN
 					lowLevelCom.WriteSPI((ushort)256,ref(controlEnd[0]),2);
 				}
 
+			}
+			else
+			{
+				foreach(Package pack in packs)
+					Write(pack);
 			}
 			return true;
 		}
