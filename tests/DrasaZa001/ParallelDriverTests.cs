@@ -35,6 +35,9 @@ namespace Tests.DrasaZa001
 			byte[] words = Words(7, 4, 0x20);
 			dsp.Write(Batch(110, Package.SAFELOAD, words, 4));
 			Assert.Equal(words, dsp.Read(ReadPack(110, 28)).ReturnData);
+			// a batch in direct mode is written pack by pack
+			dsp.Write(Batch(120, Package.DIRECT, words, 4));
+			Assert.Equal(words, dsp.Read(ReadPack(120, 28)).ReturnData);
 
 			AD1836EB_Parallel codec = new AD1836EB_Parallel();
 			codec.portAddress = 0x3BC;
@@ -61,6 +64,11 @@ namespace Tests.DrasaZa001
 			read.read = true;
 			PackageReturn ret = dsp.ReadWrite(new Package[] { Fix(210, 0.375), Fix(211, 0.5), read });
 			Assert.Equal(0.375, (double)ret.ReturnData.GetValue(0));
+			// a lone read has a slot for its value too
+			Assert.Equal(0.375, (double)dsp.ReadWrite(new Package[] { read }).ReturnData.GetValue(0));
+			// six register bytes: the second word is padded with zeros
+			dsp.Write(Pack(230, Package.SAFELOAD, 1, 2, 3, 4, 5, 6));
+			Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6, 0, 0 }, dsp.Read(ReadPack(230, 8)).ReturnData);
 
 			AD1940EB_Parallel_I2C i2c = new AD1940EB_Parallel_I2C();
 			i2c.portAddress = 0x2BC;

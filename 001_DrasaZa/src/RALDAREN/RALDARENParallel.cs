@@ -159,7 +159,8 @@ namespace DrasaZa.RALDAREN
 
 		/// <summary>
 		/// Safe-loads one value per pack through the five data slots (2624-2628) and their five
-		/// address slots (2629-2633), then fires the burst by writing to 2642. Only mode 1 is sent.
+		/// address slots (2629-2633), then fires the burst by writing to 2642. Packs in another
+		/// mode go one by one through the single-package Write.
 		/// With more than five packs the values go in groups of five. For example, 12 packs give
 		/// parts 2 and rmPacks 2.
 		/// </summary>
@@ -173,7 +174,11 @@ namespace DrasaZa.RALDAREN
 			byte[] burstAddr = {2,0x10};
 			
 			if (packs[0].mode!=1)
-				return true;//doesnt support write packs in mode 0
+			{
+				foreach (Package pack in packs)
+					Write(pack);
+				return true;
+			}
 			
 			if (packs.Length<=5)
 			{
@@ -269,7 +274,11 @@ namespace DrasaZa.RALDAREN
 			byte[] burstAddr = {2,0x20};
 			
 			if (packs[0].mode!=1)
-				return true;//doesnt support write packs in mode 0
+			{
+				foreach (Package pack in packs)
+					Write(pack);
+				return true;
+			}
 			
 			if (packs.Length<=5)
 			{
@@ -377,8 +386,8 @@ namespace DrasaZa.RALDAREN
 
 			PackageReturn returnpack = new PackageReturn();
 			returnpack.Name = packs[0].parameterName;
-			returnpack.ReturnData = new double[packs.Length/3];
-			returnpack.ReturnBytes = new object[packs.Length/3];
+			returnpack.ReturnData = new double[(packs.Length+2)/3];
+			returnpack.ReturnBytes = new object[(packs.Length+2)/3];
 			for (int i=0; i<packs.Length;i++)
 			{
 				if (packs[i].GetType()==typeof(FixInt32Package))
@@ -433,6 +442,8 @@ namespace DrasaZa.RALDAREN
 				int parts = pack.values.Length/(numBytes);
 				if ((pack.values.Length%(numBytes))!=0)
 					parts++;
+				byte[] vals = new byte[parts*numBytes];
+				Array.Copy(pack.values, vals, pack.values.Length);
 				byte[] raddr = GetReturnDMaddr(pack,parts);
 				for (int i=0;i<parts;i++)
 				{
@@ -440,18 +451,18 @@ namespace DrasaZa.RALDAREN
 					if (pack.address<=1023)
 					{
 						tValues[0]=0;
-						tValues[1]=pack.values[i*numBytes];
-						tValues[2]=pack.values[i*numBytes+1];
-						tValues[3]=pack.values[i*numBytes+2];
-						tValues[4]=pack.values[i*numBytes+3];
+						tValues[1]=vals[i*numBytes];
+						tValues[2]=vals[i*numBytes+1];
+						tValues[3]=vals[i*numBytes+2];
+						tValues[4]=vals[i*numBytes+3];
 					}
 					else if (pack.address>=2560 && pack.address<=2623)
 					{
-						tValues[0]=pack.values[i*numBytes];
-						tValues[1]=pack.values[i*numBytes+1];
-						tValues[2]=pack.values[i*numBytes+2];
-						tValues[3]=pack.values[i*numBytes+3];
-						tValues[4]=pack.values[i*numBytes+4];
+						tValues[0]=vals[i*numBytes];
+						tValues[1]=vals[i*numBytes+1];
+						tValues[2]=vals[i*numBytes+2];
+						tValues[3]=vals[i*numBytes+3];
+						tValues[4]=vals[i*numBytes+4];
 					}
 					lowLevelCom.WriteSPI((ushort)(2624+i), ref tValues[0], 5);
 				}
