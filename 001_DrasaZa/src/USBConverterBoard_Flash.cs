@@ -194,14 +194,14 @@ namespace DrasaZa
 				FT_Read(buffer, received);
 			}
 
-			// Returns 0 when nothing was received, which looks the same as a genuine zero status.
+			// Returns 0xFF when nothing was received, so a silent board never reads as a zero status.
 			if (buffer.Length >= 1)
 			{
 				return buffer[0];
 			}
 			else
 			{
-				return 0;
+				return 0xFF;
 			}
 		}
 
@@ -267,8 +267,8 @@ namespace DrasaZa
 			Send_Flash_Data(sector);
 			// Waits 1.1 s for the erase to finish before the status is polled.
 			Sleep(1100);
-			// A status byte of 0 allows the page writes. Read_Flash_status also returns 0 when no
-			// byte arrives, so a silent board still lets the writes go ahead.
+			// A status byte of 0 allows the page writes. Read_Flash_status returns 0xFF when no
+			// byte arrives, so a silent board does not let the writes go ahead.
 			if(Read_Flash_status() == 0x00)
 			{
 				if(program_data != null)
