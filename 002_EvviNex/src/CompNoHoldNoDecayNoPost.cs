@@ -108,7 +108,7 @@ namespace EvviNex
                 // Expanded state is stored as 1 when the control is at its maximal size and 0
                 // otherwise. It is keyed by the control's PropName, so every collapsible section
                 // keeps its own flag.
-                if (sender is CollapsibleControl)
+                if (sender is CollapsibleControl && myalg != null)
                 {
                     CollapsibleControl c = sender as CollapsibleControl;
                     if (c.Size == c.MaximalSize) { myalg.SetState(c.PropName, 1); }

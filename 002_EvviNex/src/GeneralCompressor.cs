@@ -82,13 +82,13 @@ namespace EvviNex
                     return;
                 }
 
-                // The algorithm is expected to be the main TwoChannelSingleRMSAlg variant for the
-                // cast below.
+                // Only the main TwoChannelSingleRMSAlg variant keeps section states; with any
+                // other variant the cast gives null and nothing is recorded.
                 TwoChannelSingleRMSAlg myalg = this.MyAlg() as TwoChannelSingleRMSAlg;
 
                 // Each section is stored under its PropName, as 1 when fully expanded and 0
                 // otherwise.
-                if (sender is CollapsibleControl)
+                if (sender is CollapsibleControl && myalg != null)
                 {
                     CollapsibleControl c = sender as CollapsibleControl;
                     if (c.Size == c.MaximalSize) { myalg.SetState(c.PropName, 1); }

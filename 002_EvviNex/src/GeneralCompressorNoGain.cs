@@ -87,7 +87,7 @@ namespace EvviNex
 
                 // Each section's PropName is stored with 1 when fully expanded and 0 when
                 // collapsed.
-                if (sender is CollapsibleControl)
+                if (sender is CollapsibleControl && myalg != null)
                 {
                     CollapsibleControl c = sender as CollapsibleControl;
                     if (c.Size == c.MaximalSize) { myalg.SetState(c.PropName, 1); }

@@ -122,6 +122,10 @@ namespace Tests.EvviNex002
 				Assert.Equal(1, states["Attack"]);
 				Assert.Equal(0, states["Release"]);
 			}
+			// a variant that keeps no states takes the change without fault
+			CompNoHoldNoDecayNoPost mono = new CompNoHoldNoDecayNoPost();
+			mono.AddAlgorithm(typeof(MonoNoPostGainNoHoldNoDelay), "IC 1");
+			mono.PackData(new CollapsibleControl { PropName = "Attack" }, new AlgDragEventArgs { PropName = "Size", ControlId = "editor" });
 		}
 
 		/// <summary>Job 5: choosing an input on one mux of a source clears the other.</summary>
