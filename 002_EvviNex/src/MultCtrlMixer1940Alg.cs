@@ -32,9 +32,9 @@ namespace EvviNex
 		}
 
 		/// <summary>
-		/// Deserialization constructor for binary formatting; it restores no fields.
+		/// Deserialization constructor for binary formatting; it restores only the base algorithm state.
 		/// </summary>
-		public MultCtrlMixer1940Alg( SerializationInfo info, StreamingContext context ) 
+		public MultCtrlMixer1940Alg( SerializationInfo info, StreamingContext context ) : base( info, context )
 		{
 		}
 
