@@ -30,7 +30,7 @@ namespace EvviNex
 		{
 		}
 
-		public MultipleCtrlMixerAlg( SerializationInfo info, StreamingContext context ) 
+		public MultipleCtrlMixerAlg( SerializationInfo info, StreamingContext context ) : base( info, context )
 		{
 		}
 
