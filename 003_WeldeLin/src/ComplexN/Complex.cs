@@ -225,8 +225,10 @@ public struct Complex
 [DescriptionAttribute("Overloaded binary ^ operator (Complex, double)")]
 	public static Complex operator^(Complex arg1, double arg2)
 	{
-		// The result is arg1 multiplied into 1+0j, arg2 times. A power of 0 gives 1+0j, and
-		// (0+1j)^2 gives -1+0j.
+		// For a whole non-negative arg2 the result is arg1 multiplied into 1+0j, arg2 times; other
+		// powers use Pow. A power of 0 gives 1+0j, and (0+1j)^2 gives -1+0j.
+		if (arg2 < 0 || arg2 != Math.Floor(arg2))
+			return arg1.Pow(arg2);
 		double d = arg2;
 		Complex c = new Complex(1,0),c2 = new Complex(1,0);
 
