@@ -169,10 +169,9 @@ public ComplexArr(wArray war, double n)
 [DescriptionAttribute("Overloaded binary + operator (Complex,Complex) (must be vectors of the same size)")]
 	public static ComplexArr operator + (ComplexArr arg1, ComplexArr arg2)
 	{
-		// The result is always sized by the default wArray, while the loop runs over arg1 and
-		// reads arg2 at the same indices. Both operands must therefore be at least arg1's length,
-		// and no longer than the default size.
-		ComplexArr carr = new ComplexArr();
+		// The result takes arg1's frequency array and size, while the loop runs over arg1 and
+		// reads arg2 at the same indices. arg2 must therefore be at least arg1's length.
+		ComplexArr carr = new ComplexArr(arg1.wArr, 0);
 		for(int i = 0; i < arg1.Size;i++)
 		{
 			carr.cArr[i] = arg1.cArr[i] + arg2.cArr[i];
@@ -193,7 +192,7 @@ public ComplexArr(wArray war, double n)
 [DescriptionAttribute("Overloaded binary + operator (double,Complex)")]
 	public static ComplexArr operator + (double arg1, ComplexArr arg2)
 	{
-		ComplexArr carr = new ComplexArr();
+		ComplexArr carr = new ComplexArr(arg2.wArr, 0);
 		for(int i = 0; i < arg2.Size;i++)
 		{
 			carr.cArr[i] = new Complex(arg1,0) + arg2.cArr[i];
@@ -213,7 +212,7 @@ public ComplexArr(wArray war, double n)
 [DescriptionAttribute("Overloaded binary + operator (Complex,double)")]
 	public static ComplexArr operator + (ComplexArr arg2, double arg1)
 	{
-		ComplexArr carr = new ComplexArr();
+		ComplexArr carr = new ComplexArr(arg2.wArr, 0);
 		for(int i = 0; i < arg2.Size;i++)
 		{
 			carr.cArr[i] = new Complex(arg1,0) + arg2.cArr[i];
@@ -234,7 +233,7 @@ public ComplexArr(wArray war, double n)
 [DescriptionAttribute("Overloaded binary - operator (Complex,Complex) (must be vectors of the same size)")]
 	public static ComplexArr operator - (ComplexArr arg1, ComplexArr arg2)
 	{
-		ComplexArr carr = new ComplexArr();
+		ComplexArr carr = new ComplexArr(arg2.wArr, 0);
 		// The loop length here comes from arg2, not from arg1.
 		for(int i = 0; i < arg2.Size;i++)
 		{
@@ -256,7 +255,7 @@ public ComplexArr(wArray war, double n)
 [DescriptionAttribute("Overloaded binary - operator (double,Complex)")]
 	public static ComplexArr operator - (double arg1, ComplexArr arg2)
 	{
-		ComplexArr carr = new ComplexArr();
+		ComplexArr carr = new ComplexArr(arg2.wArr, 0);
 		for(int i = 0; i < arg2.Size;i++)
 		{
 			// This computes scalar minus element. The (ComplexArr, double) form below computes
@@ -279,7 +278,7 @@ public ComplexArr(wArray war, double n)
 [DescriptionAttribute("Overloaded binary - operator (Complex,double)")]
 	public static ComplexArr operator - (ComplexArr arg2, double arg1)
 	{
-		ComplexArr carr = new ComplexArr();
+		ComplexArr carr = new ComplexArr(arg2.wArr, 0);
 		for(int i = 0; i < arg2.Size;i++)
 		{
 			carr.cArr[i] = arg2.cArr[i] - new Complex(arg1,0);
@@ -300,7 +299,7 @@ public ComplexArr(wArray war, double n)
 [DescriptionAttribute("Overloaded binary * operator (Complex,Complex) (must be vectors of the same size)")]
 	public static ComplexArr operator * (ComplexArr arg2, ComplexArr arg1)
 	{
-		ComplexArr carr = new ComplexArr();
+		ComplexArr carr = new ComplexArr(arg1.wArr, 0);
 		for(int i = 0; i < arg1.Size;i++)
 		{
 			carr.cArr[i] = arg2.cArr[i] * arg1.cArr[i];
@@ -321,7 +320,7 @@ public ComplexArr(wArray war, double n)
 [DescriptionAttribute("Overloaded binary * operator (double,Complex)")]
 	public static ComplexArr operator * (double arg2, ComplexArr arg1)
 	{
-		ComplexArr carr = new ComplexArr();
+		ComplexArr carr = new ComplexArr(arg1.wArr, 0);
 		for(int i = 0; i < arg1.Size;i++)
 		{
 			carr.cArr[i] = arg2 * arg1.cArr[i];
@@ -342,7 +341,7 @@ public ComplexArr(wArray war, double n)
 [DescriptionAttribute("Overloaded binary * operator (Complex,double)")]
 	public static ComplexArr operator * (ComplexArr arg1, double arg2)
 	{
-		ComplexArr carr = new ComplexArr();
+		ComplexArr carr = new ComplexArr(arg1.wArr, 0);
 		for(int i = 0; i < arg1.Size;i++)
 		{
 			carr.cArr[i] = arg1.cArr[i] * arg2;
@@ -363,7 +362,7 @@ public ComplexArr(wArray war, double n)
 [DescriptionAttribute("Overloaded binary / operator (Complex,Complex) (must be vectors of the same size)")]
 	public static ComplexArr operator / (ComplexArr arg2, ComplexArr arg1)
 	{
-		ComplexArr carr = new ComplexArr();
+		ComplexArr carr = new ComplexArr(arg1.wArr, 0);
 		for(int i = 0; i < arg1.Size;i++)
 		{
 			// Each element is divided by the matching element of arg1. A zero element gives NaN or
@@ -386,7 +385,7 @@ public ComplexArr(wArray war, double n)
 [DescriptionAttribute("Overloaded binary / operator (double,Complex)")]
 	public static ComplexArr operator / (double arg2, ComplexArr arg1)
 	{
-		ComplexArr carr = new ComplexArr();
+		ComplexArr carr = new ComplexArr(arg1.wArr, 0);
 		for(int i = 0; i < arg1.Size;i++)
 		{
 			// Each element becomes arg2 / element, so zero elements give NaN or Infinity parts.
@@ -408,7 +407,7 @@ public ComplexArr(wArray war, double n)
 [DescriptionAttribute("Overloaded binary / operator (Complex,double)")]
 	public static ComplexArr operator / (ComplexArr arg1, double arg2)
 	{
-		ComplexArr carr = new ComplexArr();
+		ComplexArr carr = new ComplexArr(arg1.wArr, 0);
 		for(int i = 0; i < arg1.Size;i++)
 		{
 			carr.cArr[i] = arg1.cArr[i] / arg2;
@@ -433,7 +432,7 @@ public ComplexArr(wArray war, double n)
 [DescriptionAttribute("Overloaded binary ^ operator (Complex, double)")]
 public static ComplexArr operator ^ (ComplexArr arg1, double arg2)
 {
-	ComplexArr carr = new ComplexArr();
+	ComplexArr carr = new ComplexArr(arg1.wArr, 0);
 	for(int i = 0; i < arg1.Size;i++)
 	{
 		// Each element is raised with Complex's ^, which uses repeated multiplication.
