@@ -324,8 +324,10 @@ namespace WeldeLin.CustomGrid
 			}
 			set
 			{
-				// The colour assigned is never stored; only the gradient brushes are rebuilt, so
-				// the getter still returns the old button colour.
+				// Stores the assigned colour and rebuilds the gradient brushes.
+				this.buttoncolor = new SolidBrush(value);
+				if(lgb1!=null) lgb1.Dispose();
+				if(lgb2!=null) lgb2.Dispose();
 				lgb1 = new LinearGradientBrush(new Point(-2,this.Size.Height),new Point(this.Size.Width+4,0),Color.White,Color.White);
 				Blend bl1 = new Blend(4);
 				bl1.Factors = new float[]{0.0F,0.7F,1.0F,0.7F};
