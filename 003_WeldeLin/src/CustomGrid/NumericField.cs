@@ -184,9 +184,11 @@ namespace WeldeLin.CustomGrid
 			}
 			else
 			{
-				// Writes the field directly, so no clamping or ValueChanged happens here. Text
+				// Goes through the setter, so the parsed value is clamped and ValueChanged is raised. Text
 				// that fails to parse leaves 0.
-				double.TryParse(numericbox.Text, out val);
+				double parsed;
+				double.TryParse(numericbox.Text, out parsed);
+				this.Value = parsed;
 			}
 			OnEndEdit();
 		}
