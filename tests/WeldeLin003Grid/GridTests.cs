@@ -166,6 +166,10 @@ namespace Tests.WeldeLin003.Grid
 
 				Assert.Equal("new", editable.Text);
 				Assert.Null(EditBox(grid));
+				editable.Text = "set";	// text set from code is what the next edit starts from
+				Click(grid, editable);
+				Click(grid, readOnly);
+				Assert.Equal("set", editable.Text);
 			}
 		}
 

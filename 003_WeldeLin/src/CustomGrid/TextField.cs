@@ -35,6 +35,7 @@ namespace WeldeLin.CustomGrid
 			get { return this.text; }
 			set { 
 				this.text = value; 
+				this.textbox.Text = value;
 				this.Refresh(); 
 				OnTextChanged();
 			}
