@@ -136,7 +136,11 @@ namespace WeldeLin
 		{
 			long input;
 			//Checking for alphabets 
-			if (!(Char.IsDigit(e.KeyChar)) && (e.KeyChar != 46))
+			if (e.KeyChar == '\b' || (e.KeyChar == '-' && this.Text.Length == 0))
+			{
+				e.Handled = false;
+			}
+			else if (!(Char.IsDigit(e.KeyChar)) && (e.KeyChar != 46))
 			{
 				e.Handled = true;  
 			}
@@ -144,12 +148,12 @@ namespace WeldeLin
 			{
 				//get the Text value without the decimal point
 				string temptext;
-				// Before a point is typed, the new digit is appended to form the candidate text;
+				// Before a point is typed, the new digit is inserted at the caret to form the candidate text;
 				// after that, the text is used as it is.
 				if(this.Text.IndexOf(".", 0) != -1)
 					temptext = this.Text;
 				else
-					temptext = this.Text + e.KeyChar;
+					temptext = this.Text.Substring(0, this.SelectionStart) + e.KeyChar + this.Text.Substring(this.SelectionStart + this.SelectionLength);
 				string minussign;
 
 				//store sign   
@@ -162,11 +166,12 @@ namespace WeldeLin
 				if (e.KeyChar!= 46 && this.Text.IndexOf(".", 0) == -1 && (minussign+temptext).Replace("-","").Length < 16)
 				{
 					// Rebuilding through long.Parse drops leading zeros: typing 5 into "007" gives
-					// "75". The caret moves to the end, and the key is marked handled because the
+					// "75". The caret stays after the typed digit, and the key is marked handled because the
 					// text was written directly.
 					input = long.Parse((minussign+temptext).Replace("-",""));
+					int tail = temptext.Length - this.SelectionStart - 1;
 					this.Text = long.Parse(minussign+input.ToString()).ToString();
-					this.SelectionStart = this.Text.Length;
+					this.SelectionStart = Math.Max(0, this.Text.Length - tail);
 					e.Handled = true;
 				}
 				else
@@ -180,8 +185,8 @@ namespace WeldeLin
 				}
 				else
 				{
-					// Once a point exists, the characters after it are compared against intwidth.
-					if ((temptext.Length-this.Text.IndexOf(".", 0)) > intwidth+1)
+					// Once a point exists, the characters after it are compared against fracwidth.
+					if ((temptext.Length-this.Text.IndexOf(".", 0)) > fracwidth)
 						e.Handled = true;
 				}
 			}
@@ -227,7 +232,8 @@ namespace WeldeLin
 		{
 			// On leaving the box, the text is rounded to fracwidth decimals, e.g. "2" with
 			// fracwidth 2 becomes "2.00".
-			if(this.Text.Length > 0) this.Text = double.Parse(this.Text).ToString("f"+fracwidth);
+			double number;
+			if(this.Text.Length > 0 && double.TryParse(this.Text, out number)) this.Text = number.ToString("f"+fracwidth);
 		}
 	}
 }

@@ -144,6 +144,13 @@ namespace Tests.WeldeLin003
 				Assert.Equal("7", box.Text);
 				Ui.Call(box, "OnLostFocus", EventArgs.Empty);
 				Assert.Equal(7.0.ToString("f2"), box.Text);
+				box.Text = "7";
+				box.SelectionStart = 0;
+				Ui.Call(box, "OnKeyPress", new KeyPressEventArgs('3'));	// typed at the caret
+				Assert.Equal("37", box.Text);
+				KeyPressEventArgs back = new KeyPressEventArgs('\b');
+				Ui.Call(box, "OnKeyPress", back);
+				Assert.False(back.Handled);	// backspace deletes
 			}
 		}
 
