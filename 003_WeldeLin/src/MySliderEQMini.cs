@@ -202,7 +202,7 @@ namespace WeldeLin
 			p2.DashStyle = DashStyle.Dot;
 			p3.DashStyle = DashStyle.Dot;
 
-			if(TickStyle1 == ticks.linear)
+			if(TickStyle1 == ticks.linear && TickStyle2 == ticks2.left)
 			{
 				if(TickStyle2 == ticks2.left)
 				{
@@ -231,7 +231,7 @@ namespace WeldeLin
 			}
 			else
 			{
-				if(TickStyle1 == ticks.linear)
+				if(TickStyle1 != ticks.linear || TickStyle2 != ticks2.left)
 				{
 					if(TickStyle2 == ticks2.left)
 					{
