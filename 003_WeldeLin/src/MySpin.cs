@@ -13,10 +13,9 @@ namespace WeldeLin
 	{
 		private System.ComponentModel.IContainer components;
 		/// <summary>
-		/// Only points[0..3] are used for the square button outline. The array is sized 10 to leave
-		/// room for extra drawing points.
+		/// The four corners of the square button outline.
 		/// </summary>
-		private PointF[] points=new PointF[10];//holds some points for drawing lines etc.
+		private PointF[] points=new PointF[4];//holds some points for drawing lines etc.
 		private float xblock=0; 
 		private float yblock=0;
 		private GraphicsPath gp=new GraphicsPath();

@@ -13,7 +13,7 @@ namespace WeldeLin
 	public class MySpinText : System.Windows.Forms.UserControl
 	{
 		private System.ComponentModel.Container components;
-		private PointF[] points=new PointF[10];//holds points for drawing purposes
+		private PointF[] points=new PointF[4];//holds points for drawing purposes
 		private float xblock=0; 
 		private float yblock=0;
 		private float offset;
