@@ -29,7 +29,7 @@ namespace WeldeLin
 		private bool showtext=false;
 		private string btext;
 		private GraphicsPath gp=new GraphicsPath();
-		private PointF[] points=new System.Drawing.PointF[10];
+		private PointF[] points=new System.Drawing.PointF[3];
 		private GraphicsPath gp2=new GraphicsPath();
         private Region r1=new Region();
 		private Font font1=new Font("arial",8);//default font
@@ -242,6 +242,7 @@ namespace WeldeLin
 			 points[0]=new PointF(xblock*0.38f, yblock*(arrowupordown==ArrowDirection.Up?0.725f:0.225f));
 			 points[1]=new PointF(xblock*0.5f,yblock*(arrowupordown==ArrowDirection.Up?0.225f:0.725f));
 			 points[2]=new PointF(xblock*0.621f, yblock*(arrowupordown==ArrowDirection.Up?0.725f:0.225f));
+			 gp2.Reset();
 			 gp2.AddPolygon(points);
 			 e.Graphics.FillPath(lgb2,gp2);
 			 // A second copy shifted 1px right with a lighter gradient gives the arrow a highlight
