@@ -242,7 +242,7 @@ namespace WeldeLin
             {
                 if (e.KeyCode == Keys.Enter)
                 {
-                    myslider1.YValue = (double)(numericUpDown1.Value);
+                    Q = (double)(numericUpDown1.Value);
                 }
             }
             catch (Exception ex_)
@@ -302,8 +302,6 @@ namespace WeldeLin
         {
             try
             {
-                double p = myslider1.YValue;
-                numericUpDown1.Text = p.ToString("#0.00");
                 ParamChange1(sender);
             }
             catch (Exception ex_)

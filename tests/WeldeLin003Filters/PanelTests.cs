@@ -82,12 +82,19 @@ namespace Tests.WeldeLin003.Filters
 
 			p.Frequency = 1000;
 			double boost = p.Boost, b0 = p.B0;
+			string q = p.numericUpDown1.Text;
 			Biquad.Mouse(p.myslider1, "Down", 48, 70);	// on the track: the button jumps there
 			Biquad.Mouse(p.myslider1, "Up", 48, 70);
 			Assert.NotEqual(boost, p.Boost);
-			Assert.Equal(p.Boost.ToString("#0.00"), p.numericUpDown1.Text);
+			Assert.Equal(q, p.numericUpDown1.Text);	// the box holds Q, not the boost
+			Assert.Equal(0, p.Gain);
 			Assert.NotEqual(b0, p.B0);
 			Assert.True(pchanges > 0);
+			boost = p.Boost;
+			p.numericUpDown1.Value = 2;
+			Biquad.Key(p.numericUpDown1, Keys.Enter);	// Enter takes the typed Q
+			Assert.Equal(2, p.Q);
+			Assert.Equal(boost, p.Boost);
 
 			double gain = s.Gain;
 			Biquad.Mouse(s.newknob1, "Down", 0, s.newknob1.Height / 2);
