@@ -34,7 +34,6 @@ namespace WeldeLin
 					value=150000;
 				if(value<20)
 					value=20;
-				knobPlusText1.Level =System.Convert.ToInt32( (value-20)*17/149980.0);
 				mySpinText1.Value=value;
 			}
 		}
