@@ -149,17 +149,21 @@ namespace WeldeLin
 				}
 			}
 
+			using (Pen gridPen = new Pen(Color.FromArgb(255,123,188,232)))
 			for(p=0;p<81;p++)
 			{
 				for(q=0;q<81;q++)
 				{
 					if(Envelope.allzero[p,q]==0)
-					     e.Graphics.DrawLine(new Pen(Color.FromArgb(255,123,188,232)),p*50/40,q*50/40,p*50/40+1,q*50/40+1);
+					     e.Graphics.DrawLine(gridPen,p*50/40,q*50/40,p*50/40+1,q*50/40+1);
 				}
 			}
 
-            e.Graphics.DrawLine(new Pen(Color.FromArgb(255, 10, 136, 255)), 0, 30 * 50 / 40, 80 * 50 / 40, 30 * 50 / 40);
-            e.Graphics.DrawLine(new Pen(Color.FromArgb(255, 10, 136, 255)), 0, 65 * 50 / 40, 80 * 50 / 40, 65 * 50 / 40);
+            using (Pen axisPen = new Pen(Color.FromArgb(255, 10, 136, 255)))
+            {
+                e.Graphics.DrawLine(axisPen, 0, 30 * 50 / 40, 80 * 50 / 40, 30 * 50 / 40);
+                e.Graphics.DrawLine(axisPen, 0, 65 * 50 / 40, 80 * 50 / 40, 65 * 50 / 40);
+            }
 
             if (Ratio > 1.3)
                 Ratio = 0.8;
