@@ -290,7 +290,7 @@ namespace WeldeLin
 			if(f<0)
 				check_up=false;
 			f=System.Math.Abs(f);
-			f=6*(f/6+0.5);
+			f=6*System.Math.Floor(f/6+0.5);
 			if(comboBox1.SelectedIndex==1)
 			{
 				if(check_up==false)
