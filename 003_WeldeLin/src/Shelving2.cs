@@ -313,7 +313,7 @@ namespace WeldeLin
 				check_up=false;			
 
 			f=System.Math.Abs(f);
-			f=6*(f/6+0.5);
+			f=6*System.Math.Floor(f/6+0.5);
 			if(comboBox1.SelectedIndex==1)
 			{				
 				if(check_up==false)
@@ -329,6 +329,8 @@ namespace WeldeLin
 					newknob1.IValue = ( int) (f-3);
 			}
 			double f1 = 72 -(f/15)*(72/6);
+			if(check_up==false)
+				f=-f;
 
 			if(f<0)
 			{
