@@ -50,10 +50,10 @@ namespace WeldeLin
 					if ((startNode.Key == "{}") && (endNode.Key == "{}"))
 					{
 						// Add new language outlining in between
-						int endOffset = endNode.Range.EndOffset + 1;
+						int endOffset = Math.Min(endNode.Range.EndOffset + 1, document.Text.Length);
 						// Both offsets are taken before inserting anything, one character outside
 						// each brace, so the language node wraps the whole pair.
-						int startOffset = startNode.Range.StartOffset - 1;
+						int startOffset = Math.Max(startNode.Range.StartOffset - 1, 0);
 						startNode = document.OutliningNodes.Insert(startOffset, 0, "Language:" + rootLanguage.Name);
 						// The new language node is expanded so the wrapped block stays visible.
 						startNode.Expand();
