@@ -57,8 +57,8 @@ namespace WeldeLin
 			{ 
 				detect = value;
 				// The text is recoloured as soon as the flag is set, whether it becomes true or
-				// false.
-				UpdateText();
+				// false, once KeywordsRed has been assigned.
+				if(keywords2 != null) UpdateText();
 			}
 		}
 		public ArrayList KeywordsBlue
