@@ -38,6 +38,7 @@ namespace WeldeLin
 		private int currentpos =0, gotopos =0, blink =0;//for ball animation.
 		private double degperpos;
 		Color savecolor;
+		Graphics paintgraphics; // graphics of the paint in progress, used by DrawTicks
 
 		/// <summary>
 		/// Fires when value changes.
@@ -332,7 +333,9 @@ namespace WeldeLin
 			e.Graphics.FillEllipse(pgb,new RectangleF((float)(-tradius*boundw), (float)(-tradius*boundw), (float)(2.0f*tradius*boundw), (float)(2.0f*tradius*boundw)));
 
 			// draw ticks
-			if(MinorTicks)DrawTicks();
+			paintgraphics = e.Graphics;
+			if(MajorTicks || MinorTicks)DrawTicks();
+			paintgraphics = null;
 
 			//draw in knob thumb
 			//pgb sets fill color, interpolation colors control fade
@@ -398,9 +401,9 @@ namespace WeldeLin
 						case ticks.linear:
 							ggp = new GraphicsPath();
 							PointF point3 = new PointF(xadj*1.35f, yadj*1.35f);
-							// The label index counts 90 degree steps from 225, so the label value
+							// The label index counts quarters of the 90 degree span from 225, so the label value
 							// is Minimum + index * range/4.
-							int tickpos = (int)((th-225)/90);
+							double tickpos = (th-225)/90*4;
 							if (flag) s = (Minimum +tickpos * (Maximum-Minimum)/4).ToString();
 							else s = (Minimum +tickpos * (Maximum-Minimum)/4).ToString();
 							ggp.AddString(s, new FontFamily("Verdana"), (int)FontStyle.Regular,0.11f*Width,point3, StringFormat.GenericTypographic);
@@ -452,9 +455,11 @@ namespace WeldeLin
 			blink = (blink==0) ? 100 : 0;
 
 			ThumbColor = Color.FromArgb(blink, this.ActiveColor);
-			// Each tick moves the ball a fraction of the way toward gotopos; a gotopos of 0 gives
-			// a division by zero.
-			currentpos = currentpos + (int)(10.0 * (gotopos-currentpos)/gotopos);
+			// Each tick moves the ball a tenth of the way toward gotopos, and at least one
+			// degree.
+			int step = (gotopos-currentpos)/10;
+			if (step == 0) step = Math.Sign(gotopos-currentpos);
+			currentpos = currentpos + step;
 
 			// animate knob
 			double cosx = Math.Cos(Math.PI*currentpos/180);
@@ -498,7 +503,7 @@ namespace WeldeLin
 				relpos = (Value-Minimum)/range;
 				int newpos = (int)(ang);
 				degperpos = (double)newpos/(double)Resolution;
-				gotopos = (int)((Value-Minimum)/range*315+5);
+				gotopos = (int)((int)Math.Round(newpos/315.0 * Resolution)/(double)Resolution*315+5);
 				clicked = true;
 				myTimer.Tick -=new EventHandler(TimerEventProcessor);
 				myTimer.Tick +=new EventHandler(TimerEventProcessor);
@@ -531,10 +536,10 @@ namespace WeldeLin
 				int newpos = (int)(ang);
 				degperpos = (double)newpos/(double)Resolution;
 				gotopos = (int)((Value-Minimum)/range*315+5);
-				// These bound checks add the step offset to the current Value, but the assigned
+				// These bound checks add the step offset to Minimum, as the assigned
 				// value is measured from Minimum.
-				if (Value + (int)Math.Round(newpos/315.0 * Resolution)/(double)Resolution*range<Minimum) Value = Minimum;
-				else if (Value + (int)Math.Round(newpos/315.0 * Resolution)/(double)Resolution*range>Maximum) Value = Maximum;
+				if (Minimum + (int)Math.Round(newpos/315.0 * Resolution)/(double)Resolution*range<Minimum) Value = Minimum;
+				else if (Minimum + (int)Math.Round(newpos/315.0 * Resolution)/(double)Resolution*range>Maximum) Value = Maximum;
 				else Value = Minimum + (int)Math.Round(newpos/315.0 * Resolution)/(double)Resolution*range;
 				Refresh();
 			}
@@ -689,9 +694,9 @@ namespace WeldeLin
 
 		private void DrawTicks()
 		{
-			// Ticks go through a separate Graphics object rather than the paint buffer, and the
+			// Ticks are drawn into the paint graphics while painting, and the
 			// three tick lists are rebuilt on each call.
-			Graphics g = CreateGraphics();
+			Graphics g = paintgraphics ?? CreateGraphics();
 			g.Transform = new Matrix(1,0,0,1,centerpoint,centerpoint);
 			g.SmoothingMode = SmoothingMode.HighQuality;
 			MajorTickPositions.Clear();
@@ -733,7 +738,7 @@ namespace WeldeLin
 					}
 				}
 			}
-			g.Dispose();
+			if (g != paintgraphics) g.Dispose();
 		}
 
 

@@ -168,6 +168,11 @@ namespace Tests.WeldeLin003
 				Assert.Equal(55, knob.Value, 9);
 				Assert.Equal(55, knob.IValue);
 				Assert.True(raised > 0);
+				// a drag to the same place keeps the value
+				Ui.Down(knob, 50, 10);
+				Ui.Move(knob, 50, 10);
+				Assert.Equal(55, knob.Value, 9);
+				Ui.Up(knob, 50, 10);
 			}
 		}
 
