@@ -45,6 +45,9 @@ namespace EvviNex
     { // constructor
 			// This call is required by the Windows.Forms Designer.
       InitializeComponent();
+      this.comment = title;
+      this.name = paramname;
+      this.NumberOfPoints = numpoints;
       }
 
     /// <summary>
@@ -337,7 +340,7 @@ namespace EvviNex
 			SerializationInfo info, StreamingContext ctxt)
     { // GetObjectData
       // The table editor and vals are made to agree before saving.
-      ptrTableEditor.Values = vals;
+      vals = ptrTableEditor.Values;
       // These key names must match the ones read back in the deserializing constructor.
       info.AddValue("Name",this.name);
       info.AddValue("Comments",this.comment);
