@@ -99,10 +99,30 @@ namespace EvviNex
 			get {return this.innerList[index];}
 			set 
 			{
+				this.Unwire(this.innerList[index]);
+				if (value is VariableGridItem)
+				{
+					((VariableGridItem)(value)).ValueChanged+=new EventHandler(VariableGrid_ValueChanged);
+					((VariableGridItem)(value)).RuntimeControlChanged+=new EventHandler(VariableGrid_RuntimeControlChanged);
+					((VariableGridItem)(value)).SettingName+=new EventHandler(VariableGrid_SettingName);
+					((VariableGridItem)(value)).ChangesMade+=new EventHandler(VariableGrid_ChangesMade);
+				}
 				this.innerList[index]=value;
+				this.Controls.Add((Control)value);
 				this.UpdateLocations();
 				this.OnChangesMade();
 			}
+		}
+		private void Unwire(object value)
+		{
+			if (value is VariableGridItem)
+			{
+				((VariableGridItem)(value)).ValueChanged-=new EventHandler(VariableGrid_ValueChanged);
+				((VariableGridItem)(value)).RuntimeControlChanged-=new EventHandler(VariableGrid_RuntimeControlChanged);
+				((VariableGridItem)(value)).SettingName-=new EventHandler(VariableGrid_SettingName);
+				((VariableGridItem)(value)).ChangesMade-=new EventHandler(VariableGrid_ChangesMade);
+			}
+			this.Controls.Remove(value as Control);
 		}
 		/// <summary>
 		/// Unhooks the item's events and removes it from Controls before dropping it from the list.
@@ -161,7 +181,9 @@ namespace EvviNex
 		}
 		public void Clear()
 		{
-			// Items stay in Controls and keep their event handlers after clearing.
+			// Items are removed from Controls and their event handlers unhooked before clearing.
+			foreach (object item in this.innerList)
+				this.Unwire(item);
 			this.innerList.Clear();
 			this.UpdateLocations();
 			this.OnChangesMade();

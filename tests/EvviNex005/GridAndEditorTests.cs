@@ -319,6 +319,11 @@ namespace Tests.EvviNex005
 				using (Graphics g = item.CreateGraphics())
 					Call(item, typeof(Control), "OnPaint", new PaintEventArgs(g, item.ClientRectangle));
 				Assert.Equal(0, paints);
+				vg.Clear();	// a cleared row leaves the grid and reports nothing more
+				Assert.False(vg.Controls.Contains(item));
+				int reported = values;
+				item.Value = 3;
+				Assert.Equal(reported, values);
 			}
 		}
 
