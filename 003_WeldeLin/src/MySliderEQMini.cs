@@ -204,10 +204,32 @@ namespace WeldeLin
 
 			if(TickStyle1 == ticks.linear && TickStyle2 == ticks2.left)
 			{
+				// The loop adds 1 in the body as well as in the header, so a steps 0, 2, 4, 6
+				// and each pass draws one pair of points.
+				for(int a = 0; a < 8; a++)
+				{
+					g.DrawLine(p1,points1[a],points1[a+1]);
+					a+=1;
+
+					for(int i = 1; i <= MajorTickValues.Count - 2; i++)
+					{
+						g.DrawLine(p1,useDBDBs(i,a,false),useDBDBs(i,a+1,true));
+					}
+
+
+					// Two 1 px lines, one just above and one just below the level of
+					// points1[4], drawn in different colours give the track an engraved look.
+					g.DrawLine(p2,new PointF(points1[a].X, points1[4].Y - 1),
+						new PointF(points1[a+1].X, points1[4].Y - 1));
+
+					g.DrawLine(p3,new PointF(points1[a].X, points1[4].Y + 1),
+						new PointF(points1[a+1].X, points1[4].Y + 1));
+				}
+			}
+			else
+			{
 				if(TickStyle2 == ticks2.left)
 				{
-					// The loop adds 1 in the body as well as in the header, so a steps 0, 2, 4, 6
-					// and each pass draws one pair of points.
 					for(int a = 0; a < 8; a++)
 					{
 						g.DrawLine(p1,points1[a],points1[a+1]);
@@ -218,60 +240,32 @@ namespace WeldeLin
 							g.DrawLine(p1,useDBDBs(i,a,false),useDBDBs(i,a+1,true));
 						}
 
+						g.DrawLine(p2,new PointF(points1[4].X - 1, points1[a].Y),
+							new PointF(points1[4].X - 1, points1[a+1].Y));
 
-						// Two 1 px lines, one just above and one just below the level of
-						// points1[4], drawn in different colours give the track an engraved look.
-						g.DrawLine(p2,new PointF(points1[a].X, points1[4].Y - 1),
-							new PointF(points1[a+1].X, points1[4].Y - 1));
-
-						g.DrawLine(p3,new PointF(points1[a].X, points1[4].Y + 1),
-							new PointF(points1[a+1].X, points1[4].Y + 1));
+						g.DrawLine(p3,new PointF(points1[4].X + 1, points1[a].Y),
+							new PointF(points1[4].X + 1, points1[a+1].Y));
 					}
 				}
-			}
-			else
-			{
-				if(TickStyle1 != ticks.linear || TickStyle2 != ticks2.left)
+				else
 				{
-					if(TickStyle2 == ticks2.left)
+					// Starting at 3 with the same doubled step visits a = 3, 5, 7. The last
+					// pass reads points1[9], the final point.
+					for(int a = 3; a <= 8; a++)
 					{
-						for(int a = 0; a < 8; a++)
+						g.DrawLine(p1,points1[a],points1[a+1]);
+						a+=1;
+
+						for(int i = 1; i <= MajorTickValues.Count - 2; i++)
 						{
-							g.DrawLine(p1,points1[a],points1[a+1]);
-							a+=1;
-
-							for(int i = 1; i <= MajorTickValues.Count - 2; i++)
-							{
-								g.DrawLine(p1,useDBDBs(i,a,false),useDBDBs(i,a+1,true));
-							}
-
-							g.DrawLine(p2,new PointF(points1[4].X - 1, points1[a].Y),
-								new PointF(points1[4].X - 1, points1[a+1].Y));
-
-							g.DrawLine(p3,new PointF(points1[4].X + 1, points1[a].Y),
-								new PointF(points1[4].X + 1, points1[a+1].Y));
+							g.DrawLine(p1,useDBDBs(i,a,false),useDBDBs(i,a+1,true));
 						}
-					}
-					else
-					{
-						// Starting at 3 with the same doubled step visits a = 3, 5, 7. The last
-						// pass reads points1[9], the final point.
-						for(int a = 3; a <= 8; a++)
-						{
-							g.DrawLine(p1,points1[a],points1[a+1]);
-							a+=1;
 
-							for(int i = 1; i <= MajorTickValues.Count - 2; i++)
-							{
-								g.DrawLine(p1,useDBDBs(i,a,false),useDBDBs(i,a+1,true));
-							}
+						g.DrawLine(p2,new PointF(points1[4].X - 1, points1[a].Y),
+							new PointF(points1[4].X - 1, points1[a+1].Y));
 
-							g.DrawLine(p2,new PointF(points1[4].X - 1, points1[a].Y),
-								new PointF(points1[4].X - 1, points1[a+1].Y));
-
-							g.DrawLine(p3,new PointF(points1[4].X + 1, points1[a].Y),
-								new PointF(points1[4].X + 1, points1[a+1].Y));
-						}
+						g.DrawLine(p3,new PointF(points1[4].X + 1, points1[a].Y),
+							new PointF(points1[4].X + 1, points1[a+1].Y));
 					}
 				}
 			}
