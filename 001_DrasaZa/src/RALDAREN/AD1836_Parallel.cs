@@ -592,14 +592,10 @@ namespace DrasaZa.RALDAREN
         {
             while (timeOut > 0 || timeOut == -1)
             {
+                // A read that timed out (null) counts as a miss and is tried again.
                 PackageReturn reply = Read(pack);
-                if (reply == null)
-                {
-                    if (timeOut != -1) { timeOut--; }
-                    continue;
-                }
-                Array ret = reply.ReturnData;
-                bool found = true;
+                Array ret = reply == null ? null : reply.ReturnData;
+                bool found = reply != null;
                 if (ret != null)
                 {
                     int i = 0;
