@@ -100,17 +100,21 @@ namespace EvviNex
 			set 
 			{
 				this.Unwire(this.innerList[index]);
-				if (value is VariableGridItem)
-				{
-					((VariableGridItem)(value)).ValueChanged+=new EventHandler(VariableGrid_ValueChanged);
-					((VariableGridItem)(value)).RuntimeControlChanged+=new EventHandler(VariableGrid_RuntimeControlChanged);
-					((VariableGridItem)(value)).SettingName+=new EventHandler(VariableGrid_SettingName);
-					((VariableGridItem)(value)).ChangesMade+=new EventHandler(VariableGrid_ChangesMade);
-				}
+				this.Wire(value);
 				this.innerList[index]=value;
 				this.Controls.Add((Control)value);
 				this.UpdateLocations();
 				this.OnChangesMade();
+			}
+		}
+		private void Wire(object value)
+		{
+			if (value is VariableGridItem)
+			{
+				((VariableGridItem)(value)).ValueChanged+=new EventHandler(VariableGrid_ValueChanged);
+				((VariableGridItem)(value)).RuntimeControlChanged+=new EventHandler(VariableGrid_RuntimeControlChanged);
+				((VariableGridItem)(value)).SettingName+=new EventHandler(VariableGrid_SettingName);
+				((VariableGridItem)(value)).ChangesMade+=new EventHandler(VariableGrid_ChangesMade);
 			}
 		}
 		private void Unwire(object value)
@@ -143,13 +147,7 @@ namespace EvviNex
 			{
 				// Events are hooked only for VariableGridItem, but every value is added to
 				// Controls, so other types throw and are silently ignored.
-				if (value is VariableGridItem)
-				{
-					((VariableGridItem)(value)).ValueChanged+=new EventHandler(VariableGrid_ValueChanged);
-					((VariableGridItem)(value)).RuntimeControlChanged+=new EventHandler(VariableGrid_RuntimeControlChanged);
-					((VariableGridItem)(value)).SettingName+=new EventHandler(VariableGrid_SettingName);
-					((VariableGridItem)(value)).ChangesMade+=new EventHandler(VariableGrid_ChangesMade);
-				}
+				this.Wire(value);
 				// The list is changed before Controls, so a failed Controls.Add leaves the value
 				// in the list.
 				this.innerList.Insert(index,value);
