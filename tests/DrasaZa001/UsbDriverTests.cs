@@ -91,6 +91,11 @@ namespace Tests.DrasaZa001
 			drv.Write(Batch(400, Package.SAFELOAD, Words(2, 4, 1), 4));
 			Assert.Equal(new byte[] { 0x03, 0x04 }, drv.Read(ReadPack(2642, 2)).ReturnData);
 			Assert.Throws<Exception>(() => drv.GetControlReg(2));
+
+			// a register the board sends no read for: the read gives up with null instead of waiting
+			System.Threading.Tasks.Task<PackageReturn> none = System.Threading.Tasks.Task.Run(() => drv.Read(ReadPack(2560, 2)));
+			Assert.True(none.Wait(10000));
+			Assert.Null(none.Result);
 		}
 
 		[Fact]
@@ -104,6 +109,7 @@ namespace Tests.DrasaZa001
 			PackageReturn ret = drv.ReadWrite(new Package[] { Fix(500, 0.25), Fix(501, 0.5), read });
 			Assert.Equal(0.25, (double)ret.ReturnData.GetValue(0));
 			Assert.Equal(0.5, drv.Read(Fix(501, 0)).ReturnData.GetValue(0));
+			Assert.Equal(0.25, (double)drv.ReadWrite(new Package[] { read }).ReturnData.GetValue(0));
 		}
 
 		[Fact]
@@ -138,6 +144,7 @@ namespace Tests.DrasaZa001
 			read.read = true;
 			PackageReturn ret = drv.ReadWrite(new Package[] { Fix(60, -1.5, 3, 21), read });
 			Assert.Equal(-1.5, (double)ret.ReturnData.GetValue(0));
+			Assert.Equal(-1.5, (double)drv.ReadWrite(new Package[] { read }).ReturnData.GetValue(0));
 		}
 
 		[Fact]
@@ -165,6 +172,7 @@ namespace Tests.DrasaZa001
 			read.read = true;
 			PackageReturn ret = drv.ReadWrite(new Package[] { Fix(90, -0.5), Fix(91, 0.125), read });
 			Assert.Equal(-0.5, (double)ret.ReturnData.GetValue(0));
+			Assert.Equal(-0.5, (double)drv.ReadWrite(new Package[] { read }).ReturnData.GetValue(0));
 		}
 
 		[Fact]

@@ -334,13 +334,19 @@ namespace DrasaZa.RALDAREN
 			ulong rxBytes=0;
 			ulong txBytes=0;
 			
-			// Polls until the receive queue holds exactly the expected byte count; there is no
-			// timeout, so a short reply keeps this loop spinning.
+			// Polls until the receive queue holds exactly the expected byte count. After 50000
+			// status polls without it (no read was queued, or the reply is short or long) the read
+			// gives up and returns null.
 			FT_GetStatus(ref rxBytes,ref txBytes);
 
 			int expected=pack.values.Length;
+			int polls=0;
 			while ((long)rxBytes!=expected)
+			{
 				FT_GetStatus(ref rxBytes,ref txBytes);
+				if (++polls>50000)
+					return null;
+			}
 
 			PackageReturn r=new PackageReturn();
 			r.Name =pack.parameterName;
@@ -407,15 +413,21 @@ namespace DrasaZa.RALDAREN
 			ulong rxBytes=0;
 			ulong txBytes=0;
 			
+			// As in Read, a reply that never reaches the expected count gives null after 50000 polls.
 			FT_GetStatus(ref rxBytes,ref txBytes);
+			int polls=0;
 			while  ((long)rxBytes!=expected)
+			{
 				FT_GetStatus(ref rxBytes,ref txBytes);
+				if (++polls>50000)
+					return null;
+			}
 
 			PackageReturn r=new PackageReturn();
-			// One result is kept per three packs; the value of pack i goes to slot i/3, so later
-			// packs in a group overwrite earlier ones.
-			r.ReturnData=new double[packs.Length/3];
-			r.ReturnBytes=new object[packs.Length/3];
+			// One result is kept per three packs (a last group may be shorter); the value of pack i
+			// goes to slot i/3, so later packs in a group overwrite earlier ones.
+			r.ReturnData=new double[(packs.Length+2)/3];
+			r.ReturnBytes=new object[(packs.Length+2)/3];
 			r.Name =packs[0].parameterName;
 			byte[] temp=new byte[rxBytes];
 			int counter=0;

@@ -264,10 +264,15 @@ namespace DrasaZa.RALDAREN
 			ulong TxBytes = 0;
 			FT_GetStatus (ref RxBytes, ref TxBytes);
 			int numRegs = pack.values.Length;
-			// This polls with no limit until exactly the expected count arrives, so a reply that
-			// is short or long hangs here.
+			// This polls until exactly the expected count arrives; a reply that is short or long
+			// gives null after 50000 polls.
+			int polls = 0;
 			while ((long)RxBytes != numRegs)
+			{
 				FT_GetStatus (ref RxBytes, ref TxBytes);
+				if (++polls > 50000)
+					return null;
+			}
 
 			PackageReturn ret = new PackageReturn();
 			ret.Name = pack.parameterName;
@@ -323,15 +328,20 @@ namespace DrasaZa.RALDAREN
 			ulong RxBytes = 0;
 			ulong TxBytes = 0;
 			FT_GetStatus (ref RxBytes, ref TxBytes);
-			// The expected count is the sum of every read package's length; the loop has no
-			// timeout.
+			// The expected count is the sum of every read package's length; as in Read, the loop
+			// gives null after 50000 polls.
+			int polls = 0;
 			while ((long)RxBytes != numReadBytes)
+			{
 				FT_GetStatus (ref RxBytes, ref TxBytes);
+				if (++polls > 50000)
+					return null;
+			}
 
 			PackageReturn ret = new PackageReturn();
 			// Results are stored two packages per slot at index i/2, so the packs are taken to
-			// come in pairs.
-			ret.ReturnData = new double[packs.Length/2];
+			// come in pairs (a last one may stand alone).
+			ret.ReturnData = new double[(packs.Length+1)/2];
 			ret.Name = packs[0].parameterName;
 			byte[] tmpResult = new byte[RxBytes];
 			int offset=0;

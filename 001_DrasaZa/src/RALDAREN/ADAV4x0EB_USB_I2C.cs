@@ -280,8 +280,8 @@ namespace DrasaZa.RALDAREN
 
 		/// <summary>
 		/// The read request is flushed, and then the driver busy-waits until exactly values.Length
-		/// bytes are queued. There is no timeout, so a short or long reply makes this loop spin
-		/// forever.
+		/// bytes are queued. After 50000 status polls without them (a short or long reply) it gives
+		/// up and returns null.
 		/// </summary>
 		public override PackageReturn Read(Package pack)
 		{
@@ -303,9 +303,12 @@ namespace DrasaZa.RALDAREN
 			ulong txBytes = 0;
 			FtGetStatus(ref rxBytes, ref txBytes);
 			var expected = pack.values.Length;
+			var polls = 0;
 			while ((long)rxBytes != expected)
 			{
 				FtGetStatus(ref rxBytes, ref txBytes);
+				if (++polls > 50000)
+					return null;
 			}
 			var rtnpack = new PackageReturn();
 			rtnpack.Name = pack.parameterName;
@@ -363,16 +366,19 @@ namespace DrasaZa.RALDAREN
 			ulong txBytes = 0;
 			FtGetStatus(ref rxBytes, ref txBytes);
 			// The wait is the sum of all read lengths. With no reads it exits only once the
-			// receive queue is empty.
+			// receive queue is empty. As in Read, it gives null after 50000 polls.
+			var polls = 0;
 			while ((long)rxBytes != expected)
 			{
 				FtGetStatus(ref rxBytes, ref txBytes);
+				if (++polls > 50000)
+					return null;
 			}
 			var rtnpack = new PackageReturn();
-			// The result holds one slot per three packages. Package j fills slot j/3, so a later
-			// package in a triple overwrites an earlier one.
-			rtnpack.ReturnData = new double[packs.Length / 3];
-			rtnpack.ReturnBytes = new object[packs.Length / 3];
+			// The result holds one slot per three packages (a last triple may be shorter). Package
+			// j fills slot j/3, so a later package in a triple overwrites an earlier one.
+			rtnpack.ReturnData = new double[(packs.Length + 2) / 3];
+			rtnpack.ReturnBytes = new object[(packs.Length + 2) / 3];
 			rtnpack.Name = packs[0].parameterName;
 			var buf = new byte[rxBytes];
 			var offset = 0;
