@@ -203,7 +203,7 @@ namespace EvviNex
 					}
 					else
 					{
-						larry.Text = Convert.ToString(Math.Round(Convert.ToDouble(larry.Text),valDigits));
+						larry.Text = Convert.ToString(Math.Round(value,valDigits));
 						larry.Text = (Convert.ToDouble(value)).ToString();
  					}
 				}

@@ -246,8 +246,8 @@ namespace EvviNex
 				nameevent(sender,oldname,newname);
 		}
 		/// <summary>
-		/// In design mode it raises NameChanged for each item; otherwise it copies the sender's
-		/// name into every item.
+		/// In design mode it raises NameChanged for each item; otherwise the sender keeps the name
+		/// typed into it and the other items keep theirs.
 		/// </summary>
 		private void VariableGrid_SettingName(object sender, EventArgs e)
 		{
@@ -260,7 +260,7 @@ namespace EvviNex
 					if (nameevent!=null)
 						nameevent(item,oldname,(((VariableGridItem)sender)).ParameterName);
 				}
-				else
+				else if (item==sender)
 					item.ParameterName=((VariableGridItem)(sender)).ParameterName;
 			}
 		}

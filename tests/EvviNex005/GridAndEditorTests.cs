@@ -304,10 +304,17 @@ namespace Tests.EvviNex005
 			Assert.Equal(2.5, v.Value, 3);
 
 			VariableGrid vg = new VariableGrid();
-			VariableGridItem item = new VariableGridItem("a", 1);
+			VariableGridItem item = new VariableGridItem("a", 1), other = new VariableGridItem("b", 2);
 			vg.Add(item);
+			vg.Add(other);
 			using (Form f = Show(vg))
 			{
+				// a name typed into one row is kept when its box loses focus; the other row keeps its own
+				item.textBox1.Focus();
+				item.textBox1.Text = "c";
+				other.textBox1.Focus();
+				Application.DoEvents();
+				Assert.Equal(new[] { "c", "b" }, new[] { item.ParameterName, other.ParameterName });
 				int values = 0, runtime = 0, paints = 0;
 				vg.ValueChanged += delegate { values++; };
 				vg.RuntimeControlChanged += delegate { runtime++; };
@@ -354,7 +361,8 @@ namespace Tests.EvviNex005
 		}
 
 		// Job 5: a held spin arrow steps again and again until let go, a press on the right arrow
-		// (the right quarter) raises the value; the format box keeps the widths it is given.
+		// (the right quarter) raises the value, an initial value with decimals is taken by the
+		// empty box; the format box keeps the widths it is given.
 		[Fact]
 		public void SpinRepeatsWhileHeldAndFormatBoxKeepsItsWidths()
 		{
@@ -380,6 +388,10 @@ namespace Tests.EvviNex005
 				Call(b, typeof(Control), "OnMouseUp", e);
 				Assert.Equal(held + 1, b.CurrentValue);
 			}
+			MySpinText d = new MySpinText();
+			d.Decimals = 2;
+			d.SetInitialValue = 1.25;	// into the empty box it starts with
+			Assert.Equal(1.25, d.SetInitialValue);
 
 			EvviNex.FormatTextBox box = new EvviNex.FormatTextBox(2, 14);
 			Assert.Equal("2.14", box.Format);
