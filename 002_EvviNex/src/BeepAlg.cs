@@ -27,6 +27,7 @@ namespace EvviNex
 		/// </summary>
 		public override void Initialize(BaseCell cell, String sDspName, int iAlgCellIdx)
 		{
+			base.Initialize(cell, sDspName, iAlgCellIdx);
 			// Initialize the input and outputs.
 			for (int i=0; i < ainputs.Length; i++) 
 			{ 

@@ -33,6 +33,7 @@ namespace EvviNex
 		
 		public override void Initialize(Analog.BaseLib.Cell.BaseCell cell, string sDspName, int iAlgCellIdx)
 		{
+			base.Initialize(cell, sDspName, iAlgCellIdx);
 		}
 
 		public void InitializePack()

@@ -51,6 +51,7 @@ namespace EvviNex
 		
 		public override void Initialize(Analog.BaseLib.Cell.BaseCell cell, string sDspName, int iAlgCellIdx)
 		{
+			base.Initialize(cell, sDspName, iAlgCellIdx);
 		}
 
 		

@@ -41,8 +41,8 @@ namespace EvviNex
 		{
 			get
 			{
-				// Reports zero input pins, even though the Pins attribute declares two.
-				return 0;
+				// Reports the two input pins the Pins attribute declares.
+				return base.InputPinCount;
 			}
 		}
 		public override void ReceiveData(ArrayList arra,int repcount)

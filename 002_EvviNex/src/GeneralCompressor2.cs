@@ -60,9 +60,9 @@ namespace EvviNex
 			GeneralCompressor2Packet p = (GeneralCompressor2Packet)m_alg.Params.MakeMyControlPacket(-1, -1, typeof(GeneralCompressor2Packet));
 
 			RmsPluginCtrl ctrl = (RmsPluginCtrl)(((ControlSat)m_ctrlSat).m_algCtrl);
-			// Enable is taken from the mute checkbox, the same box the other cells store as
+			// Enable is the opposite of the mute checkbox, the box the other cells store as
 			// Bypass.
-			p.Enable = ((ViewCtrl) m_viewSat).m_mute.Checked;
+			p.Enable = !((ViewCtrl) m_viewSat).m_mute.Checked;
 			p.TC = ctrl.m_nudTC.Value;
 			p.Gain = ctrl.m_nudGain.Value;
 			p.Compression = ctrl.m_nudCompression.Value;

@@ -40,6 +40,7 @@ namespace EvviNex
 
 		public override void Initialize (BaseCell cell, string sDspName, int iAlgCellIdx)
 		{
+			base.Initialize(cell, sDspName, iAlgCellIdx);
 		}
 
 		public override void ReceiveData (ArrayList arr, int repcount)

@@ -53,6 +53,7 @@ namespace EvviNex
 		/// <param name="iAlgCellIdx">Output pin index of the algorithm for which we seek code.</param>
 		public override void Initialize(BaseCell cell, string sDspName, int iAlgCellIdx) 
 		{
+			base.Initialize(cell, sDspName, iAlgCellIdx);
 		}
 
 		/// <summary>

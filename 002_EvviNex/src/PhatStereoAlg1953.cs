@@ -52,6 +52,7 @@ namespace EvviNex
 		/// <param name="iAlgCellIdx">Output pin index of the algorithm for which we seek code.</param>
 		public override void Initialize(BaseCell cell, string sDspName, int iAlgCellIdx) 
 		{
+			base.Initialize(cell, sDspName, iAlgCellIdx);
 			// Sets the processor type to 1953, unlike the 1940 classes, so that later steps treat
 			// this instance as 1953.
 			CurDspType = Dsp.Dsp1953;	// Current Dsp

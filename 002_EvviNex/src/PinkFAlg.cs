@@ -30,6 +30,7 @@ namespace EvviNex
 		/// </summary>
 		public override void Initialize(BaseCell cell, string sDspName, int iAlgCellIdx)
 		{
+			base.Initialize(cell, sDspName, iAlgCellIdx);
 			for (int i = 0; i < base.ainputs.Length; i++)
 			{
 				base.ainputs[i].Initialize(cell, sDspName, iAlgCellIdx);

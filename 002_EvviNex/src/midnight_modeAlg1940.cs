@@ -72,6 +72,7 @@ namespace EvviNex
 		/// <param name="iAlgCellIdx">Output pin index of the algorithm for which we seek code.</param>
 		public override void Initialize(BaseCell cell, string sDspName, int iAlgCellIdx)
 		{
+			base.Initialize(cell, sDspName, iAlgCellIdx);
 			// Marks the instance as targeting the 1940 processor before any later step reads the
 			// type.
 			CurDspType = Dsp.Dsp1940;		// Current Dsp

@@ -38,10 +38,11 @@ namespace EvviNex
 	}
 
 	/// <summary>
-	/// Binds the input pins and the output pin.
+	/// Binds the algorithm to its cell, then the input pins and the output pin.
 	/// </summary>
 	public override void Initialize(BaseCell cell, string sDspName, int iAlgCellIdx)
 	{
+		base.Initialize(cell, sDspName, iAlgCellIdx);
 		for (int i = 0; i < ainputs.Length; i++)
 		{
 			ainputs[i].Initialize(cell, sDspName, iAlgCellIdx);           

@@ -134,7 +134,7 @@ namespace Tests.EvviNex002
 				a.ainputs.Concat(a.aoutputs).All(p => p.Cell == c && p.DspName == "IC 1"), string.Join(",", a.OutputData.Cast<ArrayList>().SelectMany(l => l.Cast<object>())));
 		}
 
-		/// <summary>Job 5: every cell with each algorithm the toolbox offers it is placed, fed, saved, loaded and finished as the design tool does.</summary>
+		/// <summary>Job 5: every cell with each algorithm the toolbox offers it is placed (bound to the cell, counting the inputs it has), fed, saved, loaded and finished as the design tool does.</summary>
 		[Fact]
 		public void EveryCellWithEachOfferedAlgorithmSavesAndLoadsBack()
 		{
@@ -147,7 +147,10 @@ namespace Tests.EvviNex002
 						{
 							BaseCell cell = (BaseCell)Activator.CreateInstance(cellType);
 							cell.Name = "Block 7";
-							cell.AddAlgorithm(offer.Value, "IC 1").ReceiveData(new ArrayList { 0.5, 0.25 }, 0);
+							BaseAlgorithm placed = cell.AddAlgorithm(offer.Value, "IC 1");
+							placed.ReceiveData(new ArrayList { 0.5, 0.25 }, 0);
+							if (placed.Cell != cell || placed.InputPinCount != placed.ainputs.Length)
+								failed.Add(cellType.Name + "/" + offer.Value.Name + ": placed unbound or with another input count");
 							MemoryStream ms = new MemoryStream();
 							bf.Serialize(ms, cell);
 							ms.Position = 0;

@@ -81,6 +81,7 @@ namespace Tests.EvviNex002
 			cell.PackData(Surface(cell), EventArgs.Empty);
 			GeneralCompressor2Packet p = (GeneralCompressor2Packet)alg.Params.TheList[0];
 			Assert.Equal(new decimal[] { 1, 2, 3, -4 }, new[] { p.TC, p.Gain, p.Compression, p.Threshold });
+			Assert.True(p.Enable);	// not muted
 			alg.GainLevels[1] = -6;
 			alg.OutputRMS = -30;
 			alg.OutputPeak = -12;
