@@ -110,6 +110,9 @@ namespace Tests.DrasaZa001
 			Assert.Equal(0.25, (double)ret.ReturnData.GetValue(0));
 			Assert.Equal(0.5, drv.Read(Fix(501, 0)).ReturnData.GetValue(0));
 			Assert.Equal(0.25, (double)drv.ReadWrite(new Package[] { read }).ReturnData.GetValue(0));
+			Package raw = ReadPack(500, 4);
+			drv.ReadWrite(new Package[] { raw });
+			Assert.Equal(Fix(500, 0.25).Values, raw.values);
 		}
 
 		[Fact]
@@ -145,6 +148,9 @@ namespace Tests.DrasaZa001
 			PackageReturn ret = drv.ReadWrite(new Package[] { Fix(60, -1.5, 3, 21), read });
 			Assert.Equal(-1.5, (double)ret.ReturnData.GetValue(0));
 			Assert.Equal(-1.5, (double)drv.ReadWrite(new Package[] { read }).ReturnData.GetValue(0));
+			Package raw = ReadPack(20, 3);
+			drv.ReadWrite(new Package[] { raw });
+			Assert.Equal(new byte[] { 1, 2, 3 }, raw.values);
 		}
 
 		[Fact]
@@ -173,6 +179,14 @@ namespace Tests.DrasaZa001
 			PackageReturn ret = drv.ReadWrite(new Package[] { Fix(90, -0.5), Fix(91, 0.125), read });
 			Assert.Equal(-0.5, (double)ret.ReturnData.GetValue(0));
 			Assert.Equal(-0.5, (double)drv.ReadWrite(new Package[] { read }).ReturnData.GetValue(0));
+			Package raw = ReadPack(50, 4);
+			drv.ReadWrite(new Package[] { raw });
+			Assert.Equal(new byte[] { 9, 8, 7, 6 }, raw.values);
+
+			// 13 bytes: four words, the last one filled out with zeros
+			drv.Write(Pack(700, Package.SAFELOAD, Sub(block, 0, 13)));
+			Assert.Equal(Sub(block, 0, 13), Sub(drv.Read(ReadPack(700, 16)).ReturnData, 0, 13));
+			Assert.Equal(new byte[3], Sub(drv.Read(ReadPack(700, 16)).ReturnData, 13, 3));
 		}
 
 		[Fact]

@@ -438,7 +438,10 @@ namespace DrasaZa.RALDAREN
 				{
 					if (packs[i].read)
 					{
-						((FixInt32Package) packs[i]).Values = SubByteArray(temp,counter,counter+packs[i].values.Length);
+						if (packs[i] is FixInt32Package)
+							((FixInt32Package) packs[i]).Values = SubByteArray(temp,counter,counter+packs[i].values.Length);
+						else
+							packs[i].values = SubByteArray(temp,counter,counter+packs[i].values.Length);
 						counter +=packs[i].values.Length;
 					}
 

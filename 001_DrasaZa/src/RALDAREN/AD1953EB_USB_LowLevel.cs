@@ -352,7 +352,10 @@ namespace DrasaZa.RALDAREN
 				{
 					if(packs[i].read)
 					{
-						((FixInt32Package)packs[i]).Values = getBytes(tmpResult, offset, offset+packs[i].values.Length);
+						if(packs[i] is FixInt32Package)
+							((FixInt32Package)packs[i]).Values = getBytes(tmpResult, offset, offset+packs[i].values.Length);
+						else
+							packs[i].values = getBytes(tmpResult, offset, offset+packs[i].values.Length);
 						offset+=packs[i].values.Length;
 					}
 					if(packs[i].GetType()==typeof(FixInt32Package))

@@ -389,7 +389,10 @@ namespace DrasaZa.RALDAREN
 				{
 					if (packs[j].read)
 					{
-						((FixInt32Package)packs[j]).Values = SubArray(buf, offset, (offset + packs[j].values.Length));
+						if (packs[j] is FixInt32Package)
+							((FixInt32Package)packs[j]).Values = SubArray(buf, offset, (offset + packs[j].values.Length));
+						else
+							packs[j].values = SubArray(buf, offset, (offset + packs[j].values.Length));
 						offset += packs[j].values.Length;
 					}
 					if (packs[j].GetType() == typeof(FixInt32Package))
@@ -424,8 +427,7 @@ namespace DrasaZa.RALDAREN
 				len_even[1] = 32;
 			}
 			// A short block is rounded up to whole slots. For example, 13 bytes at index 4 need 4
-			// slots, and the last slot reads past the end of values unless the length is a
-			// multiple of index.
+			// slots, and the last slot is filled out with zeros.
 			if (pack.values.Length <= 5 * index)
 			{
 				var lenway = pack.values.Length / index;
@@ -434,6 +436,8 @@ namespace DrasaZa.RALDAREN
 					lenway++;
 				}
 				var buf = BuildLengthBuffer(pack, lenway);
+				var values = pack.values;
+				Array.Resize(ref values, lenway * index);
 				for (int j = 0; j < lenway; j++)
 				{
 					var len_write = new byte[5];
@@ -441,18 +445,18 @@ namespace DrasaZa.RALDAREN
 					if (pack.address <= 1023)
 					{
 						len_write[0] = 0x00;
-						len_write[1] = pack.values[j * index];
-						len_write[2] = pack.values[j * index + 1];
-						len_write[3] = pack.values[j * index + 2];
-						len_write[4] = pack.values[j * index + 3];
+						len_write[1] = values[j * index];
+						len_write[2] = values[j * index + 1];
+						len_write[3] = values[j * index + 2];
+						len_write[4] = values[j * index + 3];
 					}
 					else if (pack.address >= 4096 & pack.address <= 4159)
 					{
-						len_write[0] = pack.values[j * index];
-						len_write[1] = pack.values[j * index + 1];
-						len_write[2] = pack.values[j * index + 2];
-						len_write[3] = pack.values[j * index + 3];
-						len_write[4] = pack.values[j * index + 4];
+						len_write[0] = values[j * index];
+						len_write[1] = values[j * index + 1];
+						len_write[2] = values[j * index + 2];
+						len_write[3] = values[j * index + 3];
+						len_write[4] = values[j * index + 4];
 					}
 					QueueWrite((ushort)(4160 + j), len_write, 5);
 				}
