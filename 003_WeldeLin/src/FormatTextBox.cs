@@ -21,14 +21,14 @@ namespace WeldeLin
 			get { return format; }
 			set 
 			{
-				// The value must contain '.' followed by a character other than '0', or the scans
-				// run off the end and throw. For "0.00#", intwidth is 1 and fracwidth ends at 4,
-				// which is an index, not a count.
+				// The value must contain '.'. The widths count the characters before the point and
+				// the zeros after it: "0.00#" gives 1 and 2.
 				for(int i = 0; i < 2; i++)
 				{
 					for(intwidth = 0; value[intwidth] != '.'; intwidth++);
-					for(fracwidth = intwidth+1; value[fracwidth] == '0'; fracwidth++);
+					for(fracwidth = intwidth+1; fracwidth < value.Length && value[fracwidth] == '0'; fracwidth++);
 				}
+				fracwidth -= intwidth+1;
 				format = value;
 				OnFormatChanged();
 			}

@@ -18,10 +18,11 @@ namespace WeldeLin
         private LinearGradientBrush lgb3;//used on the button for gradient fill
         private StringFormat sf1;//formatting to place the button text correctly
 		/// <summary>
-		/// The default colours are restored exactly by MouseUp. Any value set through ButtonColor,
-		/// ButtonDark or ButtonLight is lost after the first click.
+		/// MouseUp restores the colours MouseDown made see-through: ButtonDark and ButtonLight at
+		/// full alpha, ButtonColor from upcolor.
 		/// </summary>
 		private Color buttoncolor=Color.FromArgb(255,125,125);
+		private Color upcolor=Color.FromArgb(255,125,125);
 		private Color buttondark=Color.FromArgb(240,180,180);
 		private ArrowDirection arrowupordown;
 		private Color buttonlight=Color.FromArgb(255,230,230);
@@ -42,7 +43,7 @@ namespace WeldeLin
 		public Color ButtonColor
 		{//gets or sets the button color
 			get{return(buttoncolor);}
-			set{buttoncolor=value;}
+			set{buttoncolor=upcolor=value;}
 		}
 		public Color ButtonDark
 		{//gets or sets the dark button color
@@ -188,9 +189,9 @@ namespace WeldeLin
 		private void NewButton_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{//handles mouse up
 
-			buttondark=Color.FromArgb(240,180,180);
-			buttonlight=Color.FromArgb(255,230,230);
-			buttoncolor=Color.FromArgb(255,125,125);
+			buttondark=Color.FromArgb(255,buttondark);
+			buttonlight=Color.FromArgb(255,buttonlight);
+			buttoncolor=upcolor;
 			Invalidate(); 
 
 			// Only a left-button release raises ButtonPressed and sets Pressed. Any button release

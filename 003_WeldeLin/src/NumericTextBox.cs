@@ -197,8 +197,9 @@ namespace WeldeLin
 					Value=value1;
 					return;
 				}
-				if(suffix!="" || suffix!=null)//if it does not have a suffix, just assume the value is OK
+				if(suffix!="" || suffix!=null)//the suffix shown after the number is taken off; any letter left is refused
 				{
+					if(suffix!=null && test3.EndsWith(suffix))test3=test3.Substring(0,test3.Length-suffix.Length);
 					for(int k=0;k<test3.Length;k++)//parse through the number and see if there are any alphabetic characters in the string
                         //abortingly slow
 					{
@@ -323,6 +324,7 @@ namespace WeldeLin
 
 			if(suffix!="" || suffix!=null)
 			{
+				if(suffix!=null && test3.EndsWith(suffix))test3=test3.Substring(0,test3.Length-suffix.Length);
 				for(int k=0;k<test3.Length;k++)
 				{
 					if(((System.Char.IsLetter(test3[k]))==true))

@@ -128,6 +128,15 @@ namespace Tests.WeldeLin003
 				Assert.Equal("1:100", box.Text);
 				Ui.Enter(box, "1:2.5");
 				Assert.Equal(2.5, box.Value);
+
+				box.Suffix = "dB";
+				Assert.Equal("1:2.5dB", box.Text);
+				Ui.Enter(box, "1:3dB");
+				Assert.Equal(3, box.Value);
+				box.ShowAsRatio = false;
+				box.Text = "4dB";
+				Ui.Call(box, "OnLostFocus", EventArgs.Empty);
+				Assert.Equal(4, box.Value);
 			}
 		}
 
@@ -151,6 +160,10 @@ namespace Tests.WeldeLin003
 				KeyPressEventArgs back = new KeyPressEventArgs('\b');
 				Ui.Call(box, "OnKeyPress", back);
 				Assert.False(back.Handled);	// backspace deletes
+				box.Format = "0.00";
+				box.Text = "2";
+				Ui.Call(box, "OnLostFocus", EventArgs.Empty);
+				Assert.Equal(2.0.ToString("f2"), box.Text);
 			}
 		}
 
@@ -283,6 +296,13 @@ namespace Tests.WeldeLin003
 				Ui.Click(b, 5, 5);
 				Assert.Equal(1, raised);
 				Assert.True(b.Pressed);
+
+				// colours set by the caller come back after a click
+				b.ButtonColor = Color.Blue;
+				b.ButtonDark = Color.Navy;
+				Ui.Click(b, 5, 5);
+				Assert.Equal(Color.Blue.ToArgb(), b.ButtonColor.ToArgb());
+				Assert.Equal(Color.Navy.ToArgb(), b.ButtonDark.ToArgb());
 			}
 		}
 

@@ -35,6 +35,18 @@ namespace Tests.WeldeLin003.Grid
 			return false;
 		}
 
+		// the colour a button cell paints near its top left corner
+		private static Color Corner(ButtonField button)
+		{
+			using (Bitmap bmp = new Bitmap(button.Width, button.Height))
+			using (Graphics g = Graphics.FromImage(bmp))
+			{
+				g.Clear(Color.White);
+				button.Paint(new PaintEventArgs(g, new Rectangle(0, 0, bmp.Width, bmp.Height)));
+				return bmp.GetPixel(3, 3);
+			}
+		}
+
 		private static TextBox EditBox(MyDataGrid grid)
 		{
 			foreach (Control c in grid.Controls)
@@ -144,6 +156,10 @@ namespace Tests.WeldeLin003.Grid
 				Assert.Equal("x", cell.Text);
 				Assert.Null(EditBox(grid));
 				Assert.Same(second, grid.SelectedItem);
+
+				MyDataGrid empty = NewGrid(form);
+				typeof(ContainerControl).GetMethod("ProcessTabKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(empty, new object[] { true });
+				Assert.Null(empty.SelectedItem);
 			}
 		}
 
@@ -199,6 +215,20 @@ namespace Tests.WeldeLin003.Grid
 				TextField cell = (TextField)b.ChildFields[0];
 				Click(grid, cell);
 				Assert.Equal(h - 10, EditBox(grid).Location.Y);
+
+				// A row scrolled partly out at the top still paints the part left in view.
+				grid.vScrollBar1.Value = 3;
+				using (Bitmap bmp = new Bitmap(grid.Width, grid.Height))
+				using (Graphics g = Graphics.FromImage(bmp))
+				{
+					g.Clear(Color.White);
+					grid.PaintToThis(new PaintEventArgs(g, new Rectangle(0, 0, grid.Width, grid.Height)), 0, 0);
+					bool ink = false;
+					for (int x = 0; x < 50; x++)
+						for (int y = 0; y < h - 3; y++)
+							ink |= bmp.GetPixel(x, y).ToArgb() != Color.White.ToArgb();
+					Assert.True(ink);
+				}
 			}
 		}
 
@@ -264,6 +294,14 @@ namespace Tests.WeldeLin003.Grid
 
 				Assert.Equal(1, pressed);
 				Assert.Equal(1, checkedChanged);
+
+				// the button shows its colour, and the gradient turns round while it is pressed
+				button.ButtonColor = Color.Red;
+				Call(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, button.GetFieldLocation(button).X + 2, button.GetFieldLocation(button).Y + 2, 0));
+				Color down = Corner(button);
+				Call(grid, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, button.GetFieldLocation(button).X + 2, button.GetFieldLocation(button).Y + 2, 0));
+				Color up = Corner(button);
+				Assert.True(up.G < 100 && down.G > 200, up + " " + down);
 			}
 		}
 

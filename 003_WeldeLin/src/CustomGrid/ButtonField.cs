@@ -202,6 +202,7 @@ namespace WeldeLin.CustomGrid
 		public override void Paint(PaintEventArgs e)
 		{
 			e.Graphics.FillPath(lgb, gp);
+			e.Graphics.FillPath(lgb3, gp);
 			e.Graphics.DrawPath(new Pen(ButtonDark), gp);
 			if(ShowText)
 			{
@@ -345,12 +346,12 @@ namespace WeldeLin.CustomGrid
 				lgb2 = new LinearGradientBrush(r, Color.White, ButtonDark, 0.0f);
 			}
 			lgb3 = new LinearGradientBrush(r, ButtonDark, ButtonDark, 0.0f, false);
-			// This blend replaces lgb's two colours: a ButtonDark band at alpha 50 in the middle,
-			// fading to transparent at both edges.
+			// lgb3 is the hover band drawn over lgb: ButtonDark at alpha 50 in the middle while the
+			// mouse is over the button, fading to transparent at both edges.
 			ColorBlend cb = new ColorBlend();
 			cb.Positions = new float[] {0, .5F, 1};
-			cb.Colors = new Color[] {Color.FromArgb(0, ButtonDark), Color.FromArgb(50, ButtonDark), Color.FromArgb(0, ButtonDark)};
-			lgb.InterpolationColors = cb;
+			cb.Colors = new Color[] {Color.FromArgb(0, ButtonDark), Color.FromArgb(Hover ? 50 : 0, ButtonDark), Color.FromArgb(0, ButtonDark)};
+			lgb3.InterpolationColors = cb;
 			sf = new StringFormat();
 			sf.Alignment = StringAlignment.Center;
 			sf.LineAlignment = StringAlignment.Center;
@@ -368,11 +369,12 @@ namespace WeldeLin.CustomGrid
 		/// </summary>
 		private void ButtonField_MouseEnter(object sender, EventArgs e)
 		{
-			// Same blend as UpdateParams: the middle band at alpha 50 shows the hover highlight.
+			// The blend UpdateParams gives while hovering: the middle band at alpha 50 shows the
+			// hover highlight.
 			ColorBlend cb = new ColorBlend();
 			cb.Positions = new float[] {0, .5F, 1};
 			cb.Colors = new Color[] {Color.FromArgb(0, ButtonDark), Color.FromArgb(50, ButtonDark), Color.FromArgb(0, ButtonDark)};
-			lgb.InterpolationColors = cb;
+			lgb3.InterpolationColors = cb;
 		}
 
 		private void ButtonField_MouseLeave(object sender, EventArgs e)
@@ -382,7 +384,7 @@ namespace WeldeLin.CustomGrid
 			ColorBlend cb = new ColorBlend();
 			cb.Positions = new float[] {0, .5F, 1};
 			cb.Colors = new Color[] {Color.FromArgb(0, ButtonDark), Color.FromArgb(0, ButtonDark), Color.FromArgb(0, ButtonDark)};
-			lgb.InterpolationColors = cb;
+			lgb3.InterpolationColors = cb;
 		}
 
 		public event EventHandler ButtonPressed;

@@ -713,8 +713,8 @@ namespace WeldeLin.CustomGrid
 			int i=0;
 			
 			// Skips rows that end above the clip top by summing their heights from the first row,
-			// in the same order they are stacked.
-			while(offset<ymin && i<this.items.Count)
+			// in the same order they are stacked; a row that reaches into the clip is painted.
+			while(i<this.items.Count && offset+((MyDataGridItem)this.items[i]).Height<=ymin)
 			{
 				item=(MyDataGridItem)this.items[i];
 				offset+=item.Height;
@@ -790,8 +790,10 @@ namespace WeldeLin.CustomGrid
 			if(e.KeyCode==System.Windows.Forms.Keys.Tab)
 			{
 				this.Active=null;
+				// With no rows there is nothing to go to.
+				if(this.Items.Count==0) return;
 				this.SelectedIndex++;
-				// Wraps past the last row to the first; with no rows Items[0] throws.
+				// Wraps past the last row to the first.
 				if(this.SelectedIndex>=this.Items.Count)this.SelectedIndex-=this.Items.Count;
 				this.SelectedItem=(MyDataGridItem)this.Items[this.SelectedIndex];
 				this.SelectedItem.Select();
