@@ -575,7 +575,8 @@ namespace EvviNex
 				{
 					
 					hitvariable = true;
-					// Another Tick subscription is added on every successful hit test.
+					// One Tick subscription per control, however many hit tests succeed.
+					Button_timer.Tick -= new System.EventHandler(b_Tick);
 					Button_timer.Tick += new System.EventHandler(b_Tick);
 					if (Cursor.Position.X < (windowPos.X + size/4) && Cursor.Position.X > windowPos.X && Cursor.Position.Y < (windowPos.Y + size) && Cursor.Position.Y > (windowPos.Y))
 					{

@@ -34,6 +34,7 @@ namespace EvviNex
 		private void StartRepeat(object sender, MouseEventArgs e)
 		{
 			held = true;
+			Button_timer.Tick -= new EventHandler(b_Tick);
 			Button_timer.Tick += new EventHandler(b_Tick);
 			Button_timer.Interval = (int)counttime;
 			Button_timer.Start();

@@ -387,6 +387,13 @@ namespace Tests.EvviNex005
 				Call(b, typeof(Control), "OnMouseDown", e);
 				Call(b, typeof(Control), "OnMouseUp", e);
 				Assert.Equal(held + 1, b.CurrentValue);
+				// held in the middle, one tick steps once
+				e = new MouseEventArgs(MouseButtons.Left, 1, b.Width / 2, 2, 0);
+				Cursor.Position = b.PointToScreen(e.Location);
+				Call(b, typeof(Control), "OnMouseDown", e);
+				Call(typeof(MySpinText).GetField("Button_timer", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null), typeof(Timer), "OnTick", EventArgs.Empty);
+				Call(b, typeof(Control), "OnMouseUp", e);
+				Assert.Equal(held + 2, b.CurrentValue);
 			}
 			MySpinText d = new MySpinText();
 			d.Decimals = 2;
