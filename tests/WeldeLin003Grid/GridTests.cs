@@ -297,9 +297,11 @@ namespace Tests.WeldeLin003.Grid
 
 				// the button shows its colour, and the gradient turns round while it is pressed
 				button.ButtonColor = Color.Red;
-				Call(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, button.GetFieldLocation(button).X + 2, button.GetFieldLocation(button).Y + 2, 0));
+				Point at = button.GetFieldLocation(button);
+				MouseEventArgs press = new MouseEventArgs(MouseButtons.Left, 1, at.X + 2, at.Y + 2, 0);
+				Call(grid, "OnMouseDown", press);
 				Color down = Corner(button);
-				Call(grid, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, button.GetFieldLocation(button).X + 2, button.GetFieldLocation(button).Y + 2, 0));
+				Call(grid, "OnMouseUp", press);
 				Color up = Corner(button);
 				Assert.True(up.G < 100 && down.G > 200, up + " " + down);
 			}
