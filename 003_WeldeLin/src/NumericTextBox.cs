@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace WeldeLin
@@ -61,11 +62,11 @@ namespace WeldeLin
 				value1=value;
 				if(showasratio==false)
 				{
-					this.Text=Convert.ToString(value1)+suffix;
+					this.Text=Convert.ToString(value1,CultureInfo.InvariantCulture)+suffix;
 				}
 				else
 				{
-					this.Text="1:"+Convert.ToString(value1)+suffix;
+					this.Text="1:"+Convert.ToString(value1,CultureInfo.InvariantCulture)+suffix;
 				}
 				// ValueChanged fires on every set, even when the value is the same.
 				OnValueChanged();
@@ -80,11 +81,11 @@ namespace WeldeLin
 				showasratio=value;
 				if(showasratio==false)
 				{
-					this.Text=Convert.ToString(value1)+suffix;
+					this.Text=Convert.ToString(value1,CultureInfo.InvariantCulture)+suffix;
 				}
 				else
 				{
-					this.Text="1:"+Convert.ToString(value1)+suffix;
+					this.Text="1:"+Convert.ToString(value1,CultureInfo.InvariantCulture)+suffix;
 				}
 				OnValueChanged();
 			}
@@ -98,11 +99,11 @@ namespace WeldeLin
 				suffix=value;
 				if(showasratio==false)
 				{
-					this.Text=Convert.ToString(value1)+suffix;
+					this.Text=Convert.ToString(value1,CultureInfo.InvariantCulture)+suffix;
 				}
 				else
 				{
-					this.Text="1:"+Convert.ToString(value1)+suffix;
+					this.Text="1:"+Convert.ToString(value1,CultureInfo.InvariantCulture)+suffix;
 				}
 				OnValueChanged(); 
 			}
@@ -119,11 +120,11 @@ namespace WeldeLin
 				if(value1<minimum)value1=minimum;
 				if(showasratio==false)
 				{
-					this.Text=Convert.ToString(value1)+suffix;
+					this.Text=Convert.ToString(value1,CultureInfo.InvariantCulture)+suffix;
 				}
 				else
 				{
-					this.Text="1:"+Convert.ToString(value1)+suffix;
+					this.Text="1:"+Convert.ToString(value1,CultureInfo.InvariantCulture)+suffix;
 				}
 				OnValueChanged();
 			}
@@ -138,11 +139,11 @@ namespace WeldeLin
 				if(value1>maximum)value1=maximum;
 				if(showasratio==false)
 				{
-					this.Text=Convert.ToString(value1)+suffix;
+					this.Text=Convert.ToString(value1,CultureInfo.InvariantCulture)+suffix;
 				}
 				else
 				{
-					this.Text="1:"+Convert.ToString(value1)+suffix;
+					this.Text="1:"+Convert.ToString(value1,CultureInfo.InvariantCulture)+suffix;
 				}
 				OnValueChanged();
 			}
@@ -159,11 +160,11 @@ namespace WeldeLin
 				value1=Math.Round(value1,decimals);
 				if(showasratio==false)
 				{
-					this.Text=Convert.ToString(value1)+suffix;
+					this.Text=Convert.ToString(value1,CultureInfo.InvariantCulture)+suffix;
 				}
 				else
 				{
-					this.Text="1:"+Convert.ToString(value1)+suffix;
+					this.Text="1:"+Convert.ToString(value1,CultureInfo.InvariantCulture)+suffix;
 				}
 				OnValueChanged();
 			}
@@ -219,8 +220,10 @@ namespace WeldeLin
 						test3=test3.Remove(0,2);//suffix is here
 					}
 					double test1;
-					test1=Convert.ToDouble(test3);//if anything goes horribly wrong, assume a  bad number and set it to old value
-					string val1=Convert.ToString(test1);
+					// The point, the only separator OnKeyPress lets in, is read and written as the
+					// decimal point whatever the culture.
+					test1=Convert.ToDouble(test3,CultureInfo.InvariantCulture);//if anything goes horribly wrong, assume a  bad number and set it to old value
+					string val1=Convert.ToString(test1,CultureInfo.InvariantCulture);
 					// Counts the digits after the point in the parsed number. With 2 decimals,
 					// 3.125 has 3 and is rejected, while 3.10 parses to 3.1 and is accepted.
 					int i1=val1.IndexOf(".");
@@ -238,11 +241,11 @@ namespace WeldeLin
 					value1=test1;//now set the value to the new number
 					if(showasratio==false)
 					{
-						this.Text=Convert.ToString(value1)+suffix;
+						this.Text=Convert.ToString(value1,CultureInfo.InvariantCulture)+suffix;
 					}
 					else
 					{
-						this.Text="1:"+Convert.ToString(value1)+suffix;
+						this.Text="1:"+Convert.ToString(value1,CultureInfo.InvariantCulture)+suffix;
 					}
 					OnValueChanged();
 				}
@@ -343,8 +346,8 @@ namespace WeldeLin
 					test3=test3.Remove(0,2);//suffix is here
 				}
 				
-				test1=Convert.ToDouble(test3);
-				string val1=Convert.ToString(test1);
+				test1=Convert.ToDouble(test3,CultureInfo.InvariantCulture);
+				string val1=Convert.ToString(test1,CultureInfo.InvariantCulture);
 				int i1=val1.IndexOf(".");
 				if(i1>-1)
 				{
@@ -359,11 +362,11 @@ namespace WeldeLin
 				value1=test1;
 				if(showasratio==false)
 				{
-					this.Text=Convert.ToString(value1)+suffix;
+					this.Text=Convert.ToString(value1,CultureInfo.InvariantCulture)+suffix;
 				}
 				else
 				{
-					this.Text="1:"+Convert.ToString(value1)+suffix;
+					this.Text="1:"+Convert.ToString(value1,CultureInfo.InvariantCulture)+suffix;
 				}
 				OnValueChanged();
 			}

@@ -137,6 +137,17 @@ namespace Tests.WeldeLin003
 				box.Text = "4dB";
 				Ui.Call(box, "OnLostFocus", EventArgs.Empty);
 				Assert.Equal(4, box.Value);
+
+				// Under a comma culture the typed point is still the decimal point.
+				System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+				System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+				try
+				{
+					Ui.Enter(box, "2.5");
+					Assert.Equal(2.5, box.Value);
+					Assert.Equal("2.5dB", box.Text);
+				}
+				finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
 			}
 		}
 

@@ -386,6 +386,13 @@ namespace Tests.WeldeLin003.Grid
 				Assert.Equal(1, combo.SelectedIndex);
 				Assert.Equal("peak", combo.SelectedText);
 				Assert.Equal(1, row.FilterType);
+
+				// A change the row reports is the grid's change.
+				grid.Add(row);
+				int changes = 0;
+				grid.ChangesMade += delegate { changes++; };
+				typeof(MyDataGridItem).GetMethod("OnChangesMade", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(row, null);
+				Assert.Equal(1, changes);
 			}
 		}
 

@@ -543,6 +543,7 @@ namespace WeldeLin.CustomGrid
 		public virtual int Add(MyDataGridItem value)
 		{
 			int retval=items.Add(value);
+			value.ChangesMade+=new EventHandler(value_ChangesMade);
 			this.CheckScrollingState();
 
 			return retval;
@@ -550,6 +551,7 @@ namespace WeldeLin.CustomGrid
 		public virtual void Insert(MyDataGridItem value, int index)
 		{
 			items.Insert(index,value);
+			value.ChangesMade+=new EventHandler(value_ChangesMade);
 			this.CheckScrollingState();
 		}
 		public void Remove(MyDataGridItem value)
