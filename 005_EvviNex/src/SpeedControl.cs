@@ -211,16 +211,18 @@ namespace EvviNex
         } // set
       get
       { // get
+				// Text typed into the unlocked box that is no number reads as an empty box.
+				double typed;
 				if (tablemode)
 				{ 
-					if (larry.Text == "")
+					if (larry.Text == "" || !Double.TryParse(larry.Text, out typed))
 						return(0);
 					else
 					return(Convert.ToDouble(larry.Text));
 				}
 				else
 				{
-					if (larry.Text == "")
+					if (larry.Text == "" || !Double.TryParse(larry.Text, out typed))
 						return(0);
 					else
 					    return(Math.Round(Convert.ToDouble(larry.Text),valDigits));

@@ -399,6 +399,10 @@ namespace Tests.EvviNex005
 			d.Decimals = 2;
 			d.SetInitialValue = 1.25;	// into the empty box it starts with
 			Assert.Equal(1.25, d.SetInitialValue);
+			TextBox typedBox = (TextBox)typeof(MySpinText).GetField("larry", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d);
+			Call(typedBox, typeof(Control), "OnKeyDown", new KeyEventArgs(Keys.A));	// a key unlocks the box
+			typedBox.Text = "abc";
+			Assert.Equal(0, d.SetInitialValue);
 
 			EvviNex.FormatTextBox box = new EvviNex.FormatTextBox(2, 14);
 			Assert.Equal("2.14", box.Format);
