@@ -218,14 +218,14 @@ namespace EvviNex
 					if (larry.Text == "" || !Double.TryParse(larry.Text, out typed))
 						return(0);
 					else
-					return(Convert.ToDouble(larry.Text));
+					return(typed);
 				}
 				else
 				{
 					if (larry.Text == "" || !Double.TryParse(larry.Text, out typed))
 						return(0);
 					else
-					    return(Math.Round(Convert.ToDouble(larry.Text),valDigits));
+					    return(Math.Round(typed,valDigits));
 				}
         } // get
       } // SetInitialValue
